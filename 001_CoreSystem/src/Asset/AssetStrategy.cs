@@ -1,0 +1,22 @@
+using UnityEngine;
+
+namespace CoreSystem.Asset
+{
+    /// <summary>
+    /// Policy the loader drives: initialized with the loader, updated each frame before queue
+    /// processing, told of every pushed load event.
+    /// </summary>
+    public abstract class AssetStrategy
+    {
+        public abstract void Initialize(AssetLoader loader);
+        public abstract void Shutdown();
+        public abstract void Update();
+        public abstract void UnloadUnusedAssets(bool deepMode);
+
+        public abstract int LoadObject(string assetPath, int count, object appendData, AssetEventHandler handler);
+        public abstract int LoadScene(string sceneName, object appendData, AssetEventHandler handler);
+
+        public abstract bool IsLoaded(string assetPath);
+        public abstract void OnAssetLoadEvent(AssetDataInfo dataInfo);
+    }
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+using CoreSystem.Assistant;
+using CoreSystem.Basis;
+using CoreSystem.Logging;
+using CoreSystem.App;
+namespace EngineCommon.Components
+{
+    /// <summary>
+    /// No behaviour beyond CameraBase registration.
+    /// </summary>
+    [AddComponentMenu("SylaNo/Camera/CurvePathCamera")]
+    public sealed class CurvePathCamera : CameraBase
+    {
+    }
+}

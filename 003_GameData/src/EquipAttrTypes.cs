@@ -1,0 +1,12 @@
+using GameCommon;
+
+/// <summary>
+/// MAX equals the attribute count (3), usable as an array size or loop bound.
+/// </summary>
+public enum EquipAttrTypes
+{
+    ATK,
+    DEF,
+    HP,
+    MAX
+}

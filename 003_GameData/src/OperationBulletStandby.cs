@@ -1,0 +1,73 @@
+/// <summary>
+/// Projectile standby operation carrying only bullet_id_, under field 1.
+/// </summary>
+public class OperationBulletStandby : SceneOperationBase, Thrift.Protocol.TBase, Thrift.Protocol.TAbstractBase {
+    public int bullet_id_ = 0;
+    public OperationBulletStandby() {
+    }
+    public OperationBulletStandby(OperationBulletStandby src) {
+        Clone(src);
+    }
+    /// <summary>
+    /// Copies the base fields, then the id. A null src throws.
+    /// </summary>
+    public void Clone(OperationBulletStandby src) {
+        base.Clone(src);
+        bullet_id_ = src.bullet_id_;
+    }
+    /// <summary>
+    /// Base struct first, then this one. An absent or mismatched field 1 leaves bullet_id_
+    /// unchanged.
+    /// </summary>
+    public override void Read(Thrift.Protocol.TProtocol iprot) {
+        base.Read(iprot);
+        iprot.ReadStructBegin();
+        while (true) {
+            Thrift.Protocol.TField field = iprot.ReadFieldBegin();
+            if (field.Type == Thrift.Protocol.TType.Stop) {
+                break;
+            }
+            switch (field.ID) {
+            case 1:
+                if (field.Type == Thrift.Protocol.TType.I32) {
+                    bullet_id_ = iprot.ReadI32();
+                } else {
+                    Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+                }
+                break;
+            default:
+                Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+                break;
+            }
+            iprot.ReadFieldEnd();
+        }
+        iprot.ReadStructEnd();
+    }
+    /// <summary>
+    /// The id is always written. Its layout is the same as the bomb operation, so only the struct
+    /// name tells the two apart.
+    /// </summary>
+    public override void Write(Thrift.Protocol.TProtocol oprot) {
+        base.Write(oprot);
+        Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("OperationBulletStandby");
+        oprot.WriteStructBegin(struc);
+        Thrift.Protocol.TField field;
+        field = default(Thrift.Protocol.TField);
+        field.Name = "bullet_id_";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(bullet_id_);
+        oprot.WriteFieldEnd();
+        oprot.WriteFieldStop();
+        oprot.WriteStructEnd();
+    }
+    public override string ToString() {
+        System.Text.StringBuilder sb = new System.Text.StringBuilder("OperationBulletStandby(");
+        sb.Append(base.ToString());
+        sb.Append("bullet_id_: ");
+        sb.Append(bullet_id_);
+        sb.Append(")");
+        return sb.ToString();
+    }
+}

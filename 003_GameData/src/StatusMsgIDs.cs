@@ -1,0 +1,6 @@
+//状态消息ID
+public enum StatusMsgIDs
+{
+    //死亡
+    STATUS_CREATURE_DIE,
+}

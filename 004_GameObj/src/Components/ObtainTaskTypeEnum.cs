@@ -1,0 +1,22 @@
+using CoreSystem.Action;
+using CoreSystem.Basis;
+using EngineCommon.Basis;
+using EngineCommon.Log;
+using GameCommon;
+using GameData.Definition;
+using GameObj.Configs;
+using GameObj.Interfaces;
+using UnityEngine;
+
+namespace GameObj.Components
+{
+    /// <summary>
+    /// Byte-backed; the implicit values are 0, 1 and 2, in this order.
+    /// </summary>
+    public enum ObtainTaskTypeEnum : byte{
+
+        CAN_RECEIVE,
+        OBTAIND,
+        CAN_DELIVER
+    }
+}

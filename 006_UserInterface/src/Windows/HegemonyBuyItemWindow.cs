@@ -1,0 +1,166 @@
+namespace UserInterface.Windows
+{
+    using GameObj.Configs;
+    using UnityEngine;
+	using UserInterface.Events;
+	using UserInterface.Basis;
+    using CoreSystem;
+	using GameObj.Configs;
+    using CoreSystem.Basis;
+    using UserInterface.Bridge;
+    using UserInterface.Controls;
+    using CoreSystem.Net.Events;
+    using CoreSystem.Side;
+    using CoreSystem.Utilities;
+
+    using UserInterface.Assistant;
+    using UserInterface.Basis;
+    using UserInterface.Bridge;
+    using UserInterface.Controls;
+    using UserInterface.Data;
+    using UserInterface.Data.Instructions;
+    using UserInterface.Data.RequestData;
+    using UserInterface.Events;
+    using UserInterface.FunctionModels;
+    using UserInterface.Net;
+    using UserInterface.Resource;
+    using UserInterface.Utilities;
+    using UserInterface.Windows;
+    using UserInterface.Windows.Common;
+    using GameData;
+    using GameCommon;
+    using GameObj;
+    using GameLoader.Utils;
+    using GameObj.Configs;
+    using GameObj.Scene;
+    using GameObj.Script;
+    using GameObj.Spell;
+    using GameObj.Task;
+    using GameObj.Battle;
+    using GameObj.Assistant;
+    using UserInterface.Windows.Data;
+    using UI;
+    [AddComponentMenu("SylaNo/UIWindows/HegemonyBuyItemWindow")]
+    public class HegemonyBuyItemWindow : UIWindow {
+        public UILabel remainCdTime = null;
+        public UILabel goldMoney = null;
+        public UILabel itemNum = null;
+        public UILabel itemNumTex = null;
+        private long cdTime = 0;
+        private float elapseTime = 0f;
+        private ShuaiYinItem shuaiYinItemData = null;
+        private int GuideWindowID = "HegemonyBuyItemWindow".GetHashCode();
+
+        #region 按钮事件
+
+
+        protected override bool OnPrepared() {
+            return base.OnPrepared();
+        }
+
+        protected override bool OnInitialized() {
+            return base.OnInitialized();
+        }
+
+        private void OnCancel(UIEventDispatcher sender)    // 取消
+        {
+            this.Hide();
+        }
+
+        private void OnOk(UIEventDispatcher sender)        // 前往
+        {
+			// Always buys one level 1 token item from shop type 1, whatever the base level is.
+			var rewardConfig = ((HegemonyCfg)GameObj.Configs.HegemonyCfgHelper.Instance).base_camp_.level_data_[(short)1];
+			UiEventsDispatcher.Instance.RaiseEvent(UiEventTypes.BUY_COMMODITY, new object[] { (sbyte)1, rewardConfig.item_class_id_,(byte)1});
+        }
+
+		protected override void OnRefresh()
+		{
+			var rewardConfig = ((HegemonyCfg)GameObj.Configs.HegemonyCfgHelper.Instance).base_camp_.level_data_[(short)1];
+			shuaiYinItemData = (ShuaiYinItem)base.requestDataArray[0];
+
+			cdTime = shuaiYinItemData.cdTime;
+			// Asks for the shop price on every refresh. The reply is handled elsewhere; goldMoney
+			// is not set in this class.
+			UiEventsDispatcher.Instance.RaiseEvent(UiEventTypes.QUERY_SHOP_ITEM_PRICE,new object[] { (sbyte)1, rewardConfig.item_class_id_ });
+			base.OnRefresh();
+		}
+
+		private void Update()
+		{
+			this.elapseTime += Time.deltaTime;
+			// Ticks the countdown once per whole second and drops any leftover time, as in the
+			// abort window.
+			if (this.elapseTime >= 1.0f)
+			{
+				if (cdTime > 0)
+					this.cdTime--;
+				remainCdTime.text = ConvertTimeFormatCustom(cdTime);
+				this.elapseTime = 0f;
+
+
+			}
+		}
+
+        protected override object OnRequestShowByRollback()
+        {
+            return new object[]{(short)0};
+        }
+        #endregion 按钮事件
+
+        /// <summary>
+        /// Same HH:MM:SS formatting as in HegemonyAbortProcessWindow. For example, 59 gives
+        /// "00:00:59".
+        /// </summary>
+        private string ConvertTimeFormatCustom(long t)
+        {
+            if (t == -1)
+            {
+                return "00:00:00";
+            }
+            string str = "";
+            long num = t / 3600;
+            if (num < 10)
+            {
+                str = str + "0" + num.ToString();
+            }
+            else
+            {
+                str = str + num.ToString();
+            }
+            str = str + ":";
+            long num2 = (t % 3600) / 60;
+            if (num2 < 10)
+            {
+                str = str + "0" + num2.ToString();
+            }
+            else
+            {
+                str = str + num2.ToString();
+            }
+            str = str + ":";
+            long num3 = (t % 3600) % 60;
+            if (num3 < 10)
+            {
+                str = str + "0" + num3.ToString();
+            }
+            else
+            {
+                str = str + num3.ToString();
+            }
+            return str;
+        }
+
+        protected override void OnPostHide()
+        {
+            GuideManager.Instance.OnWindowHide(GuideWindowID);
+            base.OnPostHide();
+        }
+
+        protected override void OnPostShow()
+        {
+            GuideManager.Instance.OnWindowShow(GuideWindowID);
+            base.OnPostShow();
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using Engine.Utility;
+using Engine;
+
+namespace UserInterface.Windows {
+	/// <summary>
+	/// Items of recruit
+	/// </summary>
+	public enum RecruitItemStatus
+	{
+		LOCK, // Not open
+		GREEN,  
+		BLUE,  
+        IDLE,
+	}
+}
