@@ -4,6 +4,7 @@ using Thrift.Collections;
 using Thrift.Protocol;
 using Thrift.Transport;
 using CoreSystem.Basis;
+using GameData;
 
 using HegemonyAiNamePool_KEY = System.Int32;
 using HegemonyAiCfg_KEY = System.Int32;

@@ -153,7 +153,7 @@ namespace GameWorld
         }
 
         //是否本次链接
-        public bool IsServerLink(ulong linkID, NetServer compareServer)
+        public bool IsServerLink(ulong linkID, NetServer compareServer = null)
         {
             if (compareServer == null)
             {

@@ -11,7 +11,7 @@ using EngineCommon.Components;
 using EngineCommon.Basis;
 using UserInterface.Windows;
 using UserInterface.Controls;
-using UserInterface.Data.DataProvider;
+using static UserInterface.Data.DataProvider;
 using GameData.DataDefs;
 using GameWorld.Conditions;
 using GameWorld.IOManager;
@@ -29,7 +29,7 @@ using UnityEngine;
 
 namespace GameWorld
 {
-    public class World : AppFramwork
+    public class World : AppInstance
     {
         public const int LoginSceneID = 0;
         public const int LoadingSceneID = -1;

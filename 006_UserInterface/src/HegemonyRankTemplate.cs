@@ -4,11 +4,9 @@ using UserInterface.Controls;
 using UserInterface.Events;
 using UserInterface.Data;
 using UserInterface.Windows.Common;
-using UserInterface.Windows.SocialitySth;
 using GameObj.Configs;
 using GameData.DataDefs;
 using GameObj.Components;
-using CoreSystem.Time;
 
 [AddComponentMenu("SylaNo/UIElement/HegemonyRankTemplate")]
 public class HegemonyRankTemplate : UIDataSource

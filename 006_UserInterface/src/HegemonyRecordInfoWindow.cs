@@ -11,7 +11,6 @@ using GameObj.Components;
 using CoreSystem.Assistant;
 using UnityEngine;
 using GameData.DataDefs;
-using GameData.BaseData;
 
 [AddComponentMenu("SylaNo/UIWindows/HegemonyRecordInfoWindow")]
 public class HegemonyRecordInfoWindow : UIWindow

@@ -5,10 +5,8 @@ using UserInterface.Controls;
 using UserInterface.Events;
 using UserInterface.Data;
 using UserInterface.Windows.Common;
-using UserInterface.Windows.SocialitySth;
 using GameObj.Configs;
 using GameData.DataDefs;
-using CoreSystem.Time;
 
 [AddComponentMenu("SylaNo/UIElement/HegemonyRecordTemplate")]
 public class HegemonyRecordTemplate : UIDataSource

@@ -1,16 +1,12 @@
 using GameObj;
 using GameObj.Configs;
-using GameObj.Events;
-using GameLogic;
 using GameCommon;
 using CoreSystem;
-using CoreSystem.Basis.Messages;
 using CoreSystem.Components;
 using CoreSystem.Assistant;
 using UserInterface.Basis;
 using UserInterface.Events;
 using UserInterface.Data;
-using UserInterface.Components;
 using UserInterface.Controls;
 using UserInterface.Windows.Common;
 using UnityEngine;

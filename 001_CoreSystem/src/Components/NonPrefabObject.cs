@@ -2,8 +2,6 @@ using UnityEngine;
 using CoreSystem;
 using CoreSystem.App;
 using CoreSystem.Basis;
-using CoreSystem.Unit;
-using CoreSystem.Config;
 using CoreSystem.Assistant;
 using CoreSystem.Components;
 

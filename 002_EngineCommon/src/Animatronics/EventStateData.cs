@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using CoreSystem;
-using CoreSystem.IO;
 
 namespace EngineCommon.Animatronics
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using CoreSystem;
 using CoreSystem.Basis;
-using CoreSystem.Tasking;
 
 namespace EngineCommon.Atomic
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using CoreSystem.Basis;
-using CoreSystem.Logging;
 using CoreSystem.App;
 namespace EngineCommon.Components
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using CoreSystem.Assistant;
 using CoreSystem.Basis;
-using CoreSystem.Logging;
 using CoreSystem.App;
 namespace EngineCommon.Components
 {

@@ -308,6 +308,8 @@ namespace EngineCommon.Components
         private void PreparePhysics()
         {
             m_IsPlaying = true;
+            foreach (ComponentBase component in components)
+                component.OnPhysicsEnabled();
 
             if (animation != null)
             {
@@ -330,6 +332,8 @@ namespace EngineCommon.Components
 
             if (m_Animator != null)
                 m_Animator.enabled = m_LastAnimatorEnabled;
+            for (int i = 0; m_IsPlaying && i < components.Count; ++i)
+                components[i].OnPhysicsDisabled();
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using CoreSystem.Basis;
-using CoreSystem.Logging;
 using CoreSystem.App;
 namespace EngineCommon.Components
 {

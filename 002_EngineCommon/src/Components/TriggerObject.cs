@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using CoreSystem.Basis;
 using CoreSystem.Assistant;
-using EngineCommon.Constants;
 namespace EngineCommon.Components
 {
     /// <summary>

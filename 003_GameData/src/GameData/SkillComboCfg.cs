@@ -5,9 +5,7 @@ using Thrift;
 using Thrift.Collections;
 using Thrift.Protocol;
 using Thrift.Transport;
-using CoreSystem.Helper;
 using CoreSystem.Basis;
-using CoreSystem.Invokable;
 using GameCommon;
 
 

@@ -1,7 +1,7 @@
 using CoreSystem;
 using CoreSystem.Assistant;
 using CoreSystem.Basis;
-using Framework.GameData;
+using GameData;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,6 @@
 using CoreSystem;
 using CoreSystem.Basis;
-using Framework.GameData;
+using GameData;
 using Thrift.Protocol;
 using Thrift.Transport;
 

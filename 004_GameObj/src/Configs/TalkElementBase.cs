@@ -1,5 +1,5 @@
 using CoreSystem;
-using Framework.GameData;
+using GameData;
 using GameCommon;
 
 namespace GameObj.Configs

@@ -7,16 +7,13 @@ using GameObj.Interfaces;
 using GameObj.Configs;
 
 using GameWorld.Scene;
-using GameWorld.Configs;
 
 using GameCommon.Timer;
 using CoreSystem.Assistant;
 using UserInterface.Basis;
 using UserInterface.Common;
-using UserInterface.Creature;
 using UserInterface.Windows;
 
-using GameObj.SkillRunTime;
 
 namespace GameWorld.Activity
 {

@@ -9,27 +9,18 @@ using UnityEngine;
 
 using UserInterface.Common;
 using UserInterface.Controls;
-using UserInterface.Creature;
 using UserInterface.Data;
 using UserInterface.Windows;
 using UserInterface.Windows.Common;
 
 using GameWorld.Scene;
-using GameWorld.Fight;
-using GameWorld.Data.Loader;
 
 using GameObj;
 using GameObj.Events;
-using GameObj.Cooling;
 using GameObj.Interfaces;
-using GameObj.FightRule;
 using GameObj.Configs;
-using GameWorld.Configs;
-using GameObj.SkillRunTime;
-using GameObj.AIRunTime;
 
 using GameCommon;
-using GameCommon.Base;
 using GameCommon.Timer;
 
 namespace GameWorld.Activity {

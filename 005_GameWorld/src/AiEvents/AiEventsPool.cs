@@ -9,12 +9,10 @@ using GameObj;
 using GameObj.Assistant;
 using GameObj.Components;
 using GameObj.Configs;
-using GameObj.CreatureBehavior;
 using GameObj.Interfaces;
 using GameWorld.GameEvents;
 using GameWorld.Scene;
 using UnityEngine;
-using GameCommon.Components;
 
 namespace GameWorld.AiEvents
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using EngineCommon.Components;
-using GameWorld.Basis;
 using GameWorld.Scene;
 using GameData.DataDefs;
 using GameObj;
@@ -9,21 +8,15 @@ using GameObj.Components;
 using GameObj.Configs;
 using UnityEngine;
 using CoreSystem.Assistant;
-using GameWorld.Manager;
 using ErrorNo;
 using UserInterface.Basis;
 using GameObj.Interfaces;
-using GameWorld.Pools;
-using GameData.UI;
 using CoreSystem.Basis;
 using UserInterface.Windows;
 using UserInterface.Events;
 using UserInterface.Utils;
 using UserInterface.Controls;
-using GameData.DataDefs.Server.Data;
-using GameData.DataDefs.Data;
 using UserInterface.Data;
-using GameData.DataDefs.Server;
 
 namespace GameWorld.GameEvents
 {

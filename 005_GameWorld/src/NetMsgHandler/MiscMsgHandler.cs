@@ -6,14 +6,12 @@ using CoreSystem.Assistant;
 using UnityEngine;
 using Thrift.Transport;
 using Thrift.Protocol;
-using DataStructure;
 
 using GameCommon.Net;
 using GameCommon.Pool;
 
 using GameObj;
 using GameObj.Configs;
-using GameObj.GameObjDef;
 using GameObj.Components;
 using GameData.NetMsgDef;
 

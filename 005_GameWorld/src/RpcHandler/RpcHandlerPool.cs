@@ -2,10 +2,8 @@ using System;
 using CoreSystem.App;
 using CoreSystem.Assistant;
 using CoreSystem.Basis;
-using CoreSystem.Configs;
-using CoreSystem.Geom;
-using CoreSystem.GfxBasis;
 using GameData;
+using TaskTypes = Data.TaskTypes;
 using GameObj;
 using GameObj.Assistant;
 using GameObj.Configs;
@@ -15,7 +13,6 @@ using UnityEngine;
 using UserInterface.Basis;
 using UserInterface.Data;
 using UserInterface.Events;
-using UserInterface.GfxInput;
 using UserInterface.Windows;
 using UserInterface.Windows.Common;
 
@@ -2354,7 +2351,7 @@ namespace GameWorld.RpcHandler
             {
                 // The state change runs only for a successful delivery.
                 localPlayer.OnDeliverTask(taskID);
-                OnTaskStateChange(TaskTypes.TASK_TYPE_NORMAL, localPlayer);
+                OnTaskStateChange(TaskTypes.Main, localPlayer);
             }
         }
 
@@ -2424,7 +2421,7 @@ namespace GameWorld.RpcHandler
             {
                 // The state change runs only for a successful daily delivery.
                 localPlayer.OnDeliverDailyTask(taskID);
-                OnTaskStateChange(TaskTypes.TASK_TYPE_DAILY, localPlayer);
+                OnTaskStateChange(TaskTypes.Daily, localPlayer);
             }
         }
 
@@ -2468,7 +2465,7 @@ namespace GameWorld.RpcHandler
             // Achievement and emperor deliveries carry no result code. The local state is updated
             // for every reply that has an id.
             localPlayer.OnDeliverAchievement(taskID);
-            OnTaskStateChange(TaskTypes.TASK_TYPE_ACHIEVEMENT, localPlayer);
+            OnTaskStateChange(TaskTypes.Achievement, localPlayer);
         }
 
 
@@ -2505,7 +2502,7 @@ namespace GameWorld.RpcHandler
             short taskID = Convert.ToInt16(parameters[0]);
             LocalPlayer localPlayer = (LocalPlayer)runParams.self;
             localPlayer.OnDeliverEmperotTask(taskID);
-            OnTaskStateChange(TaskTypes.TASK_TYPE_EMPEROT, localPlayer);
+            OnTaskStateChange(TaskTypes.Emperor, localPlayer);
         }
 
 
@@ -2518,26 +2515,26 @@ namespace GameWorld.RpcHandler
         {
             switch (type)
             {
-                case TaskTypes.TASK_TYPE_ACHIEVEMENT:
+                case TaskTypes.Achievement:
                     World.Instance.RealLocalPlayer.PlayerDataComponent.AchievementTaskDirty = true;    
 
                     GameObj.UseableDataManager.Instance.RefreshAchievementTaskTag(localPlayer);
                     GuideManager.Instance.RaiseGuide((sbyte)GuidEventTypes.TASK);
                     break;
 
-                case TaskTypes.TASK_TYPE_DAILY:
+                case TaskTypes.Daily:
                     World.Instance.RealLocalPlayer.PlayerDataComponent.DailyTaskDirty = true;  
                     GameObj.UseableDataManager.Instance.RefreshDailyTaskTag(localPlayer);
                     GuideManager.Instance.RaiseGuide((sbyte)GuidEventTypes.TASK);
                     break;
-                case TaskTypes.TASK_TYPE_EMPEROT:
+                case TaskTypes.Emperor:
                     GameObj.UseableDataManager.Instance.RefreshEmperorTaskTag(localPlayer);
                     World.Instance.RealLocalPlayer.PlayerDataComponent.EmperorTaskDirty = true;
                     GuideManager.Instance.RaiseGuide((sbyte)GuidEventTypes.TASK);
                     break;
                 // Normal tasks have no tag refresh, so only the dirty flag and the guide event
                 // apply.
-                case TaskTypes.TASK_TYPE_NORMAL:
+                case TaskTypes.Main:
                
                     World.Instance.RealLocalPlayer.PlayerDataComponent.MainTaskDirty = true;
                     GuideManager.Instance.RaiseGuide((sbyte)GuidEventTypes.TASK);

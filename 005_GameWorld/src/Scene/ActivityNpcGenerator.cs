@@ -2,12 +2,10 @@ using System;
 using Thrift.Collections;
 using CoreSystem.Assistant;
 using CoreSystem.Basis;
-using CoreSystem.Data;
 using GameData;
 using GameObj;
 using GameObj.Configs;
 using GameObj.Interfaces;
-using Snapshot;
 
 namespace GameWorld.Scene
 {

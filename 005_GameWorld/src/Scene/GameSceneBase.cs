@@ -2742,7 +2742,7 @@ namespace GameWorld.Scene
             }
         }
         #endregion 场景对象分层处理
-        public void OnServantAdd(GameData.DataDefs.ServantItemData item, short reason)
+        public void OnServantAdd(ServantItemData item, short reason)
         {
             DebugHelper.Log("Get New Servant");
             // The gain popup is skipped while the recruit window is showing, so the two popups

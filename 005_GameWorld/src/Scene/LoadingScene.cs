@@ -2,8 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using CoreSystem;
 using CoreSystem.Asset;
-using CoreSystem.Effect;
-using CoreSystem.Physics;
 using CoreSystem.Basis;
 using CoreSystem.Assistant;
 using EngineCommon.Basis;

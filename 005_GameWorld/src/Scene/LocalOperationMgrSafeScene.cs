@@ -1,22 +1,14 @@
 using UnityEngine;
 using Thrift.Protocol;
 using Thrift.Transport;
-using GameFramework;
 using GameCommon;
 using GameCommon.Pool;
 using UserInterface;
-using NetMessage;
-using NetMessageProcess;
-using GameData.Defines;
 using GameData.DataDefs;
-using GameData.TableDefs;
 using GameData.NetMsgDef;
 using GameData.DataDefs.DefsHelper;
 using GameObj;
 using GameObj.Interfaces;
-using GameObj.Skill;
-using GameObj.Aura;
-using GameObj.Summon;
 
 namespace GameWorld.Scene {
     //################## World->Scene->OpearationManager ##################

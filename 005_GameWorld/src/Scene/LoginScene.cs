@@ -5,14 +5,12 @@ using System.Collections.Generic;
 using CoreSystem;
 using CoreSystem.App;
 using CoreSystem.Asset;
-using CoreSystem.Effect;
-using CoreSystem.Physics;
 using CoreSystem.Basis;
 using CoreSystem.Assistant;
 using EngineCommon.Basis;
 using UserInterface;
 using UserInterface.Windows;
-using UserInterface.Data.DataProvider;
+using static UserInterface.Data.DataProvider;
 using UserInterface.Basis;
 using GameObj;
 using GameObj.Assistant;
@@ -20,7 +18,6 @@ using GameObj.Interfaces;
 using GameObj.Configs;
 using GameData;
 using GameCommon;
-using GameCommon.Game.Item.Equipment;
 
 namespace GameWorld.Scene
 {

@@ -1,8 +1,6 @@
 using System;
 using CoreSystem.Basis;
-using CoreSystem.Data;
 using GameData;
-using Snapshot;
 using GameObj.Interfaces;
 using GameObj;
 using GameObj.Configs;

@@ -4,27 +4,19 @@ namespace GameWorld.Scene
     using CoreSystem.Asset;
     using CoreSystem.Basis;
     using CoreSystem.Network;
-    using EngineCommon.Commond;
     using EngineCommon.Components;
-    using EngineCommon.Effect;
-    using EngineCommon.MovePolicy;
     using GameData;
     using GameObj;
     using GameObj.Configs;
     using GameObj.Interfaces;
-    using GameObj.Pathfinding;
     using GameWorld.Activity;
-    using GameWorld.Common;
     using GameWorld.NetMsgHandler;
-    using GameWorld.Parser;
     using System;
     using System.Collections.Generic;
     using UnityEngine;
-    using ThriftHelper;
     using UserInterface.Basis;
-    using UserInterface.Data.DataProvider;
+    using static UserInterface.Data.DataProvider;
     using UserInterface.Events;
-    using UserInterface.Pathfinding;
     using UserInterface.Windows;
     using UserInterface.Windows.Common;
     

@@ -6,7 +6,6 @@ using CoreSystem.Assistant;
 using CoreSystem.App;
 using EngineCommon.Basis;
 using EngineCommon.Assistant;
-using GraphicLib;
 
 namespace UserInterface.Common
 {

@@ -3,7 +3,6 @@ using CoreSystem.Basis;
 using CoreSystem.App;
 using CoreSystem.Assistant;
 using EngineCommon.Assistant;
-using EngineCommon.Interfaces;
 using EngineCommon.Components;
 using EngineCommon.Basis;
 using UserInterface.Controls;

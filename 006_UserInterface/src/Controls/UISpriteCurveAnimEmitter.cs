@@ -2,14 +2,9 @@ using UnityEngine;
 
 using CoreSystem.Basis;
 using CoreSystem.App;
-using CoreSystem.Service;
 
-using DataCenter;
 using EngineCommon.Basis;
 using EngineCommon;
-using EngineCommon.View;
-using UserInterface.Factory;
-using UserInterface.View;
 
 namespace UserInterface.Controls
 {

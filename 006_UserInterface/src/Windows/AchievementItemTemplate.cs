@@ -2,13 +2,8 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-using CoreSystem.Basic;
-using CoreSystem.Network;
-using CoreSystem.Utility;
 using CoreSystem.Basis;
 
-using GameData.Basis;
-using GameData.Policy;
 
 using GameObj;
 using GameObj.Configs;

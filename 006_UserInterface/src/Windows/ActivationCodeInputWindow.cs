@@ -1,13 +1,11 @@
 using GameCommon;
 using CoreSystem.Assistant;
 using GameData;
-using GameInput;
 using UnityEngine;
 using UserInterface.Basis;
 using UserInterface.Controls;
 using UserInterface.Events;
 using UserInterface.Windows.Common;
-using UserInterface.Components.ItemContainer;
 using GameObj.Configs;
 using CoreSystem.Basis;
 

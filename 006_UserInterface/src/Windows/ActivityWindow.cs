@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using UserInterface.Commands;
 using UserInterface.Data;
 using UserInterface.Controls;
 using UserInterface.Basis;
@@ -9,7 +8,6 @@ using CoreSystem.Basis;
 using UserInterface.Events;
 using GameObj;
 using GameData;
-using Network.Business;
 using UserInterface.Windows.Common;
 using GameObj.Configs;
 using UserInterface.Windows;

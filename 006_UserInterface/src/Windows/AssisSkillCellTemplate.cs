@@ -7,7 +7,6 @@ using GameObj;
 using GameObj.Configs;
 using UserInterface.Data;
 using UserInterface.Events;
-using GameObj.Logic;
 
 namespace UserInterface.Windows
 {

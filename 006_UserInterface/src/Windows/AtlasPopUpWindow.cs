@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 
 using CoreSystem.Assistant;
-using CoreSystem.Manager;
 using UserInterface.Basis;
 using UserInterface.Controls;
 using UserInterface.Data;

@@ -8,7 +8,6 @@ using CoreSystem.Assistant;
 using CoreSystem.Asset;
 
 
-using UIUti = UserInterface.Controls.UIUtility;
 using UserInterface.Basis;
 using UserInterface.Controls;
 using UserInterface.Events;

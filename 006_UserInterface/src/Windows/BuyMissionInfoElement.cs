@@ -8,7 +8,6 @@ using GameObj;
 using GameObj.Configs;
 using GameData;
 using CoreSystem.Assistant;
-using Net;
 
 namespace UserInterface.Windows
 {

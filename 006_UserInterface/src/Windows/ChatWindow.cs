@@ -4,12 +4,10 @@ using System.Collections.Generic;
 using UnityEngine;
 
 using CoreSystem;
-using CoreSystem.Api;
 
 using GameData;
 using GameObj;
 using GameCommon;
-using GameCommon.Network;
 
 using UserInterface.Basis;
 using UserInterface.Controls;

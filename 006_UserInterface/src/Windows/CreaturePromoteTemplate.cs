@@ -3,13 +3,11 @@ using CoreSystem.Assistant;
 using CoreSystem.Basis;
 using GameObj.Assistant;
 using GameObj.Configs;
-using GameObj.Scene;
 using UnityEngine;
 using UserInterface.Basis;
 using UserInterface.Controls;
 using UserInterface.Data;
 using UserInterface.Events;
-using UserInterface.Windows.NewGuide;
           
 namespace UserInterface.Windows {
     [AddComponentMenu("SylaNo/UIElement/CreaturePromoteTemplate")]

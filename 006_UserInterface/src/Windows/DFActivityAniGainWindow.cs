@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using SylaNo;
 using GameObj;
 using GameObj.Assistant;
 using GameObj.Configs;

@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 
 using GameObj.Configs;
-using GameObj.Players;
 using CoreSystem;
 using UserInterface.Basis;
 using UserInterface.Controls;

@@ -1,9 +1,6 @@
 using UnityEngine;
-using GameEngine;
 using GameObj.Assistant;
 using GameData;
-using CoreSystem.Timeframeworks;
-using UserInterface.Animations;
 using UserInterface.Basis;
 using UserInterface.Controls;
 using UserInterface.Events;

@@ -3,10 +3,8 @@ using UserInterface.Basis;
 using UserInterface.Controls;
 using UserInterface.Events;
 using UserInterface.Data;
-using GameEngine;
 using GameObj.Assistant;
 using GameData;
-using CoreSystem.Timeframeworks;
 using GameData.DataDefs;
 using CoreSystem.Assistant;
 using GameObj;
@@ -14,7 +12,6 @@ using GameObj.Configs;
 using CoreSystem.Basis;
 using System.Collections.Generic;
 using System;
-using UserInterface.Animations;
 
 namespace UserInterface.Windows
 {

@@ -6,8 +6,6 @@ using GameObj.Configs;
 using UserInterface.Data;
 using UserInterface.Events;
 using UserInterface.Controls;
-using UserInterface.Resource;
-using UserInterface.Utils;
 using UserInterface.Basis;
 
 namespace UserInterface.Windows

@@ -8,7 +8,6 @@ using GameCommon;
 using GameObj;
 using GameObj.Assistant;
 using GameObj.Configs;
-using GameObj.Factory;
 using UserInterface.Events;
 
 namespace UserInterface.Windows

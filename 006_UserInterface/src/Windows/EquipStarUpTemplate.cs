@@ -2,20 +2,16 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using CoreSystem;
-using Utils;
 using GameCommon;
 using GameCommon.Serialize;
 
 using GameObj;
 using GameObj.Assistant;
 using GameObj.Configs;
-using GameObj.DesignPattern;
 using UserInterface.Basis;
 using UserInterface.Controls;
 using UserInterface.Data;
-using UserInterface.Design;
 using UserInterface.Events;
-using UserInterface.Interactions;
 
 namespace UserInterface.Windows
 {

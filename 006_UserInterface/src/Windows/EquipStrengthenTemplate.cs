@@ -1,19 +1,15 @@
 using System;
 using UnityEngine;
 using CoreSystem;
-using Utils;
 using GameCommon;
 
 using GameObj;
 using GameObj.Assistant;
 using GameObj.Configs;
-using GameObj.DesignPattern;
 using UserInterface.Basis;
 using UserInterface.Controls;
 using UserInterface.Data;
-using UserInterface.Design;
 using UserInterface.Events;
-using UserInterface.Interactions;
 
 namespace UserInterface.Windows
 {

@@ -4,9 +4,7 @@ using GameObj;
 using GameObj.Assistant;
 using GameObj.Configs;
 using UserInterface.Controls;
-using UserInterface.Utils;
 using UserInterface.Events;
-using UserInterface.Resource;
 using CoreSystem.Basis;
 using UserInterface.Basis;
 

@@ -2,9 +2,7 @@ using UnityEngine;
 using GameCommon;
 using GameData;
 
-using CoreSystem.Layers;
 using CoreSystem.Basis;
-using CoreSystem.PackBase;
 
 namespace UserInterface.Windows
 {

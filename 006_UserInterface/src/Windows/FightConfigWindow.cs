@@ -8,7 +8,6 @@ using GameObj.Assistant;
 using GameData;
 using UserInterface.Data;
 using UserInterface.Events;
-using UserInterface.Commands;
 using GameObj.Configs;
 
 namespace UserInterface.Windows

@@ -1,5 +1,4 @@
 using System;
-using AssetPipeline;
 using UnityEngine;
 using GameObj;
 using GameObj.Configs;

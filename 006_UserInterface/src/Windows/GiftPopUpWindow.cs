@@ -8,7 +8,6 @@ using UserInterface.Basis;
 using UserInterface.Controls;
 using UserInterface.Data;
 using UserInterface.Events;
-using UserInterface.Network;
 using UserInterface.Windows.Common;
 
 namespace UserInterface.Windows

@@ -6,8 +6,6 @@ using UserInterface.Basis;
 using UserInterface.Data;
 using UserInterface.Events;
 using UserInterface.Controls;
-using UserInterface.Utils;
-using UserInterface.Resource;
 using GameObj;
 using GameObj.Configs;
 using GameData;

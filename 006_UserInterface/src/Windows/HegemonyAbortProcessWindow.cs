@@ -1,38 +1,20 @@
 namespace UserInterface.Windows
 {
     using CoreSystem.Basis;
-    using CoreSystem.Net.Events;
-    using CoreSystem.Utilities;
     using UnityEngine;
     using UserInterface;
     using UserInterface.Assistant;
     using UserInterface.Basis;
-    using UserInterface.Bridge;
     using UserInterface.Controls;
     using UserInterface.Data;
-    using UserInterface.Data.Instructions;
-    using UserInterface.Data.RequestData;
     using UserInterface.Events;
-    using UserInterface.FunctionModels;
-    using UserInterface.Net;
-    using UserInterface.Resource;
-    using UserInterface.Utilities;
     using UserInterface.Windows;
     using UserInterface.Windows.Common;
-    using UserInterface.Windows.Data;
     using GameData;
     using GameCommon;
     using GameObj;
-    using GameLoader.Utils;
     using GameObj.Configs;
-    using GameObj.Scene;
-    using GameObj.Script;
-    using GameObj.Spell;
-    using GameObj.Task;
-    using GameObj.Battle;
     using GameObj.Assistant;
-    using UserInterface.Windows.Data;
-    using UI;
     [AddComponentMenu("SylaNo/UIWindows/HegemonyAbortProcessWindow")]
     public class HegemonyAbortProcessWindow : UIWindow
     {

@@ -6,7 +6,6 @@ using GameData;
 using GameObj;
 using GameObj.Configs;
 using UserInterface.Controls;
-using UserInterface.Utils;
 
 namespace UserInterface.Windows
 {

@@ -7,39 +7,20 @@ namespace UserInterface.Windows
     using CoreSystem;
 	using GameObj.Configs;
     using CoreSystem.Basis;
-    using UserInterface.Bridge;
     using UserInterface.Controls;
-    using CoreSystem.Net.Events;
-    using CoreSystem.Side;
-    using CoreSystem.Utilities;
 
     using UserInterface.Assistant;
     using UserInterface.Basis;
-    using UserInterface.Bridge;
     using UserInterface.Controls;
     using UserInterface.Data;
-    using UserInterface.Data.Instructions;
-    using UserInterface.Data.RequestData;
     using UserInterface.Events;
-    using UserInterface.FunctionModels;
-    using UserInterface.Net;
-    using UserInterface.Resource;
-    using UserInterface.Utilities;
     using UserInterface.Windows;
     using UserInterface.Windows.Common;
     using GameData;
     using GameCommon;
     using GameObj;
-    using GameLoader.Utils;
     using GameObj.Configs;
-    using GameObj.Scene;
-    using GameObj.Script;
-    using GameObj.Spell;
-    using GameObj.Task;
-    using GameObj.Battle;
     using GameObj.Assistant;
-    using UserInterface.Windows.Data;
-    using UI;
     [AddComponentMenu("SylaNo/UIWindows/HegemonyBuyItemWindow")]
     public class HegemonyBuyItemWindow : UIWindow {
         public UILabel remainCdTime = null;

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using GameData.Data;
 using UserInterface.Basis;
 using UserInterface.Data;
 using UserInterface.Controls;

@@ -1,13 +1,8 @@
 using CoreSystem;
 using CoreSystem.Basis;
-using CoreSystem.Mathmatics;
-using CoreSystem.Error;
 using CoreSystem.Assistant;
-using CoreSystem.Message.Define;
 using GameObj;
 using GameObj.Configs;
-using GameObj.Events;
-using GameLogic;
 using GameCommon;
 using UserInterface.Basis;
 using UserInterface.Windows.Common;

@@ -7,7 +7,6 @@ using UserInterface.Controls;
 using UserInterface.Data;
 using UserInterface.Events;
 using GameObj.Configs;
-using UserInterface.Templete;
 using GameObj;
 using GameData;
 

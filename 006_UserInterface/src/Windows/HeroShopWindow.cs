@@ -7,7 +7,6 @@ using UserInterface.Basis;
 using UserInterface.Controls;
 using UserInterface.Data;
 using UserInterface.Events;
-using UserInterface.Templete;
 using GameObj;
 using GameObj.Configs;
 using GameData;

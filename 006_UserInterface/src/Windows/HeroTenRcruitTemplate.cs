@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 
 using CoreSystem.Basis;
-using CoreSystem.Utility;
 using UserInterface.Basis;
 using UserInterface.Controls;
 using UserInterface.Data;
@@ -11,15 +10,6 @@ using UserInterface.Windows.Common;
 using GameObj;
 using GameObj.Configs;
 using GameCommon;
-using GameCommon.SubSystem;
-using GameCommon.Reference;
-using GameData.Basis;
-using GameData.Common;
-using GameData.Configuration;
-using GameData.Definition;
-using GameData.Interfaces;
-using GameData.Profile;
-using GameData.Reference;
 
 namespace UserInterface.Windows
 {

@@ -2,17 +2,13 @@ using System.Collections.Generic;
 
 using UnityEngine;
 
-using CoreSystem.Basic;
-using CoreSystem.Network;
-using CoreSystem.Utility;
 using CoreSystem.Basis;
 using CoreSystem.App;
 
-using UserInterface.Configs;
 using UserInterface.Basis;
 using UserInterface.Controls;
+using static UserInterface.Data.DataProvider;
 using UserInterface.Windows;
-using UserInterface.Data.DataProvider;
 using UserInterface.Windows.Popup;
 
 namespace UserInterface.Windows

@@ -5,25 +5,16 @@ namespace UserInterface.Windows
 	using CoreSystem;
 	using CoreSystem.Assistant;
 	using CoreSystem.Basis;
-	using CoreSystem.ObjPool;
-	using CoreSystem.Utilities;
 	using GameData;
 	using GameObj;
 	using GameObj.Configs;
-	using GameObj.Scene;
 	using UserInterface.Assistant;
 	using UserInterface.Basis;
 	using UserInterface.Controls;
 	using UserInterface.Data;
-	using UserInterface.Data.Instructions;
-	using UserInterface.Data.RequestData;
 	using UserInterface.Events;
-	using UserInterface.FunctionModels;
-	using UserInterface.Net;
-	using UserInterface.Resource;
 	using UserInterface.Windows;
 	using UserInterface.Windows.Common;
-	using UserInterface.Windows.Data;
 	using UnityEngine;
 
 	/// <summary>

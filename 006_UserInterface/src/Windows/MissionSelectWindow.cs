@@ -9,7 +9,6 @@ using UserInterface.Data;
 using UserInterface.Events;
 using GameObj.Configs;
 using GameObj;
-using UserInterface.Templete;
 using GameData;
 
 

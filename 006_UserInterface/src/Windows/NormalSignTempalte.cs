@@ -4,12 +4,10 @@ using CoreSystem.Assistant;
 using GameObj.Configs;
 using GameObj;
 using UnityEngine;
-using UserInterface.Animations;
 using UserInterface.Basis;
 using UserInterface.Controls;
 using UserInterface.Data;
 using UserInterface.Events;
-using CoreSystem.Network.Service;
 
 namespace UserInterface.Windows
 {

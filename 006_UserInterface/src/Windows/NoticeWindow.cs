@@ -5,7 +5,6 @@ using UserInterface.Controls;
 
 using CoreSystem.Basis;
 using CoreSystem.Assistant;
-using Net;
 
 
 namespace UserInterface.Windows

@@ -5,7 +5,6 @@ using GameObj;
 using GameObj.Configs;
 using UserInterface.Basis;
 using UserInterface.Controls;
-using UserInterface.Controllers;
 using CoreSystem.Basis;
 using CoreSystem.Assistant;
 

@@ -1,13 +1,10 @@
 using GameObj;
 using GameObj.Configs;
-using GameObj.Events;
 using GameObj.Components;
-using GameLogic;
 using GameData;
 using GameCommon;
 using UserInterface.Data;
 using UserInterface.Events;
-using UserInterface.Components;
 using UserInterface.Basis;
 using UserInterface.Controls;
 using UserInterface.Windows.Common;

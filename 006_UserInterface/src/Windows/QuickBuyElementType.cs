@@ -1,5 +1,4 @@
 using System;
-using Engine;
 using GameData;
 
 namespace UserInterface.Windows {

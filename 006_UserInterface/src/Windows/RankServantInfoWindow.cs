@@ -4,7 +4,6 @@ using GameData;
 using GameObj;
 using GameObj.Assistant;
 using GameObj.Configs;
-using GameObj.Item;
 using UserInterface.Basis;
 using UserInterface.Controls;
 using UserInterface.Data;

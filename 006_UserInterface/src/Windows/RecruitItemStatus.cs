@@ -1,5 +1,3 @@
-using Engine.Utility;
-using Engine;
 
 namespace UserInterface.Windows {
 	/// <summary>

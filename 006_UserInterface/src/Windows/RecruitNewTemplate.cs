@@ -8,13 +8,7 @@ using UserInterface.Data;
 using UserInterface.Windows.Common;
 using UserInterface.Events;
 using GameObj.Configs;
-using GameData.Reference;
 using GameObj;
-using GameCommon.Reference;
-using GameCommon.SubSystem;
-using GameData.Basis;
-using GameData.Common;
-using GameData.Definition;
 
 namespace UserInterface.Windows
 {

@@ -10,7 +10,6 @@ using GameObj;
 using GameObj.Configs;
 using UserInterface.Data;
 using UserInterface.Windows.Common;
-using GameObj.AfterEffect;
 
 using System;
 

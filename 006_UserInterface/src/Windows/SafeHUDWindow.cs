@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using GameObj;
 using UnityEngine;
-using Common.ErrorCode;
 using GameData;
 using UserInterface.Basis;
 using UserInterface.Controls;

@@ -1,13 +1,11 @@
-using CoreSystem.Basic;
 using CoreSystem.Basis;
 
 using GameObj;
 using GameObj.Configs;
-using GameObj.Servant;
 using UnityEngine;
 using UserInterface.Basis;
 using UserInterface.Controls;
-using UserInterface.Data.DataProvider;
+using static UserInterface.Data.DataProvider;
 
 namespace UserInterface.Windows
 {

@@ -7,15 +7,6 @@ using UserInterface.Data;
 using UserInterface.Events;
 using GameObj;
 using GameObj.Configs;
-using GameData.Reference;
-using GameCommon.Reference;
-using GameCommon.SubSystem;
-using GameData.Basis;
-using GameData.Common;
-using GameData.Definition;
-using GameData.Interfaces;
-using GameData.Configuration;
-using GameData.Profile;
 
 namespace UserInterface.Windows
 {

@@ -1,18 +1,14 @@
 using System;
 
 using CoreSystem.Basis;
-using CoreSystem.Basis.Messages;
 using GameObj;
 using GameObj.Assistant;
 using GameObj.Configs;
 using GameObj.Components;
 using UserInterface.Data;
 using UserInterface.Basis;
-using UserInterface.Components;
 using UserInterface.Controls;
 using UserInterface.Events;
-using GameCommon.GameCmd;
-using GameLogic;
 using UnityEngine;
 
 namespace UserInterface.Windows

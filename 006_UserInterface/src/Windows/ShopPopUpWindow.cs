@@ -5,7 +5,6 @@ using GameData;
 using GameObj;
 using CoreSystem;
 using UserInterface.Controls;
-using lg;
 using CoreSystem.Basis;
 using GameObj.Assistant;
 using UserInterface.Data;

@@ -6,7 +6,6 @@ using UnityEngine;
 using UserInterface.Basis;
 using UserInterface.Common;
 using UserInterface.Controls;
-using UserInterface.Animations;
 using UserInterface.Data;
 using UserInterface.Events;
 using System.Collections.Generic;

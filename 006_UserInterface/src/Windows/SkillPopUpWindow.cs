@@ -7,11 +7,9 @@ using GameObj;
 using CoreSystem;
 using CoreSystem.Assistant;
 using UserInterface.Controls;
-using lg;
 using CoreSystem.Basis;
 using GameObj.Configs;
 using GameObj.Assistant;
-using GameObj.Combat;
 using UserInterface.Data;
 
 namespace UserInterface.Windows

@@ -3,7 +3,6 @@ using CoreSystem.Assistant;
 using GameObj.Configs;
 using GameObj;
 using UnityEngine;
-using UserInterface.Animations;
 using UserInterface.Basis;
 using UserInterface.Controls;
 using UserInterface.Data;

@@ -7,7 +7,6 @@ using GameObj;
 using CoreSystem;
 using CoreSystem.Assistant;
 using UserInterface.Controls;
-using lg;
 using CoreSystem.Basis;
 using GameObj.Configs;
 using UserInterface.Data;

@@ -9,7 +9,6 @@ using UserInterface.Assistant;
 using UserInterface.Basis;
 using UserInterface.Data;
 using UserInterface.Controls;
-using UserInterface.Components;
 
 namespace UserInterface.Windows
 {

@@ -6,7 +6,6 @@ using GameData;
 using GameObj;
 using CoreSystem;
 using UserInterface.Controls;
-using lg;
 using CoreSystem.Basis;
 using System.Collections.Generic;
 using GameObj.Configs;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UserInterface.Basis;
 using UserInterface.Controls;
-using lg;
 using CoreSystem.Basis;
 using UserInterface.Events;
 using UserInterface.Data;

@@ -5,7 +5,6 @@ using CoreSystem.Basis;
 using GameObj;
 using GameObj.Configs;
 using GameObj.Assistant;
-using BraraLia;
 using CoreSystem.Assistant;
 
 namespace UserInterface.Windows

@@ -4,14 +4,9 @@ namespace UserInterface.Windows
     using UnityEngine;
     using CoreSystem;
     using CoreSystem.Basis;
-    using CoreSystem.Media;
     using CoreSystem.Asset;
-    using CoreSystem.Misc;
-    using CoreSystem.Message;
-    using CoreSystem.Communication;
     using CoreSystem.Components;
     using CoreSystem.Assistant;
-    using CoreSystem.Databinding;
     using CoreSystem.App;
     using EngineCommon.Basis;
     using EngineCommon.Assistant;
@@ -23,12 +18,9 @@ namespace UserInterface.Windows
     using MessageChain = CoreSystem.Basis.MessageChain;
     using GameObj;
     using GameObj.Configs;
-    using GameObj.Resource;
     using GameObj.Assistant;
     using GameObj.Interfaces;
     using GameObj.Components;
-    using GameObj.ClientServerCom;
-    using CoreSystem.Mathematics;
 
     [AddComponentMenu("SylaNo/UIWindows/UnsafeHUDWindow")]
     public sealed partial class UnsafeHUDWindow : UIWindow

@@ -2,12 +2,10 @@ using UnityEngine;
 
 
 using CoreSystem;
-using CoreSystem.Api;
 
 using GameData;
 using GameObj;
 using GameCommon;
-using GameCommon.Network;
 
 namespace UserInterface.Windows
 {

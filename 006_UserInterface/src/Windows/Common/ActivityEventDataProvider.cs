@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using CoreSystem;
-using CoreSystem.Api;
 
 using GameCommon;
 

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Utility;
 using CoreSystem.Basis;
 using GameObj;
 using UserInterface.Data;
@@ -8,16 +7,10 @@ using UserInterface.Events;
 using UserInterface.Controls;
 using UserInterface.Basis;
 using UserInterface.Assistant;
-using GraphicLib;
-using Wonders;
 using GameData;
 using CoreSystem.Assistant;
 using GameObj.Configs;
-using UserInterface.Configs;
 using UserInterface.Windows;
-using UserInterface.Windows.Team;
-using UserInterface.Windows.Bag;
-using UserInterface.Windows.Equip;
 
 namespace UserInterface.Windows.Common
 {

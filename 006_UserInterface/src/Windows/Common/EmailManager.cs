@@ -10,10 +10,8 @@ using UserInterface.Assistant;
 using GameObj;
 using GameObj.Assistant;
 using GameObj.Configs;
-using GameData.BaseData;
 using GameCommon.Time;
 using UserInterface.Data;
-using UserInterface.Windows.SocialitySth;
 
 namespace UserInterface.Windows.Common
 {

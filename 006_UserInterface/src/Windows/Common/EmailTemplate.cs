@@ -3,7 +3,6 @@ using System;
 using UnityEngine;
 using UserInterface.Controls;
 using GameCommon.Time;
-using GameData.BaseData;
 using GameData.DataDefs;
 using UserInterface.Basis;
 using UserInterface.Data;

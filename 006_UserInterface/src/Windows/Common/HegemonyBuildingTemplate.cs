@@ -1,5 +1,4 @@
 using CoreSystem.Basis;
-using CoreSystem.Misc;
 using GameData;
 using GameObj;
 using GameObj.Configs;

@@ -10,8 +10,6 @@ using GameData;
 using UserInterface.Data;
 using GameObj.Configs;
 using CoreSystem;
-using UserInterface.Assist;
-using UserInterface.JsonPacker;
 using UserInterface.Events;
 
 namespace UserInterface.Windows.Common

@@ -5,8 +5,6 @@ using UserInterface.Controls;
 using UserInterface.Windows.Popup;
 using GameObj;
 using GameObj.Configs;
-using AssetPipeline;
-using GameData.Data;
 using CoreSystem.Basis;
 using CoreSystem.Assistant;
 using GameCommon;

@@ -1,26 +1,15 @@
 using System.Collections.Generic;
 using GameData;
 using UnityEngine;
-using Utility;
-using GraphicLib;
 using CoreSystem.Basis;
 using GameObj;
 using UserInterface.Events;
 using UserInterface.Controls;
 using UserInterface.Basis;
 using UserInterface.Assistant;
-using UserInterface.Windows.Mall;
-using UserInterface.Windows.Ride;
 using UserInterface.Windows;
-using UserInterface.Configs;
 using CoreSystem.Assistant;
-using UpdateLogic.Managers;
-using UserInterface.Windows.Team;
-using UpdateLogic.Components;
 using EngineCommon.Components;
-using GameNetwork;
-using UserInterface.Windows.Bag;
-using UserInterface.Windows.Equip;
 
 namespace UserInterface.Windows.Common
 {

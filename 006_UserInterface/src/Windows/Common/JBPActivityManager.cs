@@ -1,5 +1,4 @@
 using UnityEngine;
-using LannoNo;
 using UserInterface;
 using UserInterface.Basis;
 using UserInterface.Controls;
@@ -9,7 +8,6 @@ using UserInterface.Assistant;
 using System;
 using CoreSystem.Basis;
 using GameObj.Configs;
-using GameObj.Script.Logic;
 
 namespace UserInterface.Windows.Common
 {

@@ -1,13 +1,11 @@
 using System.Collections.Generic;
 using UnityEngine;
-using CoreSystem.Ranking;
 using UserInterface.Events;
 using GameCommon.Serialize;
 using System;
 using UserInterface;
 using UserInterface.Basis;
 using UserInterface.Data;
-using UserInterface.Windows.Base;
 using CoreSystem.Assistant;
 using UserInterface.Controls;
 using GameObj;

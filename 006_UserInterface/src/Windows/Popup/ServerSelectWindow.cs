@@ -1,12 +1,9 @@
 using UnityEngine;
 using System.Collections.Generic;
-using CoreSystem.Control;
 using CoreSystem.Basis;
 using UserInterface.Events;
 using UserInterface.Basis;
 using UserInterface.Controls;
-using UserInterface.Xml;
-using UserInterface.Combat.Examples;
 using GameObj.Configs;
 
 namespace UserInterface.Windows.Popup

@@ -1,0 +1,54 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using Thrift;
+using Thrift.Protocol;
+using CoreSystem.Basis;
+
+public class CreatureLookingData : TBase
+{
+  public CreatureLookingData() {
+  }
+
+  public CreatureLookingData(CreatureLookingData src) {
+    Clone(src);
+  }
+
+  public void Clone(CreatureLookingData src) {
+  }
+
+  public virtual void Read(TProtocol iprot) {
+    TField field;
+    iprot.ReadStructBegin();
+    while (true)
+    {
+      field = iprot.ReadFieldBegin();
+      if (field.Type == TType.Stop) {
+        break;
+      }
+      switch (field.ID)
+      {
+        default:
+          TProtocolUtil.Skip(iprot, field.Type);
+          break;
+      }
+      iprot.ReadFieldEnd();
+    }
+    iprot.ReadStructEnd();
+  }
+
+  public virtual void Write(TProtocol oprot) {
+    TStruct struc = new TStruct("CreatureLookingData");
+    oprot.WriteStructBegin(struc);
+    TField field = new TField();
+    oprot.WriteFieldStop();
+    oprot.WriteStructEnd();
+  }
+
+  public override string ToString() {
+    StringBuilder __sb = new StringBuilder("CreatureLookingData(");
+    __sb.Append(")");
+    return __sb.ToString();
+  }
+
+}

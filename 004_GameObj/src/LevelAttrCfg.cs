@@ -1,0 +1,76 @@
+// Thrift-generated form, written from its callers: attributes per level
+using System;
+using System.Collections.Generic;
+using System.Text;
+using Thrift;
+using Thrift.Collections;
+using Thrift.Protocol;
+using Thrift.Transport;
+using CoreSystem.Basis;
+
+public class LevelAttrCfg : TBase
+{
+  public Map<short, LevelAttrData> data_ = new Map<short, LevelAttrData>(0);
+
+  public LevelAttrCfg() {
+  }
+
+  public virtual void Read(TProtocol iprot) {
+    TField field;
+    iprot.ReadStructBegin();
+    while (true) {
+      field = iprot.ReadFieldBegin();
+      if (field.Type == TType.Stop) {
+        break;
+      }
+      switch (field.ID) {
+        case 1:
+          if (field.Type == TType.Map) {
+            data_ = new Map<short, LevelAttrData>(0);
+            TMap _map1 = iprot.ReadMapBegin();
+            for (int _i2 = 0; _i2 < _map1.Count; ++_i2)
+            {
+              short _key3;
+              LevelAttrData _val4;
+              _key3 = iprot.ReadI16();
+              _val4 = new LevelAttrData();
+              _val4.Read(iprot);
+              data_[_key3] = _val4;
+            }
+            iprot.ReadMapEnd();
+          } else {
+            TProtocolUtil.Skip(iprot, field.Type);
+          }
+          break;
+        default:
+          TProtocolUtil.Skip(iprot, field.Type);
+          break;
+      }
+      iprot.ReadFieldEnd();
+    }
+    iprot.ReadStructEnd();
+  }
+
+  public virtual void Write(TProtocol oprot) {
+    TStruct struc = new TStruct("LevelAttrCfg");
+    oprot.WriteStructBegin(struc);
+    TField field = new TField();
+    if (data_ != null) {
+      field.Name = "data_";
+      field.Type = TType.Map;
+      field.ID = 1;
+      oprot.WriteFieldBegin(field);
+      oprot.WriteMapBegin(new TMap(TType.I16, TType.Struct, data_.Count));
+      foreach (KeyValuePair<short, LevelAttrData> _iter5 in data_)
+      {
+        oprot.WriteI16(_iter5.Key);
+        _iter5.Value.Write(oprot);
+      }
+      oprot.WriteMapEnd();
+      oprot.WriteFieldEnd();
+    }
+    oprot.WriteFieldStop();
+    oprot.WriteStructEnd();
+  }
+
+}

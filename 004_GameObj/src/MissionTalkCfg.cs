@@ -1,0 +1,76 @@
+// Thrift-generated form, written from its callers: mission talks per group
+using System;
+using System.Collections.Generic;
+using System.Text;
+using Thrift;
+using Thrift.Collections;
+using Thrift.Protocol;
+using Thrift.Transport;
+using CoreSystem.Basis;
+
+public class MissionTalkCfg : TBase
+{
+  public Map<int, MissionTalkCfgData> mission_talks_data_ = new Map<int, MissionTalkCfgData>(0);
+
+  public MissionTalkCfg() {
+  }
+
+  public virtual void Read(TProtocol iprot) {
+    TField field;
+    iprot.ReadStructBegin();
+    while (true) {
+      field = iprot.ReadFieldBegin();
+      if (field.Type == TType.Stop) {
+        break;
+      }
+      switch (field.ID) {
+        case 1:
+          if (field.Type == TType.Map) {
+            mission_talks_data_ = new Map<int, MissionTalkCfgData>(0);
+            TMap _map1 = iprot.ReadMapBegin();
+            for (int _i2 = 0; _i2 < _map1.Count; ++_i2)
+            {
+              int _key3;
+              MissionTalkCfgData _val4;
+              _key3 = iprot.ReadI32();
+              _val4 = new MissionTalkCfgData();
+              _val4.Read(iprot);
+              mission_talks_data_[_key3] = _val4;
+            }
+            iprot.ReadMapEnd();
+          } else {
+            TProtocolUtil.Skip(iprot, field.Type);
+          }
+          break;
+        default:
+          TProtocolUtil.Skip(iprot, field.Type);
+          break;
+      }
+      iprot.ReadFieldEnd();
+    }
+    iprot.ReadStructEnd();
+  }
+
+  public virtual void Write(TProtocol oprot) {
+    TStruct struc = new TStruct("MissionTalkCfg");
+    oprot.WriteStructBegin(struc);
+    TField field = new TField();
+    if (mission_talks_data_ != null) {
+      field.Name = "mission_talks_data_";
+      field.Type = TType.Map;
+      field.ID = 1;
+      oprot.WriteFieldBegin(field);
+      oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, mission_talks_data_.Count));
+      foreach (KeyValuePair<int, MissionTalkCfgData> _iter5 in mission_talks_data_)
+      {
+        oprot.WriteI32(_iter5.Key);
+        _iter5.Value.Write(oprot);
+      }
+      oprot.WriteMapEnd();
+      oprot.WriteFieldEnd();
+    }
+    oprot.WriteFieldStop();
+    oprot.WriteStructEnd();
+  }
+
+}

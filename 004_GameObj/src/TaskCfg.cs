@@ -1,0 +1,76 @@
+// Thrift-generated form, written from its callers: task table
+using System;
+using System.Collections.Generic;
+using System.Text;
+using Thrift;
+using Thrift.Collections;
+using Thrift.Protocol;
+using Thrift.Transport;
+using CoreSystem.Basis;
+
+public class TaskCfg : TBase
+{
+  public Map<short, TaskData> tasks_ = new Map<short, TaskData>(0);
+
+  public TaskCfg() {
+  }
+
+  public virtual void Read(TProtocol iprot) {
+    TField field;
+    iprot.ReadStructBegin();
+    while (true) {
+      field = iprot.ReadFieldBegin();
+      if (field.Type == TType.Stop) {
+        break;
+      }
+      switch (field.ID) {
+        case 1:
+          if (field.Type == TType.Map) {
+            tasks_ = new Map<short, TaskData>(0);
+            TMap _map1 = iprot.ReadMapBegin();
+            for (int _i2 = 0; _i2 < _map1.Count; ++_i2)
+            {
+              short _key3;
+              TaskData _val4;
+              _key3 = iprot.ReadI16();
+              _val4 = new TaskData();
+              _val4.Read(iprot);
+              tasks_[_key3] = _val4;
+            }
+            iprot.ReadMapEnd();
+          } else {
+            TProtocolUtil.Skip(iprot, field.Type);
+          }
+          break;
+        default:
+          TProtocolUtil.Skip(iprot, field.Type);
+          break;
+      }
+      iprot.ReadFieldEnd();
+    }
+    iprot.ReadStructEnd();
+  }
+
+  public virtual void Write(TProtocol oprot) {
+    TStruct struc = new TStruct("TaskCfg");
+    oprot.WriteStructBegin(struc);
+    TField field = new TField();
+    if (tasks_ != null) {
+      field.Name = "tasks_";
+      field.Type = TType.Map;
+      field.ID = 1;
+      oprot.WriteFieldBegin(field);
+      oprot.WriteMapBegin(new TMap(TType.I16, TType.Struct, tasks_.Count));
+      foreach (KeyValuePair<short, TaskData> _iter5 in tasks_)
+      {
+        oprot.WriteI16(_iter5.Key);
+        _iter5.Value.Write(oprot);
+      }
+      oprot.WriteMapEnd();
+      oprot.WriteFieldEnd();
+    }
+    oprot.WriteFieldStop();
+    oprot.WriteStructEnd();
+  }
+
+}
