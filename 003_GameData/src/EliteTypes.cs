@@ -10,4 +10,8 @@ public enum EliteTypes
     GreenEliteMoster,
     BlueEliteMoster,
     PurpleEliteMoster,
+    GENERAL = NORMALMoster,
+    ELITE = WhiteEliteMoster,
+    ELITE_I = GreenEliteMoster,
+    BOSS = BlueEliteMoster,
 }

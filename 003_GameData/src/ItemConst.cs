@@ -3,6 +3,11 @@ public enum ItemTypes
     ITEM_STUFF = 0,         //消耗类
     ITEM_EQUIP = 1,         //装备
     ITEM_TALENT = 2,        //纹章
+    DRUG = ITEM_STUFF,
+    EQUIP = ITEM_EQUIP,
+    TALENT = ITEM_TALENT,
+    ITEM = ITEM_STUFF,
+    EQUIPMENT = ITEM_EQUIP,
 };
 
 public enum OrderStatus

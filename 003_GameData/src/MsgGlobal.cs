@@ -115,6 +115,8 @@ public enum RecoveryEnum
     /// The numbering matches PvpAndPveCost: energy 0, power 1.
     /// </summary>
     RecoveryPower = 1,
+    EnergyRecover = RecoveryEnergy,
+    PowerRecover = RecoveryPower,
 };
 
 public enum PvpAndPveCost
@@ -188,6 +190,12 @@ public enum RespawnTypes
     RESPAWN_CURR_POS = 0,
     RESPAWN_CAMP_POS = 1,
     RESPAWN_RAND_POS = 2,
+    DEFAULT = RESPAWN_CURR_POS,
+    LOCAL_RESPAWN = RESPAWN_CURR_POS,
+    NoRespawn = RESPAWN_CURR_POS,
+    RESPAWNTYPE_NS_1000MS = RESPAWN_CURR_POS,
+    ALL_DIE = RESPAWN_CAMP_POS,
+    RESPAWN_TYPE_SERVANT = RESPAWN_CAMP_POS,
 };
 
 //死亡恢复
@@ -202,6 +210,12 @@ public enum RespawnRecoveryTypes
     RESPAWN_MIN = 2,                 //属性回到最低值
     RESPAWN_HALF = 3,                //属性保持死亡前的 1/2
     RESPAWN_FULL = 4,                //属性保持死亡前的
+    DEFAULT = RESPAWN_REMOVE,
+    REQUEST = RESPAWN_NONE,
+    SpawnPoint = RESPAWN_NONE,
+    FULL = RESPAWN_FULL,
+    FULL_MP = RESPAWN_FULL,
+    RESPAWNRECOVERYTYPE_NS_FULL = RESPAWN_FULL,
 };
 
 public enum SceneTypes
@@ -213,6 +227,14 @@ public enum SceneTypes
     SCENE_ACTIVITY = 4,	// 活动地图
     SCENE_TRAIN = 5,	// 历练
     SCENE_HEGEMONY = 6,//霸业
+    SCENE_TYPE_TOWN = SCENE_SAFE,
+    NORMAL = SCENE_NORMAL,
+    SAFE = SCENE_SAFE,
+    MISSION = SCENE_MISSION,
+    PVP = SCENE_PVP,
+    ACTIVITY = SCENE_ACTIVITY,
+    TOWER = SCENE_TRAIN,
+    HEGEMONY = SCENE_HEGEMONY,
 };
 
 //RankType
@@ -250,6 +272,7 @@ public enum PlayerGameStage
     GAME_ON_CREATED = -2,   //创建角色阶段
     GAME_ON_INTRO = -1,   //新手剧情阶段
     GAME_ON_GAMING = 0,  //游戏进行阶段
+    PLAYER_DIE = 1,
 };
 
 public enum LogOutReasons

@@ -36,6 +36,11 @@ public enum ServantQualities
     Q3 = 3, //紫
     Q4 = 4, //金
     Q5 = 5, //橙
+    EstremeGreen,
+    EstremeBlue,
+    WHITE = Q0,
+    GREEN = Q1,
+    BLUE = Q2,
 };
 //武将招募等级
 public enum ServantRecruitLevel
@@ -61,4 +66,5 @@ public enum ServantRecruitType
     RECRUIT_TYPE1 = 0,  //铜钱招募
     RECRUIT_TYPE2 = 1,  //元宝招募
     RECRUIT_TYPE3 = 2,  //高级元宝招募
+    MAX,
 };

@@ -10,6 +10,7 @@ public enum ServantStatus
     SERVANT_ASSIST = 2,       //Assist
     SERVANT_PLATTING = 3,       //Embattle
     SERVANT_DELETE = 4,       //随从武将已删除
+    IN_BATTLE = SERVANT_FIGHTTING,
 };
 
 //武将资源显示状态

@@ -19,6 +19,27 @@ public enum SkillOpTypes
     /// it.
     /// </summary>
     MAX = 10,
+    GREEN,
+    BLUE,
+    ORANGE,
+    GOLD,
+    HERO,
+    PURPLE,
+    CreatureProps_Juqin,
+    SKILL_OP_TYPE_HIT = CLICK,
+    DOUBLE_CLICk = DBL_CLICK,
+    RIGHT_SLIDER = TRAIL,
+    LEFT_HOLD = STATIONARY,
+    Attack = CLICK,
+    Release = DEFAULT,
+    Trail = DBL_CLICK,
+    Held = STATIONARY,
+    CircleMove = TRAIL,
+    TwoFinger = TWO_FINGER_TRAIL,
+    SUMMON_MANUAL = ASSIST_SKILL,
+    SOT_MoveSkill = TRAIL,
+    SOT_PassiveSkill1 = PASSIVE_SKILL,
+    SOT_Number = MAX,
 };
 
 public enum SkillNextTypes

@@ -58,6 +58,12 @@ public enum ActivityType : int
     SignActivity = 3,
     EatChickenActivity = 4,
     CostSignActivity = 5,
+    ACTIVITY_TYPE_DRAGON_TOWER,
+    Defend = DefendActivity,
+    ACT_DEFEND = DefendActivity,
+    ACT_JBP = JBPActivity,
+    Mission = TaskActivity,
+    JingluManjuan = ACTIVITY_TYPE_DRAGON_TOWER,
 }
 public enum AtlasHandBookFateType : int 
 {
@@ -100,6 +106,17 @@ public enum AttrTypes : int
     /// Marks the count, not an attribute.
     /// </summary>
     ATTR_MAX = 25,
+    Aptitude,
+    AT_STRENGTH,
+    AT_INTELLIGENCE,
+    AT_PHYSIQUE,
+    TypeAtk = ATTR_ATK,
+    TypeDef = ATTR_DEF,
+    TypeHP = ATTR_HP,
+    Phy_Att = ATTR_ATK,
+    Phy_Def = ATTR_DEF,
+    Hp_Max = ATTR_HP,
+    Hp = ATTR_HP,
 }
 /// <summary>
 /// BGS_INVALID at 0 means a zero-filled state field reads as invalid. BGS_MAX counts the states and
@@ -132,6 +149,16 @@ public enum BattleLevelTypes : int
     NORMAL = 0,
     ELITE = 1,
     HERO = 2,
+    Same,
+    GENERAL = NORMAL,
+    BLT_GENERAL = NORMAL,
+    BLT_ELITE = ELITE,
+    BLT_HERO = HERO,
+    BLT_NORMAL_EQUIP_COPY = NORMAL,
+    BLT_SPECIAL_EQUIP_COPY = ELITE,
+    BLT_BOSS_MISSION = HERO,
+    BATTLE_LEVEL_TYPE_NORMAL = NORMAL,
+    BATTLE_LEVEL_TYPE_ELITE = ELITE,
 }
 public enum BattleOpenFlagEnum : int 
 {
@@ -177,6 +204,8 @@ public enum BuffTypes : int
     BENEFICIAL = 2,
     HARMFUL = 4,
     TALENT = 8,
+    BUFFT_BENEFICIAL = BENEFICIAL,
+    BUFFT_HARMFUL = HARMFUL,
 }
 public enum BuildServantPosType : int 
 {
@@ -186,6 +215,10 @@ public enum BulletFlyType : int
 {
     LINE = 0,
     PARABOLA = 1,
+    BFT_LINE = LINE,
+    BFT_PARABOLA = PARABOLA,
+    BulletFlyType_Line = LINE,
+    BulletFlyType_Parabola = PARABOLA,
 }
 public enum BusinessType : int 
 {
@@ -206,11 +239,16 @@ public enum CalcHitTypes : int
     DODGE = 0,
     NONHIT = 1,
     HIT = 2,
+    ECH_DODGE = DODGE,
+    ECH_NORMAL = NONHIT,
+    ECH_CRIT = HIT,
 }
 public enum ChatChannelTypes : int 
 {
     CHANNEL_WORLD = 0,
     CHANNEL_FACTION = 1,
+    Word = CHANNEL_WORLD,
+    Guild = CHANNEL_FACTION,
 }
 public enum ChatMessageTypes : int 
 {
@@ -387,4 +425,8 @@ public enum EffectType : int
     NORMAL_SOUND = 1,
     HURT_SOUND = 2,
     HURT = 3,
+    EFFECT_TYPE_NORMAL = NORMAL,
+    EFFECT_TYPE_HIT_TATUS = NORMAL_SOUND,
+    EFFECT_TYPE_HIT_TARGET_TATUS = HURT_SOUND,
+    EFFECT_TYPE_HIT_EFFECT = HURT,
 }

@@ -3,19 +3,13 @@ using UnityEngine;
 using EngineCommon;
 using EngineCommon.Components;
 using GameData;
-using GameData.TemplateFieldsDef;
 using GameCommon;
-using GameCommon.TempDataMgr;
 using CoreSystem;
 using CoreSystem.Basis;
-using CoreSystem.Graph;
 using CoreSystem.Assistant;
-using CoreSystem.STime;
-using GameObj.Accessory;
 using GameObj.Configs;
 using GameObj.Components;
 using GameObj.Interfaces;
-using Language.Lang;
 using Object = UnityEngine.Object;
 
 namespace GameObj

@@ -4,13 +4,9 @@ using UnityEngine;
 using EngineCommon;
 using EngineCommon.Components;
 using GameData;
-using GameData.TemplateExceptions;
-using GameData.TemplateFieldsDef;
 using GameData.DataDefs;
-using GameCommon.TempDataMgr;
 using CoreSystem;
 using CoreSystem.Basis;
-using CoreSystem.Serialize;
 using CoreSystem.Assistant;
 using GameObj.Configs;
 

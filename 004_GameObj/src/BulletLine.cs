@@ -2,7 +2,6 @@ using UnityEngine;
 using EngineCommon;
 using EngineCommon.Atomic;
 using GameData;
-using GameCommon.TempDataMgr;
 using CoreSystem;
 using CoreSystem.Basis;
 using CoreSystem.Assistant;

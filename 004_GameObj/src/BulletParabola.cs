@@ -1,7 +1,6 @@
 using UnityEngine;
 using EngineCommon;
 using GameData;
-using GameCommon.TempDataMgr;
 using CoreSystem;
 using CoreSystem.Basis;
 using CoreSystem.Assistant;

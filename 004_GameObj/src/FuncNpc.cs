@@ -2,10 +2,8 @@ using UnityEngine;
 using GameData;
 using GameObj.Components;
 using GameObj.GameStates;
-using GameObj.AI;
 using GameCommon;
 using GameObj.Configs;
-using GameObj.Combat;
 using GameObj.Interfaces;
 using GameObj.Assistant;
 

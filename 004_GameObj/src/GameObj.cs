@@ -1,13 +1,7 @@
 using CoreSystem.Asset;
 using CoreSystem.Basis;
 using EngineCommon.Basis;
-using EngineCommon.Controller;
-using EngineCommon.Fsm;
-using EngineCommon.Log;
-using EngineCommon.Net.Protocol;
-using EngineCommon.Sound;
 using GameData.DataDefs;
-using GameData.Definition;
 using GameObj.Assistant;
 using GameObj.Components;
 using GameObj.Configs;

@@ -5,15 +5,14 @@ using UnityEngine;
 using CoreSystem.Assistant;
 using GameObj.Components;
 using CoreSystem.Basis;
-using CoreSystem.Network;
 using GameObj.Configs;
-using GameObj.Scripts;
 using GameCommon;
 using Thrift.Protocol;
 using GameData;
 
 using GameObj.Interfaces;
 using GameObj.Assistant;
+using Data;
 /// <summary>
 /// 实现本地角色的逻辑组件.
 /// </summary>
@@ -753,10 +752,10 @@ namespace GameObj
                 case (sbyte)TaskTypes.Daily:
                     return dailytaskComponent.GetTaskStateInfo(taskID);
 
-                case (sbyte)TaskTypes.EmperorTask:
+                case (sbyte)TaskTypes.Emperor:
                     return emperorTaskComponent.GetTaskStateInfo(taskID);
 
-                case (sbyte)TaskTypes.Normal:
+                case (sbyte)TaskTypes.Main:
                     return taskComponent.GetTaskStateInfo(taskID);
 
                 default:
@@ -775,10 +774,10 @@ namespace GameObj
                 case (sbyte)TaskTypes.Daily:
                     return dailytaskComponent.HasDelivered(taskID);
 
-                case (sbyte)TaskTypes.EmperorTask:
+                case (sbyte)TaskTypes.Emperor:
                     return emperorTaskComponent.HasDelivered(taskID);
 
-                case (sbyte)TaskTypes.Normal:
+                case (sbyte)TaskTypes.Main:
                     return taskComponent.HasDelivered(taskID);
 
                 default:
@@ -796,10 +795,10 @@ namespace GameObj
                 case TaskTypes.Daily:
                     return dailytaskComponent.GetAllObtainTaskByType(this, taskType);
 
-                case TaskTypes.EmperorTask:
+                case TaskTypes.Emperor:
                     return emperorTaskComponent.GetAllObtainTaskByType(this, taskType);
 
-                case TaskTypes.Normal:
+                case TaskTypes.Main:
                     return taskComponent.GetAllObtainTaskByType(this, taskType);
 
                 default:
@@ -816,10 +815,10 @@ namespace GameObj
                 case TaskTypes.Daily:
                     return dailytaskComponent.GetAllObtainedTaskByType(taskType);
 
-                case TaskTypes.EmperorTask:
+                case TaskTypes.Emperor:
                     return emperorTaskComponent.GetAllObtainedTaskByType(taskType);
 
-                case TaskTypes.Normal:
+                case TaskTypes.Main:
                     return taskComponent.GetAllObtainedTaskByType(taskType);
 
                 default:

@@ -2,31 +2,16 @@ namespace GameObj
 {
 	using System.Collections.Generic;
 	using UnityEngine;
-	using EngineCore;
-	using EngineCore.Variables;
-	using EngineCore.SkillSystem;
-	using Message;
-	using Lang;
 	using CoreSystem;
-	using Impl;
-	using EngineCore.Assets;
-	using ErrorNo;
-	using EngineCore.Timer;
 	using GameData;
-	using Config;
-	using GameObj.Helper;
-	using GameObj.EventData;
 	using CoreSystem.Assistant;
 	using CoreSystem.App;
 	using CoreSystem.Basis;
 	using EngineCommon.Components;
 	using GameData.DataDefs;
-	using GameObj.Inherits;
 	using GameObj.Interfaces;
 	using GameObj.Configs;
 	using GameObj.Components;
-	using EngineCommon.CameraAssistant;
-	using GameObj.Extends;
 	using GameObj.Assistant;
 
 	/// <summary>

@@ -1,11 +1,8 @@
 namespace GameObj
 {
-	using EngineCore;
-	using EngineCore.Assets;
 	using UnityEngine;
 	using GameData;
 	using GameObj.Configs;
-	using GameObj.Inherits;
 	using GameObj.Assistant;
 	using GameObj.Interfaces;
 

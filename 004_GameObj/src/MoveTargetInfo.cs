@@ -4,7 +4,6 @@ namespace GameObj
 	using UnityEngine;
 	using GameData;
     using GameObj.Configs;
-    using GameObj.Inherits;
     using GameObj.Interfaces;
 
 	/// <summary>

@@ -1,20 +1,11 @@
 namespace GameObj
 {
 	using UnityEngine;
-	using EngineCore;
-	using EngineCore.Variables;
-	using EngineCore.Assets;
-	using EngineCore.SkillSystem;
 	using CoreSystem.Assistant;
 	using CoreSystem;
 	using CoreSystem.Basis;
-	using Impl;
-	using EngineCore.Timer;
 	using GameData;
 	using GameData.DataDefs;
-    using GameData.Define;
-	using GameObj.Helper;
-	using GameObj.Inherits;
 	using GameObj.Configs;
 	using GameObj.Components;
 	using GameObj.Assistant;

@@ -1,20 +1,12 @@
 using UnityEngine;
-using GameData.Define;
 using GameData.DataDefs;
 using CoreSystem.Basis;
-using GameCommon.ProgGame;
 using GameObj.Assistant;
 using GameObj.Configs;
 using GameObj.Components;
 using GameObj.Interfaces;
-using CoreSystem.Common;
 using CoreSystem.Assistant;
-using CoreSystem.Math;
 using GameCommon;
-using GameCommon.Entry;
-using GameCommon.EntryHelper;
-using GameData.DataDefs.Items;
-using GameCommon.Carriers;
 
 namespace GameObj
 {

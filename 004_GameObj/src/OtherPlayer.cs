@@ -1,7 +1,5 @@
-using GameData.Define;
 using GameData.DataDefs;
 using CoreSystem.Basis;
-using GameCommon.ProgGame;
 using GameObj.Assistant;
 using GameObj.Configs;
 using GameObj.Components;

@@ -1,16 +1,11 @@
 using UnityEngine;
 using CoreSystem.Assistant;
-using GameData.Define;
 using GameData.DataDefs;
 using CoreSystem.Basis;
-using GameCommon.ProgGame;
-using GameCommon.Entry;
 using GameObj.Interfaces;
-using GameObj.Carriers;
 using GameObj.Assistant;
 using GameObj.Configs;
 using GameObj.Components;
-using GameObj.EntryHelper;
 
 namespace GameObj
 {

@@ -1,15 +1,7 @@
 namespace GameObj
 {
 	using UnityEngine;
-	using EngineCore;
-	using EngineCore.Simulater;
-	using EngineCore.Assets;
-	using EngineCore.EffectSystem;
-	using EngineCore.SkillSystem.Receiver;
-	using EngineCore.SkillSystem.EffectTarget;
 	using GameData;
-	using GameObj.Impl;
-	using GameObj.SkillReceiver;
 
 	public class BaseTypePolicy
 	{

@@ -2,17 +2,13 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using CoreSystem.Assistant;
-using GameData.Define;
 using GameData.DataDefs;
 using CoreSystem.Basis;
-using GameCommon.ProgGame;
-using GameCommon.Entry;
 using GameObj.Interfaces;
-using GameObj.Carriers;
 using GameObj.Assistant;
 using GameObj.Configs;
 using GameObj.Components;
-using GameObj.EntryHelper;
+using Data;
 
 namespace GameObj
 {

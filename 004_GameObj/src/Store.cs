@@ -1,11 +1,7 @@
 using System.Collections.Generic;
 using CoreSystem.Basis;
-using CoreSystem.Common;
-using CoreSystem.Destiny;
 using EngineCommon.Basis;
-using GameCommon.Configs;
 using GameData.DataDefs;
-using GameData.Definition;
 using GameObj.Configs;
 using GameObj.Interfaces;
 using UnityEngine;

@@ -1,11 +1,7 @@
 using UnityEngine;
 using System;
-using GameData.Define;
 using GameData.DataDefs;
 using CoreSystem.Basis;
-using GameCommon.ProgGame;
-using GameObj.EntryHelper;
-using GameObj.Expressions;
 using GameObj.Assistant;
 using GameObj.Configs;
 

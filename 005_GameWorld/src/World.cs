@@ -371,11 +371,11 @@ namespace GameWorld
             {
                 base.Update();
 
-                // The scene camera stays enabled only while no ALERT-group window is shown.
+                // The scene camera stays enabled only while no Popup-group window is shown.
                 if (AppInstance.sceneCamera != null)
                 {
                     // 弹出UI的时候关闭场景摄像机
-                    int count = UserInterface.Basis.UIManager.GetShowCount(UserInterface.Basis.UIWindowGroup.ALERT);
+                    int count = UserInterface.Basis.UIManager.GetShowCount(UserInterface.Basis.UIWindowGroup.Popup);
                     AppInstance.sceneCamera.enabled = (count == 0);
                 }
 

@@ -53,6 +53,15 @@ namespace CoreSystem.Assistant
 		}
 
 		/// <summary>
+		/// The same for the object a component sits on; also callable as comp.SetActive(flag).
+		/// </summary>
+		public static void SetActive(this Component comp, bool active)
+		{
+			if (comp != null)
+				SetActive(comp.gameObject, active);
+		}
+
+		/// <summary>
 		/// True for a loaded prefab or a part of one (in no scene), false for a scene object or null.
 		/// </summary>
 		public static bool IsAsset(Object obj)

@@ -69,5 +69,15 @@ namespace EngineCommon.Assistant
                 }
             }
         }
+
+        /// <summary>
+        /// The horizontal radius of collider in world space: the larger half side of its bounds
+        /// on the ground plane.
+        /// </summary>
+        public static float ColliderRadius(Collider collider)
+        {
+            Bounds bounds = collider.bounds;
+            return Mathf.Max(bounds.extents.x, bounds.extents.z);
+        }
     }
 }

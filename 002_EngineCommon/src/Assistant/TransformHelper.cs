@@ -1,3 +1,4 @@
+using CoreSystem.Basis;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -113,6 +114,29 @@ namespace EngineCommon.Assistant
             transform.localPosition = pose.position;
             transform.localRotation = pose.rotation;
             transform.localScale = pose.scale;
+        }
+
+        public static void NormalizeTransform(GameObject go)
+        {
+            NormalizeTransform(go.transform);
+        }
+
+        /// <summary>
+        /// Calls handler on transform and then on its descendants, depth first, until one returns
+        /// true; returns whether one did.
+        /// </summary>
+        public static bool ForEach(Transform transform, Param1ReturnHandler<Transform, bool> handler)
+        {
+            if (transform == null || handler == null)
+                return false;
+            if (handler(transform))
+                return true;
+            for (int i = 0; i < transform.childCount; ++i)
+            {
+                if (ForEach(transform.GetChild(i), handler))
+                    return true;
+            }
+            return false;
         }
     }
 }

@@ -1,11 +1,9 @@
 using CoreSystem.Assistant;
 using CoreSystem.Basis;
-using GameCommon.Assistant;
 using GameCommon.Timer;
 using GameObj;
 using GameObj.Assistant;
 using GameObj.Configs;
-using GameObj.Handler;
 using System;
 using System.Collections.Generic;
 

@@ -1,13 +1,6 @@
 using CoreSystem.Basis;
-using CoreSystem.UnitFsm;
 using EngineCommon.Basis;
-using EngineCommon.Config;
-using EngineCommon.Fsm;
-using EngineCommon.Log;
-using EngineCommon.Net.Protocol;
-using EngineCommon.Sound;
 using GameData.DataDefs;
-using GameData.Definition;
 using GameObj.Components;
 using GameObj.Configs;
 using GameObj.Interfaces;

@@ -4,7 +4,6 @@ using GameCommon.Timer;
 using GameData.DataDefs;
 using GameObj.Configs;
 using GameObj.Interfaces;
-using GameObj.Resource;
 using System;
 using System.Collections.Generic;
 

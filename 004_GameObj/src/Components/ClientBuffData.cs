@@ -4,7 +4,6 @@ using GameCommon.Timer;
 using GameObj;
 using GameObj.Assistant;
 using GameObj.Configs;
-using GameObj.Effection;
 using GameObj.Interfaces;
 using System.Collections.Generic;
 

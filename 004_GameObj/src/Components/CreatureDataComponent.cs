@@ -1,7 +1,6 @@
 using CoreSystem.Assistant;
 using CoreSystem.Basis;
 using GameObj.Configs;
-using GameObj.Resource;
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -1,16 +1,12 @@
 using System.Collections.Generic;
 
-using XLua;
 using CoreSystem.Assistant;
 using EngineCommon;
 using GameCommon;
 using GameObj;
-using Common.Thrift.TGas;
 using GameObj.Configs;
 using GameObj.Assistant;
 using UnityEngine;
-using Util;
-using GameData.TGas;
 using CoreSystem.Basis;
 
 namespace GameObj.Components

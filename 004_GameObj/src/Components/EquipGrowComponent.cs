@@ -1,11 +1,9 @@
 using System;
 using CoreSystem.Basis;
 using CoreSystem.Assistant;
-using Common.Thrift.TGas;
 using GameObj.Configs;
 using GameObj.Assistant;
 using UnityEngine;
-using Util;
 
 namespace GameObj.Components
 {

@@ -2,13 +2,7 @@ using CoreSystem.Basis;
 using GameCommon;
 using GameObj.Configs;
 using GameObj.Assistant;
-using Util;
 using UnityEngine;
-using XLua;
-using Common.Thrift.TGas;
-using GameData.TGas;
-using GameData.MISC.Thrift;
-using GameData.Utils;
 
 namespace GameObj.Components
 {

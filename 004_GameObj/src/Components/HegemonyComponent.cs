@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using CoreSystem.Basis;
-using Common.Thrift.TGas;
 using GameObj.Configs;
 using GameObj.Assistant;
 using UnityEngine;
-using Util;
 
 namespace GameObj.Components
 {

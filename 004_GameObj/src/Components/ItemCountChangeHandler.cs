@@ -1,5 +1,4 @@
 using GameData.DataDefs;
-using GameData.Definition;
 
 namespace GameObj.Components
 {

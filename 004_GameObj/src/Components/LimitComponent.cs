@@ -1,9 +1,7 @@
 using CoreSystem.Basis;
-using Common.Thrift.TGas;
 using GameObj.Configs;
 using GameObj.Assistant;
 using UnityEngine;
-using Util;
 
 namespace GameObj.Components
 {

@@ -4,12 +4,9 @@ using CoreSystem.Assistant;
 using EngineCommon;
 using GameCommon;
 using GameObj;
-using Common.Thrift.TGas;
-using GameData.TGas;
 using GameObj.Configs;
 using GameObj.Assistant;
 using UnityEngine;
-using Util;
 using GameObj.Interfaces;
 using CoreSystem.Basis;
 

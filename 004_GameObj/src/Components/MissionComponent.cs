@@ -2,13 +2,9 @@ using System;
 using System.Collections.Generic;
 using CoreSystem.Basis;
 
-using Common.Thrift.TGas;
 using GameObj.Configs;
-using GameObj.Commands;
 using UnityEngine;
-using Util;
 using CoreSystem.Assistant;
-using GameData.TGas;
 
 
 namespace GameObj.Components

@@ -1,10 +1,8 @@
 using System;
 using CoreSystem.Basis;
 using EngineCommon.Components;
-using Common.Thrift.TGas;
 using GameObj.Configs;
 using UnityEngine;
-using Util;
 using GameObj.Interfaces;
 
 namespace GameObj.Components

@@ -1,9 +1,6 @@
-using CoreSystem.Action;
 using CoreSystem.Basis;
 using EngineCommon.Basis;
-using EngineCommon.Log;
 using GameCommon;
-using GameData.Definition;
 using GameObj.Configs;
 using GameObj.Interfaces;
 using UnityEngine;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using GameObj;
-using Common;
 namespace GameObj.Components
 {
     /// <summary>

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using GameObj;
-using GameObj.Utilitys;
 using GameObj.Components;
 using GameObj.Configs;
 using CoreSystem.Basis;

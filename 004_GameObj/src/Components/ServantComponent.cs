@@ -1,8 +1,6 @@
 using GameObj.Configs;
 using GameObj.Interfaces;
 using CoreSystem.Basis;
-using Common;
-using GameObj.Utilitys;
 using CoreSystem;
 namespace GameObj.Components
 {

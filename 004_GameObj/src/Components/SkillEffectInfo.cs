@@ -1,11 +1,6 @@
-using CoreSystem.Action;
 using CoreSystem.Basis;
-using CoreSystem.UnitFsm;
 using EngineCommon.Basis;
-using EngineCommon.Log;
-using EngineCommon.Sound;
 using GameData.DataDefs;
-using GameData.Definition;
 using GameObj.Assistant;
 using GameObj.Configs;
 using GameObj.Interfaces;

@@ -6,6 +6,7 @@ using CoreSystem.Assistant;
 using GameObj;
 using GameObj.Configs;
 using CoreSystem.Basis;
+using Data;
 
 namespace GameObj.Components
 {
@@ -543,7 +544,7 @@ namespace GameObj.Components
                 }
             }
 
-            List<TaskDataHelper> tasksObtainable = GetObtainableTasks(localPlayer, (sbyte)TaskTypes.MAIN);
+            List<TaskDataHelper> tasksObtainable = GetObtainableTasks(localPlayer, (sbyte)TaskTypes.Main);
             for (int i = 0; i < tasksObtainable.Count; i++)
             {
                 TaskDataHelper task = tasksObtainable[i];

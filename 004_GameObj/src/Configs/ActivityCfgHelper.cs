@@ -2,7 +2,6 @@ using CoreSystem.Basis;
 using System;
 using UnityEngine;
 using GameData;
-using GameData.Config;
 using CoreSystem;
 using Thrift.Protocol;
 

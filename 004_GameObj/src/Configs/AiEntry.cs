@@ -1,4 +1,3 @@
-using GameData.Config;
 using CoreSystem.Basis;
 
 namespace GameObj.Configs

@@ -1,5 +1,4 @@
 using System;
-using GameData.Config;
 using UnityEngine;
 
 namespace GameObj.Configs

@@ -1,7 +1,4 @@
-using CoreSystem.Common;
-using GameCommon.Configs;
 using GameData.DataDefs;
-using GameData.Definition;
 using Thrift.Protocol;
 using Thrift.Transport;
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using CoreSystem.Basis;
 using GameData;
-using GameData.Config;
 using CoreSystem;
 using Thrift.Protocol;
 

@@ -1,5 +1,4 @@
 using GameData;
-using GameData.Config;
 using CoreSystem;
 using Thrift.Protocol;
 using CoreSystem.Basis;

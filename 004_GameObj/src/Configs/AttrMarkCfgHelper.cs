@@ -1,6 +1,5 @@
 using CoreSystem.Basis;
 using GameData;
-using GameData.Config;
 using Thrift.Protocol;
 
 namespace GameObj.Configs

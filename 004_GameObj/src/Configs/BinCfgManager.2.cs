@@ -1,4 +1,3 @@
-using EngineCommon.Log;
 
 namespace GameObj.Configs
 {

@@ -1,6 +1,4 @@
-using EngineCommon.Log;
 using GameCommon;
-using GameCommon.Configs;
 using GameData.DataDefs;
 using GameObj.Assistant;
 using GameObj.Interfaces;

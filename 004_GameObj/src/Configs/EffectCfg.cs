@@ -7,7 +7,6 @@ using Thrift.Transport;
 using GameObj;
 using GameObj.Assistant;
 using EngineCommon.Assistant;
-using EngineCommon.Interface;
 using UnityEngine;
 using CSSystem = System;
 

@@ -1,8 +1,5 @@
 using GameData.DataDefs;
-using GameData.Definition;
 using CoreSystem.Basis;
-using EngineCommon.Log;
-using GameCommon.Configs;
 using Thrift.Transport;
 using Thrift.Protocol;
 

@@ -3,6 +3,7 @@ using Thrift.Collections;
 using Thrift;
 using Thrift.Protocol;
 using Thrift.Transport;
+using Data;
 namespace GameObj.Configs
 {
 /// <summary>

@@ -1,6 +1,4 @@
 using CoreSystem.Basis;
-using EngineCommon.Log;
-using GameCommon.Configs;
 using Thrift.Protocol;
 using Thrift.Transport;
 

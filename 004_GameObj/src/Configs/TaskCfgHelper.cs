@@ -5,6 +5,7 @@ using Thrift.Protocol;
 using Thrift.Transport;
 using CoreSystem.Basis;
 using CoreSystem.Assistant;
+using Data;
 
 namespace GameObj.Configs
 {

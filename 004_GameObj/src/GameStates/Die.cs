@@ -4,13 +4,8 @@ using GameCommon.Timer;
 using GameData;
 using GameObj;
 using GameObj.Components;
-using GameObj.Combat;
-using GameObj.Events;
-using GameObj.Propertys;
 using GameObj.Configs;
-using GameObj.Scene;
 using GameObj.Interfaces;
-using GameObj.Table;
 
 namespace GameObj.GameStates
 {

@@ -1,10 +1,8 @@
 using System;
 
 using GameObj;
-using GameObj.Combat;
 using GameObj.Interfaces;
 using GameObj.Components;
-using GameObj.AI.Action;
 
 namespace GameObj.GameStates
 {

@@ -1,7 +1,6 @@
 using System;
 
 using GameObj;
-using GameObj.GameParser;
 
 namespace GameObj.GameStates
 {

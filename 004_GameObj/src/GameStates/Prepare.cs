@@ -2,8 +2,6 @@ using System;
 
 using GameObj;
 using GameObj.Components;
-using GameObj.Scene;
-using Table;
 
 namespace GameObj.GameStates
 {

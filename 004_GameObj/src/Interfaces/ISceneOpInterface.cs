@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using CoreSystem.Basis;
 using GameData.DataDefs;
-using GameData.Definition;
 using GameObj.Components;
 using GameObj.Configs;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameData.Definition;
 using GameData.DataDefs;
 
 namespace GameObj.Interfaces

@@ -266,7 +266,7 @@ namespace GameWorld.GameEvents
             short val = Convert.ToInt16(parameters[0]);
             // The attribute change takes a flat value and a percent value. Flat changes pass 0 as
             // the percent.
-            runParams.self.AddAttrChange((sbyte)ATKUPGRADEATTR.ADDATKUPGRADEPOS, val, 0);
+            runParams.self.AddAttrChange((sbyte)AttrTypes.ATTR_ATK, val, 0);
             runParams.SaveEffect(runParams.self, "ChangeAtk", val);
             if (runParams.undoHandler != null)
             {
@@ -286,7 +286,7 @@ namespace GameWorld.GameEvents
                 return;
             }
             short val = Convert.ToInt16(parameters[0]);
-            runParams.self.AddAttrChange((sbyte)ATKUPGRADEATTR.ADDATKUPGRADEPOS, 0, val);
+            runParams.self.AddAttrChange((sbyte)AttrTypes.ATTR_ATK, 0, val);
             runParams.SaveEffect(runParams.self, "ChangeAtkByPercent", val);
             if (runParams.undoHandler != null)
             {
@@ -305,7 +305,7 @@ namespace GameWorld.GameEvents
                 return;
             }
             short val = Convert.ToInt16(parameters[0]);
-            runParams.other.AddAttrChange((sbyte)ATKUPGRADEATTR.ADDATKUPGRADEPOS, val, 0);
+            runParams.other.AddAttrChange((sbyte)AttrTypes.ATTR_ATK, val, 0);
             runParams.SaveEffect(runParams.other, "TargetChangeAtk", val);
             if (runParams.undoHandler != null)
             {
@@ -320,7 +320,7 @@ namespace GameWorld.GameEvents
                 return;
             }
             short val = Convert.ToInt16(parameters[0]);
-            runParams.other.AddAttrChange((sbyte)ATKUPGRADEATTR.ADDATKUPGRADEPOS, 0, val);
+            runParams.other.AddAttrChange((sbyte)AttrTypes.ATTR_ATK, 0, val);
             runParams.SaveEffect(runParams.other, "TargetChangeAtkByPercent", val);
             if (runParams.undoHandler != null)
             {
@@ -338,7 +338,7 @@ namespace GameWorld.GameEvents
                 return;
             }
             short val = Convert.ToInt16(parameters[0]);
-            runParams.self.AddAttrChange((sbyte)DEFUPGRADEATTR.ADDDEFUPGRADEPOS, val, 0);
+            runParams.self.AddAttrChange((sbyte)AttrTypes.ATTR_DEF, val, 0);
             runParams.SaveEffect(runParams.self, "ChangeDef", val);
             if (runParams.undoHandler != null)
             {
@@ -353,7 +353,7 @@ namespace GameWorld.GameEvents
                 return;
             }
             short val = Convert.ToInt16(parameters[0]);
-            runParams.self.AddAttrChange((sbyte)DEFUPGRADEATTR.ADDDEFUPGRADEPOS, 0, val);
+            runParams.self.AddAttrChange((sbyte)AttrTypes.ATTR_DEF, 0, val);
             runParams.SaveEffect(runParams.self, "ChangeDefByPercent", val);
             if (runParams.undoHandler != null)
             {
@@ -368,7 +368,7 @@ namespace GameWorld.GameEvents
                 return;
             }
             short val = Convert.ToInt16(parameters[0]);
-            runParams.other.AddAttrChange((sbyte)DEFUPGRADEATTR.ADDDEFUPGRADEPOS, val, 0);
+            runParams.other.AddAttrChange((sbyte)AttrTypes.ATTR_DEF, val, 0);
             runParams.SaveEffect(runParams.other, "TargetChangeDef", val);
             if (runParams.undoHandler != null)
             {
@@ -383,7 +383,7 @@ namespace GameWorld.GameEvents
                 return;
             }
             short val = Convert.ToInt16(parameters[0]);
-            runParams.other.AddAttrChange((sbyte)DEFUPGRADEATTR.ADDDEFUPGRADEPOS, 0, val);
+            runParams.other.AddAttrChange((sbyte)AttrTypes.ATTR_DEF, 0, val);
             runParams.SaveEffect(runParams.other, "TargetChangeDefByPercent", val);
             if (runParams.undoHandler != null)
             {
@@ -404,8 +404,8 @@ namespace GameWorld.GameEvents
             }
             short val = Convert.ToInt16(parameters[0]);
             short valRate = Convert.ToInt16(parameters[1]);
-            runParams.self.AddAttrChange((sbyte)ATTACKNEGLECT.ADDATTACKNEGLECTPOS, val, 0);
-            runParams.self.AddAttrChange((sbyte)ATTACKNEGLECTRATE.ADDATTACKNEGLECTRATEPOS, valRate, 0);
+            runParams.self.AddAttrChange((sbyte)AttrTypes.ATTR_ATK_NEGLECT, val, 0);
+            runParams.self.AddAttrChange((sbyte)AttrTypes.ATTR_ATK_NEGLECT_RATE, valRate, 0);
             runParams.SaveEffect(runParams.self, "ChangeAtkNeglect", val, valRate);
             if (runParams.undoHandler != null)
             {
@@ -424,8 +424,8 @@ namespace GameWorld.GameEvents
             }
             short val = Convert.ToInt16(parameters[0]);
             short valRate = Convert.ToInt16(parameters[1]);
-            runParams.other.AddAttrChange((sbyte)ATTACKNEGLECT.ADDATTACKNEGLECTPOS, val, 0);
-            runParams.other.AddAttrChange((sbyte)ATTACKNEGLECTRATE.ADDATTACKNEGLECTRATEPOS, valRate, 0);
+            runParams.other.AddAttrChange((sbyte)AttrTypes.ATTR_ATK_NEGLECT, val, 0);
+            runParams.other.AddAttrChange((sbyte)AttrTypes.ATTR_ATK_NEGLECT_RATE, valRate, 0);
             runParams.SaveEffect(runParams.other, "TargetChangeAtkNeglect", val, valRate);
 
             if (runParams.undoHandler != null)
@@ -445,8 +445,8 @@ namespace GameWorld.GameEvents
             }
             short val = Convert.ToInt16(parameters[0]);
             short valRate = Convert.ToInt16(parameters[1]);
-            runParams.self.AddAttrChange((sbyte)DEFNEGLECT.ADDDEFNEGLECTPOS, val, 0);
-            runParams.self.AddAttrChange((sbyte)DEFNEGLECTRATE.ADDDEFNEGLECTRATEPOS, valRate, 0);
+            runParams.self.AddAttrChange((sbyte)AttrTypes.ATTR_DEF_NEGLECT, val, 0);
+            runParams.self.AddAttrChange((sbyte)AttrTypes.ATTR_DEF_NEGLECT_RATE, valRate, 0);
             runParams.SaveEffect(runParams.self, "ChangeDefNeglect", val, valRate);
             if (runParams.undoHandler != null)
             {
@@ -462,8 +462,8 @@ namespace GameWorld.GameEvents
             }
             short val = Convert.ToInt16(parameters[0]);
             short valRate = Convert.ToInt16(parameters[1]);
-            runParams.other.AddAttrChange((sbyte)DEFNEGLECT.ADDDEFNEGLECTPOS, val, 0);
-            runParams.other.AddAttrChange((sbyte)DEFNEGLECTRATE.ADDDEFNEGLECTRATEPOS, valRate, 0);
+            runParams.other.AddAttrChange((sbyte)AttrTypes.ATTR_DEF_NEGLECT, val, 0);
+            runParams.other.AddAttrChange((sbyte)AttrTypes.ATTR_DEF_NEGLECT_RATE, valRate, 0);
             runParams.SaveEffect(runParams.other, "TargetChangeDefNeglect", val, valRate);
             if (runParams.undoHandler != null)
             {
@@ -482,7 +482,7 @@ namespace GameWorld.GameEvents
                 return;
             }
             short val = Convert.ToInt16(parameters[0]);
-            runParams.self.AddAttrChange((sbyte)DODGE.ADDDODGEPOS, val, 0);
+            runParams.self.AddAttrChange((sbyte)AttrTypes.ATTR_DODGE, val, 0);
             runParams.SaveEffect(runParams.self, "ChangeDodge", val);
             if (runParams.undoHandler != null)
             {
@@ -497,7 +497,7 @@ namespace GameWorld.GameEvents
                 return;
             }
             short val = Convert.ToInt16(parameters[0]);
-            runParams.other.AddAttrChange((sbyte)DODGE.ADDDODGEPOS, val, 0);
+            runParams.other.AddAttrChange((sbyte)AttrTypes.ATTR_DODGE, val, 0);
             runParams.SaveEffect(runParams.other, "TargetChangeDodge", val);
             if (runParams.undoHandler != null)
             {
@@ -515,7 +515,7 @@ namespace GameWorld.GameEvents
                 return;
             }
             short val = Convert.ToInt16(parameters[0]);
-            runParams.self.AddAttrChange((sbyte)NOHIT.ADDNOHITPOS, val, 0);
+            runParams.self.AddAttrChange((sbyte)AttrTypes.ATTR_NOHIT, val, 0);
             runParams.SaveEffect(runParams.self, "ChangeNohit", val);
             if (runParams.undoHandler != null)
             {
@@ -530,7 +530,7 @@ namespace GameWorld.GameEvents
                 return;
             }
             short val = Convert.ToInt16(parameters[0]);
-            runParams.other.AddAttrChange((sbyte)NOHIT.ADDNOHITPOS, val, 0);
+            runParams.other.AddAttrChange((sbyte)AttrTypes.ATTR_NOHIT, val, 0);
             runParams.SaveEffect(runParams.other, "TargetChangeNohit", val);
             if (runParams.undoHandler != null)
             {
@@ -556,8 +556,8 @@ namespace GameWorld.GameEvents
             {
                 runParams.self.CreatureDataComponent.isShowCrit = Convert.ToInt16(parameters[2]) == 1 ? true : false;
             }
-            runParams.self.AddAttrChange((sbyte)HURTADDITIONALVALUE.ADDHURTADDITIONALVALUEPOS, val, 0);
-            runParams.self.AddAttrChange((sbyte)HURTPOSITIVERATE.ADDHURTPOSITIVERATEPOS, valRate, 0);
+            runParams.self.AddAttrChange((sbyte)AttrTypes.ATTR_DAMAGE_INCREASE, val, 0);
+            runParams.self.AddAttrChange((sbyte)AttrTypes.ATTR_DAMAGE_INCREASE_RATE, valRate, 0);
             runParams.SaveEffect(runParams.self, "ChangeDamageIncrease", val, valRate);
             if (runParams.undoHandler != null)
             {
@@ -577,8 +577,8 @@ namespace GameWorld.GameEvents
             {
                 runParams.other.CreatureDataComponent.isShowCrit = Convert.ToInt16(parameters[2]) == 1 ? true : false;
             }
-            runParams.other.AddAttrChange((sbyte)HURTADDITIONALVALUE.ADDHURTADDITIONALVALUEPOS, val, 0);
-            runParams.other.AddAttrChange((sbyte)HURTPOSITIVERATE.ADDHURTPOSITIVERATEPOS, valRate, 0);
+            runParams.other.AddAttrChange((sbyte)AttrTypes.ATTR_DAMAGE_INCREASE, val, 0);
+            runParams.other.AddAttrChange((sbyte)AttrTypes.ATTR_DAMAGE_INCREASE_RATE, valRate, 0);
             runParams.SaveEffect(runParams.other, "TargetChangeDamageIncrease", val, valRate);
             if (runParams.undoHandler != null)
             {
@@ -597,8 +597,8 @@ namespace GameWorld.GameEvents
             }
             short val = Convert.ToInt16(parameters[0]);
             short valRate = Convert.ToInt16(parameters[1]);
-            runParams.self.AddAttrChange((sbyte)HURTABSORBVALUE.ADDHURTABSROBVALUEPOS, val, 0);
-            runParams.self.AddAttrChange((sbyte)HURTABSORBRATE.ADDHURTABSROBRATEPOS, valRate, 0);
+            runParams.self.AddAttrChange((sbyte)AttrTypes.ATTR_HURT_DECREASE, val, 0);
+            runParams.self.AddAttrChange((sbyte)AttrTypes.ATTR_HURT_DECREASE_RATE, valRate, 0);
             runParams.SaveEffect(runParams.self, "ChangeHurtDecrease", val, valRate);
             if (runParams.undoHandler != null)
             {
@@ -614,8 +614,8 @@ namespace GameWorld.GameEvents
             }
             short val = Convert.ToInt16(parameters[0]);
             short valRate = Convert.ToInt16(parameters[1]);
-            runParams.other.AddAttrChange((sbyte)HURTABSORBVALUE.ADDHURTABSROBVALUEPOS, val, 0);
-            runParams.other.AddAttrChange((sbyte)HURTABSORBRATE.ADDHURTABSROBRATEPOS, valRate, 0);
+            runParams.other.AddAttrChange((sbyte)AttrTypes.ATTR_HURT_DECREASE, val, 0);
+            runParams.other.AddAttrChange((sbyte)AttrTypes.ATTR_HURT_DECREASE_RATE, valRate, 0);
             runParams.SaveEffect(runParams.other, "TargetChangeHurtDecrease", val, valRate);
             if (runParams.undoHandler != null)
             {
@@ -634,8 +634,8 @@ namespace GameWorld.GameEvents
             }
             short val = Convert.ToInt16(parameters[0]);
             short valRate = Convert.ToInt16(parameters[1]);
-            runParams.self.AddAttrChange((sbyte)ANTIINJURYVALUE.ADDANTIINJURYVALUEPOS, val, 0);
-            runParams.self.AddAttrChange((sbyte)ANTIINJURYRATE.ADDANTIINJURYRATEPOS, valRate, 0);
+            runParams.self.AddAttrChange((sbyte)AttrTypes.ATTR_HURT_REFLECT, val, 0);
+            runParams.self.AddAttrChange((sbyte)AttrTypes.ATTR_HURT_REFLECT_RATE, valRate, 0);
             runParams.SaveEffect(runParams.self, "ChangeHurtReflect", val, valRate);
             if (runParams.undoHandler != null)
             {
@@ -651,8 +651,8 @@ namespace GameWorld.GameEvents
             }
             short val = Convert.ToInt16(parameters[0]);
             short valRate = Convert.ToInt16(parameters[1]);
-            runParams.other.AddAttrChange((sbyte)ANTIINJURYVALUE.ADDANTIINJURYVALUEPOS, val, 0);
-            runParams.other.AddAttrChange((sbyte)ANTIINJURYRATE.ADDANTIINJURYRATEPOS, valRate, 0);
+            runParams.other.AddAttrChange((sbyte)AttrTypes.ATTR_HURT_REFLECT, val, 0);
+            runParams.other.AddAttrChange((sbyte)AttrTypes.ATTR_HURT_REFLECT_RATE, valRate, 0);
             runParams.SaveEffect(runParams.other, "TargetChangeHurtReflect", val, valRate);
             if (runParams.undoHandler != null)
             {
@@ -671,8 +671,8 @@ namespace GameWorld.GameEvents
             }
             short val = Convert.ToInt16(parameters[0]);
             short valRate = Convert.ToInt16(parameters[1]);
-            runParams.self.AddAttrChange((sbyte)VAMPIREVALUE.ADDVAMPIREVALUEPOS, val, 0);
-            runParams.self.AddAttrChange((sbyte)VAMPIRERATE.ADDVAMPIRERATEPOS, valRate, 0);
+            runParams.self.AddAttrChange((sbyte)AttrTypes.ATTR_SUCK_HP, val, 0);
+            runParams.self.AddAttrChange((sbyte)AttrTypes.ATTR_SUCK_HP_RATE, valRate, 0);
             runParams.SaveEffect(runParams.self, "ChangeSuckHp", val, valRate);
             if (runParams.undoHandler != null)
             {
@@ -688,8 +688,8 @@ namespace GameWorld.GameEvents
             }
             short val = Convert.ToInt16(parameters[0]);
             short valRate = Convert.ToInt16(parameters[1]);
-            runParams.other.AddAttrChange((sbyte)VAMPIREVALUE.ADDVAMPIREVALUEPOS, val, 0);
-            runParams.other.AddAttrChange((sbyte)VAMPIRERATE.ADDVAMPIRERATEPOS, valRate, 0);
+            runParams.other.AddAttrChange((sbyte)AttrTypes.ATTR_SUCK_HP, val, 0);
+            runParams.other.AddAttrChange((sbyte)AttrTypes.ATTR_SUCK_HP_RATE, valRate, 0);
             runParams.SaveEffect(runParams.other, "TargetChangeSuckHp", val, valRate);
             if (runParams.undoHandler != null)
             {
@@ -707,7 +707,7 @@ namespace GameWorld.GameEvents
                 return;
             }
             short val = Convert.ToInt16(parameters[0]);
-            runParams.self.AddAttrChange((sbyte)HPMAXADDITIONVALUE.ADDINITIALMAXHPPOS, val, 0);
+            runParams.self.AddAttrChange((sbyte)AttrTypes.ATTR_HP, val, 0);
             runParams.SaveEffect(runParams.self, "ChangeMaxHp", val);
             if (runParams.undoHandler != null)
             {
@@ -725,7 +725,7 @@ namespace GameWorld.GameEvents
                 return;
             }
             short val = Convert.ToInt16(parameters[0]);
-            runParams.self.AddAttrChange((sbyte)HPMAXADDITIONVALUE.ADDINITIALMAXHPPOS, 0, val);
+            runParams.self.AddAttrChange((sbyte)AttrTypes.ATTR_HP, 0, val);
             runParams.SaveEffect(runParams.self, "ChangeMaxHpByPercent", val);
             if (runParams.undoHandler != null)
             {
@@ -740,7 +740,7 @@ namespace GameWorld.GameEvents
                 return;
             }
             short val = Convert.ToInt16(parameters[0]);
-            runParams.other.AddAttrChange((sbyte)HPMAXADDITIONVALUE.ADDINITIALMAXHPPOS, val, 0);
+            runParams.other.AddAttrChange((sbyte)AttrTypes.ATTR_HP, val, 0);
             runParams.SaveEffect(runParams.other, "TargetChangeMaxHp", val);
             if (runParams.undoHandler != null)
             {
@@ -755,7 +755,7 @@ namespace GameWorld.GameEvents
                 return;
             }
             short val = Convert.ToInt16(parameters[0]);
-            runParams.other.AddAttrChange((sbyte)HPMAXADDITIONVALUE.ADDINITIALMAXHPPOS, 0, val);
+            runParams.other.AddAttrChange((sbyte)AttrTypes.ATTR_HP, 0, val);
             runParams.SaveEffect(runParams.other, "TargetChangeMaxHpByPercent", val);
             if (runParams.undoHandler != null)
             {
@@ -1800,7 +1800,7 @@ namespace GameWorld.GameEvents
 			VampireAndantiInjury = 0;
 
 			// 开始被击的时候状态发生变化
-			dst.CauseBuffPassiveStage(PASSIVE_STAGE.PASSIVE_STAGE_BEAKHURT, atk, passiveGroup);
+			dst.CauseBuffPassiveStage((int)BuffPassiveTypes.CAUSE_EVA_CALC, atk, passiveGroup);
 
 			// 闪避
 			int dodge = dstInfo.ddg_ - atkInfo.hit_;
@@ -1847,7 +1847,7 @@ namespace GameWorld.GameEvents
             double atkBaseVal = atkVal * ((10000 - 2 * atkRandom) / 10000f);
 
 			// 先处理忽视攻击的状态的效果
-			atk.CauseBuffPassiveStage(PASSIVE_STAGE.PASSIVE_STAGE_AFTERATKINCREASE, dst, passiveGroup);
+			atk.CauseBuffPassiveStage((int)BuffPassiveTypes.CAUSE_DAMAGE_EFFECT_CALC, dst, passiveGroup);
 
 			// 对方的攻击降低的状态
             int neglectVal = dst.CreatureDataComponent.AtkNeglect + dstInfo.atk_neglect_;
@@ -1861,7 +1861,7 @@ namespace GameWorld.GameEvents
 			#endregion
 
 			// 对方的防御被削减
-			dst.CauseBuffPassiveStage(PASSIVE_STAGE.PASSIVE_STAGE_BEAKMISS, atk, passiveGroup);
+			dst.CauseBuffPassiveStage((int)BuffPassiveTypes.CAUSE_HURT_EFFECT_CALC, atk, passiveGroup);
 
 			// 忽视防御
             int defNeglectVal = atk.CreatureDataComponent.DefNeglect + atkInfo.def_neglect_;
@@ -1881,9 +1881,9 @@ namespace GameWorld.GameEvents
 
             // 造成伤害时增加的状态和吸收伤害的状态
 
-            atk.CauseBuffPassiveStage(PASSIVE_STAGE.PASSIVE_STAGE_AFTERDODGEDECREASE, dst, passiveGroup);
+            atk.CauseBuffPassiveStage((int)BuffPassiveTypes.CAUSE_DAMAGE_AFTER_CALC, dst, passiveGroup);
 
-			dst.CauseBuffPassiveStage(PASSIVE_STAGE.PASSIVE_STAGE_BEFOREHURT, atk, passiveGroup);
+			dst.CauseBuffPassiveStage((int)BuffPassiveTypes.CAUSE_HURT_AFTER_CALC, atk, passiveGroup);
 
             int hurtpos =  atk.CreatureDataComponent.HurtPositiveRate + atkInfo.hurt_positive_rate_;
             int hurt1 =  atk.CreatureDataComponent.HurtAdditionalValue + atkInfo.hurt_additional_value_;
@@ -2681,7 +2681,7 @@ namespace GameWorld.GameEvents
         /// </summary>
         public static void TargetFastMoveToTargetPos(GameObj.Configs.EventParams runParams, object[] parameters)
         {
-            if (parameters.Length < 1 || runParams.other == null || runParams.other.HasBaTi(BatiLevel.EX_WILL))
+            if (parameters.Length < 1 || runParams.other == null || runParams.other.HasBaTi(BatiLevel.HURT_FASTMOVE))
             {
                 return;
             }
@@ -2713,7 +2713,7 @@ namespace GameWorld.GameEvents
         /// </summary>
         public static void TargetFastMoveTo(GameObj.Configs.EventParams runParams, params object[] parameters)
         {
-            if (parameters.Length < 1 || runParams.other == null || runParams.other.HasBaTi(BatiLevel.EX_WILL))
+            if (parameters.Length < 1 || runParams.other == null || runParams.other.HasBaTi(BatiLevel.HURT_FASTMOVE))
             {
                 return;
             }
@@ -2779,7 +2779,7 @@ namespace GameWorld.GameEvents
         /// </summary>
         public static void TargetFastMove(GameObj.Configs.EventParams runParams, params object[] parameters)
         {
-            if (parameters.Length < 3 || runParams.other == null || runParams.other.HasBaTi(BatiLevel.EX_WILL))
+            if (parameters.Length < 3 || runParams.other == null || runParams.other.HasBaTi(BatiLevel.HURT_FASTMOVE))
             {
                 return;
             }
@@ -4551,7 +4551,7 @@ namespace GameWorld.GameEvents
 		/// </summary>
 		public static void OpenPVPWindow(GameObj.Configs.EventParams envParams, params object[] parameters)
 		{
-            if (PvpWindow.curType != PVPTYPE.PVPTYPE_NULL)
+            if (PvpWindow.curType != PVPTYPE.IDLE)
             {
                 PvpWindow.pvpTime = UIManager.Window<SafeHUDWindow>().curTime;
             }
@@ -4892,7 +4892,7 @@ namespace GameWorld.GameEvents
         /// </summary>
         public static void TargetAddYingZhi(GameObj.Configs.EventParams runParams, params object[] parameters)
         {
-            if (parameters.Length < 1 || runParams.other == null || runParams.other.HasBaTi(BatiLevel.EX_WILL))
+            if (parameters.Length < 1 || runParams.other == null || runParams.other.HasBaTi(BatiLevel.HURT_FASTMOVE))
             {
                 return;
             }
@@ -4907,7 +4907,7 @@ namespace GameWorld.GameEvents
         /// </summary>
         public static void TargetAddDaoDi(GameObj.Configs.EventParams runParams, params object[] parameters)
         {
-            if (parameters.Length < 1 || runParams.other == null || runParams.other.HasBaTi(BatiLevel.EX_BODY))
+            if (parameters.Length < 1 || runParams.other == null || runParams.other.HasBaTi(BatiLevel.HURT_FASTMOVE_FUKONG_DAODI))
             {
                 return;
             }
@@ -4922,7 +4922,7 @@ namespace GameWorld.GameEvents
         /// </summary>
         public static void TargetAddJiFei(GameObj.Configs.EventParams runParams, params object[] parameters)
         {
-            if (parameters.Length < 3 || runParams.other == null || runParams.other.HasBaTi(BatiLevel.EX_BODY))
+            if (parameters.Length < 3 || runParams.other == null || runParams.other.HasBaTi(BatiLevel.HURT_FASTMOVE_FUKONG_DAODI))
             {
                 return;
             }
@@ -4970,7 +4970,7 @@ namespace GameWorld.GameEvents
         /// </summary>
         public static void TargetAddFuKong(GameObj.Configs.EventParams runParams, params object[] parameters)
         {
-            if (parameters.Length < 3 || runParams.other == null || runParams.other.HasBaTi(BatiLevel.EX_BODY))
+            if (parameters.Length < 3 || runParams.other == null || runParams.other.HasBaTi(BatiLevel.HURT_FASTMOVE_FUKONG_DAODI))
             {
                 return;
             }

@@ -64,7 +64,7 @@ namespace GameWorld.IOManager
         {
             // The cursor effect pool is fixed at 20 instances and grows only manually; each call
             // to this method adds the path again.
-            EffectPoolManager.Instance.AddFixed(cursorAssetPath, new PoolEffectInfo(20, PoolGrowMode.Manual));
+            EffectPoolManager.Instance.AddFixed(cursorAssetPath, new PoolEffectInfo(20, PoolGrowMode.Add));
         }
         #endregion
         /// <summary>
@@ -111,7 +111,7 @@ namespace GameWorld.IOManager
                 }
                 // Returns rather than continues, so one not-ready check ends the loop for the
                 // remaining touches.
-                if (World.Instance.GameScene.SceneStage != SceneStageTypes.READY)
+                if (World.Instance.GameScene.SceneStage != SceneStageTypes.GAME)
                 {
                     return;
                 }
@@ -180,7 +180,7 @@ namespace GameWorld.IOManager
                 // 目标指示光效
                 if (args[0].frame == Time.renderedFrameCount)
                 {
-                    int mask = LayerHelper.GetTypeMask(LayerType.ALL_GROUND);
+                    int mask = LayerHelper.GetTypeMask(LayerType.Walkable);
                     if (Physics.Raycast(ray, out hit, 100, mask))
                     {
                         GameObject effect = EffectPoolManager.Instance.Generate(cursorAssetPath);
@@ -188,13 +188,13 @@ namespace GameWorld.IOManager
                     }
                 }
 
-                int layerMask = LayerHelper.GetTypeMask(LayerType.CHARACTER);
+                int layerMask = LayerHelper.GetTypeMask(LayerType.Moveable);
                 // Both raycasts reach 100 world units; a character beyond that is ignored.
                 if (!Physics.Raycast(ray, out hit, 100, layerMask))
                 {
                     return;
                 }
-                if (World.Instance.GameScene.SceneStage != SceneStageTypes.READY)
+                if (World.Instance.GameScene.SceneStage != SceneStageTypes.GAME)
                 {
                     return;
                 }
@@ -231,7 +231,7 @@ namespace GameWorld.IOManager
                 }
                 // A failed check returns, and the break below means at most one Trail skill fires
                 // per double-click.
-                if (World.Instance.GameScene.SceneStage != SceneStageTypes.READY || World.Instance.GameScene.IsServantSkillLimited(servant, SkillOpTypes.Trail))
+                if (World.Instance.GameScene.SceneStage != SceneStageTypes.GAME || World.Instance.GameScene.IsServantSkillLimited(servant, SkillOpTypes.Trail))
                 {
                     return;
                 }
@@ -285,7 +285,7 @@ namespace GameWorld.IOManager
                 {
                     continue;
                 }
-                if (World.Instance.GameScene.SceneStage != SceneStageTypes.READY || World.Instance.GameScene.IsServantSkillLimited(servant, SkillOpTypes.Held))
+                if (World.Instance.GameScene.SceneStage != SceneStageTypes.GAME || World.Instance.GameScene.IsServantSkillLimited(servant, SkillOpTypes.Held))
                 {
                     return;
                 }
@@ -310,7 +310,7 @@ namespace GameWorld.IOManager
                 {
                     return;
                 }
-                if (World.Instance.GameScene.SceneStage != SceneStageTypes.READY || World.Instance.GameScene.IsServantSkillLimited(servant, SkillOpTypes.CircleMove))
+                if (World.Instance.GameScene.SceneStage != SceneStageTypes.GAME || World.Instance.GameScene.IsServantSkillLimited(servant, SkillOpTypes.CircleMove))
                 {
                     return;
                 }
@@ -351,7 +351,7 @@ namespace GameWorld.IOManager
             Camera camera = InputManager.Instance.camera;
             Ray ray = camera.ScreenPointToRay(screenPos);
             RaycastHit hit;
-            int layerMask = LayerHelper.GetTypeMask(LayerType.ALL_GROUND);
+            int layerMask = LayerHelper.GetTypeMask(LayerType.Walkable);
             if (!Physics.Raycast(ray, out hit, 100, layerMask))
             {
                 // A miss, or ground farther than 100 units, returns the world origin, and callers

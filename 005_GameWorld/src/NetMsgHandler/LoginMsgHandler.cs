@@ -43,14 +43,14 @@ namespace GameWorld.NetMsgHandler
             MsgBoxInfo info = new MsgBoxInfo();
             // The localisation key stays as the default message for result codes not listed below.
             info.message = "MsgBox_Message_Sever_Disconnect";
-            info.type = MsgBoxInfo.ButtonType.HOkCanel;
+            info.type = MsgBoxInfo.ButtonType.OkCancel;
             info.retry = "MsgBox_LoginRetry";
             switch ((int)msg.body_.result_)
             {
-                case (int)ResultTypes.SERVER_DISCONNECT_DUPLICATE_LOGIN:
+                case (int)ErrorNoDefs.RET_CLIENT_KICKED_BY_OTHER_LOGIN:
                     info.message = "帐号已在其它地方登录.";
                     break;
-                case (int)ResultTypes.SERVER_DISCONNECT:
+                case (int)ErrorNoDefs.RET_CLIENT_KICKED_BY_SCENE_SERVER:
                     info.message = "服务器已断开与你的连接.";
                     break;
             }
@@ -86,15 +86,15 @@ namespace GameWorld.NetMsgHandler
                 switch ((int)msg.body_.result_)
                 {
                     // A short password and a wrong password show the same message.
-                    case (int)ResultTypes.LOGIN_PWD_TOO_SHORT:
+                    case (int)ErrorNoDefs.LOGIN_PWD_TOO_SHORT:
                         info.message = "MsgBox_Message_Login_Pwd_Error";
                         break;
 
-                    case (int)ResultTypes.LOGIN_WRONG_PWD:
+                    case (int)ErrorNoDefs.RET_LOGIN_ACCOUNT_PWD_ERROR:
                         info.message = "MsgBox_Message_Login_Pwd_Error";
                         break;
 
-                    case (int)ResultTypes.LOGIN_ACCOUNT_COUNT_LIMIT:
+                    case (int)ErrorNoDefs.RET_LOGIN_ACCOUNT_COUNT_LIMITED:
                         info.message = "MsgBox_Message_Login_Account_Count_Limit";
                         break;
 
@@ -102,7 +102,7 @@ namespace GameWorld.NetMsgHandler
                         info.message = "MsgBox_Message_Login_Fail";
                         break;
                 }
-                info.type = MsgBoxInfo.ButtonType.HOkCanel;
+                info.type = MsgBoxInfo.ButtonType.OkCancel;
                 MsgBoxWindow.Show("HOkCanel", "Warning", info);
 
                 return;
@@ -168,14 +168,14 @@ namespace GameWorld.NetMsgHandler
             // raw number.
             if (msg.body_.result_ != 0)
             {
-                if (msg.body_.result_ == (int)ResultTypes.CREATE_NAME_REPETITION_ERROR)
+                if (msg.body_.result_ == (int)ErrorNoDefs.RET_LOGIN_PLAYER_ALREADY_EXIST)
                 {
                     MsgBoxInfo info = new MsgBoxInfo();
                     info.message = "MsgBox_Message_Name_Exist";
-                    info.type = MsgBoxInfo.ButtonType.HOkCanel;
+                    info.type = MsgBoxInfo.ButtonType.OkCancel;
                     MsgBoxWindow.Show("HOkCanel", "Warning", info);
                 }
-                else if (msg.body_.result_ == (int)ResultTypes.CREATE_NAME_ILLEGAL_ERROR)
+                else if (msg.body_.result_ == (int)ErrorNoDefs.RET_LOGIN_PLAYER_NAME_ERROR)
                 {
                     FlyTipsWindow.PushFlyTips("创建角色失败,名字包含敏感词!");
                 }

@@ -292,9 +292,9 @@ namespace GameWorld.NetMsgHandler
 			DebugHelper.Log("对手PlayerName:"+rspMsg.body_.hegemony_data_.player_name_);
 
 			//更新Tab按钮为不可点击状态
-			if(HegemonyDepartTemplate.curStatus == DEPART_STATUS.NONE)
+			if(HegemonyDepartTemplate.curStatus == DEPART_STATUS.MATCH_BEFORE)
 			{
-				HegemonyDepartTemplate.curStatus = DEPART_STATUS.WAIT_START;
+				HegemonyDepartTemplate.curStatus = DEPART_STATUS.MATCH_PROCESS;
 				// Passing true also reaches inactive children, so hidden tabs are disabled as well
 				// and cannot come back active and clickable.
 				foreach (BoxCollider item in UIManager.Window<HegemonyWindow>().tabControl.gameObject.GetComponentsInChildren<BoxCollider> (true)) {
@@ -521,7 +521,7 @@ namespace GameWorld.NetMsgHandler
 
 			switch (rspMsg.body_.rank_type_)
 			{
-			case (sbyte)RankType.TOWER:
+			case (sbyte)RankTypes.RANK_DRAGONTOWER:
 				RankComponent.RankNumber_Tower = rspMsg.body_.rank_number_;
 				RankComponent.Rank_Tower = rspMsg.body_.rank_list_;
 				ActivityComponent.Rank = rspMsg.body_.rank_list_;
@@ -531,7 +531,7 @@ namespace GameWorld.NetMsgHandler
 				if ((UIManager.Window<ActivityWindow>()) && (UIManager.Window<ActivityWindow>().IsShow()))
 					UIManager.Show<DFRankListWindow>();
 				break;
-			case (sbyte)RankType.PVP:
+			case (sbyte)RankTypes.RANK_PVP:
 				RankComponent.RankNumber_Pvp = rspMsg.body_.rank_number_;
 				RankComponent.Rank_Pvp = rspMsg.body_.rank_list_;
 
@@ -540,7 +540,7 @@ namespace GameWorld.NetMsgHandler
 				if ((UIManager.Window<PvpWindow>()) && (UIManager.Window<PvpWindow>().IsShow()))
 					UIManager.Show<PvpRankListWindow>();
 				break;
-			case (sbyte)RankType.HEGEMON:
+			case (sbyte)RankTypes.RANK_HEGEMONY:
 					// isOpen is set even for an empty list. An empty list keeps the previous
 					// Rank_Hegemony and does not clear it.
 					HegemonyRankTemplate.isOpen = true;

@@ -55,7 +55,7 @@ namespace GameWorld.NetMsgHandler
                 {
                     UserInterface.Windows.MsgBoxInfo tp = new UserInterface.Windows.MsgBoxInfo();
                     tp.message = "MsgBox_Message_Player_Exist";
-                    tp.type = UserInterface.Windows.MsgBoxInfo.ButtonType.OK;
+                    tp.type = UserInterface.Windows.MsgBoxInfo.ButtonType.Ok;
                     UserInterface.Windows.MsgBoxWindow.Show("HOkCanel", "Warning", tp);
                 }
                 DebugHelper.Log("进入场景失败:Code" + msg.body_.result_);
@@ -290,7 +290,7 @@ namespace GameWorld.NetMsgHandler
             if (!MsgHeader.GetMsg<MsgScenePlayerMatchInstanceSuccessGC>(packetBuff, ref msg))
                 return;
 
-            UserInterface.Windows.PvpWindow.curStatus = UserInterface.Windows.PVP_STATUS.PVP_STATUS_BATTLE;
+            UserInterface.Windows.PvpWindow.curStatus = UserInterface.Windows.PVP_STATUS.BATTLE;
             UserInterface.Windows.PvpWindow.pvpTime = 0;
             UserInterface.Windows.PvpWindow.isUpdate = true;
 

@@ -341,7 +341,7 @@ namespace GameWorld.RpcHandler
             {
                 // The flag asks the data layer to refresh equipment level data. It is only set on
                 // success, so failures leave cached values as they were.
-                DataProvider.EnvDataMgr.UpdateSourceFlag[(int)UpdateSourceFlagEnum.UPDATE_FLAG_LEVEL_UP_EQUIP] = true;
+                DataProvider.EnvDataMgr.UpdateSourceFlag[(int)UpdateSourceType.EQUIPSTRENGTHEN] = true;
                 // A count above 1 means a critical strengthen, and the localized text receives the
                 // multiplier. A count of 1 shows nothing extra.
                 if (count > 1)
@@ -369,7 +369,7 @@ namespace GameWorld.RpcHandler
             {
                 // The success flag is set and the method returns, so the switch below only ever
                 // sees failure codes.
-                DataProvider.EnvDataMgr.UpdateSourceFlag[(int)UpdateSourceFlagEnum.UPDATE_FLAG_BREACH_EQUIP] = true;
+                DataProvider.EnvDataMgr.UpdateSourceFlag[(int)UpdateSourceType.EQUIPUPSTAR] = true;
                 return;
             }
 
@@ -433,7 +433,7 @@ namespace GameWorld.RpcHandler
             {
                 // The merge success also advances the guide as an equipment breach, not as a merge
                 // step.
-                DataProvider.EnvDataMgr.UpdateSourceFlag[(int)UpdateSourceFlagEnum.UPDATE_FLAG_INTEGRATION_EQUIP] = true;
+                DataProvider.EnvDataMgr.UpdateSourceFlag[(int)UpdateSourceType.EQUIPMIX] = true;
                 GuideManager.Instance.OnEquipBreachComplete();
 
                 return;
@@ -650,7 +650,7 @@ namespace GameWorld.RpcHandler
             //if auto searching is finished then change depart status to none 
             if (!HegemonyDepartTemplate.isAutoSearch)
             {
-                HegemonyDepartTemplate.curStatus = DEPART_STATUS.DEPART_NONE;
+                HegemonyDepartTemplate.curStatus = DEPART_STATUS.MATCH_BEFORE;
                 if (UIManager.Window<HegemonyWindow>() != null && UIManager.Window<HegemonyWindow>().IsShow() 
                     && UIManager.Window<HegemonyWindow>().departPart.gameObject.activeSelf)
                     UIManager.Window<HegemonyWindow>().departPart.Flush();
@@ -658,7 +658,7 @@ namespace GameWorld.RpcHandler
             else
             {
                 //change depart part status to normal and close the auto searching view.
-                HegemonyDepartTemplate.curStatus = DEPART_STATUS.DEPART_NONE;
+                HegemonyDepartTemplate.curStatus = DEPART_STATUS.MATCH_BEFORE;
                 HegemonyDepartTemplate.isAutoSearch = false;
                 UiEventsDispatcher.Instance.RaiseEvent(UiEventTypes.UI_CLOSE_AUTO_SEARCH_VIEW);
             }
@@ -801,13 +801,13 @@ namespace GameWorld.RpcHandler
                         // types are accepted without effect.
                         switch(attr_type)
                         {
-                            case (int)BaseAttrTypes.BT_ATK:
+                            case (int)BaseAttrType.ATK:
                                 World.Instance.RealLocalPlayer.FullPlayerData.train_count_atk_ = train_count;  
                                 break;
-                            case (int)BaseAttrTypes.BT_DEF:
+                            case (int)BaseAttrType.DEF:
                                 World.Instance.RealLocalPlayer.FullPlayerData.train_count_def_ = train_count;
                                 break;
-                            case (int)BaseAttrTypes.BT_HP:
+                            case (int)BaseAttrType.HP:
                                 World.Instance.RealLocalPlayer.FullPlayerData.train_count_hp_ = train_count;
                                 break;
                             default:
@@ -1105,23 +1105,23 @@ namespace GameWorld.RpcHandler
             {
                 // The popup to close depends on the status before this reply. A status other than
                 // responding or battling closes nothing.
-                if (PvpWindow.curStatus == PVP_STATUS.PVP_RESPONSING)
+                if (PvpWindow.curStatus == PVP_STATUS.WAITING)
                 {
                     // Assumes the responding popup window exists whenever that status is set.
                     UIManager.Window<PvpPopUpWindow>().Hide();
                 }
-                else if (PvpWindow.curStatus == PVP_STATUS.PVP_BATTLING)
+                else if (PvpWindow.curStatus == PVP_STATUS.BATTLE)
                 {
                     UIManager.Window<PvpPopUpBattleWindow>().Hide();
                 }
-                PvpWindow.curStatus = PVP_STATUS.PVP_NONE;
-                PvpWindow.curType = PVPTYPE.PVPTYPE_NONE;
+                PvpWindow.curStatus = PVP_STATUS.IDLE;
+                PvpWindow.curType = PVPTYPE.IDLE;
                 PvpWindow.pvpTime = 0;
                 PvpWindow.isUpdate = true;
             }
             else if (reqType == 2) //副本匹配可用
             {
-                if (PvpWindow.curStatus == PVP_STATUS.PVP_BATTLING)
+                if (PvpWindow.curStatus == PVP_STATUS.BATTLE)
                 {
                     if (UIManager.Window<PvpPopFloatWindow>())
                     {
@@ -1134,7 +1134,7 @@ namespace GameWorld.RpcHandler
                 }
                 PvpWindow.pvpTime = 0;
                 PvpWindow.isUpdate = true;
-                PvpWindow.curStatus = PVP_STATUS.PVP_RESPONSING;
+                PvpWindow.curStatus = PVP_STATUS.WAITING;
 
                 if (UIManager.Window<PvpPopUpWindow>())
                 {
@@ -1144,21 +1144,21 @@ namespace GameWorld.RpcHandler
                 // The last pressed button picks the queue type. Any value other than general,
                 // elite or battle falls through to the WS type, so curType is never left as NONE
                 // on this path.
-                if (PvpWindow.lastPressType == PVP_PRESS_TYPE.PVPTYPE_GENERAL)
+                if (PvpWindow.lastPressType == PVP_PRESS_TYPE.PRESS_GOLD1)
                 {
-                    PvpWindow.curType = PVPTYPE.PVPTYPE_GENERAL;
+                    PvpWindow.curType = PVPTYPE.GOLD1;
                 }
-                else if (PvpWindow.lastPressType == PVP_PRESS_TYPE.PVPTYPE_ELITON)
+                else if (PvpWindow.lastPressType == PVP_PRESS_TYPE.PRESS_GOLD2)
                 {
-                    PvpWindow.curType = PVPTYPE.PVPTYPE_ELITON;
+                    PvpWindow.curType = PVPTYPE.GOLD2;
                 }
-                else if (PvpWindow.lastPressType == PVP_PRESS_TYPE.PVPTYPE_BATTLE)
+                else if (PvpWindow.lastPressType == PVP_PRESS_TYPE.PRESS_SILDER1)
                 {
-                    PvpWindow.curType = PVPTYPE.PVPTYPE_BATTLE;
+                    PvpWindow.curType = PVPTYPE.SLIDER1;
                 }
                 else
                 {
-                    PvpWindow.curType = PVPTYPE.PVPTYPE_WS;
+                    PvpWindow.curType = PVPTYPE.SLIDER2;
                 }
 
                 if (UIManager.Window<PvpWindow>())
@@ -1167,7 +1167,7 @@ namespace GameWorld.RpcHandler
                     // The float window and the clock are only started when the PvP window exists.
                     // Since curType was just set to a non-NONE value, this inner check always
                     // passes here.
-                    if (PvpWindow.curType != PVPTYPE.PVPTYPE_NONE)
+                    if (PvpWindow.curType != PVPTYPE.IDLE)
                     {
                         UIManager.Window<SafeHUDWindow>().pvpFloatWindow.SetActive(true);
                         UIManager.Window<SafeHUDWindow>().StartClock(PvpWindow.pvpTime);
@@ -1176,7 +1176,7 @@ namespace GameWorld.RpcHandler
             }
             else if (reqType == 3)
             {
-                PvpWindow.curStatus = PVP_STATUS.PVP_BATTLING;
+                PvpWindow.curStatus = PVP_STATUS.BATTLE;
                 PvpWindow.pvpTime = 0;
                 PvpWindow.isUpdate = true;
                 // The battle popup is shown after the state is set, so it reads the new battling
@@ -1766,7 +1766,7 @@ namespace GameWorld.RpcHandler
                 case (int)ErrorNoDefs.NULL:
                     // Only a success flags train data for a refresh. Each failure reason has its
                     // own notice.
-                    DataProvider.EnvDataMgr.UpdateSourceFlag[(int)UpdateSourceFlagEnum.UPDATE_FLAG_SERVANT_TRAIN] = true;
+                    DataProvider.EnvDataMgr.UpdateSourceFlag[(int)UpdateSourceType.SERVANTTRAIN] = true;
                     break;
                 case (int)ErrorNoDefs.RSP_NOT_ENOUGH_TRAIN_POINT:
                     FlyTipsWindow.PushFlyTips("没有足够训练点数!");
@@ -1796,7 +1796,7 @@ namespace GameWorld.RpcHandler
                 return;
             }
             // The flag and the guide step only follow a successful skill level-up.
-            DataProvider.EnvDataMgr.UpdateSourceFlag[(int)UpdateSourceFlagEnum.UPDATE_FLAG_SERVANT_SKILL_LEVEL_UP] = true;
+            DataProvider.EnvDataMgr.UpdateSourceFlag[(int)UpdateSourceType.SERVANTSKILLUP] = true;
             GuideManager.Instance.OnServantSkillLevelUpComplete();
         }
 
@@ -1985,7 +1985,7 @@ namespace GameWorld.RpcHandler
                 case ErrorNoDefs.NULL:
                     // A success flags servant upgrade data for a refresh and advances the breach
                     // guide step.
-                    DataProvider.EnvDataMgr.UpdateSourceFlag[(int)UpdateSourceFlagEnum.UPDATE_FLAG_SERVANT_UPGRADE] = true;
+                    DataProvider.EnvDataMgr.UpdateSourceFlag[(int)UpdateSourceType.SERVANTPROMOTE] = true;
                     GuideManager.Instance.OnServantBreachComplete();
                     break;
                 default:

@@ -110,11 +110,11 @@ namespace GameWorld.Scene
             Npc npc = null;
             switch (type)
             {
-                case NpcTypes.NPC_TYPE_MONSTER:
+                case NpcTypes.MONSTER:
 
                     npc = new Monster((MonsterInfo)data);
                     break;
-                case NpcTypes.NPC_TYPE_FUNCTION:
+                case NpcTypes.FUNCNPC:
                     npc = new FuncNpc((FunctionNpcInfo)data);
                     break;
                 default:
@@ -138,9 +138,9 @@ namespace GameWorld.Scene
         {
             switch ((NpcTypes)classData.type_)
             {
-                case NpcTypes.NPC_TYPE_MONSTER:
+                case NpcTypes.MONSTER:
                     return MakeMonsterData(classData, npccfg, cfg);
-                case NpcTypes.NPC_TYPE_FUNCTION:
+                case NpcTypes.FUNCNPC:
                     return MakeFuncNpcData(classData, npccfg, cfg);
                 default:
                     return null;

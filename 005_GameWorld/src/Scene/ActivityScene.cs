@@ -30,7 +30,7 @@ namespace GameWorld.Scene
 		{
 			// Stage is set before the activity callbacks so they already see the scene as creating
 			// creatures.
-			sceneStage = SceneStageTypes.SCENE_SURE_CREATURE;
+			sceneStage = SceneStageTypes.WAITCONFIRM;
 
 			activity.OnAcitivitySceneLoaded( );
 			activity.OnLocalPlayerServantInit( );
@@ -58,7 +58,7 @@ namespace GameWorld.Scene
 		{
 			// This override skips the base load; the full load runs only through
 			// AcitivitySceneLoaded after InitActivity.
-			sceneStage = SceneStageTypes.SCENE_SURE_CREATURE;
+			sceneStage = SceneStageTypes.WAITCONFIRM;
 			UnsafeHUDWindow win = UIManager.Window<UnsafeHUDWindow>( );
 			if ( win != null )
 			{
@@ -143,7 +143,7 @@ namespace GameWorld.Scene
 
 			// Preparation runs only once the scene has reached the start stage; any other stage
 			// skips both it and the base start.
-			if ( sceneStage != SceneStageTypes.SCENE_START )
+			if ( sceneStage != SceneStageTypes.PREPAREEFFECT )
 			{
 				return;
 			}

@@ -104,7 +104,7 @@ namespace GameWorld.Scene
         {
             PauseAi(true);
         }
-        protected SceneStageTypes sceneStage = SceneStageTypes.UNKNOW;
+        protected SceneStageTypes sceneStage = SceneStageTypes.CREARE;
         public SceneStageTypes SceneStage
         {
             get { return sceneStage; }
@@ -598,7 +598,7 @@ namespace GameWorld.Scene
         }
         public virtual void OnSceneLoaded()
         {
-            sceneStage = SceneStageTypes.CREATE_OBJS;
+            sceneStage = SceneStageTypes.PREPAREOBJ;
             #region 专用于技能特效的资源提前缓存计数
             //-->注意：场景和角色的特效资源是来自两个不同的加载原头的,其加载时机是：无论角色特效资源还是场景特效资源，哪个先于对应的实例加载完成都需要提前缓存，将资源存入资源池
             CountBuffEffectsCache();
@@ -620,7 +620,7 @@ namespace GameWorld.Scene
 
         public virtual void OnObjLoaded()
         {
-            sceneStage = SceneStageTypes.SKILL_EFFECTS_LOADING;
+            sceneStage = SceneStageTypes.PREPAREEFFECT;
             #region 专用于技能特效的缓存资源加载
             Map<string, EngineCommon.Components.PoolEffectInfo> effectCacheInfo = new Map<string, EngineCommon.Components.PoolEffectInfo>();
             Map<int, int> addedEffectNames = new Map<int, int>();
@@ -675,7 +675,7 @@ namespace GameWorld.Scene
                 {
                     info.count_ = 3;
                 }
-                effectCacheInfo.Add(info.name_, new EngineCommon.Components.PoolEffectInfo(info.count_, EngineCommon.Basis.PoolGrowMode.AUTO));
+                effectCacheInfo.Add(info.name_, new EngineCommon.Components.PoolEffectInfo(info.count_, EngineCommon.Basis.PoolGrowMode.Multiple));
             }
             // PoolEffectInfo is a struct copied out by TryGetValue, so after changing count it has
             // to be written back into the map.
@@ -685,7 +685,7 @@ namespace GameWorld.Scene
             {
                 if (!effectCacheInfo.TryGetValue(preparingBuffEffects.Key, out cc))
                 {
-                    effectCacheInfo.Add(preparingBuffEffects.Key, new EngineCommon.Components.PoolEffectInfo(preparingBuffEffects.Value, EngineCommon.Basis.PoolGrowMode.AUTO));
+                    effectCacheInfo.Add(preparingBuffEffects.Key, new EngineCommon.Components.PoolEffectInfo(preparingBuffEffects.Value, EngineCommon.Basis.PoolGrowMode.Multiple));
                 }
                 else
                 {
@@ -698,7 +698,7 @@ namespace GameWorld.Scene
             {
                 if (!effectCacheInfo.TryGetValue(preparingClassfiedEffects.Key, out cc))
                 {
-                    effectCacheInfo.Add(preparingClassfiedEffects.Key, new EngineCommon.Components.PoolEffectInfo(preparingClassfiedEffects.Value, EngineCommon.Basis.PoolGrowMode.AUTO));
+                    effectCacheInfo.Add(preparingClassfiedEffects.Key, new EngineCommon.Components.PoolEffectInfo(preparingClassfiedEffects.Value, EngineCommon.Basis.PoolGrowMode.Multiple));
                 }
                 else
                 {
@@ -711,7 +711,7 @@ namespace GameWorld.Scene
             {
                 // Add throws if the boss death effect name is already a key in the map from the
                 // loops above.
-                effectCacheInfo.Add(GlobalConstCfgHelper.Instance.boss_die_effect_, new EngineCommon.Components.PoolEffectInfo(2, EngineCommon.Basis.PoolGrowMode.AUTO));
+                effectCacheInfo.Add(GlobalConstCfgHelper.Instance.boss_die_effect_, new EngineCommon.Components.PoolEffectInfo(2, EngineCommon.Basis.PoolGrowMode.Multiple));
             }
             Map<string, EngineCommon.Components.PoolEffectInfo> invalids = EffectPoolManager.Instance.ReAdd(effectCacheInfo);
             if (invalids != null)
@@ -769,7 +769,7 @@ namespace GameWorld.Scene
         /// </summary>
         protected virtual void OnStartGame()
         {
-            sceneStage = SceneStageTypes.START_GAME;
+            sceneStage = SceneStageTypes.GAME;
             startTime = Time.time;
             AudioListener.pause = false;
 
@@ -807,7 +807,7 @@ namespace GameWorld.Scene
             this.localOperationMgr.Listenner = this;
             this.InitObjectCampIndex();
             DataProvider.SceneObjProvider = this;
-            this.sceneStage = SceneStageTypes.LOADING_SCENE;
+            this.sceneStage = SceneStageTypes.PREPARESCENE;
 
             AssetEventHandler onSceneLoaded = null;
             AssetEventHandler onSceneLoading = null;
@@ -954,9 +954,9 @@ namespace GameWorld.Scene
             // missing. Moving between scenes of the same type keeps those windows.
             if (sceneCfg == null || newScene == null || sceneCfg.data.type_ != newScene.data.type_)
             {
-                UIManager.ShutdownGroup(UIWindowGroup.SCENE_LOADING);
-                UIManager.ShutdownGroup(UIWindowGroup.BATCHED);
-                UIManager.ShutdownGroup(UIWindowGroup.LONELY);
+                UIManager.ShutdownGroup(UIWindowGroup.HUD);
+                UIManager.ShutdownGroup(UIWindowGroup.Window);
+                UIManager.ShutdownGroup(UIWindowGroup.Popup);
                 UIManager.Shutdown<FightGuideWindow>();
                 UIManager.Shutdown<OpGuideWindow>();
                 UIManager.Shutdown<MissionTalkWindow>();
@@ -1042,10 +1042,10 @@ namespace GameWorld.Scene
                 ObjAssetManager.Instance.BeginLoad();
             }
 
-            // Only the CREATE_OBJS stage moves on to effect loading here; once OnObjLoaded sets
-            // SKILL_EFFECTS_LOADING, this check fails on later frames, so OnObjLoaded runs once
+            // Only the PREPAREOBJ stage moves on to effect loading here; once OnObjLoaded sets
+            // PREPAREEFFECT, this check fails on later frames, so OnObjLoaded runs once
             // per load.
-            if (sceneStage == SceneStageTypes.CREATE_OBJS)//资源加载阶段不同, 比如BattleScene无需等待主角创建
+            if (sceneStage == SceneStageTypes.PREPAREOBJ)//资源加载阶段不同, 比如BattleScene无需等待主角创建
             {
                 LocalServant localServant = GetActivedServant();
                 // All preparing objects must be initialized and the active local servant must be
@@ -1078,15 +1078,15 @@ namespace GameWorld.Scene
         public virtual void Update()
         {
             // Nothing ticks before the map finishes loading or after uninitialize starts. Objects
-            // still preparing only advance from CREATE_OBJS onward.
-            if (sceneStage == SceneStageTypes.UNKNOW || sceneStage == SceneStageTypes.LOADING_SCENE || sceneStage == SceneStageTypes.UNINITIALIZE)
+            // still preparing only advance from PREPAREOBJ onward.
+            if (sceneStage == SceneStageTypes.CREARE || sceneStage == SceneStageTypes.PREPARESCENE || sceneStage == SceneStageTypes.UNINITIALIZE)
             {
                 return;
             }
             UpdatePrepare();
             // Objects in the scene tick only after the server starts the game and while the scene
             // is not paused. Preparing objects still tick through UpdatePrepare during a pause.
-            if (sceneStage >= SceneStageTypes.START_GAME && !isPaused)
+            if (sceneStage >= SceneStageTypes.GAME && !isPaused)
             {
                 // A failed session reuse is only recorded in OnReuseSessionFailed; the relogin
                 // runs here on the update loop, and the rest of this frame's ticking is skipped.
@@ -1612,7 +1612,7 @@ namespace GameWorld.Scene
         public Creature GetCreature(long id, short type)
         {
             ObjectTypes objType = (ObjectTypes)BaseTypePolicy.BaseType(type);
-            if (objType == ObjectTypes.NPC)
+            if (objType == ObjectTypes.OBJECT_NPC)
             {
                 if (BaseTypePolicy.SubType(type) == (short)NpcSubTypes.FUNCTIONAL_NPC)
                 {
@@ -1620,11 +1620,11 @@ namespace GameWorld.Scene
                 }
                 return this.GetNpc(id);
             }
-            else if (objType == ObjectTypes.SERVANT)
+            else if (objType == ObjectTypes.OBJECT_SERVANT)
             {
                 return this.GetServant(id);
             }
-            else if (objType == ObjectTypes.PLAYER)
+            else if (objType == ObjectTypes.OBJECT_PLAYER)
             {
                 return this.GetPlayer(id);
             }
@@ -1638,7 +1638,7 @@ namespace GameWorld.Scene
             }
 
             ObjectTypes objType = (ObjectTypes)BaseTypePolicy.BaseType(data.type_flag_);
-            if (objType == ObjectTypes.NPC)
+            if (objType == ObjectTypes.OBJECT_NPC)
             {
                 if (BaseTypePolicy.SubType(data.type_flag_) == (short)NpcSubTypes.FUNCTIONAL_NPC)
                 {
@@ -1646,11 +1646,11 @@ namespace GameWorld.Scene
                 }
                 return this.GetNpc(data.id_);
             }
-            else if (objType == ObjectTypes.SERVANT)
+            else if (objType == ObjectTypes.OBJECT_SERVANT)
             {
                 return this.GetServant(data.id_);
             }
-            else if (objType == ObjectTypes.PLAYER)
+            else if (objType == ObjectTypes.OBJECT_PLAYER)
             {
                 return this.GetPlayer(data.id_);
             }
@@ -1806,7 +1806,7 @@ namespace GameWorld.Scene
         private void RemoveCreature(long id, short type)
         {
             ObjectTypes objType = (ObjectTypes)BaseTypePolicy.BaseType(type);
-            if (objType == ObjectTypes.NPC)
+            if (objType == ObjectTypes.OBJECT_NPC)
             {
                 if (BaseTypePolicy.SubType(type) == (short)NpcSubTypes.FUNCTIONAL_NPC)
                 {
@@ -1817,11 +1817,11 @@ namespace GameWorld.Scene
                     RemoveNpc(id);
                 }
             }
-            else if (objType == ObjectTypes.PLAYER)
+            else if (objType == ObjectTypes.OBJECT_PLAYER)
             {
                 RemovePlayer(id);
             }
-            else if (objType == ObjectTypes.SERVANT)
+            else if (objType == ObjectTypes.OBJECT_SERVANT)
             {
                 RemoveServant(id);
             }
@@ -2157,17 +2157,17 @@ namespace GameWorld.Scene
                     {
                         if (((EliteTypes)npcClass.elite_type_) == EliteTypes.GENERAL)
                         {
-                            headTips.GenerateHeadTips(npc.Transform.gameObject, (int)HeadTipsTypes.HURT_ONLY, false);
+                            headTips.GenerateHeadTips(npc.Transform.gameObject, (int)HeadTipsContent.NormalHP, false);
                         }
                         else
                         {
                             if ((EliteTypes)npcClass.elite_type_ == EliteTypes.ELITE || (EliteTypes)npcClass.elite_type_ == EliteTypes.ELITE_I)//精英怪
                             {
-                                headTips.GenerateHeadTips(npc.Transform.gameObject, (int)HeadTipsTypes.LEVEL_HURT_AGGRO, true);
+                                headTips.GenerateHeadTips(npc.Transform.gameObject, (int)(HeadTipsContent.Name | HeadTipsContent.NormalHP), true);
                             }
                             else//Boss
                             {
-                                headTips.GenerateHeadTips(npc.Transform.gameObject, (int)HeadTipsTypes.LEVEL_HURT_AGGRO_BOSS, true);
+                                headTips.GenerateHeadTips(npc.Transform.gameObject, (int)(HeadTipsContent.Name | HeadTipsContent.BossHP), true);
                             }
                             headTips.ChangeName(npc.Transform.gameObject, ColorCfgHelper.Instance.GetQualityColor(npcClass.elite_type_) + npc.CreatureData.name_);
                             headTips.TouchHeadTips(npc.Transform.gameObject);
@@ -2176,14 +2176,14 @@ namespace GameWorld.Scene
                 }
                 else
                 {
-                    headTips.GenerateHeadTips(npc.Transform.gameObject, (int)HeadTipsTypes.LEVEL_HURT_AGGRO, true);
+                    headTips.GenerateHeadTips(npc.Transform.gameObject, (int)(HeadTipsContent.Name | HeadTipsContent.NormalHP), true);
                     headTips.ChangeName(npc.Transform.gameObject, npc.CreatureData.name_);
                     headTips.TouchHeadTips(npc.Transform.gameObject);
                 }
             }
             else
             {
-                headTips.GenerateHeadTips(npc.Transform.gameObject, (int)HeadTipsTypes.NAME_ONLY, true);
+                headTips.GenerateHeadTips(npc.Transform.gameObject, (int)HeadTipsContent.Name, true);
                 headTips.ChangeName(npc.Transform.gameObject, npc.CreatureData.name_);
                 headTips.TouchHeadTips(npc.Transform.gameObject);
             }
@@ -2249,16 +2249,16 @@ namespace GameWorld.Scene
             ObjectTypes creatureType = (ObjectTypes)BaseTypePolicy.BaseType(info.type_flag_);
             switch (creatureType)
             {
-                case ObjectTypes.PLAYER:
+                case ObjectTypes.OBJECT_PLAYER:
                     OnPlayerLeave(info);
                     break;
-                case ObjectTypes.SERVANT:
+                case ObjectTypes.OBJECT_SERVANT:
                     OnServantLeave(info);
                     break;
-                case ObjectTypes.NPC:
+                case ObjectTypes.OBJECT_NPC:
                     OnNpcLeave(info);
                     break;
-                case ObjectTypes.ITEM://掉落物品
+                case ObjectTypes.OBJECT_ITEM://掉落物品
                     break;
                 default:
                     break;
@@ -2283,13 +2283,13 @@ namespace GameWorld.Scene
                 {
                     if (GetActivedServant().IsEnemy(servant))
                     {
-                        headTips.GenerateHeadTips(servant.Transform.gameObject, (int)HeadTipsTypes.LEVEL_HURT_AGGRO, true);
+                        headTips.GenerateHeadTips(servant.Transform.gameObject, (int)(HeadTipsContent.Name | HeadTipsContent.NormalHP), true);
                         headTips.ChangeName(servant.Transform.gameObject, servant.ServantData.name_);
                         headTips.TouchHeadTips(servant.Transform.gameObject);
                     }
                     else
                     {
-                        headTips.GenerateHeadTips(servant.Transform.gameObject, (int)HeadTipsTypes.NAME_ONLY, true);
+                        headTips.GenerateHeadTips(servant.Transform.gameObject, (int)HeadTipsContent.Name, true);
                         headTips.ChangeName(servant.Transform.gameObject, servant.ServantData.name_);
                         headTips.TouchHeadTips(servant.Transform.gameObject);
                     }
@@ -2454,7 +2454,7 @@ namespace GameWorld.Scene
         #region 场景角色遍历
         public virtual EnemyResult IsEnemy(Creature creature, Creature target)
         {
-            return EnemyResult.OTHER;
+            return EnemyResult.UNKNOWN;
         }
         public void ForEachCreature(ForEachCreatureHandler handler, params object[] parameters)
         {
@@ -2547,7 +2547,7 @@ namespace GameWorld.Scene
         }
         void UIWindowPostHide(UIWindow window)
         {
-            if (window.windowGroup != UIWindowGroup.BATCHED)
+            if (window.windowGroup != UIWindowGroup.Window)
             {
                 return;
             }

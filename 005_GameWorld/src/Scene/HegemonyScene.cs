@@ -19,7 +19,7 @@ namespace GameWorld.Scene
 
         public override void OnSceneLoaded()
         {
-            sceneStage = SceneStageTypes.ScriptInited;
+            sceneStage = SceneStageTypes.WAITCONFIRM;
         }
 
         protected override void OnStartGame()
@@ -28,7 +28,7 @@ namespace GameWorld.Scene
             if( hegemony_data_ == null )
                 return;
 
-            if (sceneStage != SceneStageTypes.DataLoaded)
+            if (sceneStage != SceneStageTypes.PREPAREEFFECT)
                 return;
 
             if (UIManager.Window<HegemonyWindow>() != null)
@@ -120,7 +120,7 @@ namespace GameWorld.Scene
 
             // The stage is reset here so OnStartGame stays blocked until base.OnSceneLoaded moves
             // it on after every object is queued.
-            sceneStage = SceneStageTypes.ScriptInited;
+            sceneStage = SceneStageTypes.WAITCONFIRM;
 
             foreach( var build in hegemony_data_.builds_)
             {

@@ -118,7 +118,7 @@ namespace GameWorld.Scene
         public void OnRequestMove(Creature creature, float speed, Vector3 targetPos, float stopDistance)
         {
 
-            OperationMove op = SceneOperationPool.Instance.Get<OperationMove>((int)Protocol.Types.TypesID.TID_SCENE_OPERATION_MOVE);
+            OperationMove op = SceneOperationPool.Instance.Get<OperationMove>((int)SceneOperationTypes.MOVE);
             // The creature data is cloned into the pooled op, so the pooled object never aliases
             // the live creature state.
             op.creature_.Clone(creature.CreatureData);
@@ -130,7 +130,7 @@ namespace GameWorld.Scene
             MsgSceneOperationCG msg = MsgPool.Instance.Get<MsgSceneOperationCG>(MsgSceneOperationCG.opCode);
             msg.body_.scene_id_ = SenderInfo.scene_id_;
             msg.body_.player_id_ = SenderInfo.id_;
-            msg.body_.op_type_ = (sbyte)Protocol.Types.TypesID.TID_SCENE_OPERATION_MOVE;
+            msg.body_.op_type_ = (sbyte)SceneOperationTypes.MOVE;
             
 
             // Reset before writing so the payload holds only this operation. Without it, bytes
@@ -145,7 +145,7 @@ namespace GameWorld.Scene
             // Both pooled objects are returned only after Send, because the message still
             // references op_data_ during sending.
             MsgPool.Instance.Free(MsgSceneOperationCG.opCode, msg);
-            SceneOperationPool.Instance.Free((int)Protocol.Types.TypesID.TID_SCENE_OPERATION_MOVE, op);
+            SceneOperationPool.Instance.Free((int)SceneOperationTypes.MOVE, op);
         }
 
         public void OnRequestMoveForward(Creature creature, float speed, Vector3 targetPos, float stopDistance)
@@ -157,7 +157,7 @@ namespace GameWorld.Scene
             }
 
             
-            OperationMoveForward op = SceneOperationPool.Instance.Get<OperationMoveForward>((int)Protocol.Types.TypesID.TID_SCENE_OPERATION_MOVE_FORWARD);
+            OperationMoveForward op = SceneOperationPool.Instance.Get<OperationMoveForward>((int)SceneOperationTypes.MOVE_FORWARD);
             op.creature_.Clone(creature.CreatureData);
             op.speed_ = speed;
             op.stop_distance_ = stopDistance;
@@ -167,7 +167,7 @@ namespace GameWorld.Scene
             MsgSceneOperationCG msg = MsgPool.Instance.Get<MsgSceneOperationCG>(MsgSceneOperationCG.opCode);
             msg.body_.scene_id_ = SenderInfo.scene_id_;
             msg.body_.player_id_ = SenderInfo.id_;
-            msg.body_.op_type_ = (sbyte)Protocol.Types.TypesID.TID_SCENE_OPERATION_MOVE_FORWARD;
+            msg.body_.op_type_ = (sbyte)SceneOperationTypes.MOVE_FORWARD;
 
 
             serBuffIn.Reset();
@@ -176,7 +176,7 @@ namespace GameWorld.Scene
 
             GameServer.Instance.Send(msg);
             MsgPool.Instance.Free(MsgSceneOperationCG.opCode, msg);
-            SceneOperationPool.Instance.Free((int)Protocol.Types.TypesID.TID_SCENE_OPERATION_MOVE_FORWARD, op);
+            SceneOperationPool.Instance.Free((int)SceneOperationTypes.MOVE_FORWARD, op);
         }
 
         public void Update()
@@ -208,7 +208,7 @@ namespace GameWorld.Scene
             Player localPlayer = World.Instance.RealLocalPlayer;
             // Pool keys are the protocol type ids, so the key used for Get must match the one used
             // for Free. Otherwise the pools mix types.
-            OperationBuffAttach op = SceneOperationPool.Instance.Get<OperationBuffAttach>((int) Types.TypesID.TID_SCENE_OPERATION_BUFF_ATTACH);
+            OperationBuffAttach op = SceneOperationPool.Instance.Get<OperationBuffAttach>((int) SceneOperationTypes.BUFF_ATTACHE);
             op.creature_.Clone(creature.CreatureData);
             op.adder_.Clone(adder);
             op.buff_id_ = classId;
@@ -226,12 +226,12 @@ namespace GameWorld.Scene
             // World.Instance.RealLocalPlayer.
             msg.body_.player_id_ = localPlayer.CreatureData.id_;
             msg.body_.scene_id_ = localPlayer.CreatureData.scene_id_;
-            msg.body_.op_type_ = (sbyte)Types.TypesID.TID_SCENE_OPERATION_BUFF_ATTACH;
+            msg.body_.op_type_ = (sbyte)SceneOperationTypes.BUFF_ATTACHE;
             serBuffIn.Reset();
             op.Write(protocolIn);
             // The op is freed before op_data_.Reset. This works only because op.Write has already
             // put its bytes into serBuffIn. Do not move the free above op.Write.
-            SceneOperationPool.Instance.Free((int)Types.TypesID.TID_SCENE_OPERATION_BUFF_ATTACH, op);            
+            SceneOperationPool.Instance.Free((int)SceneOperationTypes.BUFF_ATTACHE, op);            
             msg.body_.op_data_.Reset(serBuffIn);
             
             GameServer.Instance.Send(msg);
@@ -242,20 +242,20 @@ namespace GameWorld.Scene
                                          EventDataList eventDataLst)
         {
             Player localPlayer = World.Instance.RealLocalPlayer;
-            OperationBuffPeriod op = SceneOperationPool.Instance.Get<OperationBuffPeriod>((int)Types.TypesID.TID_SCENE_OPERATION_BUFF_PERIOD);
+            OperationBuffPeriod op = SceneOperationPool.Instance.Get<OperationBuffPeriod>((int)SceneOperationTypes.BUFF_PERIOD);
             op.creature_.Clone(creature.CreatureData);
             op.buff_id_ = classId;
             MsgSceneOperationCG msg = MsgPool.Instance.Get<MsgSceneOperationCG>(MsgSceneOperationCG.opCode);
             msg.body_.player_id_ = localPlayer.CreatureData.id_;
             msg.body_.scene_id_ = localPlayer.CreatureData.scene_id_;
-            msg.body_.op_type_ = (sbyte)Types.TypesID.TID_SCENE_OPERATION_BUFF_PERIOD;
+            msg.body_.op_type_ = (sbyte)SceneOperationTypes.BUFF_PERIOD;
             serBuffInEvents.Reset();
             eventDataLst.Write(protocolInEvents);
             op.events_data_.Reset(serBuffInEvents);
 
             serBuffIn.Reset();
             op.Write(protocolIn);
-            SceneOperationPool.Instance.Free((int)Types.TypesID.TID_SCENE_OPERATION_BUFF_PERIOD, op);            
+            SceneOperationPool.Instance.Free((int)SceneOperationTypes.BUFF_PERIOD, op);            
             msg.body_.op_data_.Reset(serBuffIn);
             
             GameServer.Instance.Send(msg);
@@ -267,7 +267,7 @@ namespace GameWorld.Scene
                                                EventDataList eventDataLst)
         {
             Player localPlayer = World.Instance.RealLocalPlayer;
-            OperationBuffPassive op = SceneOperationPool.Instance.Get<OperationBuffPassive>((int)Types.TypesID.TID_SCENE_OPERATION_BUFF_PASSIVE);
+            OperationBuffPassive op = SceneOperationPool.Instance.Get<OperationBuffPassive>((int)SceneOperationTypes.BUFF_PASSIVE);
             op.creature_.Clone(creature.CreatureData);
             op.buff_id_ = classId;
 
@@ -278,10 +278,10 @@ namespace GameWorld.Scene
             MsgSceneOperationCG msg = MsgPool.Instance.Get<MsgSceneOperationCG>(MsgSceneOperationCG.opCode);
             msg.body_.player_id_ = localPlayer.CreatureData.id_;
             msg.body_.scene_id_ = localPlayer.CreatureData.scene_id_;
-            msg.body_.op_type_ = (sbyte)Types.TypesID.TID_SCENE_OPERATION_BUFF_PASSIVE;
+            msg.body_.op_type_ = (sbyte)SceneOperationTypes.BUFF_PASSIVE;
             serBuffIn.Reset();
             op.Write(protocolIn);
-            SceneOperationPool.Instance.Free((int)Types.TypesID.TID_SCENE_OPERATION_BUFF_PASSIVE, op);            
+            SceneOperationPool.Instance.Free((int)SceneOperationTypes.BUFF_PASSIVE, op);            
             msg.body_.op_data_.Reset(serBuffIn);
             
             GameServer.Instance.Send(msg);
@@ -292,7 +292,7 @@ namespace GameWorld.Scene
                                          EventDataList eventDataLst)
         {
             Player localPlayer = World.Instance.RealLocalPlayer;
-            OperationBuffDetach op = SceneOperationPool.Instance.Get<OperationBuffDetach>((int)Types.TypesID.TID_SCENE_OPERATION_BUFF_DETACH);
+            OperationBuffDetach op = SceneOperationPool.Instance.Get<OperationBuffDetach>((int)SceneOperationTypes.BUFF_DETACHE);
             op.creature_.Clone(creature.CreatureData);
             op.buff_id_ = classId;
             // On detach only the removed layer count is sent. Level is not sent.
@@ -304,10 +304,10 @@ namespace GameWorld.Scene
             MsgSceneOperationCG msg = MsgPool.Instance.Get<MsgSceneOperationCG>(MsgSceneOperationCG.opCode);
             msg.body_.player_id_ = localPlayer.CreatureData.id_;
             msg.body_.scene_id_ = localPlayer.CreatureData.scene_id_;
-            msg.body_.op_type_ = (sbyte)Types.TypesID.TID_SCENE_OPERATION_BUFF_DETACH;
+            msg.body_.op_type_ = (sbyte)SceneOperationTypes.BUFF_DETACHE;
             serBuffIn.Reset();
             op.Write(protocolIn);
-            SceneOperationPool.Instance.Free((int)Types.TypesID.TID_SCENE_OPERATION_BUFF_DETACH, op);            
+            SceneOperationPool.Instance.Free((int)SceneOperationTypes.BUFF_DETACHE, op);            
             msg.body_.op_data_.Reset(serBuffIn);
             
             GameServer.Instance.Send(msg);
@@ -318,7 +318,7 @@ namespace GameWorld.Scene
                                             EventDataList eventDataLst)
         {
             Player localPlayer = World.Instance.RealLocalPlayer;
-            OperationBuffInterrupt op = SceneOperationPool.Instance.Get<OperationBuffInterrupt>((int)Types.TypesID.TID_SCENE_OPERATION_BUFF_INTERRUPT);
+            OperationBuffInterrupt op = SceneOperationPool.Instance.Get<OperationBuffInterrupt>((int)SceneOperationTypes.BUFF_INTERRUPT);
             op.creature_.Clone(creature.CreatureData);
             op.buff_id_ = classId;
             serBuffInEvents.Reset();
@@ -328,10 +328,10 @@ namespace GameWorld.Scene
             MsgSceneOperationCG msg = MsgPool.Instance.Get<MsgSceneOperationCG>(MsgSceneOperationCG.opCode);
             msg.body_.player_id_ = localPlayer.CreatureData.id_;
             msg.body_.scene_id_ = localPlayer.CreatureData.scene_id_;
-            msg.body_.op_type_ = (sbyte)Types.TypesID.TID_SCENE_OPERATION_BUFF_INTERRUPT;
+            msg.body_.op_type_ = (sbyte)SceneOperationTypes.BUFF_INTERRUPT;
             serBuffIn.Reset();
             op.Write(protocolIn);
-            SceneOperationPool.Instance.Free((int)Types.TypesID.TID_SCENE_OPERATION_BUFF_INTERRUPT, op);            
+            SceneOperationPool.Instance.Free((int)SceneOperationTypes.BUFF_INTERRUPT, op);            
             msg.body_.op_data_.Reset(serBuffIn);
             
             GameServer.Instance.Send(msg);
@@ -342,7 +342,7 @@ namespace GameWorld.Scene
         {
             // The type id is kept as an sbyte because op_type_ is an sbyte field. The same value,
             // widened to int, is the pool key.
-            sbyte type = (sbyte)Types.TypesID.TID_SCENE_OPERATION_BULLET_FLY;
+            sbyte type = (sbyte)SceneOperationTypes.BULLET_FLY;
             OperationBulletFly op = SceneOperationPool.Instance.Get<OperationBulletFly>((int)type);
             op.creature_.Clone(owner.CreatureData);
             op.bullet_id_ = bulletID;
@@ -376,7 +376,7 @@ namespace GameWorld.Scene
 
         public void OnBulletHit(Creature owner, int bulletID, Creature target, EventDataList eventDataLst)
         {
-            sbyte type = (sbyte)Types.TypesID.TID_SCENE_OPERATION_BULLET_HIT;
+            sbyte type = (sbyte)SceneOperationTypes.BULLET_HIT;
             OperationBulletHit op = SceneOperationPool.Instance.Get<OperationBulletHit>((int)type);
             op.creature_.Clone(owner.CreatureData);
             op.bullet_id_ = bulletID;
@@ -401,7 +401,7 @@ namespace GameWorld.Scene
 
         public void OnBulletStandBy(Creature owner, int bulletID)
         {
-            sbyte type = (sbyte)Types.TypesID.TID_SCENE_OPERATION_BULLET_STANDBY;
+            sbyte type = (sbyte)SceneOperationTypes.BULLET_STANDBY;
             OperationBulletStandby op = SceneOperationPool.Instance.Get<OperationBulletStandby>((int)type);
             op.creature_.Clone(owner.CreatureData);
             op.bullet_id_ = bulletID;
@@ -423,7 +423,7 @@ namespace GameWorld.Scene
 
         public void OnBulletBomb(Creature owner, int bulletID)
         {
-            sbyte type = (sbyte)Types.TypesID.TID_SCENE_OPERATION_BULLET_BOMB;
+            sbyte type = (sbyte)SceneOperationTypes.BULLET_BOMB;
             OperationBulletBomb op = SceneOperationPool.Instance.Get<OperationBulletBomb>((int)type);
             op.creature_.Clone(owner.CreatureData);
             op.bullet_id_ = bulletID;
@@ -445,7 +445,7 @@ namespace GameWorld.Scene
 
         public void OnBulletDestory(Creature owner, int bulletID)
         {
-            sbyte type = (sbyte)Types.TypesID.TID_SCENE_OPERATION_BULLET_DESTORY;
+            sbyte type = (sbyte)SceneOperationTypes.BULLET_DESTORY;
             OperationBulletDestory op = SceneOperationPool.Instance.Get<OperationBulletDestory>((int)type);
             op.creature_.Clone(owner.CreatureData);
             op.bullet_id_ = bulletID;
@@ -471,7 +471,7 @@ namespace GameWorld.Scene
         /// </summary>
         public virtual void OnSummonServant(Creature creature, long guid, Vector3 targetPos)
         {
-            OperationSummonAssistServant op = SceneOperationPool.Instance.Get<OperationSummonAssistServant>((int)Protocol.Types.TypesID.TID_SCENE_OPERATION_SUMMON_ASSIST_SERVANT);
+            OperationSummonAssistServant op = SceneOperationPool.Instance.Get<OperationSummonAssistServant>((int)SceneOperationTypes.SUMMON_ASSIST_SERVANT);
             op.creature_.Clone(creature.CreatureData);
             DefsHelper.Coodinate3DHelper.Set(op.target_pos_, targetPos);
             op.assist_servant_guid_ = guid;
@@ -480,21 +480,21 @@ namespace GameWorld.Scene
             MsgSceneOperationCG msg = MsgPool.Instance.Get<MsgSceneOperationCG>(MsgSceneOperationCG.opCode);
             msg.body_.scene_id_ = SenderInfo.scene_id_;
             msg.body_.player_id_ = SenderInfo.id_;
-            msg.body_.op_type_ = (sbyte)Protocol.Types.TypesID.TID_SCENE_OPERATION_SUMMON_ASSIST_SERVANT;
+            msg.body_.op_type_ = (sbyte)SceneOperationTypes.SUMMON_ASSIST_SERVANT;
             serBuffIn.Reset();
             op.Write(protocolIn);
             
             msg.body_.op_data_.Reset(serBuffIn);
 
             GameServer.Instance.Send(msg);
-            SceneOperationPool.Instance.Free((int)Protocol.Types.TypesID.TID_SCENE_OPERATION_SUMMON_ASSIST_SERVANT, op);
+            SceneOperationPool.Instance.Free((int)SceneOperationTypes.SUMMON_ASSIST_SERVANT, op);
             MsgPool.Instance.Free(MsgSceneOperationCG.opCode, msg);
         }
 
         public virtual void OnSkillStart(Creature creature, SkillCfgDataHelper cfgData, int skillLevel, int skillLearnID,
                                          SkillLevelDataHelper levelData, Vector3 targetPos, bool ignoreEndStage)
         {
-            OperationSkillStart op = SceneOperationPool.Instance.Get<OperationSkillStart>((int)Protocol.Types.TypesID.TID_SCENE_OPERATION_SKILL_START);
+            OperationSkillStart op = SceneOperationPool.Instance.Get<OperationSkillStart>((int)SceneOperationTypes.SKILL_START);
             op.creature_.Clone(creature.CreatureData);
             DefsHelper.Coodinate3DHelper.Set(op.pos_, creature.Pos);
             DefsHelper.Coodinate3DHelper.Set(op.target_pos_, targetPos);
@@ -510,14 +510,14 @@ namespace GameWorld.Scene
             MsgSceneOperationCG msg = MsgPool.Instance.Get<MsgSceneOperationCG>(MsgSceneOperationCG.opCode);
             msg.body_.scene_id_ = SenderInfo.scene_id_;
             msg.body_.player_id_ = SenderInfo.id_;
-            msg.body_.op_type_ = (sbyte)Protocol.Types.TypesID.TID_SCENE_OPERATION_SKILL_START;
+            msg.body_.op_type_ = (sbyte)SceneOperationTypes.SKILL_START;
             serBuffIn.Reset();
             op.Write(protocolIn);
             msg.body_.op_data_.Reset(serBuffIn);
             
 
             GameServer.Instance.Send(msg);
-            SceneOperationPool.Instance.Free((int)Protocol.Types.TypesID.TID_SCENE_OPERATION_SKILL_START, op);
+            SceneOperationPool.Instance.Free((int)SceneOperationTypes.SKILL_START, op);
             MsgPool.Instance.Free(MsgSceneOperationCG.opCode, msg);
         }
 
@@ -525,7 +525,7 @@ namespace GameWorld.Scene
         {
             // The op is taken from the pool before the null check. On the early return it is never
             // freed back to the pool.
-            OperationSkillOver op = SceneOperationPool.Instance.Get<OperationSkillOver>((int)Protocol.Types.TypesID.TID_SCENE_OPERATION_SKILL_OVER);
+            OperationSkillOver op = SceneOperationPool.Instance.Get<OperationSkillOver>((int)SceneOperationTypes.SKILL_OVER);
             // A missing config cannot yield a skill id, so the error is logged with a stack trace
             // and nothing is sent.
             if (cfgData == null)
@@ -541,14 +541,14 @@ namespace GameWorld.Scene
             MsgSceneOperationCG msg = MsgPool.Instance.Get<MsgSceneOperationCG>(MsgSceneOperationCG.opCode);
             msg.body_.scene_id_ = SenderInfo.scene_id_;
             msg.body_.player_id_ = SenderInfo.id_;
-            msg.body_.op_type_ = (sbyte)Protocol.Types.TypesID.TID_SCENE_OPERATION_SKILL_OVER;
+            msg.body_.op_type_ = (sbyte)SceneOperationTypes.SKILL_OVER;
             serBuffIn.Reset();
             op.Write(protocolIn);
             msg.body_.op_data_.Reset(serBuffIn);
             
 
             GameServer.Instance.Send(msg);
-            SceneOperationPool.Instance.Free((int)Protocol.Types.TypesID.TID_SCENE_OPERATION_SKILL_OVER, op);
+            SceneOperationPool.Instance.Free((int)SceneOperationTypes.SKILL_OVER, op);
             MsgPool.Instance.Free(MsgSceneOperationCG.opCode, msg);
         }
 
@@ -575,7 +575,7 @@ namespace GameWorld.Scene
             if (stageData == null)
                 return;
 
-            OperationSkillStage op = SceneOperationPool.Instance.Get<OperationSkillStage>((int)Protocol.Types.TypesID.TID_SCENE_OPERATION_SKILL_STAGE);
+            OperationSkillStage op = SceneOperationPool.Instance.Get<OperationSkillStage>((int)SceneOperationTypes.SKILL_STAGE);
             op.creature_.Clone(creature.CreatureData);
 
             op.skill_id_ = cfgData.data.id_;
@@ -591,13 +591,13 @@ namespace GameWorld.Scene
             MsgSceneOperationCG msg = MsgPool.Instance.Get<MsgSceneOperationCG>(MsgSceneOperationCG.opCode);
             msg.body_.scene_id_ = SenderInfo.scene_id_;
             msg.body_.player_id_ = SenderInfo.id_;
-            msg.body_.op_type_ = (sbyte)Protocol.Types.TypesID.TID_SCENE_OPERATION_SKILL_STAGE;
+            msg.body_.op_type_ = (sbyte)SceneOperationTypes.SKILL_STAGE;
             serBuffIn.Reset();
             op.Write(protocolIn);
             msg.body_.op_data_.Reset(serBuffIn);
             
             GameServer.Instance.Send(msg);
-            SceneOperationPool.Instance.Free((int)Protocol.Types.TypesID.TID_SCENE_OPERATION_SKILL_STAGE, op);
+            SceneOperationPool.Instance.Free((int)SceneOperationTypes.SKILL_STAGE, op);
             MsgPool.Instance.Free(MsgSceneOperationCG.opCode, msg);
         }
 
@@ -605,7 +605,7 @@ namespace GameWorld.Scene
                                        int skillLevel, SkillLevelDataHelper levelData, Creature target,
                                        EventDataList eventDataLst)
         {
-            OperationSkillHit op = SceneOperationPool.Instance.Get<OperationSkillHit>((int)Protocol.Types.TypesID.TID_SCENE_OPERATION_SKILL_HIT);
+            OperationSkillHit op = SceneOperationPool.Instance.Get<OperationSkillHit>((int)SceneOperationTypes.SKILL_HIT);
             op.creature_.Clone(creature.CreatureData);
             op.skill_id_ = cfgData.data.id_;
             op.target_.Clone(target.CreatureData);
@@ -620,14 +620,14 @@ namespace GameWorld.Scene
             MsgSceneOperationCG msg = MsgPool.Instance.Get<MsgSceneOperationCG>(MsgSceneOperationCG.opCode);
             msg.body_.scene_id_ = SenderInfo.scene_id_;
             msg.body_.player_id_ = SenderInfo.id_;
-            msg.body_.op_type_ = (sbyte)Protocol.Types.TypesID.TID_SCENE_OPERATION_SKILL_HIT;
+            msg.body_.op_type_ = (sbyte)SceneOperationTypes.SKILL_HIT;
             serBuffIn.Reset();
             op.Write(protocolIn);
             msg.body_.op_data_.Reset(serBuffIn);
             
 
             GameServer.Instance.Send(msg);
-            SceneOperationPool.Instance.Free((int)Protocol.Types.TypesID.TID_SCENE_OPERATION_SKILL_HIT, op);
+            SceneOperationPool.Instance.Free((int)SceneOperationTypes.SKILL_HIT, op);
             MsgPool.Instance.Free(MsgSceneOperationCG.opCode, msg);
         }
         #endregion

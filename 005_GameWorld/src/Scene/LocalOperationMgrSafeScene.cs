@@ -69,7 +69,7 @@ namespace GameWorld.Scene {
             // The message is always sent as the local player, whichever creature is moving.
             Player t = World.Instance.RealLocalPlayer;
 
-            OperationMove o = SceneOperationPool.Instance.Get<OperationMove>((int)SceneOperationIndex.SOP_MOVE);
+            OperationMove o = SceneOperationPool.Instance.Get<OperationMove>((int)SceneOperationTypes.MOVE);
             // The creature data is cloned into a pooled operation, which may still hold values
             // from its last use. Every field the server reads has to be set again here.
             o.creature_.Clone(creature.CreatureData);
@@ -83,7 +83,7 @@ namespace GameWorld.Scene {
             MsgSceneOperationCG goo = MsgPool.Instance.Get<MsgSceneOperationCG>(MsgSceneOperationCG.opCode);
             goo.body_.scene_id_ = t.CreatureData.scene_id_;
             goo.body_.player_id_ = t.CreatureData.id_;
-            goo.body_.op_type_ = (int)SceneOperationIndex.SOP_MOVE;
+            goo.body_.op_type_ = (int)SceneOperationTypes.MOVE;
             // Copies the serialized move into the message body. The buffer stays shared and is
             // reset on the next call.
             goo.body_.op_data_.Reset(serBuffIn);
@@ -92,7 +92,7 @@ namespace GameWorld.Scene {
             // Both pooled objects are freed only after Send, so Send must be done with goo by the
             // time it returns or have copied it. Otherwise a later Get could hand back a message
             // that is still going out.
-            SceneOperationPool.Instance.Free((int)SceneOperationIndex.SOP_MOVE, o);
+            SceneOperationPool.Instance.Free((int)SceneOperationTypes.MOVE, o);
             MsgPool.Instance.Free(MsgSceneOperationCG.opCode, goo);
         }
 
@@ -103,7 +103,7 @@ namespace GameWorld.Scene {
         public void OnRequestMoveForward(Creature creature, float speed, Vector3 targetPos, float stopDistance) {
             Player t = World.Instance.RealLocalPlayer;
 
-            OperationMoveForward o = SceneOperationPool.Instance.Get<OperationMoveForward>((int)SceneOperationIndex.SOP_MOVE_FORWARD);
+            OperationMoveForward o = SceneOperationPool.Instance.Get<OperationMoveForward>((int)SceneOperationTypes.MOVE_FORWARD);
             o.creature_.Clone(creature.CreatureData);
             o.speed_ = speed;
             o.stop_distance_ = stopDistance;
@@ -115,18 +115,18 @@ namespace GameWorld.Scene {
             MsgSceneOperationCG goo = MsgPool.Instance.Get<MsgSceneOperationCG>(MsgSceneOperationCG.opCode);
             goo.body_.scene_id_ = t.CreatureData.scene_id_;
             goo.body_.player_id_ = t.CreatureData.id_;
-            goo.body_.op_type_ = (int)SceneOperationIndex.SOP_MOVE_FORWARD;
+            goo.body_.op_type_ = (int)SceneOperationTypes.MOVE_FORWARD;
             goo.body_.op_data_.Reset(serBuffIn);
             GameServer.Instance.Send(goo);
 
-            SceneOperationPool.Instance.Free((int)SceneOperationIndex.SOP_MOVE_FORWARD, o);
+            SceneOperationPool.Instance.Free((int)SceneOperationTypes.MOVE_FORWARD, o);
             MsgPool.Instance.Free(MsgSceneOperationCG.opCode, goo);
         }
 
         public void OnBuffAttach(Creature creature, BaseObjectInfo adder, short classId, int curLevel, int layerCount, EventDataList eventDataLst) {
             Player t = World.Instance.RealLocalPlayer;
 
-            OperationBuffAttach o = SceneOperationPool.Instance.Get<OperationBuffAttach>((int)SceneOperationIndex.SOP_BUFF_ATTACH);
+            OperationBuffAttach o = SceneOperationPool.Instance.Get<OperationBuffAttach>((int)SceneOperationTypes.BUFF_ATTACHE);
             o.creature_.Clone(creature.CreatureData);
             o.adder_.Clone(adder);
             o.buff_id_ = classId;
@@ -141,7 +141,7 @@ namespace GameWorld.Scene {
             MsgSceneOperationCG goo = MsgPool.Instance.Get<MsgSceneOperationCG>(MsgSceneOperationCG.opCode);
             goo.body_.player_id_ = t.CreatureData.id_;
             goo.body_.scene_id_ = t.CreatureData.scene_id_;
-            goo.body_.op_type_ = (int)SceneOperationIndex.SOP_BUFF_ATTACH;
+            goo.body_.op_type_ = (int)SceneOperationTypes.BUFF_ATTACHE;
             // Reset clears whatever the previous operation left in the buffer, so op_data_ holds
             // only this operation.
             serBuffIn.Reset();
@@ -149,7 +149,7 @@ namespace GameWorld.Scene {
             // The operation can go back to the pool once it is written, because from here on only
             // the bytes in serBuffIn are used. Sending still depends on op_data_ holding its own
             // copy of those bytes, since the next call resets the buffer.
-            SceneOperationPool.Instance.Free((int)SceneOperationIndex.SOP_BUFF_ATTACH, o);
+            SceneOperationPool.Instance.Free((int)SceneOperationTypes.BUFF_ATTACHE, o);
             goo.body_.op_data_.Reset(serBuffIn);
 
             GameServer.Instance.Send(goo);
@@ -164,7 +164,7 @@ namespace GameWorld.Scene {
         public virtual void OnBuffPeriod(Creature creature, short classId, int curLevel, int layerCount, EventDataList eventDataLst) {
             Player t = World.Instance.RealLocalPlayer;
 
-            OperationBuffPeriod o = SceneOperationPool.Instance.Get<OperationBuffPeriod>((int)SceneOperationIndex.SOP_BUFF_PERIOD);
+            OperationBuffPeriod o = SceneOperationPool.Instance.Get<OperationBuffPeriod>((int)SceneOperationTypes.BUFF_PERIOD);
             o.creature_.Clone(creature.CreatureData);
             o.buff_id_ = classId;
             serBuffInEvents.Reset();
@@ -174,10 +174,10 @@ namespace GameWorld.Scene {
             MsgSceneOperationCG goo = MsgPool.Instance.Get<MsgSceneOperationCG>(MsgSceneOperationCG.opCode);
             goo.body_.player_id_ = t.CreatureData.id_;
             goo.body_.scene_id_ = t.CreatureData.scene_id_;
-            goo.body_.op_type_ = (int)SceneOperationIndex.SOP_BUFF_PERIOD;
+            goo.body_.op_type_ = (int)SceneOperationTypes.BUFF_PERIOD;
             serBuffIn.Reset();
             o.Write(protocolIn);
-            SceneOperationPool.Instance.Free((int)SceneOperationIndex.SOP_BUFF_PERIOD, o);
+            SceneOperationPool.Instance.Free((int)SceneOperationTypes.BUFF_PERIOD, o);
             goo.body_.op_data_.Reset(serBuffIn);
 
             GameServer.Instance.Send(goo);
@@ -190,7 +190,7 @@ namespace GameWorld.Scene {
         public virtual void OnBuffPassiveStage(Creature creature, short classId, int curLevel, int layerCount, EventDataList eventDataLst) {
             Player t = World.Instance.RealLocalPlayer;
 
-            OperationBuffPassive o = SceneOperationPool.Instance.Get<OperationBuffPassive>((int)SceneOperationIndex.SOP_BUFF_PASSIVE);
+            OperationBuffPassive o = SceneOperationPool.Instance.Get<OperationBuffPassive>((int)SceneOperationTypes.BUFF_PASSIVE);
             o.creature_.Clone(creature.CreatureData);
             o.buff_id_ = classId;
             serBuffInEvents.Reset();
@@ -200,10 +200,10 @@ namespace GameWorld.Scene {
             MsgSceneOperationCG goo = MsgPool.Instance.Get<MsgSceneOperationCG>(MsgSceneOperationCG.opCode);
             goo.body_.player_id_ = t.CreatureData.id_;
             goo.body_.scene_id_ = t.CreatureData.scene_id_;
-            goo.body_.op_type_ = (int)SceneOperationIndex.SOP_BUFF_PASSIVE;
+            goo.body_.op_type_ = (int)SceneOperationTypes.BUFF_PASSIVE;
             serBuffIn.Reset();
             o.Write(protocolIn);
-            SceneOperationPool.Instance.Free((int)SceneOperationIndex.SOP_BUFF_PASSIVE, o);
+            SceneOperationPool.Instance.Free((int)SceneOperationTypes.BUFF_PASSIVE, o);
             goo.body_.op_data_.Reset(serBuffIn);
 
             GameServer.Instance.Send(goo);
@@ -216,7 +216,7 @@ namespace GameWorld.Scene {
         public virtual void OnBuffDetach(Creature creature, short classId, int curLevel, int layerCount, EventDataList eventDataLst) {
             Player t = World.Instance.RealLocalPlayer;
 
-            OperationBuffDetach o = SceneOperationPool.Instance.Get<OperationBuffDetach>((int)SceneOperationIndex.SOP_BUFF_DETACH);
+            OperationBuffDetach o = SceneOperationPool.Instance.Get<OperationBuffDetach>((int)SceneOperationTypes.BUFF_DETACHE);
             o.creature_.Clone(creature.CreatureData);
             o.buff_id_ = classId;
             // Detach is the only one of the four that carries a layer count, which is the number
@@ -229,10 +229,10 @@ namespace GameWorld.Scene {
             MsgSceneOperationCG goo = MsgPool.Instance.Get<MsgSceneOperationCG>(MsgSceneOperationCG.opCode);
             goo.body_.player_id_ = t.CreatureData.id_;
             goo.body_.scene_id_ = t.CreatureData.scene_id_;
-            goo.body_.op_type_ = (int)SceneOperationIndex.SOP_BUFF_DETACH;
+            goo.body_.op_type_ = (int)SceneOperationTypes.BUFF_DETACHE;
             serBuffIn.Reset();
             o.Write(protocolIn);
-            SceneOperationPool.Instance.Free((int)SceneOperationIndex.SOP_BUFF_DETACH, o);
+            SceneOperationPool.Instance.Free((int)SceneOperationTypes.BUFF_DETACHE, o);
             goo.body_.op_data_.Reset(serBuffIn);
 
             GameServer.Instance.Send(goo);
@@ -248,7 +248,7 @@ namespace GameWorld.Scene {
             // The operation type given to Get, written into op_type_ and given to Free must be the
             // same index. If they differ, the server reads the body as the wrong type, or the
             // object goes back into the wrong pool.
-            var o = SceneOperationPool.Instance.Get<OperationBuffInterrupt>((int)SceneOperationIndex.SOP_BUFF_INTERRUPT);
+            var o = SceneOperationPool.Instance.Get<OperationBuffInterrupt>((int)SceneOperationTypes.BUFF_INTERRUPT);
             o.creature_.Clone(creature.CreatureData);
             o.buff_id_ = classId;
             serBuffInEvents.Reset();
@@ -258,10 +258,10 @@ namespace GameWorld.Scene {
             MsgSceneOperationCG goo = MsgPool.Instance.Get<MsgSceneOperationCG>(MsgSceneOperationCG.opCode);
             goo.body_.player_id_ = t.CreatureData.id_;
             goo.body_.scene_id_ = t.CreatureData.scene_id_;
-            goo.body_.op_type_ = (int)SceneOperationIndex.SOP_BUFF_INTERRUPT;
+            goo.body_.op_type_ = (int)SceneOperationTypes.BUFF_INTERRUPT;
             serBuffIn.Reset();
             o.Write(protocolIn);
-            SceneOperationPool.Instance.Free((int)SceneOperationIndex.SOP_BUFF_INTERRUPT, o);
+            SceneOperationPool.Instance.Free((int)SceneOperationTypes.BUFF_INTERRUPT, o);
             goo.body_.op_data_.Reset(serBuffIn);
 
             GameServer.Instance.Send(goo);

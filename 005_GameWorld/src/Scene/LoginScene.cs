@@ -184,9 +184,9 @@ namespace GameWorld.Scene
         {
             InputManager.Instance.enableInput = true;
             UIManager.WindowRefreshEvent -= UIWindowBindFunc;
-            UIManager.ShutdownGroup(UIWindowGroup.WG_POPUP);
-            UIManager.ShutdownGroup(UIWindowGroup.WG_FUNCTION);
-            UIManager.ShutdownGroup(UIWindowGroup.WG_NORMAL);
+            UIManager.ShutdownGroup(UIWindowGroup.Popup);
+            UIManager.ShutdownGroup(UIWindowGroup.HUD);
+            UIManager.ShutdownGroup(UIWindowGroup.Window);
 
             UIManager.ClearRollback();
 
@@ -702,7 +702,7 @@ namespace GameWorld.Scene
                     {
                         var message = new MsgBoxInfo();
                         message.message = "MsgBox_Message_Name_Empty";
-                        message.type = MsgBoxInfo.ButtonType.OK;
+                        message.type = MsgBoxInfo.ButtonType.Ok;
 
                         MsgBoxWindow.Show("HOkCanel", "Warning", message);
                     }

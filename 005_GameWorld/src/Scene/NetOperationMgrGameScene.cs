@@ -1,6 +1,7 @@
 using UnityEngine;
 using GameData;
 using GameData.DataDefs;
+using NetMsgDef = GameData.NetMsgDef;
 using GameCommon.Pool;
 using GameObj;
 using GameObj.Configs;
@@ -26,24 +27,24 @@ namespace GameWorld.Scene
         private EventParams runParams = new EventParams();
         public NetOperationMgrGameScene()
         {
-            operationHandlers[SceneOperationTypes.SCENE_OP_TYPE_MOVE] 			= OnNetMove;
-			operationHandlers[SceneOperationTypes.SCENE_OP_TYPE_MOVE_FORWARD] 	= OnNetMoveFoward;
-            operationHandlers[SceneOperationTypes.SCENE_OP_TYPE_CANCEL_MOVE] 	= OnNetCancelMove;
-            operationHandlers[SceneOperationTypes.SCENE_OP_TYPE_SERVANT_SUMMON] = OnNetSummonAssistServant;
-            operationHandlers[SceneOperationTypes.SCENE_OP_TYPE_SKILL_START] 	= OnNetSkill;
-            operationHandlers[SceneOperationTypes.SCENE_OP_TYPE_SKILL_CANCEL] 	= OnNetCancelSkill;
-            operationHandlers[SceneOperationTypes.SCENE_OP_TYPE_SKILL_STAGE] 	= OnNetSkillStage;
-            operationHandlers[SceneOperationTypes.SCENE_OP_TYPE_SKILL_HIT] 		= OnNetSkillHit;
-            operationHandlers[SceneOperationTypes.SCENE_OP_TYPE_BUFF_ATTACH] 	= OnBuffAttach;
-            operationHandlers[SceneOperationTypes.SCENE_OP_TYPE_BUFF_PASSIVE] 	= OnBuffPassiveStage;
-            operationHandlers[SceneOperationTypes.SCENE_OP_TYPE_BUFF_INTERRUPT] = OnBuffInterrupt;
-            operationHandlers[SceneOperationTypes.SCENE_OP_TYPE_BUFF_PERIOD] 	= OnBuffPeriod;
-            operationHandlers[SceneOperationTypes.SCENE_OP_TYPE_BUFF_DETACH] 	= OnBuffDetach;
-            operationHandlers[SceneOperationTypes.SCENE_OP_TYPE_BULLET_FLY] 	= OnBulletFly;
-            operationHandlers[SceneOperationTypes.SCENE_OP_TYPE_BULLET_STANDBY] = OnBulletStandBy;
-            operationHandlers[SceneOperationTypes.SCENE_OP_TYPE_BULLET_BOMB] 	= OnBulletBomb;
-            operationHandlers[SceneOperationTypes.SCENE_OP_TYPE_BULLET_DISTORY] = OnBulletDestory;
-            operationHandlers[SceneOperationTypes.SCENE_OP_TYPE_BULLET_HIT] 	= OnBulletHit;
+            operationHandlers[SceneOperationTypes.MOVE] 			= OnNetMove;
+			operationHandlers[SceneOperationTypes.MOVE_FORWARD] 	= OnNetMoveFoward;
+            operationHandlers[SceneOperationTypes.CANCEL_MOVE] 	= OnNetCancelMove;
+            operationHandlers[SceneOperationTypes.SUMMON_ASSIST_SERVANT] = OnNetSummonAssistServant;
+            operationHandlers[SceneOperationTypes.SKILL_START] 	= OnNetSkill;
+            operationHandlers[SceneOperationTypes.SKILL_CANCEL] 	= OnNetCancelSkill;
+            operationHandlers[SceneOperationTypes.SKILL_STAGE] 	= OnNetSkillStage;
+            operationHandlers[SceneOperationTypes.SKILL_HIT] 		= OnNetSkillHit;
+            operationHandlers[SceneOperationTypes.BUFF_ATTACHE] 	= OnBuffAttach;
+            operationHandlers[SceneOperationTypes.BUFF_PASSIVE] 	= OnBuffPassiveStage;
+            operationHandlers[SceneOperationTypes.BUFF_INTERRUPT] = OnBuffInterrupt;
+            operationHandlers[SceneOperationTypes.BUFF_PERIOD] 	= OnBuffPeriod;
+            operationHandlers[SceneOperationTypes.BUFF_DETACHE] 	= OnBuffDetach;
+            operationHandlers[SceneOperationTypes.BULLET_FLY] 	= OnBulletFly;
+            operationHandlers[SceneOperationTypes.BULLET_STANDBY] = OnBulletStandBy;
+            operationHandlers[SceneOperationTypes.BULLET_BOMB] 	= OnBulletBomb;
+            operationHandlers[SceneOperationTypes.BULLET_DESTORY] = OnBulletDestory;
+            operationHandlers[SceneOperationTypes.BULLET_HIT] 	= OnBulletHit;
         }
 
         /// <summary>
@@ -104,7 +105,7 @@ namespace GameWorld.Scene
             // The pool returns an instance for this op type, and Read overwrites its fields. The
             // buffer must be reset to opData before Read, or the previous operation's bytes would
             // be decoded.
-            OperationMove move = NetMsgDef.SceneOperationPool.Instance.Get<OperationMove>((ushort)SceneOperationTypes.SCENE_OP_TYPE_MOVE);
+            OperationMove move = NetMsgDef.SceneOperationPool.Instance.Get<OperationMove>((ushort)SceneOperationTypes.MOVE);
             serBuffOut.Reset(opData);
             move.Read(protocolOut);
             Creature creature = World.Instance.GameScene.GetCreature(move.creature_);
@@ -129,7 +130,7 @@ namespace GameWorld.Scene
         /// <param name="opData"></param>
         private void OnNetMoveFoward(TBinaryData opData)
         {
-            OperationMoveForward move = NetMsgDef.SceneOperationPool.Instance.Get<OperationMoveForward>((ushort)SceneOperationTypes.SCENE_OP_TYPE_MOVE_FORWARD);
+            OperationMoveForward move = NetMsgDef.SceneOperationPool.Instance.Get<OperationMoveForward>((ushort)SceneOperationTypes.MOVE_FORWARD);
 			serBuffOut.Reset(opData);
 			move.Read(protocolOut);
 			Creature creature = World.Instance.GameScene.GetCreature(move.creature_);
@@ -158,7 +159,7 @@ namespace GameWorld.Scene
         /// <param name="opData"></param>
         private void OnNetCancelMove(TBinaryData opData)
         {
-            OperationCancelMove cancel = NetMsgDef.SceneOperationPool.Instance.Get<OperationCancelMove>((ushort)SceneOperationTypes.SCENE_OP_TYPE_CANCEL_MOVE);
+            OperationCancelMove cancel = NetMsgDef.SceneOperationPool.Instance.Get<OperationCancelMove>((ushort)SceneOperationTypes.CANCEL_MOVE);
             serBuffOut.Reset(opData);
             cancel.Read(protocolOut);
             Creature target = World.Instance.GameScene.GetCreature(cancel.creature_);
@@ -178,7 +179,7 @@ namespace GameWorld.Scene
         /// <param name="opData"></param>
         private void OnBuffDetach(TBinaryData opData)
         {
-            OperationBuffDetach opBuffDetach = NetMsgDef.SceneOperationPool.Instance.Get<OperationBuffDetach>((ushort)SceneOperationTypes.SCENE_OP_TYPE_BUFF_DETACH);
+            OperationBuffDetach opBuffDetach = NetMsgDef.SceneOperationPool.Instance.Get<OperationBuffDetach>((ushort)SceneOperationTypes.BUFF_DETACHE);
             serBuffOut.Reset(opData);
             opBuffDetach.Read(protocolOut);
             Creature creature = World.Instance.GameScene.GetCreature(opBuffDetach.creature_);
@@ -209,7 +210,7 @@ namespace GameWorld.Scene
         /// <param name="opData"></param>
         private void OnBuffPeriod(TBinaryData opData)
         {
-            OperationBuffPeriod opBuffPeriod = NetMsgDef.SceneOperationPool.Instance.Get<OperationBuffPeriod>((ushort)SceneOperationTypes.SCENE_OP_TYPE_BUFF_PERIOD);
+            OperationBuffPeriod opBuffPeriod = NetMsgDef.SceneOperationPool.Instance.Get<OperationBuffPeriod>((ushort)SceneOperationTypes.BUFF_PERIOD);
             serBuffOut.Reset(opData);
             opBuffPeriod.Read(protocolOut);
             Creature creature = World.Instance.GameScene.GetCreature(opBuffPeriod.creature_);
@@ -234,7 +235,7 @@ namespace GameWorld.Scene
         /// <param name="opData"></param>
         private void OnBuffInterrupt(TBinaryData opData)
         {
-            OperationBuffInterrupt opBuffInterrupt = NetMsgDef.SceneOperationPool.Instance.Get<OperationBuffInterrupt>((ushort)SceneOperationTypes.SCENE_OP_TYPE_BUFF_INTERRUPT);
+            OperationBuffInterrupt opBuffInterrupt = NetMsgDef.SceneOperationPool.Instance.Get<OperationBuffInterrupt>((ushort)SceneOperationTypes.BUFF_INTERRUPT);
             serBuffOut.Reset(opData);
             opBuffInterrupt.Read(protocolOut);
             Creature creature = World.Instance.GameScene.GetCreature(opBuffInterrupt.creature_);
@@ -259,7 +260,7 @@ namespace GameWorld.Scene
         /// <param name="opData"></param>
         private void OnBuffPassiveStage(TBinaryData opData)
         {
-            OperationBuffPassive opBuffPassive = NetMsgDef.SceneOperationPool.Instance.Get<OperationBuffPassive>((ushort)SceneOperationTypes.SCENE_OP_TYPE_BUFF_PASSIVE);
+            OperationBuffPassive opBuffPassive = NetMsgDef.SceneOperationPool.Instance.Get<OperationBuffPassive>((ushort)SceneOperationTypes.BUFF_PASSIVE);
             serBuffOut.Reset(opData);
             opBuffPassive.Read(protocolOut);
             Creature creature = World.Instance.GameScene.GetCreature(opBuffPassive.creature_);
@@ -284,7 +285,7 @@ namespace GameWorld.Scene
         /// <param name="opData"></param>
         private void OnBuffAttach(TBinaryData opData)
         {
-            OperationBuffAttach opBuffAttach = NetMsgDef.SceneOperationPool.Instance.Get<OperationBuffAttach>((ushort)SceneOperationTypes.SCENE_OP_TYPE_BUFF_ATTACH);
+            OperationBuffAttach opBuffAttach = NetMsgDef.SceneOperationPool.Instance.Get<OperationBuffAttach>((ushort)SceneOperationTypes.BUFF_ATTACHE);
             serBuffOut.Reset(opData);
             opBuffAttach.Read(protocolOut);
             Creature creature = World.Instance.GameScene.GetCreature(opBuffAttach.creature_);
@@ -334,7 +335,7 @@ namespace GameWorld.Scene
         /// </summary>
         private void OnBulletHit(TBinaryData opData)
         {
-            OperationBulletHit bulletHit = NetMsgDef.SceneOperationPool.Instance.Get<OperationBulletHit>((ushort)SceneOperationTypes.SCENE_OP_TYPE_BULLET_HIT);
+            OperationBulletHit bulletHit = NetMsgDef.SceneOperationPool.Instance.Get<OperationBulletHit>((ushort)SceneOperationTypes.BULLET_HIT);
             serBuffOut.Reset(opData);
             bulletHit.Read(protocolOut);
             Creature creature = World.Instance.GameScene.GetCreature(bulletHit.creature_);
@@ -369,7 +370,7 @@ namespace GameWorld.Scene
         /// </summary>
         private void OnBulletDestory(TBinaryData opData)
         {
-            OperationBulletDestory bulletDestory = NetMsgDef.SceneOperationPool.Instance.Get<OperationBulletDestory>((ushort)SceneOperationTypes.SCENE_OP_TYPE_BULLET_DISTORY);
+            OperationBulletDestory bulletDestory = NetMsgDef.SceneOperationPool.Instance.Get<OperationBulletDestory>((ushort)SceneOperationTypes.BULLET_DESTORY);
             serBuffOut.Reset(opData);
             bulletDestory.Read(protocolOut);
             // The owning creature must still exist in the scene, even though only the bullet is
@@ -394,7 +395,7 @@ namespace GameWorld.Scene
         /// </summary>
         private void OnBulletBomb(TBinaryData opData)
         {
-            OperationBulletBomb bulletBomb = NetMsgDef.SceneOperationPool.Instance.Get<OperationBulletBomb>((ushort)SceneOperationTypes.SCENE_OP_TYPE_BULLET_BOMB);
+            OperationBulletBomb bulletBomb = NetMsgDef.SceneOperationPool.Instance.Get<OperationBulletBomb>((ushort)SceneOperationTypes.BULLET_BOMB);
             serBuffOut.Reset(opData);
             bulletBomb.Read(protocolOut);
             Creature creature = World.Instance.GameScene.GetCreature(bulletBomb.creature_);
@@ -418,7 +419,7 @@ namespace GameWorld.Scene
         /// </summary>
         private void OnBulletStandBy(TBinaryData opData)
         {
-            OperationBulletStandby bulletFly = NetMsgDef.SceneOperationPool.Instance.Get<OperationBulletStandby>((ushort)SceneOperationTypes.SCENE_OP_TYPE_BULLET_STANDBY);
+            OperationBulletStandby bulletFly = NetMsgDef.SceneOperationPool.Instance.Get<OperationBulletStandby>((ushort)SceneOperationTypes.BULLET_STANDBY);
             serBuffOut.Reset(opData);
             bulletFly.Read(protocolOut);
             Creature creature = World.Instance.GameScene.GetCreature(bulletFly.creature_);
@@ -442,7 +443,7 @@ namespace GameWorld.Scene
         /// </summary>
         private void OnBulletFly(TBinaryData opData)
         {
-            OperationBulletFly bulletFly = NetMsgDef.SceneOperationPool.Instance.Get<OperationBulletFly>((ushort)SceneOperationTypes.SCENE_OP_TYPE_BULLET_FLY);
+            OperationBulletFly bulletFly = NetMsgDef.SceneOperationPool.Instance.Get<OperationBulletFly>((ushort)SceneOperationTypes.BULLET_FLY);
             serBuffOut.Reset(opData);
             bulletFly.Read(protocolOut);
             Creature creature = World.Instance.GameScene.GetCreature(bulletFly.creature_);
@@ -494,7 +495,7 @@ namespace GameWorld.Scene
         /// </summary>
         private void OnNetSummonAssistServant(TBinaryData opData)
         {
-            OperationSummonAssistServant summon = NetMsgDef.SceneOperationPool.Instance.Get<OperationSummonAssistServant>((ushort)SceneOperationTypes.SCENE_OP_TYPE_SERVANT_SUMMON);
+            OperationSummonAssistServant summon = NetMsgDef.SceneOperationPool.Instance.Get<OperationSummonAssistServant>((ushort)SceneOperationTypes.SUMMON_ASSIST_SERVANT);
             serBuffOut.Reset(opData);
             summon.Read(protocolOut);
             Creature creature = World.Instance.GameScene.GetCreature(summon.creature_);
@@ -512,7 +513,7 @@ namespace GameWorld.Scene
         /// <param name="opData"></param>
         private void OnNetSkill(TBinaryData opData)
         {
-            OperationSkillStart skillStart = NetMsgDef.SceneOperationPool.Instance.Get<OperationSkillStart>((ushort)SceneOperationTypes.SCENE_OP_TYPE_SKILL_START);
+            OperationSkillStart skillStart = NetMsgDef.SceneOperationPool.Instance.Get<OperationSkillStart>((ushort)SceneOperationTypes.SKILL_START);
             serBuffOut.Reset(opData);
             skillStart.Read(protocolOut);
             Creature creature = World.Instance.GameScene.GetCreature(skillStart.creature_);
@@ -538,7 +539,7 @@ namespace GameWorld.Scene
         /// <param name="opData"></param>
         private void OnNetCancelSkill(TBinaryData opData)
         {
-            OperationSkillCancel cancel = NetMsgDef.SceneOperationPool.Instance.Get<OperationSkillCancel>((ushort)SceneOperationTypes.SCENE_OP_TYPE_SKILL_CANCEL);
+            OperationSkillCancel cancel = NetMsgDef.SceneOperationPool.Instance.Get<OperationSkillCancel>((ushort)SceneOperationTypes.SKILL_CANCEL);
             serBuffOut.Reset(opData);
             cancel.Read(protocolOut);
             Creature target = World.Instance.GameScene.GetCreature(cancel.creature_);
@@ -583,7 +584,7 @@ namespace GameWorld.Scene
         /// <param name="opData"></param>
         private void OnNetSkillStage(TBinaryData opData)
         {
-            OperationSkillStage skillStage = NetMsgDef.SceneOperationPool.Instance.Get<OperationSkillStage>((ushort)SceneOperationTypes.SCENE_OP_TYPE_SKILL_STAGE);
+            OperationSkillStage skillStage = NetMsgDef.SceneOperationPool.Instance.Get<OperationSkillStage>((ushort)SceneOperationTypes.SKILL_STAGE);
             serBuffOut.Reset(opData);
             skillStage.Read(protocolOut);
             Creature creature = World.Instance.GameScene.GetCreature(skillStage.creature_);
@@ -619,7 +620,7 @@ namespace GameWorld.Scene
         /// <param name="opData"></param>
         private void OnNetSkillHit(TBinaryData opData)
         {
-            OperationSkillHit skillHit = NetMsgDef.SceneOperationPool.Instance.Get<OperationSkillHit>((ushort)SceneOperationTypes.SCENE_OP_TYPE_SKILL_HIT);
+            OperationSkillHit skillHit = NetMsgDef.SceneOperationPool.Instance.Get<OperationSkillHit>((ushort)SceneOperationTypes.SKILL_HIT);
             serBuffOut.Reset(opData);
             skillHit.Read(protocolOut);
             Creature creature = World.Instance.GameScene.GetCreature(skillHit.creature_);

@@ -112,10 +112,10 @@ namespace GameWorld.Scene
         {
             
             // Guards against repeated end messages. The stage is set before anything is shown.
-            if (this.sceneStage == SceneStageTypes.SCENESTAGE_TYPE_END)//竟技已结束 不继续显示PVP结束提示
+            if (this.sceneStage == SceneStageTypes.OVER)//竟技已结束 不继续显示PVP结束提示
                 return;
 
-            this.sceneStage = SceneStageTypes.SCENESTAGE_TYPE_END;
+            this.sceneStage = SceneStageTypes.OVER;
             PvpPlayerRewardInfo info;
             String nm = "";
             // The winner's name is added only when the winner has an entry in the reward list.

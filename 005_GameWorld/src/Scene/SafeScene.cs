@@ -97,15 +97,15 @@ namespace GameWorld.Scene
             }
 
             // 场景状态复位
-            PvpWindow.curStatus = PVP_STATUS.NULL;
+            PvpWindow.curStatus = PVP_STATUS.IDLE;
             // The PVP and hegemony state left from a previous scene is cleared here. The floating
             // PVP panel is hidden only when the HUD window and its panel both exist.
-            PvpWindow.curType = PVPTYPE.ALL;
+            PvpWindow.curType = PVPTYPE.IDLE;
             PvpWindow.pvpTime = 0;
             PvpWindow.isUpdate = true;
             SafeHUDWindow wnd = UIManager.Window<SafeHUDWindow>();            
             ActivityBase.isShow = false;
-            HegemonyDepartTemplate.curStatus = DEPART_STATUS.NULL;
+            HegemonyDepartTemplate.curStatus = DEPART_STATUS.MATCH_BEFORE;
             if (null != wnd && null != wnd.pvpFloatWindow)
             {
                 wnd.pvpFloatWindow.SetActive(false);
@@ -325,7 +325,7 @@ namespace GameWorld.Scene
         public override EnemyResult IsEnemy(Creature creature, Creature target)
         {
             // No creature counts as an enemy in the safe area.
-            return EnemyResult.ER_NotEnemy;
+            return EnemyResult.NOT_ENEMY;
         }
 
         /// <summary>
@@ -404,7 +404,7 @@ namespace GameWorld.Scene
                     if (EnvDataMgr.IsShowLevelUp)
                     {
                         EnvDataMgr.IsShowLevelUp = false;
-                        UiEventsDispatcher.Instance.RaiseEvent(UiEventTypes.ShowLevelUp, new object[] { false });
+                        UiEventsDispatcher.Instance.RaiseEvent(UiEventTypes.UI_SHOW_LEVEL_UP_PANEL, new object[] { false });
                     }
                 }
                 else if (EnvDataMgr.ShowUpPowerTips)
@@ -416,14 +416,14 @@ namespace GameWorld.Scene
                     UIManager.Show<EnhanceWindow>(new object[] { (sbyte)1 });
                     if (EnvDataMgr.IsShowLevelUp)
                     {
-                        UiEventsDispatcher.Instance.RaiseEvent(UiEventTypes.ShowLevelUp, new object[] { false });
+                        UiEventsDispatcher.Instance.RaiseEvent(UiEventTypes.UI_SHOW_LEVEL_UP_PANEL, new object[] { false });
 
                         EnvDataMgr.IsShowLevelUp = false;
                     }
                 }
                 else if (EnvDataMgr.IsShowLevelUp)
                 {
-                    UiEventsDispatcher.Instance.RaiseEvent(UiEventTypes.ShowLevelUp, new object[] { false });
+                    UiEventsDispatcher.Instance.RaiseEvent(UiEventTypes.UI_SHOW_LEVEL_UP_PANEL, new object[] { false });
                     // The guide runs only after the level-up window has been shown and then
                     // hidden. See LevelUpWindowPostShowEvent.
                     UIManager.WindowPostShowEvent += this.LevelUpWindowPostShowEvent;
@@ -1138,7 +1138,7 @@ namespace GameWorld.Scene
         public void OnLocalServantChange()
         {
             // The active servant is never swapped in dungeon scenes.
-            if (sceneStage == SceneStageTypes.Dungeon)
+            if (sceneStage == SceneStageTypes.OVER)
             {
                 return;
             }

@@ -112,6 +112,22 @@ namespace UserInterface.Basis
         }
 
         /// <summary>
+        /// The close button's handler: hides the window.
+        /// </summary>
+        protected void DefaultClose(UserInterface.Controls.UIEventDispatcher sender = null, object param = null)
+        {
+            Hide();
+        }
+
+        /// <summary>
+        /// True when every load started by BeginLoad has finished.
+        /// </summary>
+        public bool IsCompleted()
+        {
+            return m_LoadPending == 0;
+        }
+
+        /// <summary>
         /// Queues a texture for the widget; BeginLoad starts the queued loads and OnLoaded runs
         /// when all have finished.
         /// </summary>

@@ -6,6 +6,7 @@ using CoreSystem.Assistant;
 using CoreSystem.App;
 using EngineCommon.Basis;
 using EngineCommon.Assistant;
+using EngineCommon.Components;
 
 namespace UserInterface.Common
 {

@@ -25,6 +25,7 @@ namespace UserInterface.Data
         SERVANTTRAIN,
         SERVANTSKILLUP,
         MAX,
+        Promote = SERVANTPROMOTE,
 
     }
 }

@@ -7,6 +7,7 @@ using GameObj;
 using GameObj.Configs;
 using UserInterface.Data;
 using UserInterface.Events;
+using UserInterface.Controls;
 
 namespace UserInterface.Windows
 {

@@ -7,5 +7,6 @@ namespace UserInterface.Windows
     {
         NORMAL = 0,
         SWITCH = 1,
+        EXE = NORMAL,
     }
 }

@@ -125,6 +125,16 @@ namespace UserInterface.Windows
         }
 
         /// <summary>
+        /// Shows the spare equipment that can be fused into itemdata.
+        /// </summary>
+        public void RefreshData(ItemDataBase itemdata)
+        {
+            equipdata = itemdata;
+            FilterData();
+            UpdateExpendEquipListUI();
+        }
+
+        /// <summary>
         /// 清空选择列表
         /// </summary>
         public void ClearData()

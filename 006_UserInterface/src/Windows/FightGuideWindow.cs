@@ -688,7 +688,7 @@ namespace UserInterface.Windows
 			Camera camera = InputManager.Instance.camera;
 			Ray ray = camera.ScreenPointToRay(screenPos);
 			RaycastHit hitInfo = default(RaycastHit);
-			int typeMask = LayerHelper.GetTypeMask(LayerType.TERRAIN);
+			int typeMask = LayerHelper.GetTypeMask(LayerType.Walkable);
 			if (!Physics.Raycast(ray, out hitInfo, 100f, typeMask))
 			{
 				return Vector3.zero;

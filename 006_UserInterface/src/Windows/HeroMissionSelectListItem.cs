@@ -2,6 +2,7 @@ using UnityEngine;
 using UserInterface.Controls;
 using UserInterface.Basis;
 using CoreSystem.Assistant;
+using UserInterface.Data;
 
 namespace UserInterface.Windows
 {

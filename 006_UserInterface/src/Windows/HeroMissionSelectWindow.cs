@@ -10,6 +10,7 @@ using CoreSystem.Assistant;
 using GameObj.Assistant;
 using UserInterface.Events;
 using UserInterface.Data;
+using GameObj;
 
 namespace UserInterface.Windows
 {

@@ -7,6 +7,7 @@ namespace UserInterface.Windows
 	using CoreSystem.Basis;
 	using GameData;
 	using GameObj;
+	using GameObj.Assistant;
 	using GameObj.Configs;
 	using UserInterface.Assistant;
 	using UserInterface.Basis;

@@ -137,7 +137,7 @@ namespace UserInterface.Windows
 
             if (mSoundPath != string.Empty)
             {
-                UISoundManager.Instance.PlaySound(this.mSoundPath, 1.0f, 1.0f);
+                UISoundManager.Instance.PlaySound(this.mSoundPath, 1.0f, 1.0f, null);
             }
 
             this.mTalkLabel.text = this.mWaitText;

@@ -11,6 +11,7 @@ namespace UserInterface.Windows
 	using UserInterface.Events;
 	using UserInterface.Data;
     using GameObj.Configs;
+    using PackageComponent = GameObj.Components.BagComponent;
 
     [AddComponentMenu("SylaNo/UIWindows/TalentLevelUpWindow")]
 	public class TalentLevelUpWindow : UIWindow

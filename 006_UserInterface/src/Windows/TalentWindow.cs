@@ -8,6 +8,7 @@ using GameObj;
 using GameObj.Configs;
 using System;
 using GameCommon;
+using UserInterface.Data;
 
 namespace UserInterface.Windows
 {

@@ -5,6 +5,7 @@ using CoreSystem.Asset;
 using CoreSystem.Assistant;
 using CoreSystem.Basis;
 using GameObj.Configs;
+using TControlCondition = Data.TaskConditionTypes;
 
 
 

@@ -15,7 +15,6 @@ namespace UserInterface.Windows
     using UserInterface.Events;
     using UserInterface.Data;
     using UserInterface.Controls;
-    using MessageChain = CoreSystem.Basis.MessageChain;
     using GameObj;
     using GameObj.Configs;
     using GameObj.Assistant;

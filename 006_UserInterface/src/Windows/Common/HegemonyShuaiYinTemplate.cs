@@ -73,10 +73,10 @@ namespace UserInterface.Windows.Common
             {
                 UIManager.Show<ServantPackWindow>(new object[]
 				{
-					global::MESSAGE_TYPE.HEGEMONEY_SHUAIYING_WINDOW,
+					MESSAGE_TYPE.HEGEMONEY_SHUAIYING_WINDOW,
 					index,
 					0,
-					global::EXE_TYPE.NORMAL
+					EXE_TYPE.NORMAL
 				});
             }
         }

@@ -5,6 +5,7 @@ using UserInterface.Windows;
 using CoreSystem.Basis;
 using GameObj.Configs;
 using GameData;
+using UserInterface.Basis;
 
 namespace UserInterface.Windows.Common
 {

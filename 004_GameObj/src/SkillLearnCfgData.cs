@@ -8,8 +8,6 @@ using Thrift.Protocol;
 using Thrift.Transport;
 using CoreSystem.Basis;
 
-namespace GameData
-{
 public class SkillLearnCfgData : TBase
 {
   public string name_ = "";
@@ -326,5 +324,4 @@ public class SkillLearnCfgData : TBase
     oprot.WriteStructEnd();
   }
 
-}
 }

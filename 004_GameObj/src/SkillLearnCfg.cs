@@ -8,8 +8,6 @@ using Thrift.Protocol;
 using Thrift.Transport;
 using CoreSystem.Basis;
 
-namespace GameData
-{
 public class SkillLearnCfg : TBase
 {
   public Map<int, SkillLearnCfgData> learnup_data_ = new Map<int, SkillLearnCfgData>(0);
@@ -75,5 +73,4 @@ public class SkillLearnCfg : TBase
     oprot.WriteStructEnd();
   }
 
-}
 }

@@ -8,8 +8,6 @@ using Thrift.Protocol;
 using Thrift.Transport;
 using CoreSystem.Basis;
 
-namespace GameData
-{
 public class SkillOpenCfg : TBase
 {
   public Map<sbyte, SkillOpenCfgData> data_ = new Map<sbyte, SkillOpenCfgData>(0);
@@ -75,5 +73,4 @@ public class SkillOpenCfg : TBase
     oprot.WriteStructEnd();
   }
 
-}
 }

@@ -8,8 +8,6 @@ using Thrift.Protocol;
 using Thrift.Transport;
 using CoreSystem.Basis;
 
-namespace GameData
-{
 public class SkillOpenCfgData : TBase
 {
   public short train_scene_no_ = 0;
@@ -56,5 +54,4 @@ public class SkillOpenCfgData : TBase
     oprot.WriteStructEnd();
   }
 
-}
 }

@@ -1,0 +1,173 @@
+// Enums and constant sets that the windows name and no other file of the project holds; values
+// follow the code's hints (qualities 0 white .. 5 orange as ServantQualities, item kinds as
+// ItemTypes), else they run in order.
+
+public enum ACTIVITY_CLASS_ID { DEFEND_ACTIVITY }
+public enum ACTIVITY_EAT_TYPE { EAT_W_CAN, EAT_WAN_CAN }
+public enum ActivityTypes { GREEN_DRAGON, SIGN_IN }
+public enum AttrType { External_Attr }
+public enum CampaignTypes { LOGIN, REMARK, MAYDAY, LUCKEAT, SIGN, KARVA }
+public enum DAILY_ITEM_STATUS { CAN_RECEIVE, COMPLETE }
+public enum DefendActivityStatus { OVER }
+public enum ECommodityType { ECT_MAXHP, ECT_ATTACK, ECT_DEFEND, ECT_CURHP }
+public enum EMAIL_ITEM_TYPE
+{
+    E_EMAIL_ITEM_TYPE_NORMAL = 0,
+    E_EMAIL_ITEM_TYPE_EQUIP = 1,
+    E_EMAIL_ITEM_TYPE_TALENT = 2,
+    E_EMAIL_ITEM_TYPE_GIFTBOX,
+    E_EMAIL_ITEM_TYPE_SERVANT,
+}
+public enum ESkillPos { NORMAL_ATTACK, MASSIVE_ATTACK, ANCHOR_SKILL }
+public enum ETrainType { TRAIN_TYPE_ATTACK, TRAIN_TYPE_DEFENSE, TRAIN_TYPE_HP }
+public enum EnumAdditionEffect
+{
+    ADDITION_EFFECT_IMPACT, ADDITION_EFFECT_PAIN, ADDITION_EFFECT_SNOWY, ADDITION_EFFECT_BLIZZARD,
+    ADDITION_EFFECT_ASSIMILATE, ADDITION_EFFECT_BALEFULNESS, ADDITION_EFFECT_BEZERK, ADDITION_EFFECT_BLOODYATTACK,
+    ADDITION_EFFECT_CORRODE, ADDITION_EFFECT_DEADLY, ADDITION_EFFECT_DESOLATE, ADDITION_EFFECT_ECLIPSE,
+    ADDITION_EFFECT_PURE, ADDITION_EFFECT_REVIVE, ADDITION_EFFECT_VENOMOUS, ADDITION_EFFECT_WINDMILL,
+    ADDITION_MONSTER_EFFECT_CONFUSION, ADDITION_MONSTER_EFFECT_CHARMED,
+}
+public enum EnumHeroShopType { HST_STRENGTH }
+public enum EnumTrainType { TYPE_ATTACK, TYPE_DEFENSE, TYPE_HP }
+public enum EnumUpdateSourceFlag { SKILL_UPGRADE, TRAIN_UPGRADE }
+public enum EquipQualityType { WHITE, GREEN }
+public enum FateType { FATE_TYPE_2_SERVANT, FATE_TYPE_2_EQUIP, FATE_TYPE_2_TALENT }
+public enum GuideEffect_Type { FingerEffect }
+public enum GuideTriggerType { GUIDE_LEVEL_UP }
+public enum HeadTipsContentMask { NameMask = 1, NormalHPMask = 2, BossHPMask = 4 }
+public enum HegemonyProduceItem { CONSTRUCT_MATERIAL }
+public enum HeroAttributeType { DEFEND }
+public enum HeroItemPosition { LEFT, RIGHT }
+public enum ISeeLayout { LayoutEquip_NoDetails }
+public enum InheritAttrType { POTENTIAL, HEALTH, ATTRACT, DEFEND, GROWING_HP, GROWING_ATK, GROWING_DEF }
+public enum ItemCellOptionType { OPTION_SHOW_EVERYTHING }
+public enum ItemCount { Mask }
+public enum ItemObjectType { Equip = 1 }
+public enum ItemQuality { STATE_INITIAL, STATE_MASTER, STATE_PERFECTION }
+public enum ItemQualityType { White, Green, Blue, Purple }
+public enum ItemTypeFlag { ItemTypeNormal }
+public enum ItemUseContextTypes { PK_QUICK_BAR }
+public enum MapDataType { Quality, Star, StrenLevel }
+public enum MergeServantState { MergeServantState_Mustache, MergeServantState_Support }
+public enum NewShopType { FEAT_EXCHANGE }
+public enum POPUP_BUTTON { POPUP_BUTTON_TWO }
+public enum PackType { GOLD }
+public enum RECHARGE_EXTRA_DATA { RECHARGE_GOLD }
+public enum RESOURCE_TYPE { RT_GOLD, RT_SILVER }
+public enum REWARD_LIST_TYPE { REWARD_EXP, REWARD_GOLD, REWARD_SILVER, REWARD_ITEM }
+public enum RemarkType { REMARK_TYPE_ACTIVITY }
+public enum ResourceProducerType { XiaoChang, MuKu, JunJiYin }
+public enum ResourceType { POWER }
+public enum ResultData { Success }
+public enum SHELF_ITEM_FLAG { SHOP_HOT_ON }
+public enum SHOW_ITEM_CASE { ITEM_CASE_SHOP }
+public enum ServantBagGridType { FIGHT, ASSIST }
+public enum ServantItemStatus { STATUS_RESOLVE, STATUS_BUILD_DEFENDER, STATUS_HISTORical }
+public enum ServantStatusTypes { SERVANT_STATUS_OUT, SERVANT_STATUS_WATER }
+public enum ShopType { SHOP_COMMODITY, SHOP_GIFT, SHOP_GOLD, STT_ITEM_SHOP }
+public enum StarAttrTypeEnum { SATE_STAR }
+public enum TASK_TYPE { TASK_MAIN, TASK_DAILY, TASK_ACHIEVEMENT }
+public enum TalentMainType { Passive_Talent, Active_Talent }
+public enum TaskDataType { Main }
+public enum TrainRecordType { STRENGTH_ADD, INTELLIGENCE_ADD, PHYSIQUE_ADD }
+public enum TrainType { STRENGTH, SKILL, INNERKNOW }
+public enum TrainingAttrType { HP, ATK, DEF }
+public enum UIAssetType { UITEXTURE }
+public enum UIColor { White, Green, Blue, Purple, Gold, Orange }
+
+/// <summary>Placeholder kinds passed to UIGridItem.ShowItemInfo(item, icontype).</summary>
+public static class Branch { public const int ALL = 0; }
+public static class EVENT_ITEM_STATUS { public const int EQUIPD = 0; }
+public static class ItemAmountShowType { public const int NotLimit = 0; }
+/// <summary>Talent slots passed to UIGridItem.ShowTalentInfo(item, pos).</summary>
+public static class TALENT_POINT_TYPE { public const sbyte TPT_NONE = 0; }
+
+/// <summary>Shelf, item and reward kinds that the shop and mission windows read under ErrorCode.</summary>
+public static class ErrorCode
+{
+    public enum ITEM_TYPE { ITEM_TYPE_COST = 0, ITEM_TYPE_EQUIP = 1, ITEM_TYPE_LEADER }
+    public enum SHELF_TYPE { SHELF_TYPE_HERO_ITEM, SHELF_TYPE_SUPPORT_ITEM }
+    public enum BATTLE_REWARD_TYPE { BATTLE_REWARD_STEP_GENERAL, BATTLE_REWARD_STEP_TEACHER }
+    public enum BATTLE_REWARD_MASK
+    {
+        BATTLE_REWARD_MASK_STAR_GENERAL = 1, BATTLE_REWARD_MASK_TIME_GENERAL = 2,
+        BATTLE_REWARD_MASK_STAR_TEACHER = 4, BATTLE_REWARD_MASK_TIME_TEACHER = 8,
+    }
+}
+
+/// <summary>Item kinds, talent slots and scene kinds read under GameConstants.</summary>
+public static class GameConstants
+{
+    public enum ItemType { ITEM_TYPE_SIMPLE = 0, ITEM_TYPE_EQUIP = 1, ITEM_TYPE_TALENT = 2 }
+    public enum TalentPosFlag { TPF_Null }
+    public enum SceneType { ST_Home }
+}
+
+/// <summary>Equipment kinds read under Equipment.E_TYPE.</summary>
+public static class Equipment
+{
+    public static class E_TYPE { public const short SOUL_JADE = 1; }
+}
+
+/// <summary>Kinds of a servant-show entry's type_code_ and of config items.</summary>
+public static class ITEM_TYPE
+{
+    public const short ITEM_TYPE_ITEMBOX = 0;
+    public const short COVENANT_FRAG = 2;
+}
+
+namespace UserInterface
+{
+    public enum ACTIVITY_TYPE { EAT_CHICKEN }
+}
+
+namespace UserInterface.Data
+{
+    public static class EquipAttributeCfgAttrHelper
+    {
+        public enum EQUIP_ATTRIBUTE_TYPE { BASE_ATK_VALUE_MK }
+    }
+}
+
+namespace GameObj
+{
+    public enum EItemType { Type_Equip = 1, Type_Talent = 2 }
+}
+
+/// <summary>Scene kinds compared with ISceneOpInterface.GetSceneType().</summary>
+public static class SceneType
+{
+    public const sbyte GT_TreatmentMap = 0;
+    public const sbyte GT_AvgUnknownLandscapeMap = 1;
+    public const sbyte GT_BossTrainMap_Scene = 2;
+}
+
+public enum ShopTypes { ST_STAMINA, SHOP_TYPE_POINT, SHOP_TYPE_CURRENCY, SHOP_TYPE_ARENA, SHOP_TYPE_BATTLE_FIELD, SHOP_TYPE_MALL }
+
+/// <summary>Bag blocks as LocalPlayer reads them: 1 holds the equipment, 2 the talents.</summary>
+public static class BagType
+{
+    public const sbyte ITEM = 0;
+    public const sbyte EQUIP_BAG = 1;
+}
+public static class ItemBlockType { public const sbyte Equipment = 1; }
+public static class PackageBlock { public const sbyte Talent = 2; }
+
+/// <summary>Extra attribute indexes that CalcFunctionHelper.GetEquipExAttr(sbyte, item) reads.</summary>
+public static class EquipAttrType { public const sbyte QUALITY = 0; }
+public static class EquipExAttrType
+{
+    public const sbyte Quality = 0;
+    public const sbyte Level = 1;
+    public const sbyte Lv = 1;
+    public const sbyte EquipAllExp = 3;
+}
+public static class ExAttrType { public const sbyte EX_ATTR_EQUIP_SOUL_EQUIP_TYPE = 4; }
+
+/// <summary>Servant states compared with ServantItemData.status_.</summary>
+public static class CreatureStatus
+{
+    public const sbyte SERVANT_STATUS_READY = 0;
+    public const sbyte SERVANT_STATUS_BATTLE = 1;
+}

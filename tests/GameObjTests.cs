@@ -1,0 +1,68 @@
+using System.Collections.Generic;
+using CoreSystem.App;
+using CoreSystem.Asset;
+using GameObj.Configs;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Config loading as the program runs it: the asset manager with the Resource loader that
+    /// AppStarter sets up, a table added to BinCfgManager and loaded from
+    /// Assets/Resources/DataConfig, the player loop's frames (AppStarter updates the asset manager)
+    /// with BinCfgManager.Update as the world calls it each frame.
+    /// </summary>
+    [Collection("PlayerLoop")]
+    public class GameObjTests
+    {
+        [Fact]
+        public void BinCfgManagerLoadsTableIntoItsHelper()
+        {
+            // The starter as the starting scene holds it (the same one CoreSystemTests starts).
+            GameObject go = null;
+            if (!AppStarter.IsStart())
+            {
+                go = new GameObject("AppStarter");
+                go.SetActive(false);
+                AppStarter starter = go.AddComponent<AppStarter>();
+                starter.appClass = "Tests.NoSuchEntryClass";
+                starter.platformSettings.Add(new AppStarter.PlatformSetting { platform = Application.platform, assetLoader = AssetLoaderType.Resource });
+                go.SetActive(true);
+                PlayerLoop.RunFrame();
+            }
+            Assert.IsType<AssetDefaultLoader>(AssetManager.loader);
+            try
+            {
+                bool completed = false;
+                BinCfgManager.OnAllCfgsLoadCompleted = () => completed = true;
+                BinCfgManager.AddLoader(AniResCfgHelper.Instance);
+                BinCfgManager.LoadAll();
+                for (int frame = 0; frame < 10 && !BinCfgManager.IsAllCompleted(); ++frame)
+                {
+                    PlayerLoop.RunFrame();
+                    BinCfgManager.Update();
+                }
+
+                Assert.True(completed);
+                Assert.Equal(1f, BinCfgManager.LoadProgress());
+                List<AniResCfgData> anis = AniResCfgHelper.Instance.GetAniList(1001);
+                Assert.Equal(new[] { "Animations/1001/idle", "Animations/1001/attack" }, anis.ConvertAll(a => a.ani_path_));
+                Assert.Equal(2, AniResCfgHelper.Instance.fight_ani_type_);
+                Assert.Null(AniResCfgHelper.Instance.GetAniList(1002));
+            }
+            finally
+            {
+                BinCfgManager.OnAllCfgsLoadCompleted = null;
+                if (go != null)
+                {
+                    // Leaves the process unstarted again for CoreSystemTests, which starts its own.
+                    Object.Destroy(go);
+                    PlayerLoop.RunFrame();
+                    AssetManager.Shutdown();
+                    typeof(AppStarter).GetField("ms_Instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+                }
+            }
+        }
+    }
+}
