@@ -47,10 +47,19 @@ public class UIGrid : MonoBehaviour
     /// </summary>
     public List<Transform> GetChildList()
     {
+        return ChildList(transform, hideInactive, sorting);
+    }
+
+    /// <summary>
+    /// The children of parent (only active ones when hideInactive), in the given order; UITable lays
+    /// out the same list.
+    /// </summary>
+    internal static List<Transform> ChildList(Transform parent, bool hideInactive, Sorting sorting)
+    {
         List<Transform> list = new List<Transform>();
-        for (int i = 0; i < transform.childCount; i++)
+        for (int i = 0; i < parent.childCount; i++)
         {
-            Transform t = transform.GetChild(i);
+            Transform t = parent.GetChild(i);
             if (!hideInactive || t.gameObject.activeSelf)
                 list.Add(t);
         }

@@ -12,18 +12,9 @@ public class UITable : MonoBehaviour
         Up,
     }
 
-    public enum Sorting
-    {
-        None,
-        Alphabetic,
-        Horizontal,
-        Vertical,
-        Custom,
-    }
-
     public int columns = 0;
     public Direction direction = Direction.Down;
-    public Sorting sorting = Sorting.None;
+    public UIGrid.Sorting sorting = UIGrid.Sorting.None;
     public bool hideInactive = true;
     public Vector2 padding = Vector2.zero;
     public OnReposition onReposition;
@@ -42,20 +33,7 @@ public class UITable : MonoBehaviour
 
     public List<Transform> GetChildList()
     {
-        List<Transform> list = new List<Transform>();
-        for (int i = 0; i < transform.childCount; i++)
-        {
-            Transform t = transform.GetChild(i);
-            if (!hideInactive || t.gameObject.activeSelf)
-                list.Add(t);
-        }
-        if (sorting == Sorting.Alphabetic)
-            list.Sort((a, b) => string.CompareOrdinal(a.name, b.name));
-        else if (sorting == Sorting.Horizontal)
-            list.Sort((a, b) => a.localPosition.x.CompareTo(b.localPosition.x));
-        else if (sorting == Sorting.Vertical)
-            list.Sort((a, b) => b.localPosition.y.CompareTo(a.localPosition.y));
-        return list;
+        return UIGrid.ChildList(transform, hideInactive, sorting);
     }
 
     /// <summary>
