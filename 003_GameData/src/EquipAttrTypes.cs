@@ -8,5 +8,10 @@ public enum BaseAttrType
     ATK,
     DEF,
     HP,
-    MAX
+    MAX,
+    ATTACK = ATK,
+    DEFENSE = DEF,
+    MAX_HP = HP,
+    STRENGTHEN = ExtraAttr.EQUIP_STRENGTHEN,
+    QUALITY = ExtraAttr.QUALITY_COLOR,
 }

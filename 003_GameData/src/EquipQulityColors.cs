@@ -10,5 +10,6 @@ public enum EquipQulityColors
     BLUE,
     PURPLE,
     ORANGE,
-    MAX
+    MAX,
+    SSS = ORANGE,
 }

@@ -13,6 +13,7 @@ using GameCommon;
 /// </summary>
 public class GlobalConstCfg : TBase
 {
+  public enum ITEM_QUALITY { ITEM_QUALITY_WHITE = EquipQulityColors.WHITE, ITEM_QUALITY_GREEN = EquipQulityColors.GREEN, ITEM_QUALITY_BLUE = EquipQulityColors.BLUE, ITEM_QUALITY_PURPLE = EquipQulityColors.PURPLE }
   /// <summary>
   /// Fields 20 to 37 are the base growth, equipment and quality factors. Their Thrift ids are fixed
   /// in Read and Write.

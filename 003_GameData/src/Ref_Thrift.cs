@@ -513,6 +513,7 @@ public class NpcGenData : TBase
 /// </summary>
 public class DefendActivityData : TBase
 {
+	public enum StateType { InDefend = DragonTowerGameState.Gaming }
 	public short stone_;
 	public int atk_addition_;
 	public int def_addition_;

@@ -40,6 +40,12 @@ public enum SkillOpTypes
     SOT_MoveSkill = TRAIL,
     SOT_PassiveSkill1 = PASSIVE_SKILL,
     SOT_Number = MAX,
+    MpRestore,
+    NONE = DEFAULT,
+    SPACE = DEFAULT,
+    ASSIST = ASSIST_SKILL,
+    SWITCH = SWITCH_SKILL,
+    GetAngerSkill = ULT_SKILL,
 };
 
 public enum SkillNextTypes

@@ -64,6 +64,11 @@ public enum ActivityType : int
     ACT_JBP = JBPActivity,
     Mission = TaskActivity,
     JingluManjuan = ACTIVITY_TYPE_DRAGON_TOWER,
+    JBP = JBPActivity,
+    DEFEND_GATE = DefendActivity,
+    TASK = TaskActivity,
+    SIGN = SignActivity,
+    EAT = EatChickenActivity,
 }
 public enum AtlasHandBookFateType : int 
 {
@@ -117,6 +122,18 @@ public enum AttrTypes : int
     Phy_Def = ATTR_DEF,
     Hp_Max = ATTR_HP,
     Hp = ATTR_HP,
+    MAGIC_ATK,
+    ATK = ATTR_ATK,
+    DEF = ATTR_DEF,
+    HP = ATTR_HP,
+    Atk = ATTR_ATK,
+    Def = ATTR_DEF,
+    MaxHp = ATTR_HP,
+    Hit = ATTR_HIT,
+    Dodge = ATTR_DODGE,
+    HurtAnger = ATTR_HURT_ANGER,
+    DamageAnger = ATTR_DAMAGE_ANGER,
+    PHYSICS_ATK = ATTR_ATK,
 }
 /// <summary>
 /// BGS_INVALID at 0 means a zero-filled state field reads as invalid. BGS_MAX counts the states and
@@ -159,6 +176,12 @@ public enum BattleLevelTypes : int
     BLT_BOSS_MISSION = HERO,
     BATTLE_LEVEL_TYPE_NORMAL = NORMAL,
     BATTLE_LEVEL_TYPE_ELITE = ELITE,
+    Normal = NORMAL,
+    General = NORMAL,
+    NormalMission = NORMAL,
+    Elite = ELITE,
+    EliteMission = ELITE,
+    Hero = HERO,
 }
 public enum BattleOpenFlagEnum : int 
 {
@@ -316,6 +339,22 @@ public enum DataChangeReasons : int
     BUY_VIP_GIFT = 35,
     EMAIL_ATTACHMENT = 36,
     OTHER_OP = 37,
+    ITEM_ADD,
+    ITEM_GM_OPERATOR,
+    ITEM_HALF_EXPIRE,
+    ITEM_REPLACE,
+    ITEM_REFINE_ADD,
+    SERVANT_ADD,
+    ACCESSOR_ADD,
+    MILLET_ADD,
+    ITEM_BY_TASK = TASK_OP,
+    SERVANT_BY_TASK = TASK_OP,
+    ITEM_LEVELUP_ADD = EQUIP_UPGRADE,
+    ITEM_DECOMPOSE_ADD = EQUIP_SPLIT,
+    ITEM_MONSTER_DROP = BATTLE_REWARD,
+    ITEM_ACTIVITY = ACTIVITY_REWARD,
+    DATA_CHEST_DROP_ITEM = USE_GIFT,
+    SERVANT_RESUIT_SUCCESS = SERVANT_EMPLOY,
 }
 /// <summary>
 /// Request and response ids are not always adjacent (for example 6 and 13 for email body), so pairs

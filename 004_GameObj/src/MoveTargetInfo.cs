@@ -2,6 +2,7 @@ namespace GameObj
 {
 	using System.Collections.Generic;
 	using UnityEngine;
+	using CoreSystem.Assistant;
 	using GameData;
     using GameObj.Configs;
     using GameObj.Interfaces;

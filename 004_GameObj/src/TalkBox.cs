@@ -42,7 +42,8 @@ public class TalkBox : TBase
               TBinaryData _val4;
               _key3 = iprot.ReadByte();
               _val4 = new TBinaryData();
-              _val4.Read(iprot);
+              byte[] _buf4 = iprot.ReadBinary();
+              _val4.Reset(_buf4, 0, _buf4.Length);
               elements_[_key3] = _val4;
             }
             iprot.ReadMapEnd();
@@ -78,7 +79,7 @@ public class TalkBox : TBase
       foreach (KeyValuePair<sbyte, TBinaryData> _iter5 in elements_)
       {
         oprot.WriteByte(_iter5.Key);
-        _iter5.Value.Write(oprot);
+        oprot.WriteBinary(_iter5.Value.GetBuffer(), _iter5.Value.ReadPos, _iter5.Value.Size);
       }
       oprot.WriteMapEnd();
       oprot.WriteFieldEnd();

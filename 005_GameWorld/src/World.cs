@@ -184,7 +184,7 @@ namespace GameWorld
             // as a loaded asset so that both paths share one setup.
             if (UserInterface.Basis.UIManager.sceneObject != null) // 场景中已经添加UI
             {
-                AssetEventArgs targs = new AssetEventArgs((int)AssetEventType.NONE, null, null, new UnityEngine.Object[] { UserInterface.Basis.UIManager.sceneObject });
+                AssetEventArgs targs = new AssetEventArgs((int)AssetEventType.NONE, null, null, new UnityEngine.Object[] { UserInterface.Basis.UIManager.sceneObject }, null, 0f);
                 OnUIRootLoaded(targs);
             }
             else
@@ -476,7 +476,7 @@ namespace GameWorld
                 }
                 else
                 {
-                    ItemDataBase item = DefsHelper.ItemDataBaseHelper.Create(initItem.class_id_, initItem.count_);
+                    ItemDataBase item = DefsHelper.ItemDataBaseHelper.Create(initItem.class_id_, initItem.count_, null, null);
                     commonBlockData.items_[item.guid_] = item;
                 }
             }

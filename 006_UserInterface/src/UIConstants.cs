@@ -101,7 +101,7 @@ public static class GameConstants
 {
     public enum ItemType { ITEM_TYPE_SIMPLE = 0, ITEM_TYPE_EQUIP = 1, ITEM_TYPE_TALENT = 2 }
     public enum TalentPosFlag { TPF_Null }
-    public enum SceneType { ST_Home }
+    public enum SceneType { ST_Home = SceneTypes.SCENE_SAFE }
 }
 
 /// <summary>Equipment kinds read under Equipment.E_TYPE.</summary>
@@ -133,6 +133,9 @@ namespace UserInterface.Data
 namespace GameObj
 {
     public enum EItemType { Type_Equip = 1, Type_Talent = 2 }
+
+    /// <summary>Where an item cell sits; UIGridItem.ShowItemInfo uses it to pick the empty cell's icon (9 as everywhere else).</summary>
+    public enum ItemMountpoint { ITEM_SCROLLWINDOW_REWARD_MAIN_TASK = 9 }
 }
 
 /// <summary>Scene kinds compared with ISceneOpInterface.GetSceneType().</summary>

@@ -21,7 +21,8 @@ namespace CoreSystem.Asset
 		
 		Unload,
 		Unloaded,
-		LoadFailed		
+		LoadFailed,
+		NONE,		
 	}
 	
 	public enum AssetLoaderType

@@ -19,5 +19,6 @@ namespace EngineCommon.Components
         /// 混合层.
         /// </summary>
         Blend = 2,
+        SKILL = Skill,
     }
 }

@@ -14,5 +14,20 @@ namespace Data {
 		Item=6, //物品
 		Npc=7, //NPC对话
 		Model=8, //模型对话
+		TET_CONTEXT = Context,
+		TET_BTN = Btn,
+		TET_MARK_TASK = Task,
+		TET_TASK_ITEM = TaskItem,
+		TET_TEXT = Text,
+		TET_ITEM = Item,
+		TET_NPC = Npc,
+		TET_MODEL = Model,
+		TALK_ELEMENT_CONTEXT = Context,
+		TALK_ELEMENT_BUTTON = Btn,
+		TALK_ELEMENT_TASK = Task,
+		TALK_ELEMENT_TASK_ITEM = TaskItem,
+		BUTTON = Btn,
+		TASK = TaskItem,
+		TASK_STRING = Task,
 	}
 }

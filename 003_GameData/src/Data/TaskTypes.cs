@@ -8,5 +8,7 @@ namespace Data {
 		Daily=1, //日常任务
 		Achievement=2, //成就任务
 		Emperor=3, //命主任务
-	}
+		HuangBang = Emperor,
+		TASK_TYPE_MAIN = Main,
+}
 }

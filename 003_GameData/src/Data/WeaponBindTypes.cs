@@ -8,5 +8,8 @@ namespace Data {
 		DOUBLE_HANDS=0, //双手
 		RIGHT_HAND=1, //右手
 		LEFT_HAND=2, //左手
+		BOTH = DOUBLE_HANDS,
+		RIGHT = RIGHT_HAND,
+		LEFT = LEFT_HAND,
 	}
 }

@@ -16,6 +16,7 @@ namespace GameData {
   /// </summary>
   public class HegemonyCfg : TBase
   {
+    public enum Attr { DEF_ATK = BaseAttrType.ATK, DEF_DEF = BaseAttrType.DEF, MAX_HP = BaseAttrType.HP }
     /// <summary>
     /// 基地配置
     /// </summary>

@@ -162,6 +162,8 @@ namespace GameObj.Assistant
     /// </summary>
     public class CalcFunctionHelper
     {
+        public enum EquipAttrType { DevelopLevel = ExtraAttr.EQUIP_STAR, QualityColor = ExtraAttr.QUALITY_COLOR }
+        public enum EquipExAttr { EEA_IntensifyLevel = ExtraAttr.EQUIP_STRENGTHEN, EEA_Quality = ExtraAttr.QUALITY_COLOR }
         static private CalcFunctionHelper instance;
         public CalcFunctionHelper()
         {

@@ -4,6 +4,7 @@ using CoreSystem.Assistant;
 using GameObj.Configs;
 using GameObj.Assistant;
 using UnityEngine;
+using EquipAttrTypes = BaseAttrType;
 
 namespace GameObj.Components
 {

@@ -4,6 +4,8 @@ using CoreSystem.Assistant;
 using GameObj.Configs;
 using GameObj.Assistant;
 using UnityEngine;
+using EquipAttrTypes = BaseAttrType;
+using EquipmentQualityTypes = EquipQulityColors;
 
 namespace GameObj.Components
 {

@@ -103,8 +103,8 @@ namespace GameObj.Components
             targetPos = target;
             moveType = MoveTypes.MOVE;
             creature.DataDirection = target - creature.DataPosition;
-            creature.Animation.Speed = creature.DataSpeed;
-            EngineMovement.maxSpeed = creature.DataSpeed;
+            creature.Animation.Speed = (float)creature.DataSpeed;
+            EngineMovement.maxSpeed = (float)creature.DataSpeed;
             EngineMovement.acceleration = acceleration;
             EngineMovement.angularSpeed = angular;
             // The stopping distance is clamped to at least 0.1 so the agent does not keep trying
@@ -128,7 +128,7 @@ namespace GameObj.Components
             }
             moveType = MoveTypes.MOVE;
             TargetCantArrive = false;
-            float ratio = creature.DataSpeed;
+            float ratio = (float)creature.DataSpeed;
             creature.Animation.Speed = ratio;
             EngineMovement.maxSpeed = ratio;
             // The current velocity is cleared so the forward step starts from rest rather than
@@ -156,8 +156,8 @@ namespace GameObj.Components
             targetPos = target;
             moveType = MoveTypes.MOVE;
             creature.DataDirection = target - creature.DataPosition;
-            creature.Animation.Speed = creature.DataSpeed;
-            EngineMovement.maxSpeed = creature.DataSpeed;
+            creature.Animation.Speed = (float)creature.DataSpeed;
+            EngineMovement.maxSpeed = (float)creature.DataSpeed;
             EngineMovement.acceleration = acceleration;
             EngineMovement.angularSpeed = angular;
             EngineMovement.stoppingDistance = stopDistance > 0.1f ? stopDistance : 0.1f;
@@ -181,8 +181,8 @@ namespace GameObj.Components
             creature.DataDirection = target - creature.DataPosition;
             // The animation speed is doubled along with maxSpeed so that footsteps match the
             // ground speed.
-            creature.Animation.Speed = creature.DataSpeed * 2f;
-            EngineMovement.maxSpeed = creature.DataSpeed * 2f;
+            creature.Animation.Speed = (float)creature.DataSpeed * 2f;
+            EngineMovement.maxSpeed = (float)creature.DataSpeed * 2f;
             EngineMovement.acceleration = acceleration;
             EngineMovement.angularSpeed = angular;
             EngineMovement.stoppingDistance = stopDistance > 0.1f ? stopDistance : 0.1f;

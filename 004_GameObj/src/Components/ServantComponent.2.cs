@@ -50,7 +50,7 @@ namespace GameObj.Components
                     }
                     if (data.grade_ > 1)
                     {
-                        Common.UseableDataManager.Instance.SetServantPackFlag(true);
+                        UseableDataManager.Instance.SetServantPackFlag(true);
                     }
                 }
                 else

@@ -12,6 +12,7 @@ namespace GameObj.Configs
     /// </summary>
     public class ActivityCfgDataHelp
     {
+        public enum ActivityRewardType { SERVANT_TYPE = ActivityRewardItemType.SERVANT }
         public ActivityCfgData data;
         public ACTVBase activity = new ACTVBase();
 

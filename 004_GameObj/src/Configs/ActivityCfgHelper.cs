@@ -13,6 +13,7 @@ namespace GameObj.Configs
     /// </summary>
     public class ActivityCfgHelper : ActivityCfg, IBinCfgLoader
     {
+        public enum Index { ACTIVITY_SIGN = ActivityType.SignActivity }
         static ActivityCfgHelper instance;
 
         public Map<Int16, ActivityCfgDataHelp> activitys = new Map<Int16, ActivityCfgDataHelp>();

@@ -36,6 +36,7 @@ namespace GameObj.Configs
 
     public class ItemCfgHelper : ItemCfg, IBinCfgLoader
     {
+        public enum ItemGridType { IGT_ITEM }
         public Dictionary<int, ItemCfgDataHelper> itemDatas = new Dictionary<int, ItemCfgDataHelper>();
         private static ItemCfgHelper instance = null;
         public ItemCfgHelper()

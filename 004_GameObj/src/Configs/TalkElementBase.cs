@@ -1,6 +1,7 @@
 using CoreSystem;
 using GameData;
 using GameCommon;
+using TalkElementType = Data.TalkElementTypes;
 
 namespace GameObj.Configs
 {

@@ -19,6 +19,9 @@ namespace GameObj.GameStates
 
     public class GameStateBase : StateBase
     {
+        public const byte STATE_ID_IDLE = GameStateTypes.IDLE;
+        public const byte STATE_ID_FIGHT = GameStateTypes.FIGHT;
+        public const byte STATE_ID_DIE = GameStateTypes.DIE;
         // ÕâÀï²»×ö²Ù×÷£¬ÓÉ¾ßÌåµÄ×´Ì¬¶îÍâ´¦Àí
         protected bool[] validStates = new bool[(UInt32)GameStateTypes.MAX];
 

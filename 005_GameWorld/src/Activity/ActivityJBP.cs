@@ -16,7 +16,7 @@ using UserInterface.Windows.Common;
 using GameWorld.Scene;
 
 using GameObj;
-using GameObj.Events;
+using UserInterface.Basis;
 using GameObj.Interfaces;
 using GameObj.Configs;
 

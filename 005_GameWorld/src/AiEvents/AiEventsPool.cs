@@ -803,7 +803,7 @@ namespace GameWorld.AiEvents
 
             switch (layer)
             {
-                case AnimationLayer.Logic:
+                case AnimationLayer.Skill:
                     runParams.self.PlayAlongAnimation(id);
                     break;
 
@@ -1305,11 +1305,11 @@ namespace GameWorld.AiEvents
             bool enable = Convert.ToBoolean(parameters[0]);
             if (enable)
             {
-                runParams.self.AddLimit(LimitTypes.Hurt);
+                runParams.self.AddLimit(LimitTypes.HURT);
             }
             else
             {
-                runParams.self.RemoveLimit(LimitTypes.Hurt);
+                runParams.self.RemoveLimit(LimitTypes.HURT);
             }
 
             return 0;
@@ -1341,11 +1341,11 @@ namespace GameWorld.AiEvents
             bool enable = Convert.ToBoolean(parameters[0]);
             if (enable)
             {
-                runParams.self.AddLimit(LimitTypes.Move);
+                runParams.self.AddLimit(LimitTypes.MOVE);
             }
             else
             {
-                runParams.self.RemoveLimit(LimitTypes.Move);
+                runParams.self.RemoveLimit(LimitTypes.MOVE);
             }
 
             return 0;
@@ -1363,11 +1363,11 @@ namespace GameWorld.AiEvents
             bool enable = Convert.ToBoolean(parameters[0]);
             if (enable)
             {
-                runParams.self.AddLimit(LimitTypes.Skill);
+                runParams.self.AddLimit(LimitTypes.PLAY_SKILL);
             }
             else
             {
-                runParams.self.RemoveLimit(LimitTypes.Skill);
+                runParams.self.RemoveLimit(LimitTypes.PLAY_SKILL);
             }
 
             return 0;
@@ -1385,11 +1385,11 @@ namespace GameWorld.AiEvents
             bool enable = Convert.ToBoolean(parameters[0]);
             if (enable)
             {
-                runParams.self.AddLimit(LimitTypes.Item);
+                runParams.self.AddLimit(LimitTypes.USE_ITEM);
             }
             else
             {
-                runParams.self.RemoveLimit(LimitTypes.Item);
+                runParams.self.RemoveLimit(LimitTypes.USE_ITEM);
             }
 
             return 0;
@@ -1407,11 +1407,11 @@ namespace GameWorld.AiEvents
             bool enable = Convert.ToBoolean(parameters[0]);
             if (enable)
             {
-                runParams.self.AddLimit(LimitTypes.Hurt);
+                runParams.self.AddLimit(LimitTypes.HURT);
             }
             else
             {
-                runParams.self.RemoveLimit(LimitTypes.Hurt);
+                runParams.self.RemoveLimit(LimitTypes.HURT);
             }
 
             return 0;
@@ -1429,11 +1429,11 @@ namespace GameWorld.AiEvents
             bool enable = Convert.ToBoolean(parameters[0]);
             if (enable)
             {
-                runParams.self.AddLimit(LimitTypes.Recovery);
+                runParams.self.AddLimit(LimitTypes.RECOVERY);
             }
             else
             {
-                runParams.self.RemoveLimit(LimitTypes.Recovery);
+                runParams.self.RemoveLimit(LimitTypes.RECOVERY);
             }
 
             return 0;

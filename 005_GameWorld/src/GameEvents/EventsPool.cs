@@ -8,13 +8,11 @@ using GameObj.Components;
 using GameObj.Configs;
 using UnityEngine;
 using CoreSystem.Assistant;
-using ErrorNo;
 using UserInterface.Basis;
 using GameObj.Interfaces;
 using CoreSystem.Basis;
 using UserInterface.Windows;
 using UserInterface.Events;
-using UserInterface.Utils;
 using UserInterface.Controls;
 using UserInterface.Data;
 
@@ -830,7 +828,7 @@ namespace GameWorld.GameEvents
             else if (val > 0)
             {
                 // 不可回复
-                if (runParams.self.HasLimit(LimitTypes.EXTLT_RECOVERY))
+                if (runParams.self.HasLimit(LimitTypes.RECOVERY))
                 {
                     return;
                 }
@@ -881,7 +879,7 @@ namespace GameWorld.GameEvents
             else if (val > 0)
             {
                 // 不可回复
-                if (runParams.other.HasLimit(LimitTypes.EXTLT_RECOVERY))
+                if (runParams.other.HasLimit(LimitTypes.RECOVERY))
                 {
                     return;
                 }
@@ -3204,11 +3202,11 @@ namespace GameWorld.GameEvents
             GameObj.Creature creature = GetCreatureByOrgID(runParams.self, orgID);
             if (attackable)
             {
-                creature.AddLimit(LimitTypes.EXTLT_INVINCIBLE);
+                creature.AddLimit(LimitTypes.HURT);
             }
             else
             {
-                creature.RemoveLimit(LimitTypes.EXTLT_INVINCIBLE);
+                creature.RemoveLimit(LimitTypes.HURT);
             }
             runParams.SaveEffect(creature, "SetAttackable", attackable);
         }
@@ -3234,10 +3232,10 @@ namespace GameWorld.GameEvents
             GameObj.Creature creature = GetCreatureByOrgID(runParams.self, orgId);
             switch (layer)
             {
-                case AnimationLayer.BT_ALONG:
+                case AnimationLayer.Skill:
                     creature.PlayAlongAnimation(animationId);
                     break;
-                case AnimationLayer.BT_BLEND:
+                case AnimationLayer.Blend:
                     creature.Animation.BlendId = animationId;
                     break;
             }
@@ -3783,10 +3781,10 @@ namespace GameWorld.GameEvents
             int animationId = Convert.ToInt32(parameters[1]);
             switch (layer)
             {
-                case AnimationLayer.BT_ALONG:
+                case AnimationLayer.Skill:
                     runParams.self.PlayAlongAnimation(animationId);
                     break;
-                case AnimationLayer.BT_BLEND:
+                case AnimationLayer.Blend:
                     runParams.self.Animation.BlendId = animationId;
                     break;
             }
@@ -3803,10 +3801,10 @@ namespace GameWorld.GameEvents
             int animationId = Convert.ToByte(parameters[1]);
             switch (layer)
             {
-                case AnimationLayer.BT_ALONG:
+                case AnimationLayer.Skill:
                     runParams.other.PlayAlongAnimation(animationId);
                     break;
-                case AnimationLayer.BT_BLEND:
+                case AnimationLayer.Blend:
                     runParams.other.Animation.BlendId = animationId;
                     break;
             }
@@ -4147,7 +4145,7 @@ namespace GameWorld.GameEvents
         /// </summary>
         public static void AddRecoveryLimit(GameObj.Configs.EventParams runParams,params object[] parameters)
         {
-            runParams.self.AddLimit(LimitTypes.EXTLT_RECOVERY);
+            runParams.self.AddLimit(LimitTypes.RECOVERY);
             runParams.SaveEffect(runParams.self, "AddRecoveryLimit");
 
             if (runParams.undoHandler != null)
@@ -4157,13 +4155,13 @@ namespace GameWorld.GameEvents
         }
         public static void RemoveRecoveryLimit(GameObj.Configs.EventParams runParams, params object[] parameters)
         {
-            runParams.self.RemoveLimit(LimitTypes.EXTLT_RECOVERY);
+            runParams.self.RemoveLimit(LimitTypes.RECOVERY);
             runParams.SaveEffect(runParams.self, "RemoveRecoveryLimit");
         }
 
         public static void AddMoveLimit(GameObj.Configs.EventParams runParams, params object[] parameters)
         {
-            runParams.self.AddLimit(LimitTypes.EXTLT_MOVE);
+            runParams.self.AddLimit(LimitTypes.MOVE);
             runParams.SaveEffect(runParams.self, "AddMoveLimit");
 
             if (runParams.undoHandler != null)
@@ -4174,13 +4172,13 @@ namespace GameWorld.GameEvents
 
         public static void RemoveMoveLimit(GameObj.Configs.EventParams runParams, params object[] parameters)
         {
-            runParams.self.RemoveLimit(LimitTypes.EXTLT_MOVE);
+            runParams.self.RemoveLimit(LimitTypes.MOVE);
             runParams.SaveEffect(runParams.self, "RemoveMoveLimit");
         }
 
         public static void AddSkillLimit(GameObj.Configs.EventParams runParams, params object[] parameters)
         {
-            runParams.self.AddLimit(LimitTypes.EXTLT_SKILL);
+            runParams.self.AddLimit(LimitTypes.PLAY_SKILL);
             runParams.SaveEffect(runParams.self, "AddSkillLimit");
 
             if (runParams.undoHandler != null)
@@ -4191,13 +4189,13 @@ namespace GameWorld.GameEvents
 
         public static void RemoveSkillLimit(GameObj.Configs.EventParams runParams, params object[] parameters)
         {
-            runParams.self.RemoveLimit(LimitTypes.EXTLT_SKILL);
+            runParams.self.RemoveLimit(LimitTypes.PLAY_SKILL);
             runParams.SaveEffect(runParams.self, "RemoveSkillLimit");
         }
 
         public static void AddItemLimit(GameObj.Configs.EventParams runParams, params object[] parameters)
         {
-            runParams.self.AddLimit(LimitTypes.EXTLT_ITEM);
+            runParams.self.AddLimit(LimitTypes.USE_ITEM);
             runParams.SaveEffect(runParams.self, "AddItemLimit");
 
             if (runParams.undoHandler != null)
@@ -4208,13 +4206,13 @@ namespace GameWorld.GameEvents
 
         public static void RemoveItemLimit(GameObj.Configs.EventParams runParams, params object[] parameters)
         {
-            runParams.self.RemoveLimit(LimitTypes.EXTLT_ITEM);
+            runParams.self.RemoveLimit(LimitTypes.USE_ITEM);
             runParams.SaveEffect(runParams.self, "RemoveItemLimit");
         }
 
         public static void AddInvincibleState(GameObj.Configs.EventParams runParams, params object[] parameters)
         {
-            runParams.self.AddLimit(LimitTypes.EXTLT_INVINCIBLE);
+            runParams.self.AddLimit(LimitTypes.HURT);
             runParams.SaveEffect(runParams.self, "AddInvincibleState");
 
             if (runParams.undoHandler != null)
@@ -4225,7 +4223,7 @@ namespace GameWorld.GameEvents
 
         public static void RemoveInvincibleState(GameObj.Configs.EventParams runParams, params object[] parameters)
         {
-            runParams.self.RemoveLimit(LimitTypes.EXTLT_INVINCIBLE);
+            runParams.self.RemoveLimit(LimitTypes.HURT);
             runParams.SaveEffect(runParams.self, "RemoveInvincibleState");
         }
 

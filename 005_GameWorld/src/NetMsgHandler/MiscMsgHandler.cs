@@ -311,24 +311,24 @@ namespace GameWorld.NetMsgHandler
 					rspMsg.body_.hegemony_data_.builds_.Value.defend_servants_.Begin();
 					while (rspMsg.body_.hegemony_data_.builds_.Value.defend_servants_.Next())
 					{
-						int tempStrength    = rspMsg.body_.hegemony_data_.builds_.Value.defend_servants_.Value.attr_[(sbyte)AttributeMark.ATTACK_STRENGTH];
-						int tempAgility     = rspMsg.body_.hegemony_data_.builds_.Value.defend_servants_.Value.attr_[(sbyte)AttributeMark.ATTACK_DEFEND];
-						int tempIntelligence= rspMsg.body_.hegemony_data_.builds_.Value.defend_servants_.Value.attr_[(sbyte)AttributeMark.MAGIC_POWER];
+						int tempStrength    = rspMsg.body_.hegemony_data_.builds_.Value.defend_servants_.Value.attr_[(sbyte)AttrTypes.ATTR_ATK];
+						int tempAgility     = rspMsg.body_.hegemony_data_.builds_.Value.defend_servants_.Value.attr_[(sbyte)AttrTypes.ATTR_DEF];
+						int tempIntelligence= rspMsg.body_.hegemony_data_.builds_.Value.defend_servants_.Value.attr_[(sbyte)AttrTypes.ATTR_HP];
 							
 						AttrMarkCfgHelper attrMarkConfig = AttrMarkCfgHelper.Instance;
-						AttributeMarkData config = attrMarkConfig.Get((sbyte)AttributeMark.ATTACK_STRENGTH);
+						AttributeMarkData config = attrMarkConfig.Get((sbyte)AttrTypes.ATTR_ATK);
 						if (config != null)
 						{
 							tmpTeamFightPoints += tempStrength * config.attr_value_ratio;
 						}
 						
-						config = attrMarkConfig.Get((sbyte)AttributeMark.ATTACK_DEFEND);
+						config = attrMarkConfig.Get((sbyte)AttrTypes.ATTR_DEF);
 						if (config != null)
 						{
 							tmpTeamFightPoints += tempAgility * config.attr_value_ratio;
 						}
 						
-						config = attrMarkConfig.Get((sbyte)AttributeMark.MAGIC_POWER);
+						config = attrMarkConfig.Get((sbyte)AttrTypes.ATTR_HP);
 						if (config != null)
 						{
 							tmpTeamFightPoints += tempIntelligence * config.attr_value_ratio;
@@ -627,29 +627,29 @@ namespace GameWorld.NetMsgHandler
             {
                 switch (pair.Key)
                 {
-                    case (sbyte)AttributeClassMark.ATTR_GOLD:
+                    case (sbyte)SelfLookingDataTypes.GOLD_UPDATE:
                         World.Instance.RealLocalPlayer.FullPlayerData.gold_money_ = pair.Value;
                         World.Instance.RealLocalPlayer.PlayerDataComponent.MoneyDataDirty = true;
                         break;
-                    case (sbyte)AttributeClassMark.ATTR_COINT:
+                    case (sbyte)SelfLookingDataTypes.SILVER_UPDATE:
                         World.Instance.RealLocalPlayer.FullPlayerData.silver_money_ = pair.Value;
                         World.Instance.RealLocalPlayer.PlayerDataComponent.MoneyDataDirty = true;
                         break;
 
-                    case (sbyte)AttributeClassMark.ATTR_EXP:
+                    case (sbyte)SelfLookingDataTypes.EXP_UPDATE:
                         World.Instance.RealLocalPlayer.FullPlayerData.exp_ = pair.Value;
                         World.Instance.RealLocalPlayer.PlayerDataComponent.MoneyDataDirty = true;
                         break;
-                    case (sbyte)AttributeClassMark.ATTR_VIP_EXP:
+                    case (sbyte)SelfLookingDataTypes.VIP_EXP_UPDATE:
                         World.Instance.RealLocalPlayer.FullPlayerData.vip_exp_ = pair.Value;
                         World.Instance.RealLocalPlayer.PlayerDataComponent.MoneyDataDirty = true;
                         break;
-                    case (sbyte)AttributeClassMark.ATTR_WAKAN_NUM:
+                    case (sbyte)SelfLookingDataTypes.WAKAN_UPDATE:
                         World.Instance.RealLocalPlayer.FullPlayerData.wakan_num_= pair.Value;
                         World.Instance.RealLocalPlayer.PlayerDataComponent.MoneyDataDirty = true;       //大雷音寺查看 值
                         break;
                         // ATTR_SOUL_PIECE
-                    case (sbyte)AttributeClassMark.ATTR_SOUL_PIECE:
+                    case (sbyte)SelfLookingDataTypes.SOUL_UPDATE:
                         World.Instance.RealLocalPlayer.FullPlayerData.soul_num_ = pair.Value;
                         World.Instance.RealLocalPlayer.PlayerDataComponent.MoneyDataDirty = true;       //登龙塔查看值
                         break;
@@ -665,21 +665,21 @@ namespace GameWorld.NetMsgHandler
                 {
                     // Daily charge sets no dirty flag, so nothing is redrawn from this entry
                     // alone.
-                    case (sbyte)AttributeClassMark.ATTR_TOTAL_CHARGE_GOLD_DAILY:
+                    case (sbyte)SelfLookingDataTypes.DAILY_CHARGE:
                         World.Instance.RealLocalPlayer.FullPlayerData.daily_charge_ = pair.Value;
                         break;
 
                     // The restore keys overwrite the value without calling ChangeRestoreTime,
                     // unlike ATTR_POWER and ATTR_ENERGY below.
-                    case (sbyte)AttributeClassMark.ATTR_RESTORE_ENERGY:
+                    case (sbyte)SelfLookingDataTypes.ENERGY_UPDATE_TIME_RESTORE:
                         World.Instance.RealLocalPlayer.FullPlayerData.energy_ = (short)pair.Value;
                         World.Instance.RealLocalPlayer.PlayerDataComponent.MoneyDataDirty = true;
                         break;
-                    case (sbyte)AttributeClassMark.ATTR_RESTORE_POWER:
+                    case (sbyte)SelfLookingDataTypes.POWER_UPDATE_TIME_RESTORE:
                         World.Instance.RealLocalPlayer.FullPlayerData.power_ = (short)pair.Value;                      
                         World.Instance.RealLocalPlayer.PlayerDataComponent.MoneyDataDirty = true;
                         break;
-                    case (sbyte)AttributeClassMark.ATTR_POWER:
+                    case (sbyte)SelfLookingDataTypes.POWER_UPDATE:
                         // The old value is captured before the overwrite so the change can be
                         // passed on. Example: power going from 50 to 45 passes -5.
                         recorder = World.Instance.RealLocalPlayer.FullPlayerData.power_;
@@ -687,13 +687,13 @@ namespace GameWorld.NetMsgHandler
                         World.Instance.RealLocalPlayer.PlayerDataComponent.MoneyDataDirty = true;
                         UserInterface.Data.DataProvider.EnvDataMgr.ChangeRestoreTime(pair.Value - recorder, true);
                         break;
-                    case (sbyte)AttributeClassMark.ATTR_ENERGY:
+                    case (sbyte)SelfLookingDataTypes.ENERGY_UPDATE:
                         recorder = World.Instance.RealLocalPlayer.FullPlayerData.energy_;
                         World.Instance.RealLocalPlayer.FullPlayerData.energy_ = (short)pair.Value;
                         World.Instance.RealLocalPlayer.PlayerDataComponent.MoneyDataDirty = true;
                         UserInterface.Data.DataProvider.EnvDataMgr.ChangeRestoreTime(pair.Value - recorder, false);
                         break;
-                    case (sbyte)AttributeClassMark.ATTR_LEVEL:
+                    case (sbyte)SelfLookingDataTypes.LEVEL_UPDATE:
 						// OldLevel must be saved before level_ is overwritten, or it would hold
 						// the new level.
 						UserInterface.Data.DataProvider.EnvDataMgr.OldLevel = World.Instance.RealLocalPlayer.FullPlayerData.level_;
@@ -711,7 +711,7 @@ namespace GameWorld.NetMsgHandler
 					}
 					UserInterface.Events.UiEventsDispatcher.Instance.RaiseEvent(UserInterface.Events.UiEventTypes.FlushUnreadTag);
                         break;
-                    case (sbyte)AttributeClassMark.ATTR_VIP_LEVEL:
+                    case (sbyte)SelfLookingDataTypes.VIP_LEVEL_UPDATE:
                         LocalPlayer tmpLocalPlayer = World.Instance.RealLocalPlayer;
 				    PlayerDataComponent pdComponent = tmpLocalPlayer.PlayerDataComponent;
                         // Max power and max energy are read before the VIP level changes, so only
@@ -724,7 +724,7 @@ namespace GameWorld.NetMsgHandler
 				    UserInterface.Data.DataProvider.EnvDataMgr.ChangeMaxEnergy(pdComponent.MaxEnergy-oldMaxEnergy);
 				    pdComponent.MoneyDataDirty = true;
                         break;
-                    case (sbyte)AttributeClassMark.ATTR_FIRST_REFRESH:
+                    case (sbyte)SelfLookingDataTypes.FIRST_REFRESH_STATUS:
                         World.Instance.RealLocalPlayer.FullPlayerData.first_refresh_ = (sbyte)pair.Value;
                         break;
                     

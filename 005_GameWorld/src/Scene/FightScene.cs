@@ -287,7 +287,7 @@ namespace GameWorld.Scene
 			// fights instead.
 			player.Show( false );
 
-			player.AddLimit( LimitTypes.ATTACK );
+			player.AddLimit( LimitTypes.PLAY_SKILL );
 			RemoveObjectCampIndex( player );
 			return true;
 		}
@@ -345,7 +345,7 @@ namespace GameWorld.Scene
 
 			player.Show( false );
 
-			player.AddLimit( LimitTypes.ATTACK );
+			player.AddLimit( LimitTypes.PLAY_SKILL );
 			RemoveObjectCampIndex( player );
 			return true;
 		}

@@ -2207,7 +2207,7 @@ namespace GameWorld.Scene
         }
         protected virtual void OnNpcDie(Npc npc, BaseObjectInfo killer)
         {
-            npc.DoDie(killer, npc.RecycleDelay, RespawnTypes.DEFAULT, RespawnRecoveryTypes.DEFAULT);
+            npc.DoDie(killer, (float)npc.RecycleDelay, RespawnTypes.DEFAULT, RespawnRecoveryTypes.DEFAULT);
             HeadTipsManager headTips = GetHeadTips();
             if (headTips != null)
             {

@@ -143,7 +143,7 @@ namespace GameWorld.Scene
                     info.direction_ = s_gen_cfg_data.direction_;
                     info.camp_ = s_gen_cfg_data.camp_;
                     info.id_ = servant.Value.guid_;
-                    OfflineServant offline_servant = new OfflineServant(info, servant.Value, build_produce_data);
+                    OfflineServant offline_servant = new OfflineServant(info, servant.Value, build_produce_data, null);
                     offline_servant.batch_id_ = s_gen_cfg_data.batch_id_;
                     offline_servant.SetAi(ServantCfgHelper.Instance.GetAI(servant.Value.classid_));
                     AddOfflineServant(s_gen_cfg_data.batch_id_, offline_servant);

@@ -130,6 +130,15 @@ namespace GameWorld.Scene
             }
         }
 
+        public void OnComboChange(int count)
+        {
+            UnsafeHUDWindow hud = UIManager.Window<UnsafeHUDWindow>();
+            if (hud != null)
+            {
+                hud.AddComboCount(count);
+            }
+        }
+
         protected override void OnNpcDie(Npc npc, BaseObjectInfo killer)
         {
             base.OnNpcDie(npc, killer);

@@ -121,7 +121,7 @@ namespace GameWorld.Scene
             // Speed is applied before Move so the new path uses the server's speed.
             creature.DataSpeed = move.speed_;
             Vector3 targetPos = DefsHelper.Coodinate3DHelper.GetVector3(move.dest_pos_);
-            creature.Move(targetPos, move.stop_distance_);
+            creature.Move(targetPos, (float)move.stop_distance_);
         }
 
         /// <summary>
@@ -141,7 +141,7 @@ namespace GameWorld.Scene
 
             // A creature under the forward-move limit ignores this order entirely; its current
             // movement is left untouched.
-            if (creature.HasLimit(LimitTypes.Limit_MoveForward))
+            if (creature.HasLimit(LimitTypes.MOVE))
             {
                 return;
             }
@@ -150,7 +150,7 @@ namespace GameWorld.Scene
             creature.ClearYingZhi();
 			creature.DataSpeed = move.speed_;
 			Vector3 targetPos = GameData.DataDefs.DefsHelper.Coodinate3DHelper.GetVector3(move.dest_pos_);
-			creature.MoveForward(targetPos, move.stop_distance_);
+			creature.MoveForward(targetPos, (float)move.stop_distance_);
         }
 
         /// <summary>

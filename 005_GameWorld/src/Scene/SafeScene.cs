@@ -3,9 +3,9 @@ namespace GameWorld.Scene
     using CoreSystem.Assistant;
     using CoreSystem.Asset;
     using CoreSystem.Basis;
-    using CoreSystem.Network;
     using EngineCommon.Components;
     using GameData;
+    using TaskTypes = Data.TaskTypes;
     using GameObj;
     using GameObj.Configs;
     using GameObj.Interfaces;

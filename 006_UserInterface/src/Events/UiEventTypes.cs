@@ -166,6 +166,14 @@ namespace UserInterface.Events
 		/// Added after 97 with no gap, so the next free value is 99.
 		/// </summary>
 		MYSTERY_EAT_SOUL = 98,
+		ET_HEGEMONY_PRE = 99,
+		ET_OPEN_WINDOW_ACTIVE = 100,
+		ET_RECRUIT_PRE = 101,
+		FlushUnreadTag = 102,
+		InvokeGMCMD = 103,
+		UI_CLOSE_AUTO_SEARCH_VIEW = 104,
+		ET_GUIDE_COMPLETE = GUIDE_END,
+		ET_OPEN_MYSTERY_SHOP_WINDOW = MYSTERY_ENTER_SHOP,
 
 	}
 }

@@ -8,5 +8,7 @@ namespace UserInterface.Windows
         NORMAL = 0,
         SWITCH = 1,
         EXE = NORMAL,
+        EXETYPE_NULL = NORMAL,
+        CURRENTPLAYER = NORMAL,
     }
 }

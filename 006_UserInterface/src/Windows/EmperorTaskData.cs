@@ -7,10 +7,11 @@ namespace UserInterface.Windows
     public class EmperorTaskData
     {
         public TaskListData task_data;
-        public int emperor_task_no;
+        public short emperor_task_no;
         public string emperor_task_targetdesc;
         public int emperor_task_battle_index;
         public int emperor_task_battle_type;
         public EmperorTaskType emperor_task_type;
+        public ItemCfgData reward_data;
     }
 }

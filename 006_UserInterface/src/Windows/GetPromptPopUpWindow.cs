@@ -87,7 +87,7 @@ namespace UserInterface.Windows
             }
             // Any money type other than 0, 1 or 3 leaves cid at 0. The count is cast to int, so
             // values above int.MaxValue wrap.
-            ItemDataBase item = ItemFactory.CreateItem(cid, (int)count);
+            ItemDataBase item = ItemFactory.CreateItem(cid, (int)count, 0);
             if (item != null)
             {
                 dataList.Add(item);
@@ -104,7 +104,7 @@ namespace UserInterface.Windows
             ServantAttrCfg attrCfg = ServantCfgHelper.Instance.GetAttrCfg(servantID);
             if (attrCfg != null)
             {
-                ItemDataBase item = ItemFactory.CreateItem(attrCfg.fragment_item_id, covenantNum);
+                ItemDataBase item = ItemFactory.CreateItem(attrCfg.fragment_item_id, covenantNum, 0);
                 if (item != null)
                 {
                     dataList.Add(item);
@@ -128,7 +128,7 @@ namespace UserInterface.Windows
             {
                 ItemClassID = GlobalConstCfgHelper.Instance.energy_item_id_;
             }
-            ItemDataBase item = ItemFactory.CreateItem(ItemClassID, count);
+            ItemDataBase item = ItemFactory.CreateItem(ItemClassID, count, 0);
             if (item != null)
             {
                 dataList.Add(item);

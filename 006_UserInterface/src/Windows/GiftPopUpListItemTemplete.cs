@@ -46,7 +46,7 @@ namespace UserInterface.Windows
             }
             else if (data.data.item_type_ == (sbyte)GameConstants.ItemType.ITEM_TYPE_SIMPLE)
             {
-                _curItemBase = GameObj.Assistant.ItemFactory.CreateItem(item.class_id, item.cnt_or_quality);
+                _curItemBase = GameObj.Assistant.ItemFactory.CreateItem(item.class_id, item.cnt_or_quality, 0);
                 _itemIcon.ShowItemInfo(_curItemBase);
                 _itemName.text = GameObj.Configs.ColorCfgHelper.Instance.GetQualityColor(data.data.quality_) + data.data.name_ + "[-]";
                 _itemCount.text = item.cnt_or_quality.ToString();

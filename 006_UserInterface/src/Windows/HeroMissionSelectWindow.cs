@@ -220,7 +220,7 @@ namespace UserInterface.Windows
                         if (icdh.equipData != null)
                         {
                             ItemExtraAttrChangeInfo iacInfo = new ItemExtraAttrChangeInfo();
-                            iacInfo.attr_type_ = (byte)StarAttrTypeEnum.SATE_STAR;
+                            iacInfo.attr_type_ = (sbyte)StarAttrTypeEnum.SATE_STAR;
                             iacInfo.val_ = rps[downIndex].quality_;
                             item.extra_attrs_.Add(iacInfo);
                         }

@@ -17,6 +17,8 @@ namespace UserInterface.Windows
     [AddComponentMenu("SylaNo/UIWindows/ItemPopUpWindow")]
     public class ItemPopUpWindow : UIWindow
     {
+        public enum ItemWindowOpenType { TYPE_ITEMWINDOW }
+
         #region Inspector members
 
         [SerializeField]

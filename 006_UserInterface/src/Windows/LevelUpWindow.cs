@@ -58,7 +58,7 @@ namespace UserInterface.Windows
                 {
                     if(player.CurrScene!=null && player.CurrScene.GetSceneType()== (sbyte)GameConstants.SceneType.ST_Home)
                     {
-                        GuideManager.Instance.RaiseGuide((short)GuideTriggerType.GUIDE_LEVEL_UP);
+                        GuideManager.Instance.RaiseGuide((sbyte)GuideTriggerType.GUIDE_LEVEL_UP);
                     }
                 }
             }

@@ -19,6 +19,8 @@ namespace UserInterface.Windows
         HEGEMONEY_SHUAIYING_WINDOW = 3, // 霸业帅营相关窗口
         HEGEMONEY_XIAOCHANG_WINDOW = 4,// 霸业校场相关窗口
         RECRUIT_SOUL_WINDOW = 5, // 探魂
+        SERVANT_SHOW = NONE,
+        ForOther = FIGHT_CONFIG_WINDOW,
     }
 
 

@@ -533,7 +533,7 @@ namespace UserInterface.Windows
         /// </summary>
         protected override void OnPostHide()
         {
-            if (DataProvider.SceneObjProvider.GetRealLocalPlayer().CurrScene.GetSceneType() != SceneTypes.SCENE_TYPE_TOWN)
+            if (DataProvider.SceneObjProvider.GetRealLocalPlayer().CurrScene.GetSceneType() != (sbyte)SceneTypes.SCENE_TYPE_TOWN)
                 UiEventsDispatcher.Instance.RaiseEvent(UiEventTypes.LEAVE_ROOM);
             ServantRewardElement.ResetLevelUpAnimation();
             backEffectElement.HideElement();

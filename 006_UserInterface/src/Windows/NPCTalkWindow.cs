@@ -1,3 +1,4 @@
+using Data;
 using System;
 using UnityEngine;
 using System.Collections.Generic;
@@ -9,6 +10,7 @@ using GameObj.Configs;
 using UserInterface.Basis;
 using UserInterface.Controls;
 using UserInterface.Data;
+using TalkElementTypes = Data.TalkElementTypes;
 
 namespace UserInterface.Windows
 {

@@ -1,3 +1,4 @@
+using Data;
 using System;
 using System.Collections.Generic;
 using GameObj;

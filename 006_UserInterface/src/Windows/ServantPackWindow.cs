@@ -7,6 +7,7 @@ using UserInterface.Basis;
 using UnityEngine;
 using UserInterface.Data;
 using GameObj;
+using Configs = GameObj.Configs;
 
 
 namespace UserInterface.Windows

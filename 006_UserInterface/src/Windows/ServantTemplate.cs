@@ -1,6 +1,7 @@
 using UnityEngine;
 using CoreSystem.Basis;
 using GameObj;
+using Configs = GameObj.Configs;
 using UserInterface.Basis;
 using UserInterface.Data;
 using UserInterface.Controls;

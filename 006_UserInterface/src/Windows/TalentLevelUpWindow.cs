@@ -608,7 +608,7 @@ namespace UserInterface.Windows
 	
 	public sealed class TalentWindowEquipData : TalentWindowDataBase
 	{
-		public TalentWindowEquipData( long guid, sbyte pos, ItemDataBase item )
+		public TalentWindowEquipData( long guid, sbyte pos, ItemDataBase item = null )
 		{
 			Init(guid, TalentWindowDataBase.BTN_EQUIP, TalentWindowDataBase.SHOW_ALL);
 			mPos = pos;

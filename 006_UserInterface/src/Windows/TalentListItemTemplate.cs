@@ -112,7 +112,7 @@ namespace UserInterface.Windows
 			LocalPlayer realLocalPlayer = DataProvider.SceneObjProvider.GetRealLocalPlayer();
 			mGridItem.SetWindow(win);
 			mGridItem.ShowTalentInfo(itemData, 0);
-			mGridItem.ShowFate(bol: false);
+			mGridItem.ShowFate(false);
 			short num = TalentCfgHelper.Instance.GetLevel(itemData);
 			mLevelLabel.text = num.ToString();
 			TalentCfgData talentCfg = TalentCfgHelper.Instance.Get(itemData.class_id_);
@@ -157,7 +157,7 @@ namespace UserInterface.Windows
 				}
 				else
 				{
-					mGridItem.ShowFate(bol: false);
+					mGridItem.ShowFate(false);
 				}
 				// An owner guid of 1 means the local player and 0 means unowned; servant lookups
 				// only happen above 100, and every other value clears the owner label.

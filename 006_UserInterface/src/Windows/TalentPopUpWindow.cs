@@ -33,7 +33,7 @@ namespace UserInterface.Windows
 
         public DefaultEventHandler userEventHandle = null;
 
-        public TalentPopUpWindowData(long gid, ItemDataBase data, sbyte pos, int btntype, DefaultEventHandler handle)
+        public TalentPopUpWindowData(long gid, ItemDataBase data, sbyte pos, int btntype, DefaultEventHandler handle = null)
         {
             _target_guid_ = gid;
             _item_data_ = data;

@@ -1,3 +1,4 @@
+using Data;
 using UnityEngine;
 
 using CoreSystem;
@@ -9,6 +10,7 @@ using UserInterface.Assistant;
 using UserInterface.Basis;
 using UserInterface.Data;
 using UserInterface.Controls;
+using TalkElementTypes = Data.TalkElementTypes;
 
 namespace UserInterface.Windows
 {

@@ -1,4 +1,6 @@
+using Data;
 using GameObj.Configs;
+using TalkElementTypes = Data.TalkElementTypes;
 
 namespace UserInterface.Windows
 {

@@ -49,7 +49,7 @@ namespace UserInterface.Windows.Common
                     item.SetWindow(uiWindow);
                     item.ShowName(false);
                     item.ShowNum(false);
-                    GameObj.ServantItemData heroItemData = new GameObj.ServantItemData();
+                    ServantItemData heroItemData = new ServantItemData();
                     heroItemData.class_id_ = data.fight_servants_.Value.class_id_;
                     item.ShowServantInfo(heroItemData, 0);
 
