@@ -31,4 +31,8 @@ public enum ExtraAttr
     QUALITY_COLOR,			// 武将进阶
     TALENT_LEVEL,			// 绝技等级
     MIX_EXP,                // 合成经验
+    QUALITY = QUALITY_COLOR,
+    EAT_LEVEL = TALENT_LEVEL,
+    LEVEL = TALENT_LEVEL,
+    Old_Player_New_Item = MIX_EXP + 1, // 新物品标记
 }

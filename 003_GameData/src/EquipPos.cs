@@ -10,4 +10,5 @@ public enum EquipPos
     HELMET,
     WRIST,
     ACCESSORY,
+    CLOTHES = CLOTH,
 }

@@ -235,6 +235,8 @@ public enum SceneTypes
     ACTIVITY = SCENE_ACTIVITY,
     TOWER = SCENE_TRAIN,
     HEGEMONY = SCENE_HEGEMONY,
+    TOWN = SCENE_SAFE,
+    SCENE_T_INTRO = SCENE_MISSION,
 };
 
 //RankType
@@ -273,6 +275,8 @@ public enum PlayerGameStage
     GAME_ON_INTRO = -1,   //新手剧情阶段
     GAME_ON_GAMING = 0,  //游戏进行阶段
     PLAYER_DIE = 1,
+    PrologNone = GAME_ON_CREATED,
+    NEW_PLAYER_GUILDING = GAME_ON_INTRO,
 };
 
 public enum LogOutReasons

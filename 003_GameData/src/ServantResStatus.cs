@@ -21,6 +21,7 @@ public enum ServantStatus
     SERVANT_STATUS_ASSIST = SERVANT_ASSIST,
     SLEEP = SERVANT_ASSIST,
     Eliminator = SERVANT_DELETE,
+    SS_Fight = SERVANT_FIGHTTING,
 };
 
 //武将资源显示状态

@@ -205,6 +205,7 @@ public enum BlockType : int
     STUFF_BLOCK = 0,
     EQUIP_BLOCK = 1,
     TALENT_BLOCK = 2,
+    SMALL_BLOCK = STUFF_BLOCK,
 }
 /// <summary>
 /// Values are single bits and can be combined with bitwise OR. 0x1 is unused, so no member equals

@@ -11,6 +11,7 @@ using CoreSystem.Basis;
 public class AttributeMarkData : TBase
 {
   public double attr_value_ratio = 0;
+  public double attr_value_discount = 0;
 
   public AttributeMarkData() {
   }
@@ -27,6 +28,13 @@ public class AttributeMarkData : TBase
         case 1:
           if (field.Type == TType.Double) {
             attr_value_ratio = iprot.ReadDouble();
+          } else {
+            TProtocolUtil.Skip(iprot, field.Type);
+          }
+          break;
+        case 2:
+          if (field.Type == TType.Double) {
+            attr_value_discount = iprot.ReadDouble();
           } else {
             TProtocolUtil.Skip(iprot, field.Type);
           }
@@ -49,6 +57,12 @@ public class AttributeMarkData : TBase
     field.ID = 1;
     oprot.WriteFieldBegin(field);
     oprot.WriteDouble(attr_value_ratio);
+    oprot.WriteFieldEnd();
+    field.Name = "attr_value_discount";
+    field.Type = TType.Double;
+    field.ID = 2;
+    oprot.WriteFieldBegin(field);
+    oprot.WriteDouble(attr_value_discount);
     oprot.WriteFieldEnd();
     oprot.WriteFieldStop();
     oprot.WriteStructEnd();

@@ -1438,7 +1438,7 @@ namespace GameObj
         }
 
         //(阴影值由)添加属性变化
-        public virtual void AddAttrChange(sbyte attrType, int val_change, int rate_change)
+        public virtual void AddAttrChange(sbyte attrType, int val_change, int rate_change = 0)
         {
             dataComponent.AddChange(attrType, val_change, rate_change);
             bool positive = false;

@@ -53,6 +53,7 @@ namespace GameObj
         /// MAX counts the NPC types and is not itself a type.
         /// </summary>
         MAX = 2,
+        FUNCTIONAL_NPC = FUNCNPC,
     }
 
     public enum LimitTypes

@@ -1,3 +1,4 @@
+using GameStages = PlayerGameStage;
 namespace GameObj
 {
 	using System.Collections.Generic;
@@ -715,7 +716,7 @@ namespace GameObj
             nextSkillID = GetSkillByOpType((sbyte)playingOp);
             if (nextSkillID != 0)
             {
-                if ( owner.FullPlayerData.game_stage_ == GameStages.NEW_PLAYER_GUILDING
+                if ( owner.FullPlayerData.game_stage_ == (sbyte)GameStages.NEW_PLAYER_GUILDING
                     || LocalPlayerCfgHelper.Instance.localMode)
                 {
                     nextSkillLevel = 1;

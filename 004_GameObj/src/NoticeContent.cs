@@ -11,7 +11,7 @@ using CoreSystem.Basis;
 public class NoticeContent : TBase
 {
   public string title_icon_ = "";
-  public List<string> contents_ = new List<string>();
+  public List<Content> contents_ = new List<Content>();
   public NoticeJumpEvent jump_event_ = new NoticeJumpEvent();
 
   public NoticeContent() {
@@ -35,12 +35,13 @@ public class NoticeContent : TBase
           break;
         case 2:
           if (field.Type == TType.List) {
-            contents_ = new List<string>();
+            contents_ = new List<Content>();
             TList _list1 = iprot.ReadListBegin();
             for (int _i2 = 0; _i2 < _list1.Count; ++_i2)
             {
-              string _elem3;
-              _elem3 = iprot.ReadString();
+              Content _elem3;
+              _elem3 = new Content();
+              _elem3.Read(iprot);
               contents_.Add(_elem3);
             }
             iprot.ReadListEnd();
@@ -82,10 +83,10 @@ public class NoticeContent : TBase
       field.Type = TType.List;
       field.ID = 2;
       oprot.WriteFieldBegin(field);
-      oprot.WriteListBegin(new TList(TType.String, contents_.Count));
-      foreach (string _iter4 in contents_)
+      oprot.WriteListBegin(new TList(TType.Struct, contents_.Count));
+      foreach (Content _iter4 in contents_)
       {
-        oprot.WriteString(_iter4);
+        _iter4.Write(oprot);
       }
       oprot.WriteListEnd();
       oprot.WriteFieldEnd();

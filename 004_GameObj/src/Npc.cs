@@ -10,6 +10,8 @@ namespace GameObj
 	using GameObj.Components;
 	using GameObj.Assistant;
     using EngineCommon.Components;
+    using EliteType = EliteTypes;
+    using CreatureState = GameObj.GameStates.GameStateTypes;
 
     public class Npc : Creature
     {
@@ -147,7 +149,7 @@ namespace GameObj
             animation.animation.enabled = true;
             animation.ResetAnimation();
             animation.ForceApply();
-            EnterGameState((sbyte)CreatureState.IDLE);
+            EnterGameState((byte)CreatureState.IDLE);
 
         }
 

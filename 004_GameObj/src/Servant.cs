@@ -9,6 +9,8 @@ using GameObj.Assistant;
 using GameObj.Configs;
 using GameObj.Components;
 using Data;
+using EquipPosTypes = EquipPos;
+using ENTER_GAME_STATE = GameObj.GameStates.GameStateTypes;
 
 namespace GameObj
 {

@@ -11,6 +11,7 @@ using CoreSystem.Basis;
 public class TalentCfg : TBase
 {
   public Map<int, TalentCfgData> talent_ = new Map<int, TalentCfgData>(0);
+  public TalentLevelUpCfgData talent_level_up_cfg = new TalentLevelUpCfgData();
 
   public TalentCfg() {
   }
@@ -42,6 +43,14 @@ public class TalentCfg : TBase
             TProtocolUtil.Skip(iprot, field.Type);
           }
           break;
+        case 2:
+          if (field.Type == TType.Struct) {
+            talent_level_up_cfg = new TalentLevelUpCfgData();
+            talent_level_up_cfg.Read(iprot);
+          } else {
+            TProtocolUtil.Skip(iprot, field.Type);
+          }
+          break;
         default:
           TProtocolUtil.Skip(iprot, field.Type);
           break;
@@ -67,6 +76,14 @@ public class TalentCfg : TBase
         _iter5.Value.Write(oprot);
       }
       oprot.WriteMapEnd();
+      oprot.WriteFieldEnd();
+    }
+    if (talent_level_up_cfg != null) {
+      field.Name = "talent_level_up_cfg";
+      field.Type = TType.Struct;
+      field.ID = 2;
+      oprot.WriteFieldBegin(field);
+      talent_level_up_cfg.Write(oprot);
       oprot.WriteFieldEnd();
     }
     oprot.WriteFieldStop();

@@ -26,6 +26,7 @@ using GameCommon.Net;
 using GameCommon.Log;
 using GameCommon.Timer;
 using UnityEngine;
+using BagConsts = BlockType;
 
 namespace GameWorld
 {

@@ -8,6 +8,7 @@ using GameObj;
 using System.Collections.Generic;
 using UserInterface.Windows;
 using GameObj.Assistant;
+using ItemType = ItemTypes;
 
 [AddComponentMenu("SylaNo/UIElement/MysteryShopTemplate")]
 public class MysteryShopTemplate : UIDataSource {

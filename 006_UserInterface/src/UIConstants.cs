@@ -2,13 +2,13 @@
 // follow the code's hints (qualities 0 white .. 5 orange as ServantQualities, item kinds as
 // ItemTypes), else they run in order.
 
-public enum ACTIVITY_CLASS_ID { DEFEND_ACTIVITY }
-public enum ACTIVITY_EAT_TYPE { EAT_W_CAN, EAT_WAN_CAN }
-public enum ActivityTypes { GREEN_DRAGON, SIGN_IN }
+public enum ACTIVITY_CLASS_ID { DEFEND_ACTIVITY = ActivityType.DefendActivity }
+public enum ACTIVITY_EAT_TYPE { EAT_W_CAN = EatChickenType.LUNCH, EAT_WAN_CAN = EatChickenType.DINNER }
+public enum ActivityTypes { GREEN_DRAGON = ActivityType.ACTIVITY_TYPE_DRAGON_TOWER, SIGN_IN = ActivityType.SignActivity }
 public enum AttrType { External_Attr }
 public enum CampaignTypes { LOGIN, REMARK, MAYDAY, LUCKEAT, SIGN, KARVA }
 public enum DAILY_ITEM_STATUS { CAN_RECEIVE, COMPLETE }
-public enum DefendActivityStatus { OVER }
+public enum DefendActivityStatus { OVER = DragonTowerGameState.Over }
 public enum ECommodityType { ECT_MAXHP, ECT_ATTACK, ECT_DEFEND, ECT_CURHP }
 public enum EMAIL_ITEM_TYPE
 {
@@ -31,10 +31,10 @@ public enum EnumAdditionEffect
 public enum EnumHeroShopType { HST_STRENGTH }
 public enum EnumTrainType { TYPE_ATTACK, TYPE_DEFENSE, TYPE_HP }
 public enum EnumUpdateSourceFlag { SKILL_UPGRADE, TRAIN_UPGRADE }
-public enum EquipQualityType { WHITE, GREEN }
+public enum EquipQualityType { WHITE = EquipQulityColors.WHITE, GREEN = EquipQulityColors.GREEN }
 public enum FateType { FATE_TYPE_2_SERVANT, FATE_TYPE_2_EQUIP, FATE_TYPE_2_TALENT }
 public enum GuideEffect_Type { FingerEffect }
-public enum GuideTriggerType { GUIDE_LEVEL_UP }
+public enum GuideTriggerType { GUIDE_LEVEL_UP, TASK = 2 }
 public enum HeadTipsContentMask { NameMask = 1, NormalHPMask = 2, BossHPMask = 4 }
 public enum HegemonyProduceItem { CONSTRUCT_MATERIAL }
 public enum HeroAttributeType { DEFEND }
@@ -45,7 +45,7 @@ public enum ItemCellOptionType { OPTION_SHOW_EVERYTHING }
 public enum ItemCount { Mask }
 public enum ItemObjectType { Equip = 1 }
 public enum ItemQuality { STATE_INITIAL, STATE_MASTER, STATE_PERFECTION }
-public enum ItemQualityType { White, Green, Blue, Purple }
+public enum ItemQualityType { White = EquipQulityColors.WHITE, Green = EquipQulityColors.GREEN, Blue = EquipQulityColors.BLUE, Purple = EquipQulityColors.PURPLE }
 public enum ItemTypeFlag { ItemTypeNormal }
 public enum ItemUseContextTypes { PK_QUICK_BAR }
 public enum MapDataType { Quality, Star, StrenLevel }
@@ -99,7 +99,7 @@ public static class ErrorCode
 /// <summary>Item kinds, talent slots and scene kinds read under GameConstants.</summary>
 public static class GameConstants
 {
-    public enum ItemType { ITEM_TYPE_SIMPLE = 0, ITEM_TYPE_EQUIP = 1, ITEM_TYPE_TALENT = 2 }
+    public enum ItemType { ITEM_TYPE_SIMPLE = ItemTypes.ITEM_STUFF, ITEM_TYPE_EQUIP = ItemTypes.ITEM_EQUIP, ITEM_TYPE_TALENT = ItemTypes.ITEM_TALENT }
     public enum TalentPosFlag { TPF_Null }
     public enum SceneType { ST_Home = SceneTypes.SCENE_SAFE }
 }
@@ -132,7 +132,7 @@ namespace UserInterface.Data
 
 namespace GameObj
 {
-    public enum EItemType { Type_Equip = 1, Type_Talent = 2 }
+    public enum EItemType { Type_Equip = ItemTypes.ITEM_EQUIP, Type_Talent = ItemTypes.ITEM_TALENT }
 
     /// <summary>Where an item cell sits; UIGridItem.ShowItemInfo uses it to pick the empty cell's icon (9 as everywhere else).</summary>
     public enum ItemMountpoint { ITEM_SCROLLWINDOW_REWARD_MAIN_TASK = 9 }
@@ -151,26 +151,26 @@ public enum ShopTypes { ST_STAMINA, SHOP_TYPE_POINT, SHOP_TYPE_CURRENCY, SHOP_TY
 /// <summary>Bag blocks as LocalPlayer reads them: 1 holds the equipment, 2 the talents.</summary>
 public static class BagType
 {
-    public const sbyte ITEM = 0;
-    public const sbyte EQUIP_BAG = 1;
+    public const sbyte ITEM = (sbyte)BlockType.STUFF_BLOCK;
+    public const sbyte EQUIP_BAG = (sbyte)BlockType.EQUIP_BLOCK;
 }
-public static class ItemBlockType { public const sbyte Equipment = 1; }
-public static class PackageBlock { public const sbyte Talent = 2; }
+public static class ItemBlockType { public const sbyte Equipment = (sbyte)BlockType.EQUIP_BLOCK; }
+public static class PackageBlock { public const sbyte Talent = (sbyte)BlockType.TALENT_BLOCK; }
 
 /// <summary>Extra attribute indexes that CalcFunctionHelper.GetEquipExAttr(sbyte, item) reads.</summary>
-public static class EquipAttrType { public const sbyte QUALITY = 0; }
+public static class EquipAttrType { public const sbyte QUALITY = (sbyte)ExtraAttr.QUALITY_COLOR; }
 public static class EquipExAttrType
 {
-    public const sbyte Quality = 0;
-    public const sbyte Level = 1;
-    public const sbyte Lv = 1;
-    public const sbyte EquipAllExp = 3;
+    public const sbyte Quality = (sbyte)ExtraAttr.QUALITY_COLOR;
+    public const sbyte Level = (sbyte)ExtraAttr.EQUIP_STAR;
+    public const sbyte Lv = (sbyte)ExtraAttr.EQUIP_STRENGTHEN;
+    public const sbyte EquipAllExp = (sbyte)ExtraAttr.MIX_EXP;
 }
 public static class ExAttrType { public const sbyte EX_ATTR_EQUIP_SOUL_EQUIP_TYPE = 4; }
 
 /// <summary>Servant states compared with ServantItemData.status_.</summary>
 public static class CreatureStatus
 {
-    public const sbyte SERVANT_STATUS_READY = 0;
-    public const sbyte SERVANT_STATUS_BATTLE = 1;
+    public const sbyte SERVANT_STATUS_READY = (sbyte)ServantStatus.SERVANT_FREE;
+    public const sbyte SERVANT_STATUS_BATTLE = (sbyte)ServantStatus.SERVANT_FIGHTTING;
 }

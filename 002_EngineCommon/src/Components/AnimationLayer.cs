@@ -20,5 +20,6 @@ namespace EngineCommon.Components
         /// </summary>
         Blend = 2,
         SKILL = Skill,
+        PR_SKILL = Skill,
     }
 }

@@ -6,5 +6,9 @@ namespace Data {
 		/// </summary>
 		TS_NORMAL=0, //未完成
 		TS_COMPLETED=1, //已经完成(可以提交)
+		TST_INCOMPLETE = TS_NORMAL,
+		TST_COMPLETE = TS_COMPLETED,
+		COMPLETED = TS_COMPLETED,
+		Complete = TS_COMPLETED,
 	}
 }

@@ -10,5 +10,6 @@ namespace Data {
 		Emperor=3, //命主任务
 		HuangBang = Emperor,
 		TASK_TYPE_MAIN = Main,
+		TASK_STORYMODE = Main,
 }
 }

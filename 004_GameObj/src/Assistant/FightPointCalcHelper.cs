@@ -689,7 +689,7 @@ namespace GameObj.Assistant
             {
                 ServantItemData servantItem = servantItems[i];
                 // Only servants in assist status contribute; null entries are tolerated.
-                if (servantItem == null || servantItem.status_ != ServantStatus.SERVANT_STATUS_ASSIST) //不是 处于助阵状态的 跳过
+                if (servantItem == null || servantItem.status_ != (sbyte)ServantStatus.SERVANT_STATUS_ASSIST) //不是 处于助阵状态的 跳过
                 {
                     continue;
                 }
@@ -796,7 +796,7 @@ namespace GameObj.Assistant
 
             // Only fielded servants draw on the assist totals, and they need a non-null
             // calcTotalAssistData.
-            if (item.status_ == ServantStatus.SERVANT_STATUS_RUNE) // 上阵副将 需要加成助阵相关
+            if (item.status_ == (sbyte)ServantStatus.SERVANT_STATUS_RUNE) // 上阵副将 需要加成助阵相关
             {
                 double assist_attr_rate = servantMiscData.assist_attr_rate_;
                 // The share is cast to short, so assist contributions above 32767 wrap.

@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using GameData.DataDefs;
 using GameObj.Configs;
+using ItemType = ItemTypes;
+using ItemExtraAttrType = ExtraAttr;
 
 namespace GameObj.Assistant
 {

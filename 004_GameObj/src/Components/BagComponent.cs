@@ -6,6 +6,8 @@ using GameObj.Assistant;
 using GameObj.Configs;
 using System;
 using System.Collections.Generic;
+using RideKnapackFlag = ExtraAttr;
+using UseableType = ItemTypes;
 
 namespace GameObj.Components
 {
@@ -316,7 +318,7 @@ namespace GameObj.Components
             //装备统计 tipsFlag
             if (IsAdd)
             {
-                short flagChange = CalcFunctionHelper.Instance.GetEquipExAttr((byte)RideKnapackFlag.Old_Player_New_Item, item);
+                short flagChange = CalcFunctionHelper.Instance.GetEquipExAttr((sbyte)RideKnapackFlag.Old_Player_New_Item, item);
                 ItemCfgDataHelper itemCfgData = ItemCfgHelper.Instance.Get(item.class_id_);
 
                 // Only a newly added equip item with a flag value above 1 sets the backpack flag

@@ -42,7 +42,7 @@ namespace GameObj.Components
                 return false;
             }
             // An anger skill needs a full anger gauge, so a partly filled gauge refuses the cast.
-            if (cfgData.data.type_ == SkillTypes.ANGER && creature.GetTotalAngerVal() < GlobalConstCfgHelper.Instance.anger_val_max_)
+            if (cfgData.data.type_ == (sbyte)SkillTypes.ANGER && creature.GetTotalAngerVal() < GlobalConstCfgHelper.Instance.anger_val_max_)
             {
                 DebugHelper.Log("无双技能施展失败，怒气未积满.");
                 return false;
@@ -53,7 +53,7 @@ namespace GameObj.Components
         protected override void DoExpend(Creature creature, SkillCfgDataHelper cfgData)
         {
             base.DoExpend(creature, cfgData);
-            if (cfgData.data.type_ == SkillTypes.ANGER)
+            if (cfgData.data.type_ == (sbyte)SkillTypes.ANGER)
             {
                 // After the cast the gauge is scaled to left_percent_after_angry_; for example,
                 // 100 × 0.3 gives 30, cast to int.

@@ -14,6 +14,11 @@ namespace GameObj.Components
 
         CAN_RECEIVE,
         OBTAIND,
-        CAN_DELIVER
+        CAN_DELIVER,
+        Accepted = CAN_RECEIVE,
+        Submit = CAN_DELIVER,
+        Can_Accept = CAN_RECEIVE,
+        Can_Complete = OBTAIND,
+        Can_Submit = CAN_DELIVER,
     }
 }

@@ -2,6 +2,7 @@ using System;
 using GameObj.Configs;
 using CoreSystem.Assistant;
 using CoreSystem.Basis;
+using TalentOp = ExtraAttr;
 
 namespace GameObj.Components
 {

@@ -7,6 +7,7 @@ using GameObj;
 using GameObj.Configs;
 using CoreSystem.Basis;
 using Data;
+using TaskStateTypeDef = Data.TaskStates;
 
 namespace GameObj.Components
 {

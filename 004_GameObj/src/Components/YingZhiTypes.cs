@@ -13,6 +13,11 @@ namespace GameObj.Components
         public const byte JIFEI = 3;
 
         public const byte MAX = 4;
+        public const byte LVL_YING = HURT;
+        public const byte LVL_DAO = DAODI;
+        public const byte JINZHI_YIDONG = DAODI;
+        public const byte JINZHI_DONGZUO = FUKONG;
+        public const byte JINZHI_DAZUO = JIFEI;
     }
 
     /// <summary>

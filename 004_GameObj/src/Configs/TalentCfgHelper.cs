@@ -1,4 +1,5 @@
 using CoreSystem.Assistant;
+using ExtraAttrType = ExtraAttr;
 
 // **注意* 不要修改此类内容 会被工具冲掉
 

@@ -79,7 +79,7 @@ public class TalkElemList : GameCommon.Serializable
                 elem = new TalkElementBtn(new TalkElementBtnData());
                 break;
             case TalkElementTypes.TET_MARK_TASK:
-                elem = new TalkElementMarkTask(new TalkElementMarkTaskData());
+                elem = new TalkElementTask(new TalkElementTaskData());
                 break;
             case TalkElementTypes.TET_TASK_ITEM:
                 elem = new TalkElementTaskItem(new TalkElementTaskItemData());

@@ -6,6 +6,7 @@ using Thrift.Transport;
 using CoreSystem.Basis;
 using CoreSystem.Assistant;
 using Data;
+using TaskStateTypes = Data.TaskStates;
 
 namespace GameObj.Configs
 {

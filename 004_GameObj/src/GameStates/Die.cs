@@ -6,6 +6,7 @@ using GameObj;
 using GameObj.Components;
 using GameObj.Configs;
 using GameObj.Interfaces;
+using YingZhiLevel = GameObj.Components.YingZhiTypes;
 
 namespace GameObj.GameStates
 {

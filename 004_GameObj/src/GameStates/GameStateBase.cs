@@ -15,6 +15,7 @@ namespace GameObj.GameStates
         public const byte DIE       = 3;
 
         public const byte MAX       = 4;
+        public const byte JUST_IN   = IDLE;
     }
 
     public class GameStateBase : StateBase

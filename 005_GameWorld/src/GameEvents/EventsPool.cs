@@ -15,6 +15,8 @@ using UserInterface.Windows;
 using UserInterface.Events;
 using UserInterface.Controls;
 using UserInterface.Data;
+using YINGZHILEVEL = GameObj.Components.YingZhiTypes;
+using TaskType = Data.TaskTypes;
 
 namespace GameWorld.GameEvents
 {

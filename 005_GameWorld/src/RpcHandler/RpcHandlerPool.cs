@@ -4,6 +4,8 @@ using CoreSystem.Assistant;
 using CoreSystem.Basis;
 using GameData;
 using TaskTypes = Data.TaskTypes;
+using NoteErrorNO = ErrorNoDefs;
+using GuidEventTypes = GuideTriggerType;
 using GameObj;
 using GameObj.Assistant;
 using GameObj.Configs;

@@ -15,6 +15,7 @@ using UserInterface.Basis;
 using UserInterface.Common;
 using UserInterface.Windows;
 using UserInterface;
+using GameSceneType = SceneTypes;
 
 namespace GameWorld.Scene
 {

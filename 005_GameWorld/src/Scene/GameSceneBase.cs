@@ -18,6 +18,7 @@ using UserInterface.Data;
 using UserInterface.Windows;
 using UserInterface.Common;
 using UserInterface.Basis;
+using NpcSubTypes = GameObj.NpcTypes;
 
 namespace GameWorld.Scene
 {

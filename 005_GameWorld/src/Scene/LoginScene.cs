@@ -18,6 +18,8 @@ using GameObj.Interfaces;
 using GameObj.Configs;
 using GameData;
 using GameCommon;
+using GameStage = PlayerGameStage;
+using PlayReason = EngineCommon.Components.AnimationLayer;
 
 namespace GameWorld.Scene
 {
@@ -846,7 +848,7 @@ namespace GameWorld.Scene
             var firstServant = servantBagData.items_[0];
             firstServant.level_ = 1;
             firstServant.fabric_ = 1000;
-            firstServant.status_ = (short)(GameData.ServantStatus.SS_Fight);
+            firstServant.status_ = (sbyte)(ServantStatus.SS_Fight);
             // Attack and defence are computed after level and fabric are set, since the
             // calculation reads the companion.
             firstServant.atk_ = (short)CalcFunctionHelper.Instance.CalcAtkAttr(firstServant, 0, 0);
@@ -882,7 +884,7 @@ namespace GameWorld.Scene
             }
 
             World.Instance.CreateLocalPlayer(playerInfo);
-            World.Instance.ChangeScene((int)sceneId, (sbyte)GameData.SceneType.SCENE_T_INTRO);
+            World.Instance.ChangeScene((int)sceneId, (sbyte)SceneTypes.SCENE_T_INTRO);
 
             return true;
         }

@@ -1,3 +1,4 @@
+using TaskStates = Data.TaskStates;
 namespace GameWorld.Scene
 {
     using CoreSystem.Assistant;
@@ -6,6 +7,9 @@ namespace GameWorld.Scene
     using EngineCommon.Components;
     using GameData;
     using TaskTypes = Data.TaskTypes;
+    using TaskConditionType = Data.TaskConditionTypes;
+    using TaskEventType = GameObj.Components.ObtainTaskTypeEnum;
+    using NpcTaskStates = GameObj.Components.ObtainTaskTypeEnum;
     using GameObj;
     using GameObj.Configs;
     using GameObj.Interfaces;

@@ -11,6 +11,7 @@ using GameObj;
 using GameObj.Configs;
 using GameObj.Assistant;
 using GameCommon.Serialize;
+using ItemType = ItemTypes;
 
 
 namespace UserInterface.Windows.Common
