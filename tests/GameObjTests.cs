@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using CoreSystem.App;
 using CoreSystem.Asset;
 using GameObj.Configs;
+using Thrift.Transport;
 using UnityEngine;
 using Xunit;
 
@@ -63,6 +64,26 @@ namespace Tests
                     typeof(AppStarter).GetField("ms_Instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
                 }
             }
+        }
+
+        [Fact]
+        public void TalkElementsRoundTripThroughTheirTypeByte()
+        {
+            // A talk box keeps its elements as one blob: a count, then a type byte and a body each.
+            TalkElemList written = new TalkElemList();
+            TalkElementTask task = new TalkElementTask(new TalkElementTaskData());
+            task.taskID = 7;
+            task.text = "Find the smith";
+            written.lst.Add(task);
+            TBinaryData blob = new TBinaryData();
+            blob.Clone(written.WriteElements());
+
+            TalkElemList read = new TalkElemList();
+            read.ReadElements(blob);
+
+            TalkElementTask readTask = Assert.IsType<TalkElementTask>(Assert.Single(read.lst));
+            Assert.Equal(7, readTask.taskID);
+            Assert.Equal("Find the smith", readTask.text);
         }
     }
 }

@@ -171,6 +171,27 @@ namespace UserInterface.Basis
         }
 
         /// <summary>
+        /// Hands the window of this type to the handler, loading it first if needed, without
+        /// showing it.
+        /// </summary>
+        public static void Window<T>(WindowAsynHandler handler) where T : UIWindow
+        {
+            T window = Window<T>();
+            if (window != null)
+            {
+                handler(window, null);
+                return;
+            }
+            Load(typeof(T)).loadedHandlers.Add(loaded =>
+            {
+                if (loaded != null)
+                {
+                    handler(loaded, null);
+                }
+            });
+        }
+
+        /// <summary>
         /// Refreshes the shown window with new data; for a window still loading, the data
         /// replaces what it will show with.
         /// </summary>
