@@ -20,18 +20,7 @@ namespace Tests
         [Fact]
         public void BinCfgManagerLoadsTableIntoItsHelper()
         {
-            // The starter as the starting scene holds it (the same one CoreSystemTests starts).
-            GameObject go = null;
-            if (!AppStarter.IsStart())
-            {
-                go = new GameObject("AppStarter");
-                go.SetActive(false);
-                AppStarter starter = go.AddComponent<AppStarter>();
-                starter.appClass = "Tests.NoSuchEntryClass";
-                starter.platformSettings.Add(new AppStarter.PlatformSetting { platform = Application.platform, assetLoader = AssetLoaderType.Resource });
-                go.SetActive(true);
-                PlayerLoop.RunFrame();
-            }
+            using StartedApp app = new StartedApp();
             Assert.IsType<AssetDefaultLoader>(AssetManager.loader);
             try
             {
@@ -55,14 +44,6 @@ namespace Tests
             finally
             {
                 BinCfgManager.OnAllCfgsLoadCompleted = null;
-                if (go != null)
-                {
-                    // Leaves the process unstarted again for CoreSystemTests, which starts its own.
-                    Object.Destroy(go);
-                    PlayerLoop.RunFrame();
-                    AssetManager.Shutdown();
-                    typeof(AppStarter).GetField("ms_Instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
-                }
             }
         }
 

@@ -20,17 +20,7 @@ namespace Tests
         [Fact]
         public void ShowLoginWindowFromPrefabAndClickLogin()
         {
-            GameObject starterGO = null;
-            if (!AppStarter.IsStart())
-            {
-                starterGO = new GameObject("AppStarter");
-                starterGO.SetActive(false);
-                AppStarter starter = starterGO.AddComponent<AppStarter>();
-                starter.appClass = "Tests.NoSuchEntryClass";
-                starter.platformSettings.Add(new AppStarter.PlatformSetting { platform = Application.platform, assetLoader = AssetLoaderType.Resource });
-                starterGO.SetActive(true);
-                PlayerLoop.RunFrame();
-            }
+            using StartedApp app = new StartedApp();
             string[] prefKeys = { "UI_WINDOW_SERVER_LOGIN_FIRST", "UI_WINDOW_SERVER_LOGIN_SECOND", "UI_WINDOW_SERVER_LOGIN_LAST" };
             int?[] prefValues = System.Array.ConvertAll(prefKeys, k => PlayerPrefs.HasKey(k) ? PlayerPrefs.GetInt(k) : (int?)null);
             GameObject category = new GameObject("UserInterface");
@@ -92,14 +82,6 @@ namespace Tests
                 }
                 PlayerPrefs.Save();
                 PlayerLoop.RunFrame();
-                if (starterGO != null)
-                {
-                    // Leaves the process unstarted again for CoreSystemTests, which starts its own.
-                    Object.Destroy(starterGO);
-                    PlayerLoop.RunFrame();
-                    AssetManager.Shutdown();
-                    typeof(AppStarter).GetField("ms_Instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
-                }
             }
         }
     }

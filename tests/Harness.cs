@@ -1,0 +1,103 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Threading.Tasks;
+using CoreSystem.App;
+using CoreSystem.Asset;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The AppStarter as the starting scene holds it (Resource loader), for tests that run the
+    /// engine in this process. It starts one only if none runs, and on Dispose leaves the process
+    /// unstarted again, so CoreSystemTests can start its own in any order.
+    /// </summary>
+    public sealed class StartedApp : IDisposable
+    {
+        private readonly GameObject m_Starter;
+
+        public StartedApp()
+        {
+            if (AppStarter.IsStart())
+                return;
+            m_Starter = new GameObject("AppStarter");
+            m_Starter.SetActive(false);
+            AppStarter starter = m_Starter.AddComponent<AppStarter>();
+            starter.appClass = "Tests.NoSuchEntryClass";
+            starter.platformSettings.Add(new AppStarter.PlatformSetting { platform = Application.platform, assetLoader = AssetLoaderType.Resource });
+            m_Starter.SetActive(true);
+            PlayerLoop.RunFrame();
+        }
+
+        public void Dispose()
+        {
+            if (m_Starter == null)
+                return;
+            UnityEngine.Object.Destroy(m_Starter);
+            PlayerLoop.RunFrame();
+            AssetManager.Shutdown();
+            typeof(AppStarter).GetField("ms_Instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        }
+    }
+
+    /// <summary>
+    /// The two programs a player runs, as child processes (the engine's state is static): the
+    /// server stand-in on the port AppSetting names, and the game fed input lines on its stdin.
+    /// </summary>
+    public static class Programs
+    {
+        public const string ServerPort = "7100";
+        private static readonly TimeSpan ms_Timeout = TimeSpan.FromSeconds(120);
+
+        /// <summary>
+        /// Starts the server and returns once it listens.
+        /// </summary>
+        public static async Task<Process> StartServer()
+        {
+            Process server = Run("GameServer.dll " + ServerPort);
+            string line;
+            do
+                line = await server.StandardOutput.ReadLineAsync().WaitAsync(ms_Timeout);
+            while (line != null && !line.StartsWith("GameServer listening"));
+            Assert.NotNull(line);
+            return server;
+        }
+
+        /// <summary>
+        /// Runs the game with these input lines and returns all it printed.
+        /// </summary>
+        public static async Task<string> RunGame(string input)
+        {
+            Process game = Run("start.dll");
+            try
+            {
+                game.StandardInput.Write(input);
+                game.StandardInput.Close();
+                return await game.StandardOutput.ReadToEndAsync().WaitAsync(ms_Timeout);
+            }
+            finally
+            {
+                Stop(game);
+            }
+        }
+
+        public static void Stop(Process process)
+        {
+            if (process != null && !process.HasExited)
+                process.Kill(true);
+        }
+
+        private static Process Run(string arguments)
+        {
+            ProcessStartInfo info = new ProcessStartInfo("dotnet", arguments);
+            info.WorkingDirectory = AppContext.BaseDirectory;
+            info.UseShellExecute = false;
+            info.RedirectStandardInput = true;
+            info.RedirectStandardOutput = true;
+            return Process.Start(info);
+        }
+    }
+}
