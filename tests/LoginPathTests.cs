@@ -1,0 +1,54 @@
+using System;
+using System.Diagnostics;
+using System.Threading.Tasks;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The log-in path as a player takes it, against the server stand-in: choose the server, log in
+    /// a new account, create a role (first with an empty name, which the game refuses), choose the
+    /// first companion and enter the city, reading the screen after each step.
+    /// </summary>
+    [Collection("GameServer")]
+    public class LoginPathTests
+    {
+        private const string Login = "UserInterface/UIRoot(Clone)/Window/LoginWindow(Clone)/DebugRoot/";
+        private const string Create = "UserInterface/UIRoot(Clone)/Window/CreateWindow(Clone)/";
+        private const string Select = "UserInterface/UIRoot(Clone)/Window/SelectWindow(Clone)/";
+
+        [Fact]
+        public async Task NewAccountCreatesRoleAndEntersCity()
+        {
+            Process server = await Programs.StartServer();
+            try
+            {
+                string output = await Programs.RunGame(
+                    "wait 300\nclick " + Login + "ServerSelect\nwait 30\nscreen\n" +
+                    "click UserInterface/UIRoot(Clone)/Popup/ServerSelectWindow(Clone)/Servers/Server0\n" +
+                    "type " + Login + "Account tester\ntype " + Login + "PassWord secret\nclick " + Login + "Login\nwait 90\nscreen\n" +
+                    "click " + Create + "Create\nwait 15\nscreen\n" +
+                    "click UserInterface/UIRoot(Clone)/MsgBox/MsgBoxWindow(Clone)/HOkCanel/Ok\n" +
+                    "type " + Create + "RoleName Tester\nclick " + Create + "Create\nwait 90\nscreen\n" +
+                    "click " + Select + "Servant1\nclick " + Select + "Create\nwait 300\nscreen\nquit\n");
+                string[] screens = output.Split("\nAppStarter [");
+                Assert.Equal(6, screens.Length);
+
+                Assert.Contains("Server0 [ServerSelcetDataProvider, ServerItemData, UIEventDispatcher]\n            Name [UILabel \"\"127.0.0.1:" + Programs.ServerPort, screens[1]);
+                Assert.Contains("CreateWindow(Clone) [CreateWindow]", screens[2]);
+                Assert.DoesNotContain("LoginWindow(Clone)", screens[2]);
+                Assert.Contains("Message [UILabel \"\"MsgBox_Message_Name_Empty\"\"", screens[3]);
+                Assert.Contains("CreateWindow(Clone) [CreateWindow]", screens[3]);
+                Assert.Contains("SelectWindow(Clone) [SelectWindow]", screens[4]);
+                Assert.DoesNotContain("MsgBoxWindow(Clone)", screens[4]);
+                Assert.Contains("RoleInfoWindow(Clone) [RoleInfoWindow]", screens[5]);
+                Assert.Contains("Level [UILabel \"\"1\"\"]", screens[5]);
+                Assert.DoesNotContain("SelectWindow(Clone)", screens[5]);
+            }
+            finally
+            {
+                Programs.Stop(server);
+            }
+        }
+    }
+}
