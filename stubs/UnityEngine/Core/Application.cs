@@ -150,13 +150,17 @@ namespace UnityEngine
 
         /// <summary>
         /// Scenes are not shipped: loading one clears the scene (objects kept by DontDestroyOnLoad
-        /// stay) and leaves it empty under the new name.
+        /// stay) and leaves it as Unity's new empty scene, holding only a camera tagged
+        /// MainCamera, under the new name.
         /// </summary>
         public static void LoadLevel(string name)
         {
             PlayerLoop.UnloadScene();
             ms_LoadedLevelName = name ?? string.Empty;
             ms_LoadedLevel = 0;
+            GameObject camera = new GameObject("Main Camera");
+            camera.tag = "MainCamera";
+            camera.AddComponent<Camera>();
             Time.LevelLoaded();
             foreach (GameObject go in PlayerLoop.GetRootObjects())
                 go.BroadcastMessage("OnLevelWasLoaded", ms_LoadedLevel, SendMessageOptions.DontRequireReceiver);
