@@ -298,7 +298,8 @@ public enum DBConnectResults : int
 	RET_FAILED = 1,
 }
 /// <summary>
-/// Numbering is in one run from 0 to 37, with OTHER_OP as the last member.
+/// Numbering is in one run from 0 to 45: OTHER_OP = 37, then the reasons only the client names;
+/// the members after those are other names of earlier ones.
 /// </summary>
 public enum DataChangeReasons : int 
 {

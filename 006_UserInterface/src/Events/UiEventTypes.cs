@@ -2,7 +2,8 @@ namespace UserInterface.Events
 {
 	/// <summary>
 	/// Values are set by hand and are not in source order, so a new member must take an unused
-	/// number; the highest in use is 98 and no two members may share a value.
+	/// number; the highest in use is 104 and no two members may share a value, but for the last
+	/// two, which are other names of earlier members.
 	/// </summary>
 	public enum UiEventTypes
 	{
@@ -163,7 +164,7 @@ namespace UserInterface.Events
 		SEND_CDKEY_EXCHANGE = 97,
 		
 		/// <summary>
-		/// Added after 97 with no gap, so the next free value is 99.
+		/// Added after 97 with no gap; 99 to 104 follow it.
 		/// </summary>
 		MYSTERY_EAT_SOUL = 98,
 		ET_HEGEMONY_PRE = 99,
