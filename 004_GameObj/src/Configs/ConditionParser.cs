@@ -5,8 +5,8 @@ namespace GameObj.Configs
 {
     /// <summary>
     /// Turns a config condition string (see ExprInfoReader) into an ExprBase chain: calls from the
-    /// pool given to Init, constants, comparisons and bracketed groups, joined by and/or. A chain
-    /// joins to the right: "a and b or c" is "a and (b or c)".
+    /// pool given to Init, constants and bracketed groups, joined by and/or. A chain joins
+    /// to the right: "a and b or c" is "a and (b or c)".
     /// </summary>
     public class ConditionParser
     {
@@ -70,10 +70,6 @@ namespace GameObj.Configs
                 return new SubExpr(Build(((SubExprInfo)info).subExprInfo));
             }
             FuncExprInfo func = (FuncExprInfo)info;
-            if (CompareExpr.IsOperator(func.funcName))
-            {
-                return new CompareExpr(func.funcName, BuildOne((ExprInfo)func.parameters[0]), BuildOne((ExprInfo)func.parameters[1]));
-            }
             ExprCall call = pool.Get(func.funcName);
             if (call == null)
             {
@@ -165,45 +161,6 @@ namespace GameObj.Configs
         protected override double CalcResult(EventParams runParams)
         {
             return sub == null ? 0 : sub.Execute(runParams);
-        }
-    }
-
-    /// <summary>
-    /// Compares two sides; 1 when the comparison holds, else 0.
-    /// </summary>
-    public class CompareExpr : ExprBase
-    {
-        string op;
-        ExprBase left;
-        ExprBase right;
-
-        public CompareExpr(string op, ExprBase left, ExprBase right)
-        {
-            this.op = op;
-            this.left = left;
-            this.right = right;
-        }
-
-        public static bool IsOperator(string name)
-        {
-            return name == "<" || name == "<=" || name == ">" || name == ">=" || name == "==" || name == "!=";
-        }
-
-        protected override double CalcResult(EventParams runParams)
-        {
-            double a = left.Execute(runParams);
-            double b = right.Execute(runParams);
-            bool result;
-            switch (op)
-            {
-                case "<": result = a < b; break;
-                case "<=": result = a <= b; break;
-                case ">": result = a > b; break;
-                case ">=": result = a >= b; break;
-                case "==": result = a == b; break;
-                default: result = a != b; break;
-            }
-            return result ? 1 : 0;
         }
     }
 }

@@ -8,12 +8,10 @@ namespace GameObj.Configs
     /// <summary>
     /// Reads a config call string into an ExprInfo chain, the form the event, condition and AI
     /// event parsers build their calls from:
-    ///   chain   := item (connector item)*        connector: and, or, &amp;&amp;, ||, ';' (as and)
-    ///   item    := operand [cmp operand]          cmp: &lt; &lt;= &gt; &gt;= == !=
+    ///   chain   := operand (connector operand)*   connector: and, or, ';' (as and)
     ///   operand := '(' chain ')' | Name ['(' [arg (',' arg)*] ')'] | constant
     ///   arg     := number | "text" | 'text' | true | false | word (kept as text)
-    /// Integers are boxed as int (long when larger), other numbers as double. A comparison becomes
-    /// a FuncExprInfo named by its operator with the two sides as its parameters.
+    /// Integers are boxed as int (long when larger), other numbers as double.
     /// </summary>
     public static class ExprInfoReader
     {
@@ -35,7 +33,7 @@ namespace GameObj.Configs
 
         static ExprInfo ReadChain(string text, ref int pos)
         {
-            ExprInfo head = ReadItem(text, ref pos);
+            ExprInfo head = ReadOperand(text, ref pos);
             ExprInfo tail = head;
             while (true)
             {
@@ -54,7 +52,7 @@ namespace GameObj.Configs
                     return head;
                 }
                 tail.connector = connector;
-                tail.next = ReadItem(text, ref pos);
+                tail.next = ReadOperand(text, ref pos);
                 tail = tail.next;
             }
         }
@@ -70,41 +68,11 @@ namespace GameObj.Configs
                 pos++;
                 return ExprInfoConnectType.AND;
             }
-            if (pos + 1 < text.Length && (text.Substring(pos, 2) == "&&" || text.Substring(pos, 2) == "||"))
-            {
-                pos += 2;
-                return text[pos - 1] == '&' ? ExprInfoConnectType.AND : ExprInfoConnectType.OR;
-            }
             if (!IsNameChar(text[pos]))
             {
                 return ExprInfoConnectType.NONE;
             }
             return ExprInfoConnectors.Get(ReadName(text, ref pos));
-        }
-
-        static ExprInfo ReadItem(string text, ref int pos)
-        {
-            ExprInfo left = ReadOperand(text, ref pos);
-            SkipSpace(text, ref pos);
-            string op = null;
-            foreach (string candidate in new string[] { "<=", ">=", "==", "!=", "<", ">" })
-            {
-                if (string.CompareOrdinal(text, pos, candidate, 0, candidate.Length) == 0)
-                {
-                    op = candidate;
-                    break;
-                }
-            }
-            if (op == null)
-            {
-                return left;
-            }
-            pos += op.Length;
-            SkipSpace(text, ref pos);
-            FuncExprInfo compare = new FuncExprInfo();
-            compare.funcName = op;
-            compare.parameters = new object[] { left, ReadOperand(text, ref pos) };
-            return compare;
         }
 
         static ExprInfo ReadOperand(string text, ref int pos)
@@ -188,7 +156,6 @@ namespace GameObj.Configs
             }
             int start = pos;
             while (pos < text.Length && text[pos] != ',' && text[pos] != ')' && text[pos] != ';'
-                && text[pos] != '<' && text[pos] != '>' && text[pos] != '=' && text[pos] != '!'
                 && !char.IsWhiteSpace(text[pos]))
             {
                 pos++;

@@ -1,4 +1,4 @@
-// Stand-in for NGUI's UIInput: keeps its value (shown on its label, or the default text when empty), takes typed text, fires onChange and, on Return, onSubmit.
+// Stand-in for NGUI's UIInput: keeps its value (shown on its label, or the default text when empty), takes typed text and fires onChange.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -16,7 +16,6 @@ public class UIInput : MonoBehaviour
     public UILabel label;
     public InputType inputType = InputType.Standard;
     public int characterLimit = 0;
-    public List<EventDelegate> onSubmit = new List<EventDelegate>();
     public List<EventDelegate> onChange = new List<EventDelegate>();
 
     [SerializeField] protected string mValue = "";
@@ -85,17 +84,6 @@ public class UIInput : MonoBehaviour
     {
         isSelected = true;
         value = text;
-    }
-
-    void Update()
-    {
-        if (isSelected && (Input.GetKeyDown(KeyCode.Return) || Input.GetKeyDown(KeyCode.KeypadEnter)))
-            Submit();
-    }
-
-    public void Submit()
-    {
-        EventDelegate.Execute(onSubmit);
     }
 
     // The label shows the value (stars for a password), or the default text when the value is empty.

@@ -24,10 +24,6 @@ public class UISprite : UIWidget
 /// </summary>
 public class UISpriteAnimation : MonoBehaviour
 {
-    [SerializeField] protected int mFPS = 30;
-    [SerializeField] protected string mPrefix = "";
-    [SerializeField] protected bool mLoop = true;
-
     protected int mIndex = 0;
     protected bool mActive = true;
 

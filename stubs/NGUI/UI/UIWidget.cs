@@ -83,21 +83,6 @@ public class UIWidget : UIRect
         }
     }
 
-    public Pivot pivot
-    {
-        get { return mPivot; }
-        set
-        {
-            if (mPivot == value)
-                return;
-            // Changing the pivot keeps the widget where it is on screen: the object moves by the pivot shift.
-            Vector3 before = worldCorners[0];
-            mPivot = value;
-            Vector3 after = worldCorners[0];
-            transform.position += before - after;
-        }
-    }
-
     /// <summary>
     /// Sets the pivot without moving the object (the rectangle moves around it).
     /// </summary>

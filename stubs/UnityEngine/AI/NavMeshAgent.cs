@@ -41,7 +41,6 @@ namespace UnityEngine
         public bool updateRotation { get; set; } = true;
         public int walkableMask { get; set; } = -1;
 
-        public Vector3 destination { get { return m_Destination; } set { SetDestination(value); } }
         public bool hasPath { get { return m_HasPath && !m_PathPending; } }
         public bool pathPending { get { return m_PathPending; } }
         public NavMeshPath path { get { return m_Path; } }
@@ -73,11 +72,6 @@ namespace UnityEngine
         {
             m_Stopped = true;
             velocity = Vector3.zero;
-        }
-
-        public void Resume()
-        {
-            m_Stopped = false;
         }
 
         public void ResetPath()

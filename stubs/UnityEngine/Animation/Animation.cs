@@ -52,8 +52,6 @@ namespace UnityEngine
         public string functionName { get; set; }
         public float time { get; set; }
         public int intParameter { get; set; }
-        public float floatParameter { get; set; }
-        public string stringParameter { get; set; }
         public AnimationState animationState { get; set; }
     }
 

@@ -48,13 +48,6 @@ namespace UnityEngine
         Desktop = 3
     }
 
-    public enum NetworkReachability
-    {
-        NotReachable = 0,
-        ReachableViaCarrierDataNetwork = 1,
-        ReachableViaLocalAreaNetwork = 2
-    }
-
     public sealed partial class SleepTimeout
     {
         public const int NeverSleep = -1;
@@ -109,15 +102,10 @@ namespace UnityEngine
         public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
         public static bool isPlaying { get { return true; } }
         public static bool isEditor { get { return false; } }
-        public static bool isMobilePlatform { get { return false; } }
         public static bool isLoadingLevel { get; internal set; }
-        public static bool runInBackground { get; set; }
         public static int targetFrameRate { get; set; } = -1;
         public static ThreadPriority backgroundLoadingPriority { get; set; } = ThreadPriority.BelowNormal;
         public static string version { get { return "1.0"; } }
-        public static string unityVersion { get { return "stand-in"; } }
-        public static SystemLanguage systemLanguage { get { return SystemLanguage.ChineseSimplified; } }
-        public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
 
         public static string dataPath { get { return Path.Combine(projectRoot, "Assets").Replace('\\', '/'); } }
         public static string streamingAssetsPath { get { return dataPath + "/StreamingAssets"; } }
@@ -135,18 +123,7 @@ namespace UnityEngine
             }
         }
 
-        public static string temporaryCachePath
-        {
-            get
-            {
-                string path = Path.Combine(projectRoot, "Temp", "cache").Replace('\\', '/');
-                Directory.CreateDirectory(path);
-                return path;
-            }
-        }
-
         public static string loadedLevelName { get { return ms_LoadedLevelName; } }
-        public static int loadedLevel { get { return ms_LoadedLevel; } }
 
         /// <summary>
         /// Scenes are not shipped: loading one clears the scene (objects kept by DontDestroyOnLoad
@@ -188,23 +165,11 @@ namespace UnityEngine
             return op;
         }
 
-        public static AsyncOperation LoadLevelAdditiveAsync(string name)
-        {
-            AsyncOperation op = new AsyncOperation();
-            PlayerLoop.AtNextFrame(op.Complete);
-            return op;
-        }
-
         /// <summary>
         /// Nothing is rendered, so no image is written.
         /// </summary>
         public static void CaptureScreenshot(string filename)
         {
-        }
-
-        public static void OpenURL(string url)
-        {
-            Debug.Log("OpenURL: " + url);
         }
 
         /// <summary>
@@ -222,29 +187,11 @@ namespace UnityEngine
         }
     }
 
-    public enum SystemLanguage
-    {
-        Chinese = 6,
-        English = 10,
-        Unknown = 42,
-        ChineseSimplified = 40,
-        ChineseTraditional = 41
-    }
-
     public static partial class Screen
     {
         public static int width { get; set; } = 1280;
         public static int height { get; set; } = 720;
-        public static float dpi { get { return 96f; } }
         public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
-        public static bool fullScreen { get; set; }
-
-        public static void SetResolution(int w, int h, bool full)
-        {
-            width = w;
-            height = h;
-            fullScreen = full;
-        }
     }
 
     public static partial class SystemInfo
@@ -284,9 +231,6 @@ namespace UnityEngine
 
     public static partial class Debug
     {
-        public static bool isDebugBuild { get { return true; } }
-        public static bool developerConsoleVisible { get; set; }
-
         private static void Write(LogType type, string message)
         {
             string prefix = type == LogType.Log ? "" : "[" + type + "] ";
@@ -296,13 +240,10 @@ namespace UnityEngine
 
         public static void Log(object message) { Write(LogType.Log, message == null ? "Null" : message.ToString()); }
         public static void Log(object message, Object context) { Log(message); }
-        public static void LogFormat(string format, params object[] args) { Log(string.Format(format, args)); }
         public static void LogWarning(object message) { Write(LogType.Warning, message == null ? "Null" : message.ToString()); }
         public static void LogWarning(object message, Object context) { LogWarning(message); }
-        public static void LogWarningFormat(string format, params object[] args) { LogWarning(string.Format(format, args)); }
         public static void LogError(object message) { Write(LogType.Error, message == null ? "Null" : message.ToString()); }
         public static void LogError(object message, Object context) { LogError(message); }
-        public static void LogErrorFormat(string format, params object[] args) { LogError(string.Format(format, args)); }
         public static void LogException(Exception exception)
         {
             Write(LogType.Exception, exception.GetType().Name + ": " + exception.Message);
@@ -310,12 +251,6 @@ namespace UnityEngine
                 Console.WriteLine(exception.StackTrace);
         }
         public static void LogException(Exception exception, Object context) { LogException(exception); }
-        public static void DrawLine(Vector3 start, Vector3 end) { }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { }
-        public static void DrawRay(Vector3 start, Vector3 dir) { }
-        public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
-        public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration) { }
         public static void Break() { }
     }
 }

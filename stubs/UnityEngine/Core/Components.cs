@@ -7,13 +7,10 @@ namespace UnityEngine
     public partial class Camera : Behaviour
     {
         public float depth { get; set; }
-        public int cullingMask { get; set; } = -1;
         public bool orthographic { get; set; }
         public float orthographicSize { get; set; } = 5f;
         public float nearClipPlane { get; set; } = 0.3f;
-        public float farClipPlane { get; set; } = 1000f;
         public float aspect { get { return (float)Screen.width / Screen.height; } }
-        public Color backgroundColor { get; set; }
         public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
         public int pixelWidth { get { return Screen.width; } }
         public int pixelHeight { get { return Screen.height; } }
@@ -109,19 +106,6 @@ namespace UnityEngine
         public WrapMode postWrapMode { get { return m_PostWrapMode; } set { m_PostWrapMode = value; } }
 
         private void Sort() { Array.Sort(m_Keys, (a, b) => a.time.CompareTo(b.time)); }
-
-        public int AddKey(float time, float value) { return AddKey(new Keyframe(time, value)); }
-
-        public int AddKey(Keyframe key)
-        {
-            List<Keyframe> list = new List<Keyframe>(m_Keys);
-            if (list.Exists(k => k.time == key.time))
-                return -1;
-            list.Add(key);
-            m_Keys = list.ToArray();
-            Sort();
-            return Array.FindIndex(m_Keys, k => k.time == key.time);
-        }
 
         public float Evaluate(float time)
         {

@@ -38,7 +38,6 @@ namespace UnityEngine
         internal float m_Progress;
         public bool isDone { get { return m_IsDone; } }
         public float progress { get { return m_Progress; } }
-        public int priority { get; set; }
         public bool allowSceneActivation { get; set; }
 
         public AsyncOperation()
@@ -523,11 +522,6 @@ namespace UnityEngine
         internal static void CancelInvoke(MonoBehaviour owner, string method)
         {
             ms_Invokes.RemoveAll(e => (object)e.owner == owner && (method == null || e.method == method));
-        }
-
-        internal static bool IsInvoking(MonoBehaviour owner, string method)
-        {
-            return ms_Invokes.Exists(e => (object)e.owner == owner && (method == null || e.method == method));
         }
 
         private static void RunInvokes()

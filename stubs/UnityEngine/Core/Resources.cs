@@ -175,42 +175,6 @@ namespace UnityEngine
             return (T)Load(path, typeof(T));
         }
 
-        public static Object[] LoadAll(string path, Type systemTypeInstance)
-        {
-            string prefix = path.Replace('\\', '/').Trim('/').ToLowerInvariant();
-            List<Object> result = new List<Object>();
-            foreach (KeyValuePair<string, List<string>> pair in Index)
-            {
-                if (prefix.Length > 0 && pair.Key != prefix && !pair.Key.StartsWith(prefix + "/"))
-                    continue;
-                foreach (string file in pair.Value)
-                {
-                    Object obj = AssetFiles.As(AssetFiles.Load(file), systemTypeInstance);
-                    if (obj != null)
-                        result.Add(obj);
-                }
-            }
-            return result.ToArray();
-        }
-
-        public static Object[] LoadAll(string path)
-        {
-            return LoadAll(path, typeof(Object));
-        }
-
-        public static ResourceRequest LoadAsync(string path, Type type)
-        {
-            ResourceRequest request = new ResourceRequest();
-            request.m_Asset = Load(path, type);
-            PlayerLoop.AtNextFrame(request.Complete);
-            return request;
-        }
-
-        public static ResourceRequest LoadAsync(string path)
-        {
-            return LoadAsync(path, typeof(Object));
-        }
-
         public static void UnloadAsset(Object assetToUnload)
         {
             AssetFiles.Unload(assetToUnload);
@@ -225,12 +189,6 @@ namespace UnityEngine
             op.Complete();
             return op;
         }
-    }
-
-    public partial class ResourceRequest : AsyncOperation
-    {
-        internal Object m_Asset;
-        public Object asset { get { return m_Asset; } }
     }
 
     /// <summary>
@@ -262,24 +220,6 @@ namespace UnityEngine
             }
         }
 
-        public static AssetBundle CreateFromFile(string path)
-        {
-            return File.Exists(path) ? FromBytes(File.ReadAllBytes(path)) : null;
-        }
-
-        public static AssetBundleCreateRequest CreateFromMemory(byte[] binary)
-        {
-            AssetBundleCreateRequest request = new AssetBundleCreateRequest();
-            request.m_Bundle = FromBytes(binary);
-            request.Complete();
-            return request;
-        }
-
-        public static AssetBundle CreateFromMemoryImmediate(byte[] binary)
-        {
-            return FromBytes(binary);
-        }
-
         public Object mainAsset
         {
             get { return m_Paths.Count > 0 ? AssetFiles.Load(m_Paths[0]) : null; }
@@ -307,9 +247,6 @@ namespace UnityEngine
         }
 
         public Object Load(string name) { return Load(name, typeof(Object)); }
-        public Object LoadAsset(string name) { return Load(name, typeof(Object)); }
-        public Object LoadAsset(string name, Type type) { return Load(name, type); }
-        public T LoadAsset<T>(string name) where T : Object { return (T)Load(name, typeof(T)); }
 
         public Object[] LoadAll(Type type)
         {
@@ -324,15 +261,6 @@ namespace UnityEngine
         }
 
         public Object[] LoadAll() { return LoadAll(typeof(Object)); }
-        public Object[] LoadAllAssets() { return LoadAll(typeof(Object)); }
-
-        public AssetBundleRequest LoadAsync(string name, Type type)
-        {
-            AssetBundleRequest request = new AssetBundleRequest();
-            request.m_Asset = Load(name, type);
-            request.Complete();
-            return request;
-        }
 
         public void Unload(bool unloadAllLoadedObjects)
         {
@@ -343,17 +271,5 @@ namespace UnityEngine
             }
             m_Destroyed = true;
         }
-    }
-
-    public partial class AssetBundleCreateRequest : AsyncOperation
-    {
-        internal AssetBundle m_Bundle;
-        public AssetBundle assetBundle { get { return m_Bundle; } }
-    }
-
-    public partial class AssetBundleRequest : AsyncOperation
-    {
-        internal Object m_Asset;
-        public Object asset { get { return m_Asset; } }
     }
 }

@@ -7,7 +7,6 @@ namespace UnityEngine.SceneManagement
 
         public bool IsValid() { return m_Valid; }
         public string name { get { return m_Valid ? Application.loadedLevelName : null; } }
-        public bool isLoaded { get { return m_Valid; } }
     }
 }
 

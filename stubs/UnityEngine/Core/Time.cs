@@ -17,15 +17,11 @@ namespace UnityEngine
 
         public static float time { get { return ms_InFixedStep ? ms_FixedTime : ms_Time; } }
         public static float deltaTime { get { return ms_InFixedStep ? fixedDeltaTime : ms_DeltaTime; } }
-        public static float unscaledTime { get { return ms_UnscaledTime; } }
         public static float unscaledDeltaTime { get { return ms_UnscaledDeltaTime; } }
-        public static float smoothDeltaTime { get { return ms_DeltaTime; } }
         public static float fixedTime { get { return ms_FixedTime; } }
         public static float fixedDeltaTime { get; set; } = 0.02f;
-        public static float maximumDeltaTime { get; set; } = 1f / 3f;
         public static int frameCount { get { return ms_FrameCount; } }
         public static int renderedFrameCount { get { return ms_FrameCount; } }
-        public static float timeSinceLevelLoad { get { return ms_Time - ms_LevelLoadTime; } }
 
         /// <summary>
         /// Game frames' real time: the sum of the unscaled frame steps, so runs repeat.
@@ -92,26 +88,6 @@ namespace UnityEngine
         }
 
         public static float value { get { return (float)ms_Random.NextDouble(); } }
-
-        public static Vector3 insideUnitSphere
-        {
-            get
-            {
-                Vector3 v;
-                do { v = new Vector3(Range(-1f, 1f), Range(-1f, 1f), Range(-1f, 1f)); } while (v.sqrMagnitude > 1f);
-                return v;
-            }
-        }
-
-        public static Vector2 insideUnitCircle
-        {
-            get
-            {
-                Vector2 v;
-                do { v = new Vector2(Range(-1f, 1f), Range(-1f, 1f)); } while (v.sqrMagnitude > 1f);
-                return v;
-            }
-        }
 
         public static Quaternion rotation
         {
