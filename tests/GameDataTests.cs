@@ -45,5 +45,43 @@ namespace Tests
             Assert.Equal(new byte[] { 9, 8, 7 }, back.activity_list_.GetBuffer()[back.activity_list_.ReadPos..(back.activity_list_.ReadPos + back.activity_list_.Size)]);
             Assert.True(back.open_time_.ContainsKey(2));
         }
+
+        /// <summary>
+        /// A login reply as a newer server may send it: a field the client does not know and a
+        /// known field under another wire type are skipped, the rest is read; cut short, the
+        /// packet is refused, which OnLoginRsp relies on to drop it.
+        /// </summary>
+        [Fact]
+        public void ReplyReaderSkipsUnknownAndMistypedFieldsAndRefusesCutPackets()
+        {
+            var packet = new TMemoryBufferEx();
+            var p = new TBinaryProtocol(packet);
+            p.WriteI32(MsgLoginRespone.opCode);
+            p.WriteStructBegin(new TStruct("LoginResponeGC"));
+            p.WriteFieldBegin(new TField("added_later", TType.List, 99));
+            p.WriteListBegin(new TList(TType.String, 1));
+            p.WriteString("later");
+            p.WriteListEnd();
+            p.WriteFieldEnd();
+            p.WriteFieldBegin(new TField("result_", TType.I32, 1));
+            p.WriteI32(206);
+            p.WriteFieldEnd();
+            var account = new AccountInfo();
+            account.account_id_ = 77;
+            p.WriteFieldBegin(new TField("account_info_", TType.Struct, 2));
+            account.Write(p);
+            p.WriteFieldEnd();
+            p.WriteFieldStop();
+            p.WriteStructEnd();
+            byte[] bytes = packet.GetBuffer()[packet.ReadPos..(packet.ReadPos + packet.Size)];
+
+            var msg = new MsgLoginRespone();
+            Assert.True(MsgHeader.GetMsg(new TMemoryBufferEx(bytes), ref msg));
+            Assert.Equal(0, msg.body_.result_);
+            Assert.Equal(77, msg.body_.account_info_.account_id_);
+
+            var cut = new MsgLoginRespone();
+            Assert.False(MsgHeader.GetMsg(new TMemoryBufferEx(bytes[..^3]), ref cut));
+        }
     }
 }

@@ -4,6 +4,8 @@ using CoreSystem.Asset;
 using GameObj.Configs;
 using Thrift.Transport;
 using UnityEngine;
+using CoreSystem.Basis;
+using GameObj.Components;
 using Xunit;
 
 namespace Tests
@@ -65,6 +67,46 @@ namespace Tests
             TalkElementTask readTask = Assert.IsType<TalkElementTask>(Assert.Single(read.lst));
             Assert.Equal(7, readTask.taskID);
             Assert.Equal("Find the smith", readTask.text);
+        }
+
+        /// <summary>
+        /// A bag update as the server sends it: a changed count reaches the listener as its delta,
+        /// a new block is counted in whole, and a block told to close stays while it holds items.
+        /// </summary>
+        [Fact]
+        public void BagChangesReportDeltasAndKeepClosedBlocksThatHoldItems()
+        {
+            BagData data = new BagData();
+            data.blocks_[1] = Block(1, 10, 500, 5);
+            data.blocks_[3] = Block(1, 30, 600, 1);
+            BagComponent bag = new BagComponent();
+            bag.Init(data);
+            Map<long, int> deltas = null;
+            bag.AllItemCountChange = (changes, reason) => deltas = changes;
+
+            Map<sbyte, BagBlockData> update = new Map<sbyte, BagBlockData>();
+            update[1] = Block(1, 10, 500, 8);
+            update[3] = new BagBlockData();
+            update[4] = Block(1, 40, 500, 2);
+            bag.ApplyBagChanges(update, DataChangeReasons.UNKNOWN);
+
+            Assert.Equal(new Map<long, int> { [10] = 3, [40] = 2 }, deltas);
+            Assert.Equal(10, bag.GetItemCount(500));
+            Assert.Equal(1, bag.GetItemCount(600));
+            Assert.Same(data.blocks_[3], bag.GetBlockData(3));
+            Assert.Equal(2, bag.GetItem(40).count_);
+        }
+
+        private static BagBlockData Block(sbyte capacity, long guid, int classId, int count)
+        {
+            BagBlockData block = new BagBlockData();
+            block.capacity_ = capacity;
+            ItemDataBase item = new ItemDataBase();
+            item.guid_ = guid;
+            item.class_id_ = classId;
+            item.count_ = count;
+            block.items_[guid] = item;
+            return block;
         }
     }
 }

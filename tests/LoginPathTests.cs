@@ -50,5 +50,37 @@ namespace Tests
                 Programs.Stop(server);
             }
         }
+
+        /// <summary>
+        /// The refusals on the same path: a player opens an account and takes a role name; in a
+        /// second run a wrong password for that account, then another account asking for the
+        /// same name, get the game's messages.
+        /// </summary>
+        [Fact]
+        public async Task WrongPasswordAndTakenNameShowTheGameMessages()
+        {
+            const string Ok = "click UserInterface/UIRoot(Clone)/MsgBox/MsgBoxWindow(Clone)/HOkCanel/Ok\n";
+            string login(string account, string password) =>
+                "type " + Login + "Account " + account + "\ntype " + Login + "PassWord " + password + "\nclick " + Login + "Login\nwait 90\n";
+            string start = "wait 300\nclick " + Login + "ServerSelect\nwait 30\nclick UserInterface/UIRoot(Clone)/Popup/ServerSelectWindow(Clone)/Servers/Server0\n";
+            string create = "type " + Create + "RoleName Taken\nclick " + Create + "Create\nwait 90\nscreen\n";
+            Process server = await Programs.StartServer();
+            try
+            {
+                string first = await Programs.RunGame(start + login("alice", "secret") + create + "quit\n");
+                Assert.Contains("SelectWindow(Clone) [SelectWindow]", first);
+
+                string[] screens = (await Programs.RunGame(start + login("alice", "wrong") + "screen\n" + Ok + login("bob", "pw") + create + "quit\n")).Split("\nAppStarter [");
+                Assert.Equal(3, screens.Length);
+                Assert.Contains("Message [UILabel \"\"MsgBox_Message_Login_Pwd_Error\"\"", screens[1]);
+                Assert.Contains("LoginWindow(Clone) [LoginWindow]", screens[1]);
+                Assert.Contains("Message [UILabel \"\"MsgBox_Message_Name_Exist\"\"", screens[2]);
+                Assert.Contains("CreateWindow(Clone) [CreateWindow]", screens[2]);
+            }
+            finally
+            {
+                Programs.Stop(server);
+            }
+        }
     }
 }
