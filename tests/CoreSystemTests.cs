@@ -60,12 +60,7 @@ namespace Tests
             Application.logMessageReceived += onLog;
             FieldInfo instance = typeof(AppStarter).GetField("ms_Instance", BindingFlags.NonPublic | BindingFlags.Static);
             if (AppStarter.Instance != null) // another test's starter: the process goes back to unstarted
-            {
-                Object.Destroy(AppStarter.Instance.gameObject);
-                PlayerLoop.RunFrame();
-                AssetManager.Shutdown();
-                instance.SetValue(null, null);
-            }
+                StartedApp.Stop(AppStarter.Instance.gameObject);
             typeof(AppStarter).GetField("ms_PlatformSetting", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             GameObject go = new GameObject("AppStarter");
             try

@@ -34,9 +34,17 @@ namespace Tests
 
         public void Dispose()
         {
-            if (m_Starter == null)
-                return;
-            UnityEngine.Object.Destroy(m_Starter);
+            if (m_Starter != null)
+                Stop(m_Starter);
+        }
+
+        /// <summary>
+        /// Destroys the starter's object and shuts its asset manager down, leaving the process
+        /// unstarted.
+        /// </summary>
+        public static void Stop(GameObject starter)
+        {
+            UnityEngine.Object.Destroy(starter);
             PlayerLoop.RunFrame();
             AssetManager.Shutdown();
             typeof(AppStarter).GetField("ms_Instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
