@@ -1,5 +1,6 @@
 // Stand-in for the game server: version check, login, roles, first servant, entering and leaving scenes, and the RPC calls on the way into the city.
 using System;
+using System.Collections.Generic;
 using GameCommon.Net;
 using GameCommon.Serialize;
 using GameData.NetMsgDef;
@@ -12,6 +13,14 @@ namespace GameServer
     {
         public static void Register(Store store)
         {
+            OnRpc("ChangeScene", ChangeScene);
+            OnRpc("GetPlayerEmailList", (link, role, args) =>
+            {
+                MsgMiscReceiveEmailListGC mails = new MsgMiscReceiveEmailListGC();
+                mails.body_.email_datas_ = role.Info.email_datas_;
+                link.Send(mails);
+            });
+
             Program.On<MsgVersionCheckRequest>(MsgVersionCheckRequest.opCode, (link, req) =>
             {
                 MsgVersionCheckRespone rsp = new MsgVersionCheckRespone();
@@ -224,22 +233,22 @@ namespace GameServer
             return servant;
         }
 
+        static readonly Dictionary<string, Action<Link, Role, object[]>> rpcs = new Dictionary<string, Action<Link, Role, object[]>>();
+
         /// <summary>
-        /// The RPC calls the client makes in the city; others are only logged.
+        /// Registers the handler of an RPC call that the client makes from a scene; each job's file
+        /// registers its own. Calls with no handler are only logged.
         /// </summary>
+        public static void OnRpc(string funcName, Action<Link, Role, object[]> handler)
+        {
+            rpcs[funcName] = handler;
+        }
+
         static void Call(Link link, Role role, string funcName, object[] args)
         {
-            switch (funcName)
-            {
-                case "ChangeScene":
-                    ChangeScene(link, role, args);
-                    break;
-                case "GetPlayerEmailList":
-                    MsgMiscReceiveEmailListGC mails = new MsgMiscReceiveEmailListGC();
-                    mails.body_.email_datas_ = role.Info.email_datas_;
-                    link.Send(mails);
-                    break;
-            }
+            Action<Link, Role, object[]> handler;
+            if (rpcs.TryGetValue(funcName, out handler))
+                handler(link, role, args);
         }
 
         /// <summary>
@@ -272,7 +281,7 @@ namespace GameServer
             link.Send(rsp);
         }
 
-        static void SendRpc(Link link, string funcName, params object[] args)
+        public static void SendRpc(Link link, string funcName, params object[] args)
         {
             MsgSceneRpcCallGC msg = new MsgSceneRpcCallGC();
             msg.body_.func_name_ = funcName;

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace GameServer
 {
-    public class Account
+    public partial class Account
     {
         public long Id;
         public string Name;
@@ -18,13 +18,13 @@ namespace GameServer
     /// <summary>
     /// A role as the client receives it, with the type of the scene it stands in.
     /// </summary>
-    public class Role
+    public partial class Role
     {
         public FullPlayerInfo Info = new FullPlayerInfo();
         public sbyte SceneType;
     }
 
-    public class Store
+    public partial class Store
     {
         public const short DefaultCitySceneNo = 1;
         public const short Line = 1;
