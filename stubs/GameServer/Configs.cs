@@ -1,0 +1,56 @@
+// Stand-in server's view of the game's config tables: the same Assets/Resources/DataConfig/*.bytes files that the client loads.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Thrift.Protocol;
+using Thrift.Transport;
+
+namespace GameServer
+{
+    public static class Configs
+    {
+        static readonly Dictionary<string, object> tables = new Dictionary<string, object>();
+        static string folder;
+
+        /// <summary>
+        /// The table in DataConfig/<file>.bytes, read once; an empty table where the file is missing.
+        /// </summary>
+        public static T Get<T>(string file) where T : TBase, new()
+        {
+            object table;
+            if (!tables.TryGetValue(file, out table))
+            {
+                T read = new T();
+                string path = Path.Combine(Folder(), file + ".bytes");
+                if (File.Exists(path))
+                    read.Read(new TBinaryProtocol(new TMemoryBufferEx(File.ReadAllBytes(path))));
+                else
+                    Console.WriteLine("No config " + path);
+                tables[file] = table = read;
+            }
+            return (T)table;
+        }
+
+        /// <summary>
+        /// Assets/Resources/DataConfig of the project, found upwards from the working directory, then
+        /// from the program's folder.
+        /// </summary>
+        static string Folder()
+        {
+            if (folder == null)
+                folder = Find(Directory.GetCurrentDirectory()) ?? Find(AppContext.BaseDirectory) ?? "DataConfig";
+            return folder;
+        }
+
+        static string Find(string start)
+        {
+            for (DirectoryInfo d = new DirectoryInfo(start); d != null; d = d.Parent)
+            {
+                string path = Path.Combine(d.FullName, "Assets", "Resources", "DataConfig");
+                if (Directory.Exists(path))
+                    return path;
+            }
+            return null;
+        }
+    }
+}
