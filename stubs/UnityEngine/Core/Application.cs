@@ -127,8 +127,10 @@ namespace UnityEngine
 
         /// <summary>
         /// Scenes are not shipped: loading one clears the scene (objects kept by DontDestroyOnLoad
-        /// stay) and leaves it as Unity's new empty scene, holding only a camera tagged
-        /// MainCamera, under the new name.
+        /// stay) and leaves it as Unity's new empty scene, with its camera tagged MainCamera at
+        /// (0, 1, -10) looking along +z, under the new name. It also holds the level's ground as a
+        /// flat terrain at height 0 on the Terrain layer, 1000 units square around the origin, all
+        /// of it walkable as the navmesh stand-in has it.
         /// </summary>
         public static void LoadLevel(string name)
         {
@@ -137,7 +139,12 @@ namespace UnityEngine
             ms_LoadedLevel = 0;
             GameObject camera = new GameObject("Main Camera");
             camera.tag = "MainCamera";
+            camera.transform.position = new Vector3(0f, 1f, -10f);
             camera.AddComponent<Camera>();
+            GameObject terrain = new GameObject("Terrain");
+            terrain.layer = LayerMask.NameToLayer("Terrain");
+            terrain.transform.position = new Vector3(-500f, 0f, -500f);
+            terrain.AddComponent<TerrainCollider>().size = new Vector3(1000f, 0f, 1000f);
             Time.LevelLoaded();
             foreach (GameObject go in PlayerLoop.GetRootObjects())
                 go.BroadcastMessage("OnLevelWasLoaded", ms_LoadedLevel, SendMessageOptions.DontRequireReceiver);

@@ -693,7 +693,12 @@ namespace UnityEngine
         public static implicit operator int(LayerMask mask) { return mask.m_Mask; }
         public static implicit operator LayerMask(int intVal) { LayerMask m = new LayerMask(); m.m_Mask = intVal; return m; }
 
-        private static readonly string[] ms_Names = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI" };
+        /// <summary>
+        /// Unity's built-in layers 0 to 5, then from 8 the user layers of the project's tag
+        /// manager settings: the names the code asks for.
+        /// </summary>
+        private static readonly string[] ms_Names = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "",
+            "Terrain", "Player", "Monster", "Npc", "Trigger" };
 
         public static int NameToLayer(string layerName) { return Array.IndexOf(ms_Names, layerName); }
     }
