@@ -1,6 +1,7 @@
 // The host program: does what the starting scene would (the AppStarter object with its settings), then runs the stand-in's player loop on input lines from stdin.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
 using System.Threading;
 using CoreSystem.App;
@@ -95,6 +96,21 @@ namespace Start
                             Console.WriteLine("[start] unknown key " + arg);
                         break;
                     }
+                case "touch":
+                    {
+                        // A finger (the mouse) goes down at a screen pixel from the bottom left and
+                        // lifts the frame after.
+                        string[] p = arg.Split(' ');
+                        float x, y;
+                        if (p.Length == 2 && float.TryParse(p[0], NumberStyles.Float, CultureInfo.InvariantCulture, out x) && float.TryParse(p[1], NumberStyles.Float, CultureInfo.InvariantCulture, out y))
+                        {
+                            Input.mousePosition = new Vector3(x, y, 0f);
+                            Input.QueueKeyPress(KeyCode.Mouse0);
+                        }
+                        else
+                            Console.WriteLine("[start] touch takes two numbers: touch <x> <y>");
+                        break;
+                    }
                 case "wait":
                     {
                         int frames;
@@ -109,7 +125,7 @@ namespace Start
                     Application.Quit();
                     break;
                 default:
-                    Console.WriteLine("[start] commands: click <path>, type <path> <text>, key <KeyCode>, wait <frames>, screen, quit");
+                    Console.WriteLine("[start] commands: click <path>, type <path> <text>, key <KeyCode>, touch <x> <y>, wait <frames>, screen, quit");
                     break;
             }
         }
@@ -150,6 +166,10 @@ namespace Start
             }
             if (parts.Count > 0)
                 sb.Append(" [").Append(string.Join(", ", parts)).Append(']');
+            // Objects on the project's own layers (from 8: the ground and the characters) stand in
+            // the world; where they stand is what a player sees of them.
+            if (t.gameObject.layer >= 8)
+                sb.Append(" at ").Append(t.position.ToString());
             Console.WriteLine(sb.ToString());
             foreach (Transform child in t)
                 PrintTree(child, depth + 1);
