@@ -234,13 +234,14 @@ namespace EngineCommon.Components
           	pickLayers = 1 << LayerMask.NameToLayer("Terrain");//设置地表
 
             base.Awake();
-        }
-        protected override void Start() {
-            base.Start();
 
+            // Found on Awake, so the owner can read the agent's speeds right after adding this.
             m_NavMeshAgent = gameObject.GetComponent<NavMeshAgent>();
             if (m_NavMeshAgent == null)
                 m_NavMeshAgent = gameObject.AddComponent<NavMeshAgent>();
+        }
+        protected override void Start() {
+            base.Start();
 
             // The agent stays off until the first move, so it does not snap the character while
             // idle.
