@@ -177,7 +177,12 @@ namespace UserInterface.Basis
 
         internal void DoShow(object data)
         {
-            m_RequestData = data;
+            // As with Refresh, given data replaces requestData; a show without data keeps it, so
+            // "Show<T>(); Refresh<T>(data)" refreshes a shown window with its last data first.
+            if (data != null)
+            {
+                m_RequestData = data;
+            }
             if (!m_Initialized)
             {
                 m_Initialized = true;
