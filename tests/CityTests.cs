@@ -1,0 +1,50 @@
+using System.Diagnostics;
+using System.Threading.Tasks;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The city as a player walks it, against the server stand-in: after logging in, a touch on the
+    /// ground walks the servant there, a touch on the smith walks it to him and opens his talk, and
+    /// a talk item runs its event (the next box of the talk).
+    /// </summary>
+    [Collection("GameServer")]
+    public class CityTests
+    {
+        private const string Login = "UserInterface/UIRoot(Clone)/Window/LoginWindow(Clone)/DebugRoot/";
+        private const string Talk = "UserInterface/UIRoot(Clone)/Window/NPCTalkWindow(Clone)/Talk/";
+
+        [Fact]
+        public async Task TouchesWalkToTheSmithAndHisTalkItemRuns()
+        {
+            Process server = await Programs.StartServer();
+            try
+            {
+                string output = await Programs.RunGame(
+                    "wait 300\nclick " + Login + "ServerSelect\nwait 30\n" +
+                    "click UserInterface/UIRoot(Clone)/Popup/ServerSelectWindow(Clone)/Servers/Server0\n" +
+                    "type " + Login + "Account walker\ntype " + Login + "PassWord secret\nclick " + Login + "Login\nwait 90\n" +
+                    "type UserInterface/UIRoot(Clone)/Window/CreateWindow(Clone)/RoleName Walker\n" +
+                    "click UserInterface/UIRoot(Clone)/Window/CreateWindow(Clone)/Create\nwait 90\n" +
+                    "click UserInterface/UIRoot(Clone)/Window/SelectWindow(Clone)/Servant1\n" +
+                    "click UserInterface/UIRoot(Clone)/Window/SelectWindow(Clone)/Create\nwait 300\n" +
+                    "touch 889 235\nwait 60\nscreen\ntouch 774 338\nwait 90\nscreen\n" +
+                    "click " + Talk + "List/Item0\nwait 10\nscreen\nquit\n");
+                string[] screens = output.Split("\nAppStarter [");
+                Assert.Equal(4, screens.Length);
+
+                Assert.Matches(@"Servant_\d+ \[[^\]]*\] at \(2\.0, 0\.0, -4\.9\)", screens[1]);
+                Assert.DoesNotContain("NPCTalkWindow(Clone)", screens[1]);
+                Assert.Contains("Name [UILabel \"\"Smith Wang\"\"]", screens[2]);
+                Assert.Contains("Text [UILabel \"\"Welcome to the city, traveller.", screens[2]);
+                Assert.Contains("Text [UILabel \"\"Tell me about the city\"\"]", screens[2]);
+                Assert.Contains("Text [UILabel \"\"The market lies east of the forge", screens[3]);
+            }
+            finally
+            {
+                Programs.Stop(server);
+            }
+        }
+    }
+}
