@@ -12,7 +12,6 @@ namespace Tests
     [Collection("GameServer")]
     public class CityTests
     {
-        private const string Login = "UserInterface/UIRoot(Clone)/Window/LoginWindow(Clone)/DebugRoot/";
         private const string Talk = "UserInterface/UIRoot(Clone)/Window/NPCTalkWindow(Clone)/Talk/";
 
         [Fact]
@@ -22,13 +21,7 @@ namespace Tests
             try
             {
                 string output = await Programs.RunGame(
-                    "wait 300\nclick " + Login + "ServerSelect\nwait 30\n" +
-                    "click UserInterface/UIRoot(Clone)/Popup/ServerSelectWindow(Clone)/Servers/Server0\n" +
-                    "type " + Login + "Account walker\ntype " + Login + "PassWord secret\nclick " + Login + "Login\nwait 90\n" +
-                    "type UserInterface/UIRoot(Clone)/Window/CreateWindow(Clone)/RoleName Walker\n" +
-                    "click UserInterface/UIRoot(Clone)/Window/CreateWindow(Clone)/Create\nwait 90\n" +
-                    "click UserInterface/UIRoot(Clone)/Window/SelectWindow(Clone)/Servant1\n" +
-                    "click UserInterface/UIRoot(Clone)/Window/SelectWindow(Clone)/Create\nwait 300\n" +
+                    Programs.EnterCity("walker", "Walker") +
                     "touch 889 235\nwait 60\nscreen\ntouch 774 338\nwait 90\nscreen\n" +
                     "click " + Talk + "List/Item0\nwait 10\nscreen\nquit\n");
                 string[] screens = output.Split("\nAppStarter [");

@@ -92,6 +92,22 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// The input lines that take a new account from the game's start into the city: choose
+        /// the server, log in, create the role with this name, pick the second companion, enter.
+        /// </summary>
+        public static string EnterCity(string account, string role)
+        {
+            const string Login = "UserInterface/UIRoot(Clone)/Window/LoginWindow(Clone)/DebugRoot/";
+            return "wait 300\nclick " + Login + "ServerSelect\nwait 30\n" +
+                "click UserInterface/UIRoot(Clone)/Popup/ServerSelectWindow(Clone)/Servers/Server0\n" +
+                "type " + Login + "Account " + account + "\ntype " + Login + "PassWord secret\nclick " + Login + "Login\nwait 90\n" +
+                "type UserInterface/UIRoot(Clone)/Window/CreateWindow(Clone)/RoleName " + role + "\n" +
+                "click UserInterface/UIRoot(Clone)/Window/CreateWindow(Clone)/Create\nwait 90\n" +
+                "click UserInterface/UIRoot(Clone)/Window/SelectWindow(Clone)/Servant1\n" +
+                "click UserInterface/UIRoot(Clone)/Window/SelectWindow(Clone)/Create\nwait 300\n";
+        }
+
         public static void Stop(Process process)
         {
             if (process != null && !process.HasExited)
