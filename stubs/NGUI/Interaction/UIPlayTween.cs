@@ -1,4 +1,4 @@
-// Stand-in for NGUI's UIPlayTween: plays the tweens of one group on a target (and its children) when clicked or called, and fires onFinished when they have all ended.
+// Stand-in for NGUI's UIPlayTween: plays the tweens of one group on a target (and its children) when clicked, activated or called, and fires onFinished when they have all ended.
 using System.Collections.Generic;
 using UnityEngine;
 using AnimationOrTween;
@@ -23,6 +23,12 @@ public class UIPlayTween : MonoBehaviour
     {
         if (enabled && trigger == Trigger.OnClick)
             Play(true);
+    }
+
+    void OnActivate(bool isActive)
+    {
+        if (enabled && (trigger == Trigger.OnActivate || (trigger == Trigger.OnActivateTrue && isActive) || (trigger == Trigger.OnActivateFalse && !isActive)))
+            Play(isActive);
     }
 
     /// <summary>
@@ -51,6 +57,8 @@ public class UIPlayTween : MonoBehaviour
         foreach (UITweener tw in group)
         {
             bool dir = playDirection == Direction.Toggle ? tw.direction != Direction.Forward : mForward;
+            if (playDirection == Direction.Toggle)
+                mForward = dir;
             EventDelegate.Add(tw.onFinished, OnTweenFinished, true);
             if (resetOnPlay || (resetIfDisabled && !tw.enabled))
             {

@@ -283,6 +283,20 @@ namespace UnityEngine
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
 
+        /// <summary>
+        /// SendMessage to this object and then to each of its parents up to the root.
+        /// </summary>
+        public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
+        {
+            if (!activeInHierarchy)
+                return;
+            bool received = false;
+            for (Transform t = m_Transform; t != null; t = t.parent)
+                received |= ScriptMethods.SendToObject(t.gameObject, methodName, value);
+            if (!received && options == SendMessageOptions.RequireReceiver)
+                Debug.LogError("SendMessageUpwards " + methodName + " has no receiver!");
+        }
+
         public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
         public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
         public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
