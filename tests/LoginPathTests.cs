@@ -37,12 +37,15 @@ namespace Tests
                 Assert.Contains("Server0 [ServerSelcetDataProvider, ServerItemData, UIEventDispatcher]\n            Name [UILabel \"\"127.0.0.1:" + Programs.ServerPort, screens[1]);
                 Assert.Contains("CreateWindow(Clone) [CreateWindow]", screens[2]);
                 Assert.DoesNotContain("LoginWindow(Clone)", screens[2]);
-                Assert.Contains("Message [UILabel \"\"MsgBox_Message_Name_Empty\"\"", screens[3]);
+                Assert.Contains("Message [UILabel \"\"Please enter a role name.\"\"", screens[3]);
                 Assert.Contains("CreateWindow(Clone) [CreateWindow]", screens[3]);
                 Assert.Contains("SelectWindow(Clone) [SelectWindow]", screens[4]);
                 Assert.DoesNotContain("MsgBoxWindow(Clone)", screens[4]);
                 Assert.Contains("RoleInfoWindow(Clone) [RoleInfoWindow]", screens[5]);
                 Assert.Contains("Level [UILabel \"\"1\"\"]", screens[5]);
+                Assert.Contains("Power [UISlider \"value=1\"]\n          Label [UILabel \"\"100/100\"\"]", screens[5]);
+                Assert.Contains("SafeHUDWindow(Clone) [SafeHUDWindow]", screens[5]);
+                Assert.Contains("ToolBarWindow(Clone) [ToolBarWindow]", screens[5]);
                 Assert.DoesNotContain("SelectWindow(Clone)", screens[5]);
             }
             finally
@@ -72,9 +75,9 @@ namespace Tests
 
                 string[] screens = (await Programs.RunGame(start + login("alice", "wrong") + "screen\n" + Ok + login("bob", "pw") + create + "quit\n")).Split("\nAppStarter [");
                 Assert.Equal(3, screens.Length);
-                Assert.Contains("Message [UILabel \"\"MsgBox_Message_Login_Pwd_Error\"\"", screens[1]);
+                Assert.Contains("Message [UILabel \"\"Wrong account or password.\"\"", screens[1]);
                 Assert.Contains("LoginWindow(Clone) [LoginWindow]", screens[1]);
-                Assert.Contains("Message [UILabel \"\"MsgBox_Message_Name_Exist\"\"", screens[2]);
+                Assert.Contains("Message [UILabel \"\"This name is already taken.\"\"", screens[2]);
                 Assert.Contains("CreateWindow(Clone) [CreateWindow]", screens[2]);
             }
             finally
