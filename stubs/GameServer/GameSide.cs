@@ -226,6 +226,21 @@ namespace GameServer
             servant.class_id_ = classId;
             servant.level_ = 1;
             servant.status_ = (sbyte)ServantStatus.SERVANT_FIGHTTING;
+            // It knows its role's skills at their first level, as the client's own intro gives them.
+            ServantCfg cfg = Configs.Get<ServantCfg>("ServantCfg");
+            ServantAttrCfg attr;
+            ServantRoleCfgData roleCfg;
+            if (cfg.attr_base_cfgs_.TryGetValue(classId, out attr) && cfg.role_cfgs_.TryGetValue(attr.role_id_, out roleCfg))
+            {
+                foreach (RoleSkillData skill in roleCfg.skill_datas_)
+                {
+                    LearnedSkill learned = new LearnedSkill();
+                    learned.skill_id_ = skill.id_;
+                    learned.skill_level_ = (short)skill.init_level_;
+                    learned.op_type_ = skill.op_type_;
+                    servant.learned_skills_[skill.id_] = learned;
+                }
+            }
             player.servant_bag_data_.items_.Add(servant);
             ServantRune slot = new ServantRune();
             slot.guid_ = servant.guid_;
