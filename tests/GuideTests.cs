@@ -13,8 +13,6 @@ namespace Tests
     [Collection("GameServer")]
     public class GuideTests
     {
-        private const string Login = "UserInterface/UIRoot(Clone)/Window/LoginWindow(Clone)/DebugRoot/";
-        private const string Select = "UserInterface/UIRoot(Clone)/Window/SelectWindow(Clone)/";
         private const string Trigger = "click UserInterface/UIRoot(Clone)/Topmost/OpGuideWindow(Clone)/Trigger\nwait 30\nscreen\n";
 
         [Fact]
@@ -24,13 +22,10 @@ namespace Tests
             try
             {
                 string output = await Programs.RunGame(
-                    "wait 300\nclick " + Login + "ServerSelect\nwait 30\nclick UserInterface/UIRoot(Clone)/Popup/ServerSelectWindow(Clone)/Servers/Server0\n" +
-                    "type " + Login + "Account guided\ntype " + Login + "PassWord secret\nclick " + Login + "Login\nwait 90\n" +
-                    "type UserInterface/UIRoot(Clone)/Window/CreateWindow(Clone)/RoleName Guided\nclick UserInterface/UIRoot(Clone)/Window/CreateWindow(Clone)/Create\nwait 90\n" +
-                    "click " + Select + "Servant1\nclick " + Select + "Create\nwait 300\nscreen\n" + Trigger + Trigger + Trigger + "quit\n");
+                    Programs.EnterCity("guided", "Guided") + "screen\n" + Trigger + Trigger + Trigger + "quit\n");
                 string[] screens = output.Split("\nAppStarter [");
                 Assert.Equal(5, screens.Length);
-                Assert.Contains("Head [UITexture \"texture=\", BoxCollider, StaticGuideElement, UIEventListener]", screens[1]);
+                Assert.Contains("Head [UITexture \"texture=\", BoxCollider, UIEventDispatcher, StaticGuideElement, UIEventListener]", screens[1]);
                 Assert.Contains("OpGuideWindow(Clone) [OpGuideWindow]\n        Trigger", screens[1]);
                 Assert.Contains("Title [UILabel \"\"锻造开启\"\"", screens[2]);
                 Assert.Contains("Close [BoxCollider, UIEventDispatcher, StaticGuideElement, UIEventListener]", screens[3]);
