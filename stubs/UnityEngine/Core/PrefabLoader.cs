@@ -7,6 +7,7 @@
 //   a JSON object for a [Serializable] class or struct, field by field. References:
 //   {"ref": "Child/Grand"} an object of this prefab by path from the root ("" is the root): the GameObject, its Transform, or the
 //   component of the field's type (or of "component": "Full.Type.Name"); {"asset": "Assets/Resources/X.prefab"} another asset file.
+// A .asset file (a ScriptableObject) is JSON too: { "type": "Full.Type.Name", "fields": { ...as above... } }.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -37,6 +38,36 @@ namespace UnityEngine
             catch (Exception e) when (e is JsonException || e is InvalidOperationException || e is FormatException || e is IOException)
             {
                 Debug.LogError("Prefab " + file + " unreadable: " + e.Message);
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Reads a .asset file into the ScriptableObject it holds.
+        /// </summary>
+        public static ScriptableObject LoadScriptable(string file)
+        {
+            try
+            {
+                using (JsonDocument doc = JsonDocument.Parse(File.ReadAllText(file), new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true }))
+                {
+                    string typeName = doc.RootElement.GetProperty("type").GetString();
+                    Type type = ScriptAssemblies.FindType(typeName);
+                    if (type == null || !typeof(ScriptableObject).IsAssignableFrom(type))
+                    {
+                        Debug.LogWarning("Asset " + file + ": no ScriptableObject type " + typeName);
+                        return null;
+                    }
+                    ScriptableObject asset = ScriptableObject.CreateInstance(type);
+                    JsonElement fields;
+                    if (doc.RootElement.TryGetProperty("fields", out fields))
+                        SetFields(asset, fields, null, file);
+                    return asset;
+                }
+            }
+            catch (Exception e) when (e is JsonException || e is InvalidOperationException || e is FormatException || e is IOException || e is KeyNotFoundException)
+            {
+                Debug.LogError("Asset " + file + " unreadable: " + e.Message);
                 return null;
             }
         }

@@ -39,7 +39,7 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// Reads asset files: .prefab (PrefabLoader), text-like files (TextAsset), and any extension
+    /// Reads asset files: .prefab and .asset (PrefabLoader), text-like files (TextAsset), and any extension
     /// another stand-in registers in fileLoaders. One object per file, kept until unloaded.
     /// </summary>
     public static partial class AssetFiles
@@ -72,6 +72,8 @@ namespace UnityEngine
             Func<string, Object> loader;
             if (ext == ".prefab")
                 obj = PrefabLoader.Load(file);
+            else if (ext == ".asset")
+                obj = PrefabLoader.LoadScriptable(file);
             else if (Array.IndexOf(ms_TextExts, ext) >= 0)
                 obj = new TextAsset(File.ReadAllBytes(file));
             else if (fileLoaders.TryGetValue(ext, out loader))
