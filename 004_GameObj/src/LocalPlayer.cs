@@ -41,6 +41,7 @@ namespace GameObj
             yingzhiComponent = new YingZhiComponent();
             limitComponent = new LimitComponent();
             buffComponent = new BuffComponent(this);
+            skillComponent = new SkillComponent(this);
             gameState = new StateMachine();
             dataComponent = new PlayerDataComponent(fullPlayerData);
             euqipGrowComponet = new EquipGrowComponent();
