@@ -226,6 +226,7 @@ namespace GameServer
             servant.class_id_ = classId;
             servant.level_ = 1;
             servant.status_ = (sbyte)ServantStatus.SERVANT_FIGHTTING;
+            Entering.LearnRoleSkills(servant);
             player.servant_bag_data_.items_.Add(servant);
             ServantRune slot = new ServantRune();
             slot.guid_ = servant.guid_;
