@@ -34,6 +34,7 @@ namespace GameServer
             Store store = new Store(port, citySceneNo);
             AccountSide.Register(store);
             GameSide.Register(store);
+            Entering.Register(store);
 
             TcpListener listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();

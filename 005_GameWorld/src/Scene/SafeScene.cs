@@ -394,6 +394,9 @@ namespace GameWorld.Scene
                 {
                     GuideManager.Instance.RaiseGuide((sbyte)1);
                     EnvDataMgr.ShowBulletinBoard = false;
+                    // The base kept the loading window up for the notice board, which closes it;
+                    // a first login opens no board.
+                    UIManager.Hide<SceneLoadWindow>();
                 }
                 else if (EnvDataMgr.ShowBulletinBoard)
                 {
