@@ -35,6 +35,7 @@ namespace GameServer
             AccountSide.Register(store);
             GameSide.Register(store);
             Guides.Register(store);
+            Entering.Register(store);
 
             TcpListener listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
