@@ -1,4 +1,4 @@
-// Stand-in for the account server: login check, CD key and the list of game servers (this program).
+// Stand-in for the account server: login check with the announcements, CD key and the list of game servers (this program).
 using System;
 using GameData.NetMsgDef;
 
@@ -39,7 +39,10 @@ namespace GameServer
             body.client_link_id_ = req.client_link_id_;
             body.platform_id_ = req.platform_id_;
             if (retCode == 0)
+            {
                 AddServers(store, body.servers_);
+                body.announcement_ = Notices.Announcements();
+            }
             Console.WriteLine("Login check of '" + req.account_name_ + "': " + retCode);
             return rsp;
         }

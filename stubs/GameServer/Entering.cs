@@ -1,4 +1,4 @@
-// Stand-in game server: what a role brings into the city and the notices it finds there, from the game's own config tables.
+// Stand-in game server: what a role brings into the city from the game's own config tables, and the notices it finds there.
 using GameData.NetMsgDef;
 
 namespace GameServer
@@ -7,12 +7,12 @@ namespace GameServer
     {
         public static void Register(Store store)
         {
-            // The notices are the rows of the notice table; the board the client opens on entering
-            // waits for them.
+            // The notices are the server's own list (Notices.cs); the board the client opens on
+            // entering waits for them.
             GameSide.OnRpc("SendNoticeDataRequest", (link, role, args) =>
             {
                 MsgMiscNoticeDataGC rsp = new MsgMiscNoticeDataGC();
-                rsp.body_.notice_map_ = Configs.Get<NoticeConfig>("NoticeConfig").notice_map_;
+                rsp.body_.notice_map_ = Notices.All();
                 link.Send(rsp);
             });
         }

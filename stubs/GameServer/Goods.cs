@@ -126,6 +126,36 @@ namespace GameServer
         }
 
         /// <summary>
+        /// A new servant of the class joins the role's servant bag, free at level 1 with its role's
+        /// starting skills, and MsgMiscServantDataChangeGC tells the client (whose handler takes the
+        /// message's slot maps as the bag's, so they go with it). Returns the servant.
+        /// </summary>
+        public static ServantItemData AddServant(Link link, Store store, Role role, short classId, DataChangeReasons reason)
+        {
+            ServantItemData servant = new ServantItemData();
+            servant.guid_ = store.NewId();
+            servant.class_id_ = classId;
+            servant.level_ = 1;
+            Entering.LearnRoleSkills(servant);
+            ServantBagData bag = role.Info.servant_bag_data_;
+            bag.items_.Add(servant);
+
+            MsgMiscServantDataChangeGC msg = new MsgMiscServantDataChangeGC();
+            MiscServantDataChange change = msg.body_;
+            change.scene_id_ = role.Info.scene_id_;
+            change.player_id_ = role.Info.id_;
+            change.fight_servant_guid_ = bag.fight_servant_guid_;
+            change.assist_servant_guid_ = bag.assist_servant_guid_;
+            change.covenant_ = bag.covenant_;
+            change.servant_recruit_ = bag.servant_recruit_;
+            change.seek_hero_column_ = bag.seek_hero_column_;
+            change.changes_.Add(servant);
+            change.reason_ = (sbyte)reason;
+            link.Send(msg);
+            return servant;
+        }
+
+        /// <summary>
         /// The bag block an item of this class goes to: the block numbers follow the item types
         /// (stuff, equipment, talent), an item with no config row goes to the stuff block.
         /// </summary>
