@@ -150,27 +150,58 @@ namespace GameServer
         }
 
         /// <summary>
-        /// Stacks the count onto an item of the class in its block, or adds a new item, and tells
-        /// the client. Returns the item as it now stands.
+        /// Stacks the count onto an item of the class in the stuff block, or adds a new item (each
+        /// equipment piece and talent is one), and tells the client. Returns the item as it now stands.
         /// </summary>
         public static ItemDataBase AddItem(Link link, Store store, Role role, int classId, int count, DataChangeReasons reason)
         {
-            BagBlockData block = Block(role, BlockOf(classId));
+            ItemDataBase given = new ItemDataBase();
+            given.class_id_ = classId;
+            given.count_ = count;
+            BagBlockData block;
+            ItemDataBase item = Put(store, role, given, out block);
+            SendItems(link, role, reason, block, item);
+            return item;
+        }
+
+        /// <summary>
+        /// Adds each given item (its class and count) as AddItem does, a new piece with the
+        /// attributes given, and tells the client of them all in one message, as a gift hands
+        /// its contents over at once.
+        /// </summary>
+        public static void AddItems(Link link, Store store, Role role, List<ItemDataBase> given, DataChangeReasons reason)
+        {
+            MsgMiscBagDataChangeGC msg = new MsgMiscBagDataChangeGC();
+            foreach (ItemDataBase one in given)
+            {
+                BagBlockData block;
+                ItemDataBase item = Put(store, role, one, out block);
+                Change(msg, block).items_[item.guid_] = item;
+            }
+            msg.body_.reason_ = (int)reason;
+            link.Send(msg);
+        }
+
+        /// <summary>
+        /// Puts the given item into the bag as AddItem does, without telling the client.
+        /// </summary>
+        public static ItemDataBase Put(Store store, Role role, ItemDataBase given, out BagBlockData block)
+        {
+            block = Block(role, BlockOf(given.class_id_));
             ItemDataBase item = null;
             foreach (ItemDataBase held in block.items_.Values)
             {
-                if (held.class_id_ == classId)
+                if (held.class_id_ == given.class_id_)
                     item = held;
             }
-            if (item == null || block.block_type_ == (sbyte)BlockType.EQUIP_BLOCK)
+            if (item == null || block.block_type_ != (sbyte)BlockType.STUFF_BLOCK)
             {
-                item = new ItemDataBase();
+                item = new ItemDataBase(given);
                 item.guid_ = store.NewId();
-                item.class_id_ = classId;
+                item.count_ = 0;
                 block.items_[item.guid_] = item;
             }
-            item.count_ += count;
-            SendItems(link, role, reason, block, item);
+            item.count_ += given.count_;
             return item;
         }
 
@@ -230,15 +261,28 @@ namespace GameServer
         public static void SendItems(Link link, Role role, DataChangeReasons reason, BagBlockData block, params ItemDataBase[] items)
         {
             MsgMiscBagDataChangeGC msg = new MsgMiscBagDataChangeGC();
-            BagBlockData change = new BagBlockData();
-            change.block_type_ = block.block_type_;
-            change.capacity_ = block.capacity_;
-            change.max_capacity_ = block.max_capacity_;
+            BagBlockData change = Change(msg, block);
             foreach (ItemDataBase item in items)
                 change.items_[item.guid_] = item;
-            msg.body_.changes_[block.block_type_] = change;
             msg.body_.reason_ = (int)reason;
             link.Send(msg);
+        }
+
+        /// <summary>
+        /// The message's change of this block, with the block's type and capacity.
+        /// </summary>
+        static BagBlockData Change(MsgMiscBagDataChangeGC msg, BagBlockData block)
+        {
+            BagBlockData change;
+            if (!msg.body_.changes_.TryGetValue(block.block_type_, out change))
+            {
+                change = new BagBlockData();
+                change.block_type_ = block.block_type_;
+                change.capacity_ = block.capacity_;
+                change.max_capacity_ = block.max_capacity_;
+                msg.body_.changes_[block.block_type_] = change;
+            }
+            return change;
         }
     }
 }
