@@ -18,7 +18,8 @@ namespace GameObj.Configs
 
         /// <summary>
         /// Returns null for a null or empty string. A call whose name the pool does not know is
-        /// logged and left out of the chain.
+        /// left out of the chain: a config row may name the other side's calls (an item's use is
+        /// the server's, which reads the same ItemCfg row with its own pool).
         /// </summary>
         public EventCall Parse(string eventsStr)
         {
@@ -29,11 +30,12 @@ namespace GameObj.Configs
             EventCall tail = null;
             for (int i = 0; i < funcs.Count; i++)
             {
-                EventCall call = GetFunc(funcs[i].funcName, funcs[i].parameters);
-                if (call == null)
+                EventCallType func = pool.Get(funcs[i].funcName);
+                if (func == null)
                 {
                     continue;
                 }
+                EventCall call = new EventCall(func, funcs[i].parameters ?? new object[0]);
                 if (head == null)
                 {
                     head = call;
