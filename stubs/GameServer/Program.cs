@@ -37,6 +37,7 @@ namespace GameServer
             Guides.Register(store);
             Entering.Register(store);
             SignIn.Register(store);
+            Bag.Register(store);
 
             TcpListener listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
