@@ -14,12 +14,6 @@ namespace GameServer
         public static void Register(Store store)
         {
             OnRpc("ChangeScene", ChangeScene);
-            OnRpc("GetPlayerEmailList", (link, role, args) =>
-            {
-                MsgMiscReceiveEmailListGC mails = new MsgMiscReceiveEmailListGC();
-                mails.body_.email_datas_ = role.Info.email_datas_;
-                link.Send(mails);
-            });
 
             Program.On<MsgVersionCheckRequest>(MsgVersionCheckRequest.opCode, (link, req) =>
             {

@@ -36,6 +36,8 @@ namespace GameServer
             GameSide.Register(store);
             Guides.Register(store);
             Entering.Register(store);
+            Mail.Register(store);
+            Chat.Register(store);
 
             TcpListener listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
@@ -130,6 +132,14 @@ namespace GameServer
                 if (session.Account == null)
                     sessions.Remove(session.Key);
             }
+        }
+
+        /// <summary>
+        /// Every session the server holds, for messages to roles other than the caller's.
+        /// </summary>
+        public static IEnumerable<Session> Sessions
+        {
+            get { return sessions.Values; }
         }
 
         internal static void Forget(Session session)

@@ -128,6 +128,7 @@ namespace GameServer
             GiveStartValues(info);
             role.SceneType = SafeSceneType;
             account.Roles.Add(role);
+            Mail.Welcome(this, role);
             return role;
         }
 
