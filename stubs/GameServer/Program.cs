@@ -38,6 +38,8 @@ namespace GameServer
             Entering.Register(store);
             SignIn.Register(store);
             Bag.Register(store);
+            Mail.Register(store);
+            Chat.Register(store);
 
             TcpListener listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
@@ -132,6 +134,14 @@ namespace GameServer
                 if (session.Account == null)
                     sessions.Remove(session.Key);
             }
+        }
+
+        /// <summary>
+        /// Every session the server holds, for messages to roles other than the caller's.
+        /// </summary>
+        public static IEnumerable<Session> Sessions
+        {
+            get { return sessions.Values; }
         }
 
         internal static void Forget(Session session)
