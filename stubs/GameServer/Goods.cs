@@ -2,8 +2,6 @@
 using System;
 using System.Collections.Generic;
 using CoreSystem.Basis;
-using GameCommon;
-using GameCommon.Net;
 using GameData.NetMsgDef;
 
 namespace GameServer
@@ -64,7 +62,7 @@ namespace GameServer
         /// </summary>
         public static void Show(Link link, Role role, params SelfLookingDataTypes[] kinds)
         {
-            SelfLookingAllData msg = new SelfLookingAllData();
+            MsgMiscUpdatePlayerSelfLookingAllDataGC msg = new MsgMiscUpdatePlayerSelfLookingAllDataGC();
             foreach (SelfLookingDataTypes kind in kinds)
             {
                 if (IsShort(kind))
@@ -73,24 +71,6 @@ namespace GameServer
                     msg.body_.long_data_[(sbyte)kind] = Get(role.Info, kind);
             }
             link.Send(msg);
-        }
-
-        /// <summary>
-        /// MsgMiscUpdatePlayerSelfLookingAllDataGC as the server sends it: the client's class makes
-        /// the message without its op code (it reads the code from the bytes), so this one writes
-        /// the code before the same body.
-        /// </summary>
-        class SelfLookingAllData : MsgHeader
-        {
-            public MiscUpdatePlayerSelfLookingAllDataSG body_ = new MiscUpdatePlayerSelfLookingAllDataSG();
-
-            public SelfLookingAllData() : base(MsgMiscUpdatePlayerSelfLookingAllDataGC.opCode) { }
-
-            public override void Serialize(ISerializeArchiveBase ar)
-            {
-                base.Serialize(ar);
-                ar.HandleThirft<MiscUpdatePlayerSelfLookingAllDataSG>(ref body_);
-            }
         }
 
         /// <summary>
