@@ -720,6 +720,15 @@ namespace GameObj
             return taskComponent.GetNpcTaskTag(this);
         }
 
+        /// <summary>
+        /// Where the servant walks: the main and daily tasks' position checks fire on it.
+        /// </summary>
+        public void OnMoveToPos(Vector3 pos)
+        {
+            taskComponent.OnMoveToPos(this, pos);
+            dailytaskComponent.OnMoveToPos(this, pos);
+        }
+
         #endregion
 
 

@@ -334,6 +334,15 @@ namespace GameObj
             UpdateCameraSwitch();
         }
 
+        /// <summary>
+        /// The owner's tasks learn where the servant now stands.
+        /// </summary>
+        public override void OnPosChange(Creature creature)
+        {
+            base.OnPosChange(creature);
+            owner.OnMoveToPos(Pos);
+        }
+
 
 		/// <summary>
 		/// Ultimate skills are reported to the scene even when there is no syncer; the assist skill

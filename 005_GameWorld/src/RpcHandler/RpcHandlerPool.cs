@@ -2374,13 +2374,12 @@ namespace GameWorld.RpcHandler
         {
             if (parameters.Length < 2)
                 return;
-            int taskID = Convert.ToInt32(parameters[0]);
-            int newTaskID = Convert.ToInt32(parameters[1]);
+            long taskID = Convert.ToInt64(parameters[0]);
+            int value = Convert.ToInt32(parameters[1]);
            
             LocalPlayer localPlayer = (LocalPlayer)runParams.self;
-            // Replaces the tracked task id with the new one on the player, then marks the main
-            // list dirty.
-            localPlayer.SetTaskTrackData(taskID,newTaskID);
+            // Main task tracking is set on the player, then the main list is marked dirty.
+            localPlayer.SetTaskTrackData(taskID,value);
             World.Instance.RealLocalPlayer.PlayerDataComponent.MainTaskDirty = true; 
 
         }
