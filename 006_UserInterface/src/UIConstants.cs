@@ -7,7 +7,8 @@ public enum ACTIVITY_EAT_TYPE { EAT_W_CAN = EatChickenType.LUNCH, EAT_WAN_CAN = 
 public enum ActivityTypes { GREEN_DRAGON = ActivityType.ACTIVITY_TYPE_DRAGON_TOWER, SIGN_IN = ActivityType.SignActivity }
 public enum AttrType { External_Attr }
 public enum CampaignTypes { LOGIN, REMARK, MAYDAY, LUCKEAT, SIGN, KARVA }
-public enum DAILY_ITEM_STATUS { CAN_RECEIVE, COMPLETE }
+// A task list entry's state_: -1 handed in, 1 done and waiting to be handed in (TaskStates).
+public enum DAILY_ITEM_STATUS { CAN_RECEIVE = Data.TaskStates.TS_COMPLETED, COMPLETE = -1 }
 public enum DefendActivityStatus { OVER = DragonTowerGameState.Over }
 public enum ECommodityType { ECT_MAXHP, ECT_ATTACK, ECT_DEFEND, ECT_CURHP }
 public enum EMAIL_ITEM_TYPE
@@ -55,7 +56,11 @@ public enum POPUP_BUTTON { POPUP_BUTTON_TWO }
 public enum PackType { GOLD }
 public enum RECHARGE_EXTRA_DATA { RECHARGE_GOLD }
 public enum RESOURCE_TYPE { RT_GOLD, RT_SILVER }
-public enum REWARD_LIST_TYPE { REWARD_EXP, REWARD_GOLD, REWARD_SILVER, REWARD_ITEM }
+public enum REWARD_LIST_TYPE
+{
+    REWARD_EXP = UserInterface.Windows.RewardListItemData.type_exp, REWARD_GOLD = UserInterface.Windows.RewardListItemData.type_gold,
+    REWARD_SILVER = UserInterface.Windows.RewardListItemData.type_coin, REWARD_ITEM = UserInterface.Windows.RewardListItemData.type_item,
+}
 public enum RemarkType { REMARK_TYPE_ACTIVITY }
 public enum ResourceProducerType { XiaoChang, MuKu, JunJiYin }
 public enum ResourceType { POWER }
@@ -89,10 +94,11 @@ public static class ErrorCode
     public enum ITEM_TYPE { ITEM_TYPE_COST = 0, ITEM_TYPE_EQUIP = 1, ITEM_TYPE_LEADER }
     public enum SHELF_TYPE { SHELF_TYPE_HERO_ITEM, SHELF_TYPE_SUPPORT_ITEM }
     public enum BATTLE_REWARD_TYPE { BATTLE_REWARD_STEP_GENERAL, BATTLE_REWARD_STEP_TEACHER }
+    // Bit numbers of a chapter's battle_pass_reward_, as BattlePassRewaedEnum numbers them.
     public enum BATTLE_REWARD_MASK
     {
-        BATTLE_REWARD_MASK_STAR_GENERAL = 1, BATTLE_REWARD_MASK_TIME_GENERAL = 2,
-        BATTLE_REWARD_MASK_STAR_TEACHER = 4, BATTLE_REWARD_MASK_TIME_TEACHER = 8,
+        BATTLE_REWARD_MASK_STAR_GENERAL = BattlePassRewaedEnum.NormalPerfectReward, BATTLE_REWARD_MASK_TIME_GENERAL = BattlePassRewaedEnum.NormalPassReward,
+        BATTLE_REWARD_MASK_STAR_TEACHER = BattlePassRewaedEnum.ElitePerfectReward, BATTLE_REWARD_MASK_TIME_TEACHER = BattlePassRewaedEnum.ElitePassReward,
     }
 }
 

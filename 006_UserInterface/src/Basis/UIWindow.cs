@@ -189,8 +189,10 @@ namespace UserInterface.Basis
                 OnInitialized();
                 RefreshDataBinders(UIDataRefreshRate.WindowInitialize);
             }
-            OnPreShow();
+            // The window is active when OnPreShow runs: windows fill their lists there and look
+            // up the active cells of the rows (EmperorTaskWindow).
             gameObject.SetActive(true);
+            OnPreShow();
             m_IsShow = true;
             RefreshDataBinders(UIDataRefreshRate.WindowShow);
             DoRefresh();

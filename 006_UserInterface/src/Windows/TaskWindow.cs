@@ -486,9 +486,12 @@ namespace UserInterface.Windows
         protected override void OnRefresh()
         {
             // 设置Tab选项
+            // The tab asked for is taken once: the refreshes that follow (a tab changed, a task
+            // list changed) keep the tab the player is on.
             if (requestData != null)
             {
                 int tabID = Convert.ToInt32(requestData);
+                requestData = null;
                 _tabControl.selectIndex = tabID;
             }
 
