@@ -710,6 +710,9 @@ namespace GameWorld.NetMsgHandler
 						GameObj.UseableDataManager.Instance.SetActivityFlag(false);
 					}
 					UserInterface.Events.UiEventsDispatcher.Instance.RaiseEvent(UserInterface.Events.UiEventTypes.FlushUnreadTag);
+					// The level-up panel shows the rise from OldLevel: at once in the city, else
+					// when the city is entered again.
+					UserInterface.Events.UiEventsDispatcher.Instance.RaiseEvent(UserInterface.Events.UiEventTypes.UI_SHOW_LEVEL_UP_PANEL);
                         break;
                     case (sbyte)SelfLookingDataTypes.VIP_LEVEL_UPDATE:
                         LocalPlayer tmpLocalPlayer = World.Instance.RealLocalPlayer;

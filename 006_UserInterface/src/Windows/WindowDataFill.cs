@@ -28,13 +28,15 @@ namespace UserInterface.Windows
     public partial class LevelUpWindow
     {
         /// <summary>
-        /// The before labels show the limits of the previous level, the after labels those of curLevel.
+        /// The window is shown with the level the role had (EnvDataMgr.OldLevel): the before labels
+        /// show that level's limits, the level and the after labels the role's level now.
         /// </summary>
-        private void RefreshData(short curLevel)
+        private void RefreshData(short oldLevel)
         {
-            level.text = curLevel.ToString();
-            FillLevelData((short)(curLevel - 1), false);
-            FillLevelData(curLevel, true);
+            short newLevel = DataProvider.SceneObjProvider.GetRealLocalPlayer().FullPlayerData.level_;
+            level.text = newLevel.ToString();
+            FillLevelData(oldLevel, false);
+            FillLevelData(newLevel, true);
         }
     }
 
