@@ -102,6 +102,11 @@ namespace GameServer
         }
 
         /// <summary>
+        /// Raised after exp has raised a role's level, for what waits on levels (tasks).
+        /// </summary>
+        public static event Action<Link, Role> LevelUp;
+
+        /// <summary>
         /// The LevelExpr row of a level names the exp that level needs for the next; exp past it
         /// raises the level while the table has a row for the next level. Returns the levels gained.
         /// </summary>
@@ -122,6 +127,8 @@ namespace GameServer
                 Show(link, role, SelfLookingDataTypes.EXP_UPDATE, SelfLookingDataTypes.LEVEL_UPDATE);
             else
                 Show(link, role, SelfLookingDataTypes.EXP_UPDATE);
+            if (gained > 0 && LevelUp != null)
+                LevelUp(link, role);
             return gained;
         }
 

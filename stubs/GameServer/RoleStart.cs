@@ -5,13 +5,15 @@ namespace GameServer
     {
         /// <summary>
         /// A new role starts with power and energy full, at the limits that GlobalConstCfg gives
-        /// for VIP level 0; no table names starting money, so gold and silver start at 0.
+        /// for VIP level 0; no table names starting money, so gold and silver start at 0. It holds
+        /// its first daily, achievement and emperor tasks.
         /// </summary>
         static void GiveStartValues(FullPlayerInfo info)
         {
             GlobalConstCfg limits = Configs.Get<GlobalConstCfg>("GlobalConstCfg");
             info.power_ = limits.power_max_count_;
             info.energy_ = limits.energy_max_count_;
+            Tasks.GiveStartTasks(info);
         }
     }
 }
