@@ -40,6 +40,7 @@ namespace GameServer
             Bag.Register(store);
             Mail.Register(store);
             Chat.Register(store);
+            Tasks.Register(store);
 
             TcpListener listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();

@@ -5,9 +5,9 @@ namespace GameServer
     {
         /// <summary>
         /// A new role starts with power and energy full, at the limits that GlobalConstCfg gives
-        /// for VIP level 0; no table names starting money, so gold and silver start at 0. Its bag
-        /// holds the blocks of the client's own test role (stuff and equipment) with the starting
-        /// items of its job's JobRoleInitCfg row.
+        /// for VIP level 0; no table names starting money, so gold and silver start at 0. It holds
+        /// its first daily, achievement and emperor tasks. Its bag holds the blocks of the client's
+        /// own test role (stuff and equipment) with the starting items of its job's JobRoleInitCfg row.
         /// </summary>
         void GiveStartValues(Role role)
         {
@@ -15,6 +15,7 @@ namespace GameServer
             GlobalConstCfg limits = Configs.Get<GlobalConstCfg>("GlobalConstCfg");
             info.power_ = limits.power_max_count_;
             info.energy_ = limits.energy_max_count_;
+            Tasks.GiveStartTasks(info);
 
             Goods.Block(role, (sbyte)BlockType.STUFF_BLOCK);
             Goods.Block(role, (sbyte)BlockType.EQUIP_BLOCK);
