@@ -112,9 +112,9 @@ public enum AttrTypes : int
     /// </summary>
     ATTR_MAX = 25,
     Aptitude,
-    AT_STRENGTH,
-    AT_INTELLIGENCE,
-    AT_PHYSIQUE,
+    AT_STRENGTH = ATTR_ATK,
+    AT_INTELLIGENCE = ATTR_DEF,
+    AT_PHYSIQUE = ATTR_HP,
     TypeAtk = ATTR_ATK,
     TypeDef = ATTR_DEF,
     TypeHP = ATTR_HP,

@@ -30,7 +30,7 @@ public enum EnumAdditionEffect
 }
 public enum EnumHeroShopType { HST_STRENGTH }
 public enum EnumTrainType { TYPE_ATTACK, TYPE_DEFENSE, TYPE_HP }
-public enum EnumUpdateSourceFlag { SKILL_UPGRADE, TRAIN_UPGRADE }
+public enum EnumUpdateSourceFlag { SKILL_UPGRADE = UserInterface.Data.UpdateSourceType.SERVANTSKILLUP, TRAIN_UPGRADE = UserInterface.Data.UpdateSourceType.SERVANTTRAIN }
 public enum EquipQualityType { WHITE = EquipQulityColors.WHITE, GREEN = EquipQulityColors.GREEN }
 public enum FateType { FATE_TYPE_2_SERVANT, FATE_TYPE_2_EQUIP, FATE_TYPE_2_TALENT }
 public enum GuideEffect_Type { FingerEffect }

@@ -111,6 +111,9 @@ namespace UserInterface.Windows
 
         protected override void OnPreShow()
         {
+            // Selecting the tab refreshes its part with servantItemData, so it must be the servant
+            // this show is for, not the one shown last.
+            servantItemData = requestDataArray[0] as ServantItemData;
             tabControl.selectIndex = tabControl.defaultSelect;
             
             // Slot 1, if given, is an int tab index. Zero or negative values keep the default tab.
