@@ -221,12 +221,8 @@ namespace GameServer
         /// </summary>
         static ServantItemData GiveFirstServant(Store store, FullPlayerInfo player, short classId)
         {
-            ServantItemData servant = new ServantItemData();
-            servant.guid_ = store.NewId();
-            servant.class_id_ = classId;
-            servant.level_ = 1;
+            ServantItemData servant = Servants.Create(store, classId);
             servant.status_ = (sbyte)ServantStatus.SERVANT_FIGHTTING;
-            Entering.LearnRoleSkills(servant);
             player.servant_bag_data_.items_.Add(servant);
             ServantRune slot = new ServantRune();
             slot.guid_ = servant.guid_;

@@ -155,6 +155,16 @@ namespace GameServer
         /// </summary>
         public static ItemDataBase AddItem(Link link, Store store, Role role, int classId, int count, DataChangeReasons reason)
         {
+            ItemDataBase item = Put(store, role, classId, count);
+            SendItems(link, role, reason, Block(role, BlockOf(classId)), item);
+            return item;
+        }
+
+        /// <summary>
+        /// AddItem without telling the client, for a role that is not in a scene yet.
+        /// </summary>
+        public static ItemDataBase Put(Store store, Role role, int classId, int count)
+        {
             BagBlockData block = Block(role, BlockOf(classId));
             ItemDataBase item = null;
             foreach (ItemDataBase held in block.items_.Values)
@@ -170,7 +180,6 @@ namespace GameServer
                 block.items_[item.guid_] = item;
             }
             item.count_ += count;
-            SendItems(link, role, reason, block, item);
             return item;
         }
 
