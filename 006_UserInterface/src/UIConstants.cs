@@ -63,8 +63,10 @@ public enum ResultData { Success }
 public enum SHELF_ITEM_FLAG { SHOP_HOT_ON }
 public enum SHOW_ITEM_CASE { ITEM_CASE_SHOP }
 public enum ServantBagGridType { FIGHT, ASSIST }
-public enum ServantItemStatus { STATUS_RESOLVE, STATUS_BUILD_DEFENDER, STATUS_HISTORical }
-public enum ServantStatusTypes { SERVANT_STATUS_OUT, SERVANT_STATUS_WATER }
+// A servant's status_ is a ServantStatus: the merge list leaves out gone and embattled servants,
+// the power transfer list fighting and assisting ones.
+public enum ServantItemStatus { STATUS_RESOLVE = ServantStatus.SERVANT_DELETE, STATUS_BUILD_DEFENDER = ServantStatus.SERVANT_PLATTING, STATUS_HISTORical = ServantStatus.SERVANT_DELETE }
+public enum ServantStatusTypes { SERVANT_STATUS_OUT = ServantStatus.SERVANT_FIGHTTING, SERVANT_STATUS_WATER = ServantStatus.SERVANT_ASSIST }
 public enum ShopType { SHOP_COMMODITY, SHOP_GIFT, SHOP_GOLD, STT_ITEM_SHOP }
 public enum StarAttrTypeEnum { SATE_STAR }
 public enum TASK_TYPE { TASK_MAIN, TASK_DAILY, TASK_ACHIEVEMENT }
