@@ -262,6 +262,7 @@ namespace GameServer
             servant.train_record_.Remove((sbyte)place);
             servant.training_point_.Remove((sbyte)place);
             Reckon(servant);
+            Console.WriteLine("Servant " + guid + " training of attribute " + place + " reset");
             Send(link, role, DataChangeReasons.SERVANT_TRAIN, servant);
             return 0;
         }
@@ -289,6 +290,7 @@ namespace GameServer
             if (cfg.need_item_ != 0)
                 Goods.TakeItem(link, role, cfg.need_item_, items, DataChangeReasons.SKILL_OP);
             skill.skill_level_++;
+            Console.WriteLine("Skill " + skillId + " of servant " + guid + " raised to level " + skill.skill_level_);
             Send(link, role, DataChangeReasons.SKILL_OP, servant);
             return 0;
         }
@@ -320,6 +322,7 @@ namespace GameServer
             if (Cfg.servant_grade_level_up_.datas_.TryGetValue(servant.grade_, out row))
                 Evolve(servant, row.evolution_skill_type_);
             Reckon(servant);
+            Console.WriteLine("Servant " + guid + " rises to star " + servant.grade_);
             Send(link, role, DataChangeReasons.OTHER_OP, servant);
             return 0;
         }
@@ -398,6 +401,7 @@ namespace GameServer
             while (core.gradation_ < ranks.Count - 1 && core.gradation_expr_ >= ranks[core.gradation_][core.quality_].expr_)
                 core.gradation_++;
             Reckon(core);
+            Console.WriteLine("Servant " + guid + " takes " + exp + " rank exp, rank " + core.gradation_);
             eaten.Insert(0, core);
             Send(link, role, DataChangeReasons.SERVANT_INHERITANCE, eaten.ToArray());
             return 0;
@@ -461,6 +465,7 @@ namespace GameServer
             SkillLearnCfgData first;
             if (books * rule.per[3] / 100 > 0 && learn.TryGetValue(new List<int>(donor.learned_skills_.Keys)[0], out first))
                 Goods.AddItem(link, store, role, first.need_item_, books * rule.per[3] / 100, DataChangeReasons.SERVANT_TRANSPOWER);
+            Console.WriteLine("Servant " + donorGuid + " transfers its power to " + heirGuid + ", now level " + heir.level_);
             Send(link, role, DataChangeReasons.SERVANT_TRANSPOWER, heir, donor);
             return 0;
         }
@@ -500,6 +505,7 @@ namespace GameServer
                 Goods.SendItems(link, role, DataChangeReasons.EQUIP_OP, block, item);
             }
             Reckon(servant);
+            Console.WriteLine("Servant " + guid + " puts off " + items.Count + " equipment and talents");
             Send(link, role, DataChangeReasons.EQUIP_OP, servant);
             return 0;
         }
@@ -556,6 +562,7 @@ namespace GameServer
                 servant.status_ = (sbyte)ServantStatus.Eliminator;
             }
             Goods.Earn(link, role, SelfLookingDataTypes.SOUL_UPDATE, souls);
+            Console.WriteLine("Smelted " + ids.Count + (byCovenant ? " covenants" : " servants") + " into " + souls + " souls");
             Send(link, role, DataChangeReasons.SECRETSHOP_OP, eaten.ToArray());
             GameSide.SendRpc(link, "ServantInfernalSoulRsp", (short)0, (sbyte)(doubled ? 1 : 0));
         }
@@ -578,8 +585,9 @@ namespace GameServer
         }
 
         /// <summary>
-        /// The servant's attack, defence and health before equipment and talents, as the client's
-        /// CalcFunctionHelper reckons them: base and growth by potential and stars, training, rank.
+        /// The servant's attack, defence and health before equipment, talents and rate bonuses, as
+        /// the client's CalcFunctionHelper reckons them (CalcAtkAttrInherit...): base and growth by
+        /// potential and stars, training, rank.
         /// </summary>
         static void Reckon(ServantItemData s)
         {
@@ -590,8 +598,7 @@ namespace GameServer
             short point;
             s.atk_ = (int)(a.base_atk_ * factor + a.growing_atk_ * factor * (s.level_ - 1) + a.train_growing_atk_ * (s.training_point_.TryGetValue(0, out point) ? point : 0) + a.gradation_atk_ * s.gradation_);
             s.def_ = (int)(a.base_def_ * factor + a.growing_def_ * factor * (s.level_ - 1) + a.train_growing_def_ * (s.training_point_.TryGetValue(1, out point) ? point : 0) + a.gradation_def_ * s.gradation_);
-            int hp = (int)(a.base_hp_ * factor + a.growing_hp_ * factor * (s.level_ - 1) + a.train_growing_hp_ * (s.training_point_.TryGetValue(2, out point) ? point : 0) + a.gradation_hp_ * s.gradation_);
-            s.hp_ = (int)((long)hp * (10000 + (int)(s.grade_ * Misc.servant_grade_hp_rate_ * 10000)) / 10000);
+            s.hp_ = (int)(a.base_hp_ * factor + a.growing_hp_ * factor * (s.level_ - 1) + a.train_growing_hp_ * (s.training_point_.TryGetValue(2, out point) ? point : 0) + a.gradation_hp_ * s.gradation_);
         }
 
         /// <summary>
