@@ -31,7 +31,7 @@ public enum EnumAdditionEffect
 }
 public enum EnumHeroShopType { HST_STRENGTH }
 public enum EnumTrainType { TYPE_ATTACK, TYPE_DEFENSE, TYPE_HP }
-public enum EnumUpdateSourceFlag { SKILL_UPGRADE, TRAIN_UPGRADE }
+public enum EnumUpdateSourceFlag { SKILL_UPGRADE = UserInterface.Data.UpdateSourceType.SERVANTSKILLUP, TRAIN_UPGRADE = UserInterface.Data.UpdateSourceType.SERVANTTRAIN }
 public enum EquipQualityType { WHITE = EquipQulityColors.WHITE, GREEN = EquipQulityColors.GREEN }
 public enum FateType { FATE_TYPE_2_SERVANT, FATE_TYPE_2_EQUIP, FATE_TYPE_2_TALENT }
 public enum GuideEffect_Type { FingerEffect }
@@ -68,8 +68,10 @@ public enum ResultData { Success }
 public enum SHELF_ITEM_FLAG { SHOP_HOT_ON }
 public enum SHOW_ITEM_CASE { ITEM_CASE_SHOP }
 public enum ServantBagGridType { FIGHT, ASSIST }
-public enum ServantItemStatus { STATUS_RESOLVE, STATUS_BUILD_DEFENDER, STATUS_HISTORical }
-public enum ServantStatusTypes { SERVANT_STATUS_OUT, SERVANT_STATUS_WATER }
+// A servant's status_ is a ServantStatus: the merge list leaves out gone and embattled servants,
+// the power transfer list fighting and assisting ones.
+public enum ServantItemStatus { STATUS_RESOLVE = ServantStatus.SERVANT_DELETE, STATUS_BUILD_DEFENDER = ServantStatus.SERVANT_PLATTING, STATUS_HISTORical = ServantStatus.SERVANT_DELETE }
+public enum ServantStatusTypes { SERVANT_STATUS_OUT = ServantStatus.SERVANT_FIGHTTING, SERVANT_STATUS_WATER = ServantStatus.SERVANT_ASSIST }
 public enum ShopType { SHOP_COMMODITY, SHOP_GIFT, SHOP_GOLD, STT_ITEM_SHOP }
 public enum StarAttrTypeEnum { SATE_STAR }
 public enum TASK_TYPE { TASK_MAIN, TASK_DAILY, TASK_ACHIEVEMENT }

@@ -7,7 +7,9 @@ namespace GameServer
         /// A new role starts with power and energy full, at the limits that GlobalConstCfg gives
         /// for VIP level 0; no table names starting money, so gold and silver start at 0. It holds
         /// its first daily, achievement and emperor tasks. Its bag holds the blocks of the client's
-        /// own test role (stuff and equipment) with the starting items of its job's JobRoleInitCfg row.
+        /// own test role (stuff and equipment) with the starting items of its job's JobRoleInitCfg row
+        /// (init_items_, which the client's own test role gets too); a servant's fragments among them
+        /// are that servant's covenant.
         /// </summary>
         void GiveStartValues(Role role)
         {
@@ -28,7 +30,8 @@ namespace GameServer
                 item.class_id_ = start.class_id_;
                 item.count_ = start.count_;
                 BagBlockData block;
-                Goods.Put(this, role, item, out block);
+                if (!Servants.GiveFragments(info, start.class_id_, start.count_))
+                    Goods.Put(this, role, item, out block);
             }
         }
     }
