@@ -48,7 +48,7 @@ public enum ItemQuality { STATE_INITIAL, STATE_MASTER, STATE_PERFECTION }
 public enum ItemQualityType { White = EquipQulityColors.WHITE, Green = EquipQulityColors.GREEN, Blue = EquipQulityColors.BLUE, Purple = EquipQulityColors.PURPLE }
 public enum ItemTypeFlag { ItemTypeNormal }
 public enum ItemUseContextTypes { PK_QUICK_BAR }
-public enum MapDataType { Quality, Star, StrenLevel }
+public enum MapDataType { Quality = ExtraAttr.QUALITY_COLOR, Star = ExtraAttr.EQUIP_STAR, StrenLevel = ExtraAttr.EQUIP_STRENGTHEN }
 public enum MergeServantState { MergeServantState_Mustache, MergeServantState_Support }
 public enum NewShopType { FEAT_EXCHANGE }
 public enum POPUP_BUTTON { POPUP_BUTTON_TWO }

@@ -21,14 +21,26 @@ namespace GameServer
             if (!tables.TryGetValue(file, out table))
             {
                 T read = new T();
-                string path = Path.Combine(Folder(), file + ".bytes");
-                if (File.Exists(path))
-                    read.Read(new TBinaryProtocol(new TMemoryBufferEx(File.ReadAllBytes(path))));
-                else
-                    Console.WriteLine("No config " + path);
+                Read(read, file);
                 tables[file] = table = read;
             }
             return (T)table;
+        }
+
+        /// <summary>
+        /// Reads DataConfig/<file>.bytes into a table the caller holds, such as one of the client's
+        /// own config helpers; false, with the table left empty, where the file is missing.
+        /// </summary>
+        public static bool Read(TBase table, string file)
+        {
+            string path = Path.Combine(Folder(), file + ".bytes");
+            if (!File.Exists(path))
+            {
+                Console.WriteLine("No config " + path);
+                return false;
+            }
+            table.Read(new TBinaryProtocol(new TMemoryBufferEx(File.ReadAllBytes(path))));
+            return true;
         }
 
         /// <summary>

@@ -58,10 +58,13 @@ namespace GameServer
         }
 
         /// <summary>
-        /// Sends the client the role's current values of these kinds.
+        /// Sends the client the role's current values of these kinds; with no link (a role being
+        /// made) the role's info carries them.
         /// </summary>
         public static void Show(Link link, Role role, params SelfLookingDataTypes[] kinds)
         {
+            if (link == null)
+                return;
             MsgMiscUpdatePlayerSelfLookingAllDataGC msg = new MsgMiscUpdatePlayerSelfLookingAllDataGC();
             foreach (SelfLookingDataTypes kind in kinds)
             {
@@ -150,19 +153,65 @@ namespace GameServer
         }
 
         /// <summary>
+        /// The value that GlobalConstCfg names an item id for (gold, silver, soul, exp), or null: a
+        /// config that hands out that item hands out the value.
+        /// </summary>
+        public static SelfLookingDataTypes? CurrencyOf(int classId)
+        {
+            GlobalConstCfg ids = Configs.Get<GlobalConstCfg>("GlobalConstCfg");
+            if (classId == 0)
+                return null;
+            if (classId == ids.gold_item_id_)
+                return SelfLookingDataTypes.GOLD_UPDATE;
+            if (classId == ids.silver_item_id_)
+                return SelfLookingDataTypes.SILVER_UPDATE;
+            if (classId == ids.soul_item_id_)
+                return SelfLookingDataTypes.SOUL_UPDATE;
+            if (classId == ids.exp_item_id_)
+                return SelfLookingDataTypes.EXP_UPDATE;
+            return null;
+        }
+
+        /// <summary>
+        /// Gives the count of an item class: a currency item (CurrencyOf) adds to its value, any
+        /// other class goes to the bag.
+        /// </summary>
+        public static void Give(Link link, Store store, Role role, int classId, int count, DataChangeReasons reason)
+        {
+            SelfLookingDataTypes? currency = CurrencyOf(classId);
+            if (currency != null)
+                Earn(link, role, currency.Value, count);
+            else
+                AddItem(link, store, role, classId, count, reason);
+        }
+
+        /// <summary>
         /// Stacks the count onto an item of the class in its block, or adds a new item, and tells
-        /// the client. Returns the item as it now stands.
+        /// the client. Equipment does not stack: each piece is its own item, made with its
+        /// attributes from config (Equipment.Make). Returns the item as it now stands (the last
+        /// piece).
         /// </summary>
         public static ItemDataBase AddItem(Link link, Store store, Role role, int classId, int count, DataChangeReasons reason)
         {
             BagBlockData block = Block(role, BlockOf(classId));
+            if (block.block_type_ == (sbyte)BlockType.EQUIP_BLOCK)
+            {
+                ItemDataBase[] pieces = new ItemDataBase[count];
+                for (int i = 0; i < count; ++i)
+                {
+                    pieces[i] = Equipment.Make(store, classId);
+                    block.items_[pieces[i].guid_] = pieces[i];
+                }
+                SendItems(link, role, reason, block, pieces);
+                return count > 0 ? pieces[count - 1] : null;
+            }
             ItemDataBase item = null;
             foreach (ItemDataBase held in block.items_.Values)
             {
                 if (held.class_id_ == classId)
                     item = held;
             }
-            if (item == null || block.block_type_ == (sbyte)BlockType.EQUIP_BLOCK)
+            if (item == null)
             {
                 item = new ItemDataBase();
                 item.guid_ = store.NewId();
@@ -226,9 +275,12 @@ namespace GameServer
 
         /// <summary>
         /// MsgMiscBagDataChangeGC with these items of one block; an item whose count is 0 is gone.
+        /// With no link (a role being made) the role's info carries the bag.
         /// </summary>
         public static void SendItems(Link link, Role role, DataChangeReasons reason, BagBlockData block, params ItemDataBase[] items)
         {
+            if (link == null)
+                return;
             MsgMiscBagDataChangeGC msg = new MsgMiscBagDataChangeGC();
             BagBlockData change = new BagBlockData();
             change.block_type_ = block.block_type_;
@@ -238,6 +290,28 @@ namespace GameServer
                 change.items_[item.guid_] = item;
             msg.body_.changes_[block.block_type_] = change;
             msg.body_.reason_ = (int)reason;
+            link.Send(msg);
+        }
+
+        /// <summary>
+        /// MsgMiscServantDataChangeGC with these servants as they now stand; the client takes the
+        /// role's fight, assist, covenant, recruit and seek maps whole from the same message.
+        /// </summary>
+        public static void SendServants(Link link, Role role, DataChangeReasons reason, params ServantItemData[] servants)
+        {
+            if (link == null)
+                return;
+            ServantBagData bag = role.Info.servant_bag_data_;
+            MsgMiscServantDataChangeGC msg = new MsgMiscServantDataChangeGC();
+            msg.body_.scene_id_ = role.Info.scene_id_;
+            msg.body_.player_id_ = role.Info.id_;
+            msg.body_.fight_servant_guid_ = bag.fight_servant_guid_;
+            msg.body_.assist_servant_guid_ = bag.assist_servant_guid_;
+            msg.body_.covenant_ = bag.covenant_;
+            msg.body_.servant_recruit_ = bag.servant_recruit_;
+            msg.body_.seek_hero_column_ = bag.seek_hero_column_;
+            msg.body_.changes_.AddRange(servants);
+            msg.body_.reason_ = (sbyte)reason;
             link.Send(msg);
         }
     }

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using GameCommon.Net;
 using Thrift.Transport;
@@ -36,6 +37,7 @@ namespace GameServer
             GameSide.Register(store);
             Guides.Register(store);
             Entering.Register(store);
+            Equipment.Register(store);
 
             TcpListener listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
@@ -158,7 +160,7 @@ namespace GameServer
         public void Send(MsgHeader msg)
         {
             if (Link != null)
-                Link.SendFrame(NetPacket.Pack(msg));
+                Link.Send(msg);
         }
     }
 
@@ -174,7 +176,18 @@ namespace GameServer
 
         public void Send(MsgHeader msg)
         {
-            SendFrame(NetPacket.Pack(msg));
+            byte[] frame = NetPacket.Pack(msg);
+            // Some of the client's message classes (MsgMiscUpdatePlayerSelfLookingAllDataGC) leave
+            // the op code to the sender: their constructor passes none. Such a frame gets the code
+            // that the class registers under, the first field after the length.
+            FieldInfo code = msg.GetOpCode() == 0 ? msg.GetType().GetField("opCode", BindingFlags.Public | BindingFlags.Static) : null;
+            if (code != null)
+            {
+                int opCode = (int)code.GetValue(null);
+                for (int i = 0; i < 4; ++i)
+                    frame[4 + i] = (byte)(opCode >> (24 - 8 * i));
+            }
+            SendFrame(frame);
         }
 
         public void SendFrame(byte[] frame)

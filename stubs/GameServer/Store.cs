@@ -125,7 +125,7 @@ namespace GameServer
             info.handsel_servants_id_ = -1;
             info.handsel_equips_id_ = -1;
             info.handsel_items_id_ = -1;
-            GiveStartValues(info);
+            GiveStartValues(role);
             role.SceneType = SafeSceneType;
             account.Roles.Add(role);
             return role;

@@ -53,6 +53,7 @@ namespace GameWorld.NetMsgHandler
 
             // mystery shop
             NetManager.Instance.RegMsgHandler(MsgMiscShopInfoGC.opCode, OnRecvShopInfo);
+            NetManager.Instance.RegMsgHandler(MsgMiscSendDoubleSplitInfoMsgGC.opCode, OnUpdateDoubleSplitData);
 
 			// purchase track
             NetManager.Instance.RegMsgHandler(MsgMiscPurchaseTrackChangeGC.opCode, OnPurchaseTrackChange);

@@ -1,10 +1,13 @@
+using System.Reflection;
 using UnityEngine;
 
 /// <summary>
 /// Fills its object with copies of a template when it wakes: count copies under this object,
 /// each keeping the template's active flag as Instantiate does, then hands them to functionName
-/// of this object or one above it: void Handler(GameObject[] copies). A pool window gets its
-/// slots this way (FlyTipsWindow.InitFlyTipsPool, GetPromptPopUpWindow.InitPool).
+/// of the nearest object, this one or one above, that has it: void Handler(GameObject[] copies).
+/// A pool window gets its slots this way (FlyTipsWindow.InitFlyTipsPool,
+/// GetPromptPopUpWindow.InitPool); a list cell's icon goes to the cell's own OnDuplicateEnd,
+/// not also to a template above the list that has one of the same name.
 /// </summary>
 [AddComponentMenu("SylaNo/UIControls/DuplicatorComponent")]
 public class DuplicatorComponent : MonoBehaviour
@@ -24,9 +27,36 @@ public class DuplicatorComponent : MonoBehaviour
         {
             copies[i] = (GameObject)Instantiate(template, transform);
         }
-        if (!string.IsNullOrEmpty(functionName))
+        if (string.IsNullOrEmpty(functionName))
         {
-            SendMessageUpwards(functionName, copies, SendMessageOptions.DontRequireReceiver);
+            return;
         }
+        for (Transform t = transform; t != null; t = t.parent)
+        {
+            if (HasHandler(t.gameObject))
+            {
+                t.gameObject.SendMessage(functionName, copies, SendMessageOptions.DontRequireReceiver);
+                return;
+            }
+        }
+    }
+
+    private bool HasHandler(GameObject go)
+    {
+        const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+        foreach (MonoBehaviour behaviour in go.GetComponents<MonoBehaviour>())
+        {
+            for (System.Type type = behaviour.GetType(); type != null && type != typeof(MonoBehaviour); type = type.BaseType)
+            {
+                foreach (MethodInfo method in type.GetMethods(flags | BindingFlags.DeclaredOnly))
+                {
+                    if (method.Name == functionName)
+                    {
+                        return true;
+                    }
+                }
+            }
+        }
+        return false;
     }
 }
