@@ -58,10 +58,13 @@ namespace GameServer
         }
 
         /// <summary>
-        /// Sends the client the role's current values of these kinds.
+        /// Sends the client the role's current values of these kinds; with no link (a role being
+        /// made) the role's info carries them.
         /// </summary>
         public static void Show(Link link, Role role, params SelfLookingDataTypes[] kinds)
         {
+            if (link == null)
+                return;
             MsgMiscUpdatePlayerSelfLookingAllDataGC msg = new MsgMiscUpdatePlayerSelfLookingAllDataGC();
             foreach (SelfLookingDataTypes kind in kinds)
             {
@@ -139,26 +142,9 @@ namespace GameServer
         /// </summary>
         public static ServantItemData AddServant(Link link, Store store, Role role, short classId, DataChangeReasons reason)
         {
-            ServantItemData servant = new ServantItemData();
-            servant.guid_ = store.NewId();
-            servant.class_id_ = classId;
-            servant.level_ = 1;
-            Entering.LearnRoleSkills(servant);
-            ServantBagData bag = role.Info.servant_bag_data_;
-            bag.items_.Add(servant);
-
-            MsgMiscServantDataChangeGC msg = new MsgMiscServantDataChangeGC();
-            MiscServantDataChange change = msg.body_;
-            change.scene_id_ = role.Info.scene_id_;
-            change.player_id_ = role.Info.id_;
-            change.fight_servant_guid_ = bag.fight_servant_guid_;
-            change.assist_servant_guid_ = bag.assist_servant_guid_;
-            change.covenant_ = bag.covenant_;
-            change.servant_recruit_ = bag.servant_recruit_;
-            change.seek_hero_column_ = bag.seek_hero_column_;
-            change.changes_.Add(servant);
-            change.reason_ = (sbyte)reason;
-            link.Send(msg);
+            ServantItemData servant = Servants.Create(store, classId);
+            role.Info.servant_bag_data_.items_.Add(servant);
+            Servants.Send(link, role, reason, servant);
             return servant;
         }
 
@@ -187,44 +173,91 @@ namespace GameServer
         }
 
         /// <summary>
-        /// Stacks the count onto an item of the class in the stuff block, or adds a new item (each
-        /// equipment piece and talent is one), and tells the client. Returns the item as it now stands.
+        /// The value that GlobalConstCfg names an item id for (gold, silver, soul, exp), or null: a
+        /// config that hands out that item hands out the value.
+        /// </summary>
+        public static SelfLookingDataTypes? CurrencyOf(int classId)
+        {
+            GlobalConstCfg ids = Configs.Get<GlobalConstCfg>("GlobalConstCfg");
+            if (classId == 0)
+                return null;
+            if (classId == ids.gold_item_id_)
+                return SelfLookingDataTypes.GOLD_UPDATE;
+            if (classId == ids.silver_item_id_)
+                return SelfLookingDataTypes.SILVER_UPDATE;
+            if (classId == ids.soul_item_id_)
+                return SelfLookingDataTypes.SOUL_UPDATE;
+            if (classId == ids.exp_item_id_)
+                return SelfLookingDataTypes.EXP_UPDATE;
+            return null;
+        }
+
+        /// <summary>
+        /// Gives the count of an item class: a currency item (CurrencyOf) adds to its value, any
+        /// other class goes to the bag.
+        /// </summary>
+        public static void Give(Link link, Store store, Role role, int classId, int count, DataChangeReasons reason)
+        {
+            SelfLookingDataTypes? currency = CurrencyOf(classId);
+            if (currency != null)
+                Earn(link, role, currency.Value, count);
+            else
+                AddItem(link, store, role, classId, count, reason);
+        }
+
+        /// <summary>
+        /// Adds the count of the class to the bag as Put does (stuff stacks, each equipment piece or
+        /// talent is one item) and tells the client. Returns the item as it now stands (the last
+        /// piece).
         /// </summary>
         public static ItemDataBase AddItem(Link link, Store store, Role role, int classId, int count, DataChangeReasons reason)
         {
-            ItemDataBase given = new ItemDataBase();
-            given.class_id_ = classId;
-            given.count_ = count;
-            BagBlockData block;
-            ItemDataBase item = Put(store, role, given, out block);
-            SendItems(link, role, reason, block, item);
+            bool stacks = BlockOf(classId) == (sbyte)BlockType.STUFF_BLOCK;
+            List<ItemDataBase> given = new List<ItemDataBase>();
+            for (int i = 0; i < (stacks ? 1 : count); ++i)
+            {
+                ItemDataBase one = new ItemDataBase();
+                one.class_id_ = classId;
+                one.count_ = stacks ? count : 1;
+                given.Add(one);
+            }
+            return AddItems(link, store, role, given, reason);
+        }
+
+        /// <summary>
+        /// Adds each given item (its class and count) as Put does and tells the client of them all
+        /// in one message, as a gift hands its contents over at once. Returns the last item.
+        /// </summary>
+        public static ItemDataBase AddItems(Link link, Store store, Role role, List<ItemDataBase> given, DataChangeReasons reason)
+        {
+            MsgMiscBagDataChangeGC msg = new MsgMiscBagDataChangeGC();
+            ItemDataBase item = null;
+            foreach (ItemDataBase one in given)
+            {
+                BagBlockData block;
+                item = Put(store, role, one, out block);
+                Change(msg, block).items_[item.guid_] = item;
+            }
+            msg.body_.reason_ = (int)reason;
+            if (link != null)
+                link.Send(msg);
             return item;
         }
 
         /// <summary>
-        /// Adds each given item (its class and count) as AddItem does, a new piece with the
-        /// attributes given, and tells the client of them all in one message, as a gift hands
-        /// its contents over at once.
-        /// </summary>
-        public static void AddItems(Link link, Store store, Role role, List<ItemDataBase> given, DataChangeReasons reason)
-        {
-            MsgMiscBagDataChangeGC msg = new MsgMiscBagDataChangeGC();
-            foreach (ItemDataBase one in given)
-            {
-                BagBlockData block;
-                ItemDataBase item = Put(store, role, one, out block);
-                Change(msg, block).items_[item.guid_] = item;
-            }
-            msg.body_.reason_ = (int)reason;
-            link.Send(msg);
-        }
-
-        /// <summary>
-        /// Puts the given item into the bag as AddItem does, without telling the client.
+        /// Puts the given item into the bag without telling the client: stuff stacks onto an item of
+        /// its class; an equipment piece is made with its attributes from config (Equipment.Make, at
+        /// the quality it is given with), a talent is one item as given.
         /// </summary>
         public static ItemDataBase Put(Store store, Role role, ItemDataBase given, out BagBlockData block)
         {
             block = Block(role, BlockOf(given.class_id_));
+            if (block.block_type_ == (sbyte)BlockType.EQUIP_BLOCK)
+            {
+                ItemDataBase piece = Equipment.Make(store, given);
+                block.items_[piece.guid_] = piece;
+                return piece;
+            }
             ItemDataBase item = null;
             foreach (ItemDataBase held in block.items_.Values)
             {
@@ -294,9 +327,12 @@ namespace GameServer
 
         /// <summary>
         /// MsgMiscBagDataChangeGC with these items of one block; an item whose count is 0 is gone.
+        /// With no link (a role being made) the role's info carries the bag.
         /// </summary>
         public static void SendItems(Link link, Role role, DataChangeReasons reason, BagBlockData block, params ItemDataBase[] items)
         {
+            if (link == null)
+                return;
             MsgMiscBagDataChangeGC msg = new MsgMiscBagDataChangeGC();
             BagBlockData change = Change(msg, block);
             foreach (ItemDataBase item in items)

@@ -42,6 +42,7 @@ namespace GameServer
             Chat.Register(store);
             Tasks.Register(store);
             Servants.Register(store);
+            Equipment.Register(store);
 
             TcpListener listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();

@@ -5,11 +5,12 @@ namespace GameServer
     {
         /// <summary>
         /// A new role starts with power and energy full, at the limits that GlobalConstCfg gives
-        /// for VIP level 0; no table names starting money, so gold and silver start at 0. It holds
-        /// its first daily, achievement and emperor tasks. Its bag holds the blocks of the client's
-        /// own test role (stuff and equipment) with the starting items of its job's JobRoleInitCfg row
-        /// (init_items_, which the client's own test role gets too); a servant's fragments among them
-        /// are that servant's covenant.
+        /// for VIP level 0. It holds its first daily, achievement and emperor tasks, and the equipment
+        /// that splits for double soul. Its bag holds the blocks of the client's own test role (stuff
+        /// and equipment) with the starting items of its job's JobRoleInitCfg row (init_items_, which
+        /// the client's own test role gets too): equipment made with its attributes, a currency item
+        /// as that currency (no other table names starting money), a servant's fragments as that
+        /// servant's covenant, the rest in the bag.
         /// </summary>
         void GiveStartValues(Role role)
         {
@@ -18,6 +19,7 @@ namespace GameServer
             info.power_ = limits.power_max_count_;
             info.energy_ = limits.energy_max_count_;
             Tasks.GiveStartTasks(info);
+            Equipment.DrawDoubleSplit(info);
 
             Goods.Block(role, (sbyte)BlockType.STUFF_BLOCK);
             Goods.Block(role, (sbyte)BlockType.EQUIP_BLOCK);
@@ -26,12 +28,8 @@ namespace GameServer
                 return;
             foreach (RoleInitItemData start in job.init_items_)
             {
-                ItemDataBase item = new ItemDataBase();
-                item.class_id_ = start.class_id_;
-                item.count_ = start.count_;
-                BagBlockData block;
                 if (!Servants.GiveFragments(info, start.class_id_, start.count_))
-                    Goods.Put(this, role, item, out block);
+                    Goods.Give(null, this, role, start.class_id_, start.count_, DataChangeReasons.OTHER_OP);
             }
         }
     }
