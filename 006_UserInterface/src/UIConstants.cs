@@ -59,7 +59,8 @@ public enum REWARD_LIST_TYPE { REWARD_EXP, REWARD_GOLD, REWARD_SILVER, REWARD_IT
 public enum RemarkType { REMARK_TYPE_ACTIVITY }
 public enum ResourceProducerType { XiaoChang, MuKu, JunJiYin }
 public enum ResourceType { POWER }
-public enum ResultData { Success }
+/// <summary>The value a shop query's reply commands its window with (GetShopInfoRsp sends 1, as HeroShopWindow reads it).</summary>
+public enum ResultData { Success = 1 }
 public enum SHELF_ITEM_FLAG { SHOP_HOT_ON }
 public enum SHOW_ITEM_CASE { ITEM_CASE_SHOP }
 public enum ServantBagGridType { FIGHT, ASSIST }

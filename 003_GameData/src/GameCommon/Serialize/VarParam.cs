@@ -13,7 +13,8 @@ namespace GameCommon.Serialize
 
 	/// <summary>
 	/// Writes an array of boxed values as an i16 count, then for each value its Thrift type code
-	/// and the value, so the reader gets back values of the same types.
+	/// and the value, so the reader gets back values of the same types (a byte, which Thrift does
+	/// not have, travels as its byte and comes back as an sbyte).
 	/// </summary>
 	public static class VarParam
 	{
@@ -36,6 +37,7 @@ namespace GameCommon.Serialize
 		{
 			if (value is bool) { protocol.WriteByte((sbyte)TType.Bool); protocol.WriteBool((bool)value); }
 			else if (value is sbyte) { protocol.WriteByte((sbyte)TType.Byte); protocol.WriteByte((sbyte)value); }
+			else if (value is byte) { protocol.WriteByte((sbyte)TType.Byte); protocol.WriteByte(unchecked((sbyte)(byte)value)); }
 			else if (value is short) { protocol.WriteByte((sbyte)TType.I16); protocol.WriteI16((short)value); }
 			else if (value is int) { protocol.WriteByte((sbyte)TType.I32); protocol.WriteI32((int)value); }
 			else if (value is long) { protocol.WriteByte((sbyte)TType.I64); protocol.WriteI64((long)value); }

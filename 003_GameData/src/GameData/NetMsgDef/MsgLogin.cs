@@ -436,10 +436,7 @@ namespace GameData.NetMsgDef
         /// </summary>
         public MiscUpdatePlayerSelfLookingAllDataSG body_ = new MiscUpdatePlayerSelfLookingAllDataSG();
 
-        /// <summary>
-        /// This constructor passes no code to the header, unlike most messages in this file.
-        /// </summary>
-        public MsgMiscUpdatePlayerSelfLookingAllDataGC() : base() { }
+        public MsgMiscUpdatePlayerSelfLookingAllDataGC() : base(opCode) { }
 
         public static int opCode = MsgHeader.MakeOpCode(2, 8, 12);
         public override void Serialize(ISerializeArchiveBase ar)
