@@ -189,8 +189,10 @@ namespace UserInterface.Basis
                 OnInitialized();
                 RefreshDataBinders(UIDataRefreshRate.WindowInitialize);
             }
-            OnPreShow();
+            // Active before OnPreShow, which may fill lists whose items look up their active
+            // widgets (VipWindow's gift rows).
             gameObject.SetActive(true);
+            OnPreShow();
             m_IsShow = true;
             RefreshDataBinders(UIDataRefreshRate.WindowShow);
             DoRefresh();
