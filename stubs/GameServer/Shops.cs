@@ -52,6 +52,7 @@ namespace GameServer
                 if (good != null)
                     GameSide.SendRpc(link, "GetCommodityPriceRsp", Price(good), good.class_id_);
             });
+            GameSide.OnRpc("RecoveryPowerOrEnergy", (link, role, args) => Recover(link, role, Convert.ToSByte(args[0]), Convert.ToInt32(args[1])));
             GameSide.OnRpc("GetSecretShopInfo", (link, role, args) => EnterSecretShop(link, role, Convert.ToInt64(args[0])));
             GameSide.OnRpc("RefreshSecretCommodity", (link, role, args) => RefreshSecretShop(link, store, role));
             GameSide.OnRpc("BuySecretCommodity", (link, role, args) => BuySecret(link, store, role, Convert.ToInt32(args[0])));
@@ -168,6 +169,44 @@ namespace GameServer
                 case 2: return Goods.TakeItem(link, role, itemClass, (int)price, DataChangeReasons.SHOP_OP);
                 default: return false;
             }
+        }
+
+        /// <summary>
+        /// RecoveryPowerOrEnergy (type as RecoveryEnum, count): buys and drinks count of the
+        /// power or energy tonic that GlobalConstCfg names, at the tonic's shop price, within the
+        /// uses a role has of it (its ItemCfg daily_max_use_count_ and its VIP level's extra uses).
+        /// </summary>
+        static void Recover(Link link, Role role, sbyte type, int count)
+        {
+            PowerAndEnergyReStore restore = Configs.Get<GlobalConstCfg>("GlobalConstCfg").power_and_energy_restore_;
+            bool power = type == (sbyte)RecoveryEnum.RecoveryPower;
+            int classId = power ? restore.power_class_id_ : restore.energy_class_id_;
+            CommodityCommonData good = table.goods.Find(row => row.class_id_ == classId);
+            ItemCfgData item;
+            Configs.Get<ItemCfg>("ItemCfg").item_datas_.TryGetValue(classId, out item);
+            VipLevelUpCfgData vip;
+            short extra = 0;
+            if (Configs.Get<VipLevelUpCfg>("VipLevelUpCfg").data_.TryGetValue(role.Info.vip_level_, out vip))
+                vip.delta_items_use_count_.TryGetValue(classId, out extra);
+            short used;
+            role.Info.bag_data_.items_use_count_.TryGetValue(classId, out used);
+            ErrorNoDefs code = ErrorNoDefs.NULL;
+            if (good == null || count <= 0)
+                code = ErrorNoDefs.RSP_COMMODITY_COUNT_ERROR;
+            else if (item == null)
+                code = ErrorNoDefs.RSP_ITEM_NOT_EXIST;
+            else if (used + count > item.daily_max_use_count_ + extra)
+                code = ErrorNoDefs.RSP_BUY_COUNT_EXCEED_DAILY_LIMIT;
+            else if (!Pay(link, role, good.pay_type_, good.pay_item_classid_, (long)Price(good) * count))
+                code = ErrorNoDefs.RSP_CHARACTOR_NO_ENOUGH_GOLD_NOTE;
+            else
+            {
+                role.Info.bag_data_.items_use_count_[classId] = (short)(used + count);
+                Goods.Earn(link, role, power ? SelfLookingDataTypes.POWER_UPDATE : SelfLookingDataTypes.ENERGY_UPDATE,
+                    (long)count * (power ? restore.power_restore_val_ : restore.energy_restore_val_));
+            }
+            Console.WriteLine("Recover " + (power ? "power" : "energy") + " x" + count + " for role " + role.Info.id_ + ": " + code);
+            GameSide.SendRpc(link, "RecoveryPowerOrEnergyRsp", (short)code);
         }
 
         /// <summary>
