@@ -1,4 +1,4 @@
-// Stand-in game server's shops: the shop, hero and PvP shops' goods from its shop table, the mystery shop drawn from its pool, the VIP level gifts, and payment, which it never grants.
+// Stand-in game server's shops: each shop's goods from its shop table, the mystery shop drawn from its pool, power and energy, the VIP level gifts, and payment, which it never grants.
 using System;
 using System.Collections.Generic;
 using System.IO;
