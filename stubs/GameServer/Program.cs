@@ -43,6 +43,7 @@ namespace GameServer
             Tasks.Register(store);
             Servants.Register(store);
             Equipment.Register(store);
+            Shops.Register(store);
 
             TcpListener listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();

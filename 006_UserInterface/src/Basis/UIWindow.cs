@@ -190,7 +190,7 @@ namespace UserInterface.Basis
                 RefreshDataBinders(UIDataRefreshRate.WindowInitialize);
             }
             // The window is active when OnPreShow runs: windows fill their lists there and look
-            // up the active cells of the rows (EmperorTaskWindow).
+            // up the active cells of the rows (EmperorTaskWindow, VipWindow's gift rows).
             gameObject.SetActive(true);
             OnPreShow();
             m_IsShow = true;
