@@ -24,11 +24,11 @@ namespace Tests
                 string output = await Programs.RunGame(
                     Programs.EnterCity("packer", "Packer") +
                     "click UserInterface/UIRoot(Clone)/HUD/ToolBarWindow(Clone)/Horizontal/StorePack\nwait 30\n" +
-                    "click " + List + "ItemTemplate3/Full/Use/Button\nwait 30\nscreen\n" +
+                    "click " + List + "ItemTemplate4/Full/Use/Button\nwait 30\nscreen\n" +
                     "click " + List + "ItemTemplate0/Full/Icon/UIGridItem(Clone)\nwait 30\n" +
                     "click " + Popup + "GiftPopUpWindow(Clone)/Use\nwait 15\nscreen\n" +
                     "click " + Popup + "GiftPopUpWindow(Clone)/Mask\n" +
-                    "click " + List + "ItemTemplate1/Full/Icon/UIGridItem(Clone)\nwait 30\n" +
+                    "click " + List + "ItemTemplate2/Full/Icon/UIGridItem(Clone)\nwait 30\n" +
                     "click " + Popup + "ItemPopUpWindow(Clone)/Use\nwait 30\nscreen\nquit\n");
                 string[] screens = output.Split("\nAppStarter [");
                 Assert.Equal(4, screens.Length);

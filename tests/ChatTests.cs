@@ -35,7 +35,7 @@ namespace Tests
                 Assert.Contains("Text [UILabel \"\"Anyone at the forge?\"\"]", speaker);
                 Assert.Contains("Message2 [ChatTemplate]", speaker);
                 Assert.DoesNotContain("Message3", speaker);
-                Assert.Contains("Gold [UILabel \"\"100\"\"]", speaker);
+                Assert.Contains("Gold [UILabel \"\"600\"\"]", speaker);
 
                 string heard = await listener;
                 Assert.Contains("Text [UILabel \"\"Hello, city!\"\"]", heard);

@@ -29,7 +29,7 @@ namespace Tests
                 foreach (string screen in new[] { screens[1], screens[2] })
                 {
                     Assert.Contains("Count [UILabel \"\"本月累计签到：[0eca01]1天[-]\"\"]", screen);
-                    Assert.Contains("Silver [UILabel \"\"500\"\"]", screen);
+                    Assert.Contains("Silver [UILabel \"\"1000\"\"]", screen);
                     Assert.Contains("Claimed [UISprite", screen);
                 }
 

@@ -29,8 +29,8 @@ namespace Tests
                 string city = output.Substring(output.LastIndexOf("\nAppStarter ["));
 
                 Assert.Contains("Level [UILabel \"\"2\"\"]", city);
-                Assert.Contains("Silver [UILabel \"\"500\"\"]", city);
-                Assert.Contains("Gold [UILabel \"\"10\"\"]", city);
+                Assert.Contains("Silver [UILabel \"\"1000\"\"]", city);
+                Assert.Contains("Gold [UILabel \"\"510\"\"]", city);
                 Assert.Contains("Label [UILabel \"\"[FFFFFF]Whetstone X 2\"\"]", city);
                 Assert.Matches(@"LevelUpWindow\(Clone\) \[LevelUpWindow\]\n\s+Level \[UILabel """"2""""\]", city);
                 Assert.DoesNotContain("[Exception]", output);

@@ -57,7 +57,15 @@ public class EventDelegate
             Debug.LogError("EventDelegate: " + mTarget.GetType() + " has no method " + mMethodName);
             return false;
         }
-        method.Invoke(mTarget, null);
+        try
+        {
+            method.Invoke(mTarget, null);
+        }
+        catch (TargetInvocationException e)
+        {
+            // The method's own exception goes on, as a direct call would throw it.
+            System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException ?? e).Throw();
+        }
         return true;
     }
 
