@@ -34,14 +34,8 @@ namespace UnityEngine
         /// </summary>
         public static int StringToHash(string name)
         {
-            uint crc = 0xFFFFFFFFu;
-            foreach (byte b in Encoding.UTF8.GetBytes(name ?? string.Empty))
-            {
-                crc ^= b;
-                for (int i = 0; i < 8; ++i)
-                    crc = (crc & 1) != 0 ? (crc >> 1) ^ 0xEDB88320u : crc >> 1;
-            }
-            return (int)~crc;
+            byte[] bytes = Encoding.UTF8.GetBytes(name ?? string.Empty);
+            return (int)Crc32.Of(bytes, 0, bytes.Length);
         }
 
         public void SetFloat(int id, float value) { m_Floats[id] = value; }

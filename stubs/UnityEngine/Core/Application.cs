@@ -173,13 +173,6 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Nothing is rendered, so no image is written.
-        /// </summary>
-        public static void CaptureScreenshot(string filename)
-        {
-        }
-
-        /// <summary>
         /// Ends the game: scripts get OnApplicationQuit, objects are destroyed, PlayerPrefs are
         /// saved, and the host stops running frames.
         /// </summary>
