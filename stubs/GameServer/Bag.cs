@@ -108,6 +108,7 @@ namespace GameServer
             Add(GiveExp);
             Add(GiveGold);
             Add(GivePower);
+            Add(GiveEnergy);
             Add(OpenGift);
             Add(PlayerNeedLevel);
         }
@@ -172,6 +173,12 @@ namespace GameServer
         void GivePower(EventParams runParams, params object[] parameters)
         {
             Goods.Earn(link, role, SelfLookingDataTypes.POWER_UPDATE, Convert.ToInt64(parameters[0]));
+        }
+
+        // GiveEnergy(amount)
+        void GiveEnergy(EventParams runParams, params object[] parameters)
+        {
+            Goods.Earn(link, role, SelfLookingDataTypes.ENERGY_UPDATE, Convert.ToInt64(parameters[0]));
         }
 
         /// <summary>
