@@ -36,6 +36,7 @@ namespace GameCommon.Serialize
 		{
 			if (value is bool) { protocol.WriteByte((sbyte)TType.Bool); protocol.WriteBool((bool)value); }
 			else if (value is sbyte) { protocol.WriteByte((sbyte)TType.Byte); protocol.WriteByte((sbyte)value); }
+			else if (value is byte) { protocol.WriteByte((sbyte)TType.Byte); protocol.WriteByte(unchecked((sbyte)(byte)value)); }
 			else if (value is short) { protocol.WriteByte((sbyte)TType.I16); protocol.WriteI16((short)value); }
 			else if (value is int) { protocol.WriteByte((sbyte)TType.I32); protocol.WriteI32((int)value); }
 			else if (value is long) { protocol.WriteByte((sbyte)TType.I64); protocol.WriteI64((long)value); }
