@@ -465,6 +465,8 @@ namespace UserInterface.Windows
 			if (requestDataArray != null)
 			{
                 mCurData = requestDataArray[0] as ItemDataBase;
+                // The talent asked for is taken once, so the refresh after a level-up reads it anew.
+                requestData = null;
                 mListView.BeginIndex = -1;
             }
             else if (mCurData != null)

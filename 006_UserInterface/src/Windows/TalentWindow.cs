@@ -80,6 +80,8 @@ namespace UserInterface.Windows
                     }
                     altasBtn.SetActive(Convert.ToBoolean(requestDataArray[1]));
                 }
+                // The data asked for is taken once: the refresh of a tab change keeps the tab.
+                requestData = null;
 			}
 			FillWindowData();
 			base.OnRefresh();
