@@ -134,19 +134,37 @@ namespace GameServer
 
         /// <summary>
         /// A new servant of the class joins the role's servant bag, free at level 1 with its role's
-        /// starting skills, and MsgMiscServantDataChangeGC tells the client (whose handler takes the
-        /// message's slot maps as the bag's, so they go with it). Returns the servant.
+        /// starting skills, and MsgMiscServantDataChangeGC tells the client. Returns the servant.
         /// </summary>
         public static ServantItemData AddServant(Link link, Store store, Role role, short classId, DataChangeReasons reason)
+        {
+            ServantItemData servant = NewServant(store, role, classId);
+            SendServants(link, role, reason, servant);
+            return servant;
+        }
+
+        /// <summary>
+        /// Puts a new servant of the class into the role's servant bag as AddServant does, without
+        /// telling the client.
+        /// </summary>
+        public static ServantItemData NewServant(Store store, Role role, short classId)
         {
             ServantItemData servant = new ServantItemData();
             servant.guid_ = store.NewId();
             servant.class_id_ = classId;
             servant.level_ = 1;
             Entering.LearnRoleSkills(servant);
-            ServantBagData bag = role.Info.servant_bag_data_;
-            bag.items_.Add(servant);
+            role.Info.servant_bag_data_.items_.Add(servant);
+            return servant;
+        }
 
+        /// <summary>
+        /// MsgMiscServantDataChangeGC with these servants changed; the client's handler takes the
+        /// message's slot, covenant, recruit and seek maps as the bag's, so they go with it.
+        /// </summary>
+        public static void SendServants(Link link, Role role, DataChangeReasons reason, params ServantItemData[] servants)
+        {
+            ServantBagData bag = role.Info.servant_bag_data_;
             MsgMiscServantDataChangeGC msg = new MsgMiscServantDataChangeGC();
             MiscServantDataChange change = msg.body_;
             change.scene_id_ = role.Info.scene_id_;
@@ -156,10 +174,9 @@ namespace GameServer
             change.covenant_ = bag.covenant_;
             change.servant_recruit_ = bag.servant_recruit_;
             change.seek_hero_column_ = bag.seek_hero_column_;
-            change.changes_.Add(servant);
+            change.changes_.AddRange(servants);
             change.reason_ = (sbyte)reason;
             link.Send(msg);
-            return servant;
         }
 
         /// <summary>

@@ -41,6 +41,8 @@ namespace GameServer
             Mail.Register(store);
             Chat.Register(store);
             Tasks.Register(store);
+            Recruit.Register(store);
+            Talents.Register(store);
 
             TcpListener listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
