@@ -1,0 +1,62 @@
+using System;
+using System.Diagnostics;
+using System.Threading.Tasks;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Recruiting from the city, against the server stand-in: the hall opens at level 2, a free
+    /// recruit brings a servant of the type's pool and starts the type's cooling time; a seek at
+    /// a gold tier is refused while the role has no gold.
+    /// </summary>
+    [Collection("GameServer")]
+    public class RecruitTests
+    {
+        private const string Recruit = "UserInterface/UIRoot(Clone)/Window/RecruitWindow(Clone)/";
+
+        [Fact]
+        public async Task RecruitsOnceAndRefusesASeekWithoutGold()
+        {
+            Process server = await Programs.StartServer();
+            try
+            {
+                string guide = "click UserInterface/UIRoot(Clone)/Topmost/OpGuideWindow(Clone)/Trigger\nwait 30\n";
+                string output = await Programs.RunGame(Programs.EnterCity("recruiter", "Recruiter") + guide + guide + guide +
+                    "click UserInterface/UIRoot(Clone)/HUD/ToolBarWindow(Clone)/Horizontal/StorePack\nwait 30\n" +
+                    "click UserInterface/UIRoot(Clone)/Window/StorePackWindow(Clone)/List/ItemTemplate3/Full/Use/Button\nwait 30\n" +
+                    "click UserInterface/UIRoot(Clone)/Window/StorePackWindow(Clone)/Close\n" +
+                    "click UserInterface/UIRoot(Clone)/HUD/SafeHUDWindow(Clone)/Chat\nwait 30\n" +
+                    "type UserInterface/UIRoot(Clone)/Window/ChatWindow(Clone)/Input @item(15001,1)\n" +
+                    "click UserInterface/UIRoot(Clone)/Window/ChatWindow(Clone)/Send\nwait 30\n" +
+                    "click UserInterface/UIRoot(Clone)/Window/ChatWindow(Clone)/Close\n" +
+                    "click UserInterface/UIRoot(Clone)/HUD/SafeHUDWindow(Clone)/TopRight/Recruit\nwait 30\n" +
+                    "click " + Recruit + "Old/Buttons/Med\nwait 300\nscreen\n" +
+                    "click " + Recruit + "Tabs/New\nclick " + Recruit + "New/Right\nclick " + Recruit + "New/Single\nwait 30\nscreen\nquit\n");
+                string[] screens = output.Split("\nAppStarter [");
+                Assert.Equal(3, screens.Length);
+                Assert.Contains("后免费拼酒", screens[1]);
+                Assert.Contains("Gold [UILabel \"\"[ff0000]200[-]\"\"]", screens[2]);
+
+                // The free recruit of type 1 draws one servant of its pool, who joins the role; the seek
+                // at tier 4 (200 gold) is refused with the servant's not-enough-money code.
+                Assert.Matches(@": 1820 \[150\d\d joins\]$", await ServerLine(server, "Employ type 1 cost 0 by role"));
+                Assert.EndsWith(": " + (short)ErrorNoDefs.RET_SERVANT_NO_ENOUGH_MONEY + " (gold 0)", await ServerLine(server, "SeekHero type 4 x1 by role"));
+            }
+            finally
+            {
+                Programs.Stop(server);
+            }
+        }
+
+        private static async Task<string> ServerLine(Process server, string start)
+        {
+            string line;
+            do
+                line = await server.StandardOutput.ReadLineAsync().WaitAsync(TimeSpan.FromSeconds(10));
+            while (line != null && !line.StartsWith(start));
+            Assert.NotNull(line);
+            return line;
+        }
+    }
+}
