@@ -137,14 +137,23 @@ namespace GameServer
 
         /// <summary>
         /// A new servant of the class joins the role's servant bag, free at level 1 with its role's
-        /// starting skills, and MsgMiscServantDataChangeGC tells the client (whose handler takes the
-        /// message's slot maps as the bag's, so they go with it). Returns the servant.
+        /// starting skills, and MsgMiscServantDataChangeGC tells the client. Returns the servant.
         /// </summary>
         public static ServantItemData AddServant(Link link, Store store, Role role, short classId, DataChangeReasons reason)
         {
+            ServantItemData servant = NewServant(store, role, classId);
+            Servants.Send(link, role, reason, servant);
+            return servant;
+        }
+
+        /// <summary>
+        /// Puts a new servant of the class (Servants.Create) into the role's servant bag as
+        /// AddServant does, without telling the client.
+        /// </summary>
+        public static ServantItemData NewServant(Store store, Role role, short classId)
+        {
             ServantItemData servant = Servants.Create(store, classId);
             role.Info.servant_bag_data_.items_.Add(servant);
-            Servants.Send(link, role, reason, servant);
             return servant;
         }
 

@@ -44,6 +44,8 @@ namespace GameServer
             Servants.Register(store);
             Equipment.Register(store);
             Shops.Register(store);
+            Recruit.Register(store);
+            Talents.Register(store);
 
             TcpListener listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
