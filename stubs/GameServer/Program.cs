@@ -41,6 +41,7 @@ namespace GameServer
             Mail.Register(store);
             Chat.Register(store);
             Tasks.Register(store);
+            Rankings.Register(store);
 
             TcpListener listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
