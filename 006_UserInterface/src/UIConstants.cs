@@ -50,7 +50,7 @@ public enum ItemQualityType { White = EquipQulityColors.WHITE, Green = EquipQuli
 public enum ItemTypeFlag { ItemTypeNormal }
 public enum ItemUseContextTypes { PK_QUICK_BAR }
 public enum MapDataType { Quality, Star, StrenLevel }
-public enum MergeServantState { MergeServantState_Mustache, MergeServantState_Support }
+public enum MergeServantState { MergeServantState_Mustache = ServantStatus.SERVANT_FIGHTTING, MergeServantState_Support = ServantStatus.SERVANT_ASSIST }
 public enum NewShopType { FEAT_EXCHANGE }
 public enum POPUP_BUTTON { POPUP_BUTTON_TWO }
 public enum PackType { GOLD }
