@@ -50,7 +50,7 @@ public enum ItemQualityType { White = EquipQulityColors.WHITE, Green = EquipQuli
 public enum ItemTypeFlag { ItemTypeNormal }
 public enum ItemUseContextTypes { PK_QUICK_BAR }
 public enum MapDataType { Quality = ExtraAttr.QUALITY_COLOR, Star = ExtraAttr.EQUIP_STAR, StrenLevel = ExtraAttr.EQUIP_STRENGTHEN }
-public enum MergeServantState { MergeServantState_Mustache, MergeServantState_Support }
+public enum MergeServantState { MergeServantState_Mustache = ServantStatus.SERVANT_FIGHTTING, MergeServantState_Support = ServantStatus.SERVANT_ASSIST }
 public enum NewShopType { FEAT_EXCHANGE }
 public enum POPUP_BUTTON { POPUP_BUTTON_TWO }
 public enum PackType { GOLD }

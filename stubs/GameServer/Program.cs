@@ -46,6 +46,7 @@ namespace GameServer
             Shops.Register(store);
             Recruit.Register(store);
             Talents.Register(store);
+            Rankings.Register(store);
 
             TcpListener listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
