@@ -58,7 +58,7 @@ public enum ActivityType : int
     SignActivity = 3,
     EatChickenActivity = 4,
     CostSignActivity = 5,
-    ACTIVITY_TYPE_DRAGON_TOWER,
+    ACTIVITY_TYPE_DRAGON_TOWER = DefendActivity,
     Defend = DefendActivity,
     ACT_DEFEND = DefendActivity,
     ACT_JBP = JBPActivity,

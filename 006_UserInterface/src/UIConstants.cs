@@ -6,7 +6,10 @@ public enum ACTIVITY_CLASS_ID { DEFEND_ACTIVITY = ActivityType.DefendActivity }
 public enum ACTIVITY_EAT_TYPE { EAT_W_CAN = EatChickenType.LUNCH, EAT_WAN_CAN = EatChickenType.DINNER }
 public enum ActivityTypes { GREEN_DRAGON = ActivityType.ACTIVITY_TYPE_DRAGON_TOWER, SIGN_IN = ActivityType.SignActivity }
 public enum AttrType { External_Attr }
-public enum CampaignTypes { LOGIN, REMARK, MAYDAY, LUCKEAT, SIGN, KARVA }
+// The activity window's panels by the activity ids its list items tag them with
+// (ActivityEventDataProvider: 0 the treasure bowl, 1 the dragon tower, 3 the sign-in remark, 4 the
+// feast); the window leaves the other two out of its list.
+public enum CampaignTypes { LOGIN = ActivityType.JBPActivity, REMARK = ActivityType.SignActivity, MAYDAY = ActivityType.DefendActivity, LUCKEAT = ActivityType.EatChickenActivity, SIGN = ActivityType.CostSignActivity, KARVA = ActivityType.TaskActivity }
 // A task list entry's state_: -1 handed in, 1 done and waiting to be handed in (TaskStates).
 public enum DAILY_ITEM_STATUS { CAN_RECEIVE = Data.TaskStates.TS_COMPLETED, COMPLETE = -1 }
 public enum DefendActivityStatus { OVER = DragonTowerGameState.Over }
@@ -128,7 +131,7 @@ public static class ITEM_TYPE
 
 namespace UserInterface
 {
-    public enum ACTIVITY_TYPE { EAT_CHICKEN }
+    public enum ACTIVITY_TYPE { EAT_CHICKEN = ActivityType.EatChickenActivity }
 }
 
 namespace UserInterface.Data
