@@ -250,20 +250,24 @@ namespace GameServer
         {
             short sceneNo = args.Length > 0 ? Convert.ToInt16(args[0]) : (short)0;
             short code = sceneNo > 0 ? (short)0 : (short)ErrorNoDefs.RET_SCENE_NOT_EXIST;
-            if (code == 0)
+            if (code == 0 && args.Length >= 4)
             {
-                role.Info.scene_id_ = Store.SceneId(Store.LineNo(role.Info.scene_id_), sceneNo);
-                role.SceneType = Store.SafeSceneType;
-                if (args.Length >= 4)
-                {
-                    role.Info.pos_.x_ = Convert.ToInt32(args[1]);
-                    role.Info.pos_.y_ = Convert.ToInt32(args[2]);
-                    role.Info.direction_ = Convert.ToDouble(args[3]);
-                }
+                role.Info.pos_.x_ = Convert.ToInt32(args[1]);
+                role.Info.pos_.y_ = Convert.ToInt32(args[2]);
+                role.Info.direction_ = Convert.ToDouble(args[3]);
             }
             SendRpc(link, "ChangeSceneRsp", sceneNo, code);
-            if (code != 0)
-                return;
+            if (code == 0)
+                Move(link, role, sceneNo, Store.SafeSceneType);
+        }
+
+        /// <summary>
+        /// Moves the role into a scene of its line and tells the client, which loads it.
+        /// </summary>
+        public static void Move(Link link, Role role, short sceneNo, sbyte sceneType)
+        {
+            role.Info.scene_id_ = Store.SceneId(Store.LineNo(role.Info.scene_id_), sceneNo);
+            role.SceneType = sceneType;
             link.Session.Account.ActiveSceneId = role.Info.scene_id_;
             MsgScenePlayerChangeSceneRespone rsp = new MsgScenePlayerChangeSceneRespone();
             rsp.body_.now_scene_id_ = role.Info.scene_id_;

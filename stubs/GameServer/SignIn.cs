@@ -43,13 +43,10 @@ namespace GameServer
         /// </summary>
         static short Sign(Link link, Store store, Role role, short activityId)
         {
-            ActivityCfgData cfg = Activity(activityId);
+            ActivityCfgData cfg = Activities.Config(activityId);
             if (cfg == null)
                 return (short)ErrorNoDefs.RET_ACTIVITY_NO_EXIT;
-            ActivityInfo stats = role.Info.activity_stats_;
-            ActivityStatus status;
-            if (!stats.activity_info.TryGetValue(activityId, out status))
-                status = new ActivityStatus();
+            ActivityStatus status = Activities.Status(role, activityId);
             DateTime now = DateTime.Now;
             DateTime last = DateTimeOffset.FromUnixTimeSeconds(status.last_play_time).LocalDateTime;
             bool signed = status.last_play_time > 0;
@@ -68,28 +65,11 @@ namespace GameServer
             status.cur_count_ = 1;
             status.last_play_time = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
             status.enable = true;
-            stats.activity_info[activityId] = status;
-            MsgMiscActivityChangeGC msg = new MsgMiscActivityChangeGC();
-            msg.body_.changes_[activityId] = status;
-            msg.body_.dragon_data_ = stats.defend_data_;
-            link.Send(msg);
+            Activities.Keep(link, role, activityId, status);
 
             Reward(link, store, role, day);
             RunEvents(link, role, day.sign_events_);
             return 0;
-        }
-
-        /// <summary>
-        /// The activity the client signs under: the ActivityCfg row of that activity id.
-        /// </summary>
-        static ActivityCfgData Activity(short activityId)
-        {
-            foreach (ActivityCfgData row in Configs.Get<ActivityCfg>("ActivityCfg").datas_.Values)
-            {
-                if (row.activity_id_ == activityId)
-                    return row;
-            }
-            return null;
         }
 
         /// <summary>
