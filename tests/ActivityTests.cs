@@ -1,0 +1,54 @@
+using System;
+using System.Diagnostics;
+using System.Threading.Tasks;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The feast of the activity window, from the city against the server stand-in: the meal open
+    /// at this hour gives its dish once, a second take of it and the closed meal are refused.
+    /// </summary>
+    [Collection("GameServer")]
+    public class ActivityTests
+    {
+        private const string Window = "UserInterface/UIRoot(Clone)/Window/ActivityWindow(Clone)/";
+
+        [Fact]
+        public async Task TakesTheOpenMealOnce()
+        {
+            // The meals' hours (ActivityCfg row 4) are counted as the client counts them, the
+            // local hour plus 8: the first meal 8:00-19:59, the second 20:00-31:59.
+            int open = DateTime.Now.Hour + 8 < 20 ? 0 : 1;
+            string[] meals = { "Lunch", "Dinner" };
+            Process server = await Programs.StartServer();
+            try
+            {
+                string eatBoth = "click " + Window + "Eat/Lunch\nwait 30\nclick " + Window + "Eat/Dinner\nwait 30\n";
+                string output = await Programs.RunGame(Programs.EnterCity("diner", "Diner") +
+                    "click UserInterface/UIRoot(Clone)/HUD/SafeHUDWindow(Clone)/TopRight/Activity\nwait 30\n" +
+                    "click " + Window + "List/Item3\nwait 10\n" + eatBoth + "screen\n" + eatBoth + "quit\n");
+                string[] screens = output.Split("\nAppStarter [");
+                Assert.Equal(2, screens.Length);
+                Assert.Contains(meals[open] + " [FoodTextureStatus, BoxCollider, UIEventDispatcher]\n            Eaten [UISprite", screens[1]);
+                Assert.Contains((open == 0 ? "Roast Chicken" : "Braised Duck") + " X 1", screens[1]);
+
+                string refused = ": " + (short)ErrorNoDefs.RET_ACTIVITY_NOT_ALLOW;
+                string[] expected = { open == 0 ? ": 0" : refused, open == 1 ? ": 0" : refused, refused, refused };
+                foreach (string end in expected)
+                {
+                    string line;
+                    do
+                        line = await server.StandardOutput.ReadLineAsync().WaitAsync(TimeSpan.FromSeconds(10));
+                    while (line != null && !line.StartsWith("EatChickenActivity("));
+                    Assert.NotNull(line);
+                    Assert.EndsWith(end, line);
+                }
+            }
+            finally
+            {
+                Programs.Stop(server);
+            }
+        }
+    }
+}
