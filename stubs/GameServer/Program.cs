@@ -47,6 +47,7 @@ namespace GameServer
             Recruit.Register(store);
             Talents.Register(store);
             Rankings.Register(store);
+            Activities.Register(store);
 
             TcpListener listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
