@@ -23,7 +23,7 @@ namespace Tests
             {
                 await Programs.RunGame(Programs.EnterCity("ranked", "Li").Replace("Servant1", "Servant0") +
                     "click " + Ui + "HUD/ToolBarWindow(Clone)/Horizontal/StorePack\nwait 30\n" +
-                    "click " + Ui + "Window/StorePackWindow(Clone)/List/ItemTemplate3/Full/Use/Button\nwait 30\nquit\n");
+                    "click " + Ui + "Window/StorePackWindow(Clone)/List/ItemTemplate4/Full/Use/Button\nwait 30\nquit\n");
                 string output = await Programs.RunGame(Programs.EnterCity("viewer", "Bo") +
                     "click " + Ui + "HUD/ToolBarWindow(Clone)/Vertical/System\nwait 10\n" +
                     "click " + Ui + "Window/SettingConfigWindow(Clone)/BulletinBoard\nwait 30\n" +

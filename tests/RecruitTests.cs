@@ -24,7 +24,7 @@ namespace Tests
                 string guide = "click UserInterface/UIRoot(Clone)/Topmost/OpGuideWindow(Clone)/Trigger\nwait 30\n";
                 string output = await Programs.RunGame(Programs.EnterCity("recruiter", "Recruiter") + guide + guide + guide +
                     "click UserInterface/UIRoot(Clone)/HUD/ToolBarWindow(Clone)/Horizontal/StorePack\nwait 30\n" +
-                    "click UserInterface/UIRoot(Clone)/Window/StorePackWindow(Clone)/List/ItemTemplate3/Full/Use/Button\nwait 30\n" +
+                    "click UserInterface/UIRoot(Clone)/Window/StorePackWindow(Clone)/List/ItemTemplate4/Full/Use/Button\nwait 30\n" +
                     "click UserInterface/UIRoot(Clone)/Window/StorePackWindow(Clone)/Close\n" +
                     "click UserInterface/UIRoot(Clone)/HUD/SafeHUDWindow(Clone)/Chat\nwait 30\n" +
                     "type UserInterface/UIRoot(Clone)/Window/ChatWindow(Clone)/Input @item(15001,1)\n" +
@@ -36,12 +36,12 @@ namespace Tests
                 string[] screens = output.Split("\nAppStarter [");
                 Assert.Equal(3, screens.Length);
                 Assert.Contains("后免费拼酒", screens[1]);
-                Assert.Contains("Gold [UILabel \"\"[ff0000]200[-]\"\"]", screens[2]);
+                Assert.Contains("Gold [UILabel \"\"[ff0000]1000[-]\"\"]", screens[2]);
 
                 // The free recruit of type 1 draws one servant of its pool, who joins the role; the seek
-                // at tier 4 (200 gold) is refused with the servant's not-enough-money code.
+                // at tier 4 (1000 gold, more than the 500 a role starts with) is refused with the servant's not-enough-money code.
                 Assert.Matches(@": 1820 \[150\d\d joins\]$", await ServerLine(server, "Employ type 1 cost 0 by role"));
-                Assert.EndsWith(": " + (short)ErrorNoDefs.RET_SERVANT_NO_ENOUGH_MONEY + " (gold 0)", await ServerLine(server, "SeekHero type 4 x1 by role"));
+                Assert.EndsWith(": " + (short)ErrorNoDefs.RET_SERVANT_NO_ENOUGH_MONEY + " (gold 500)", await ServerLine(server, "SeekHero type 4 x1 by role"));
             }
             finally
             {
