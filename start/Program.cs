@@ -79,6 +79,17 @@ namespace Start
                             go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
                         break;
                     }
+                case "drag":
+                    {
+                        // A finger drags the object away and lets go: NGUI's drag start and end.
+                        GameObject go = FindByPath(arg);
+                        if (go != null)
+                        {
+                            go.SendMessage("OnDragStart", SendMessageOptions.DontRequireReceiver);
+                            go.SendMessage("OnDragEnd", SendMessageOptions.DontRequireReceiver);
+                        }
+                        break;
+                    }
                 case "type":
                     {
                         string[] p = arg.Split(new[] { ' ' }, 2);
@@ -125,7 +136,7 @@ namespace Start
                     Application.Quit();
                     break;
                 default:
-                    Console.WriteLine("[start] commands: click <path>, type <path> <text>, key <KeyCode>, touch <x> <y>, wait <frames>, screen, quit");
+                    Console.WriteLine("[start] commands: click <path>, drag <path>, type <path> <text>, key <KeyCode>, touch <x> <y>, wait <frames>, screen, quit");
                     break;
             }
         }

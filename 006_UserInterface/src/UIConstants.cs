@@ -37,8 +37,8 @@ public enum FateType { FATE_TYPE_2_SERVANT, FATE_TYPE_2_EQUIP, FATE_TYPE_2_TALEN
 public enum GuideEffect_Type { FingerEffect }
 public enum GuideTriggerType { GUIDE_LEVEL_UP, TASK = 2 }
 public enum HeadTipsContentMask { NameMask = 1, NormalHPMask = 2, BossHPMask = 4 }
-public enum HegemonyProduceItem { CONSTRUCT_MATERIAL }
-public enum HeroAttributeType { DEFEND }
+public enum HegemonyProduceItem { CONSTRUCT_MATERIAL = HegemonyProduceType.WOOD }
+public enum HeroAttributeType { DEFEND = BaseAttrType.DEF }
 public enum HeroItemPosition { LEFT, RIGHT }
 public enum ISeeLayout { LayoutEquip_NoDetails }
 public enum InheritAttrType { POTENTIAL, HEALTH, ATTRACT, DEFEND, GROWING_HP, GROWING_ATK, GROWING_DEF }
@@ -62,8 +62,8 @@ public enum REWARD_LIST_TYPE
     REWARD_SILVER = UserInterface.Windows.RewardListItemData.type_coin, REWARD_ITEM = UserInterface.Windows.RewardListItemData.type_item,
 }
 public enum RemarkType { REMARK_TYPE_ACTIVITY }
-public enum ResourceProducerType { XiaoChang, MuKu, JunJiYin }
-public enum ResourceType { POWER }
+public enum ResourceProducerType { XiaoChang = HegemonyProduceType.TRAINITEM, MuKu = HegemonyProduceType.SKILLITEM, JunJiYin = HegemonyProduceType.EMPLOYITEM }
+public enum ResourceType { POWER = HegemonyLevelExpendType.WOOD }
 /// <summary>The value a shop query's reply commands its window with (GetShopInfoRsp sends 1, as HeroShopWindow reads it).</summary>
 public enum ResultData { Success = 1 }
 public enum SHELF_ITEM_FLAG { SHOP_HOT_ON }

@@ -44,6 +44,7 @@ namespace GameServer
             Servants.Register(store);
             Equipment.Register(store);
             Shops.Register(store);
+            Hegemony.Register(store);
 
             TcpListener listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();

@@ -26,6 +26,7 @@ namespace GameServer
             }
             Tasks.GiveStartTasks(info);
             Equipment.DrawDoubleSplit(info);
+            Hegemony.Open(role);
 
             foreach (BlockType block in new BlockType[] { BlockType.STUFF_BLOCK, BlockType.EQUIP_BLOCK, BlockType.TALENT_BLOCK })
                 Goods.Block(role, (sbyte)block);

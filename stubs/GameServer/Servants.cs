@@ -445,18 +445,11 @@ namespace GameServer
                     books += cfg.need_item_count_ * skill.skill_level_ * (skill.skill_level_ - 1) / 2;
                 skill.skill_level_ = 1;
             }
-            heir.level_expr_ += donorExp * rule.per[0] / 100;
-            LevelExpCfgData row;
-            while (heir.level_ < maxLevel && levels.TryGetValue(heir.level_, out row) && heir.level_expr_ >= row.servant_exp_[heir.quality_])
-            {
-                heir.level_expr_ -= row.servant_exp_[heir.quality_];
-                heir.level_++;
-            }
+            AddExp(role, heir, donorExp * rule.per[0] / 100);
             donor.level_ = 1;
             donor.level_expr_ = 0;
             donor.train_record_.Clear();
             donor.training_point_.Clear();
-            Reckon(heir);
             Reckon(donor);
             if (trainings * Misc.train_item_count_ * rule.per[2] / 100 > 0)
                 Goods.AddItem(link, store, role, Misc.train_item_classid_, trainings * Misc.train_item_count_ * rule.per[2] / 100, DataChangeReasons.SERVANT_TRANSPOWER);
@@ -483,6 +476,24 @@ namespace GameServer
                     exp += row.servant_exp_[servant.quality_];
             }
             return exp;
+        }
+
+        /// <summary>
+        /// Adds exp to a servant, which levels up by LevelExpr (its quality's exp a level) up to
+        /// servant_float_level_ × the role's level, and reckons its attributes again.
+        /// </summary>
+        public static void AddExp(Role role, ServantItemData servant, long exp)
+        {
+            Map<short, LevelExpCfgData> levels = Configs.Get<LevelExpCfg>("LevelExpr").data_;
+            short maxLevel = (short)(Configs.Get<GlobalConstCfg>("GlobalConstCfg").servant_float_level_ * role.Info.level_);
+            servant.level_expr_ += exp;
+            LevelExpCfgData row;
+            while (servant.level_ < maxLevel && levels.TryGetValue(servant.level_, out row) && servant.level_expr_ >= row.servant_exp_[servant.quality_])
+            {
+                servant.level_expr_ -= row.servant_exp_[servant.quality_];
+                servant.level_++;
+            }
+            Reckon(servant);
         }
 
         /// <summary>

@@ -256,6 +256,7 @@ namespace GameWorld.NetMsgHandler
 
 			// 更新侧a信息领地信息
 			World.Instance.RealLocalPlayer.FullPlayerData.hegemony_data_ = rspMsg.body_.hegemony_data_;
+			World.Instance.RealLocalPlayer.GetHegemonyComponent().Init(rspMsg.body_.hegemony_data_);
 			DebugHelper.Log("被攻击之后更新数据");
 
 		   // 发消息。去刷新布阵界面防守信息

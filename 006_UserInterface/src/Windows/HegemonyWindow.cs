@@ -79,8 +79,8 @@ namespace UserInterface.Windows
             if (rollbackFlag)
             {
                 // Setting the current index again runs the tab change handler and redraws the tab
-                // left open before the rollback.
-                tabControl.selectIndex = tabControl.selectIndex;
+                // left open before the rollback (OnPostHide has cleared the control's own index).
+                tabControl.selectIndex = curTabIndex;
             }
             else
             {
