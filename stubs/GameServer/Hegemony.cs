@@ -22,6 +22,12 @@ namespace GameServer
         public Role Opponent;
         public sbyte Target;
         public long MatchDay;
+        /// <summary>
+        /// When the attack began, and where the role stood in the city before it.
+        /// </summary>
+        public long AttackTime;
+        public Coodinate2D CityPos;
+        public double CityDirection;
     }
 
     public partial class Store
@@ -72,21 +78,48 @@ namespace GameServer
             Answer("PracticeServantFinishImmediately", (link, role, args) => EndPractice(link, role, Convert.ToSByte(args[0]), true));
             Answer("HegemonyMatchPlayer", (link, role, args) => Match(link, store, role));
             Answer("CancelHegemonyMatch", (link, role, args) => CancelMatch(role));
-            Answer("ComfirmHegemonyMatch", (link, role, args) => Confirm(link, role, Convert.ToSByte(args[0])));
+            Answer("ComfirmHegemonyMatch", (link, role, args) => Confirm(link, role, Convert.ToSByte(args[0])), Attack);
+            // The hegemony scene is a mission scene: its end and the way back to the city come by
+            // the mission scenes' calls.
+            GameSide.OnRpc("CheckMissionComplete", (link, role, args) =>
+            {
+                if (role.SceneType == (sbyte)SceneTypes.SCENE_HEGEMONY)
+                    Finish(link, store, role);
+            });
+            GameSide.OnRpc("LeaveRoom", (link, role, args) =>
+            {
+                if (role.SceneType == (sbyte)SceneTypes.SCENE_HEGEMONY)
+                    Move(link, role, store.CitySceneNo, Store.SafeSceneType, role.CityPos, role.CityDirection);
+            });
         }
 
         /// <summary>
-        /// Registers an RPC whose reply, "<name>Rsp", carries the code the handler returns; the
-        /// server's log shows each call and its code.
+        /// Registers an RPC whose reply, "<name>Rsp", carries the code the handler returns, and what
+        /// follows the reply when the code is 0; the server's log shows each call and its code.
         /// </summary>
-        static void Answer(string funcName, Func<Link, Role, object[], short> handler)
+        static void Answer(string funcName, Func<Link, Role, object[], short> handler, Action<Link, Role> then = null)
         {
             GameSide.OnRpc(funcName, (link, role, args) =>
             {
                 short code = handler(link, role, args);
                 Console.WriteLine(funcName + "(" + string.Join(", ", args) + ") of role " + role.Info.id_ + ": " + code);
                 GameSide.SendRpc(link, funcName + "Rsp", code);
+                if (code == 0 && then != null)
+                    then(link, role);
             });
+        }
+
+        /// <summary>
+        /// The link of a role that is in the game, or null.
+        /// </summary>
+        static Link LinkOf(Role role)
+        {
+            foreach (Session session in Program.Sessions)
+            {
+                if (session.Role == role)
+                    return session.Link;
+            }
+            return null;
         }
 
         /// <summary>
@@ -174,7 +207,6 @@ namespace GameServer
             full.Clone(role.Info.hegemony_data_);
             full.player_name_ = role.Info.name_;
             full.player_id_ = role.Info.id_;
-            Map<sbyte, AttributeMarkData> marks = Configs.Get<AttributeMarkCfg>("AttributeMark").attribute_mark_map;
             double point = 0;
             foreach (HegemonyBuildData build in full.builds_.Values)
             {
@@ -187,12 +219,7 @@ namespace GameServer
                         continue;
                     }
                     build.defend_servants_[place] = Guard(servant);
-                    foreach (KeyValuePair<sbyte, int> attr in build.defend_servants_[place].attr_)
-                    {
-                        AttributeMarkData mark;
-                        if (marks.TryGetValue(attr.Key, out mark))
-                            point += attr.Value * mark.attr_value_ratio;
-                    }
+                    point += Point(build.defend_servants_[place].attr_);
                 }
             }
             full.team_fight_point_ = (int)point;
@@ -568,6 +595,7 @@ namespace GameServer
             data.match_status_ = (sbyte)HegemonyMatchStatus.MATCHED;
             role.Opponent = opponent;
             Reckon(opponent);
+            Show(link, store, role);
             MsgMiscHegemonyConfirmMatchGC msg = new MsgMiscHegemonyConfirmMatchGC();
             msg.body_.hegemony_data_ = Full(opponent);
             link.Send(msg);
@@ -615,8 +643,192 @@ namespace GameServer
             data.match_status_ = (sbyte)HegemonyMatchStatus.CONFIRMED;
             role.Target = target;
             opponent.Info.hegemony_data_.lock_ = 1;
+            Changed(LinkOf(opponent), opponent, null);
             Console.WriteLine("Role " + role.Info.id_ + " attacks building " + target + " of " + opponent.Info.name_);
             return 0;
+        }
+
+        /// <summary>
+        /// Takes the role into the hegemony scene (HegemonyCfg.scene_no_, at the scene's first spawn
+        /// point) and sends what the scene places there (MsgMiscHegemonyEnterSceneGC): the attacked
+        /// building of the opponent with its defend servants, and for each servant the npcs its
+        /// building's type brings (gen_npc_type_) in the batches of its place (servant_gen_).
+        /// </summary>
+        static void Attack(Link link, Role role)
+        {
+            SceneCfgData scene;
+            SpawnPointCfg spawn;
+            Coodinate2D pos = new Coodinate2D();
+            double direction = 0;
+            if (Configs.Get<SceneCfg>("SceneCfg").datas_.TryGetValue(Cfg.scene_no_, out scene) && scene.entry_cfg_.spawn_point_data_.TryGetValue(1, out spawn))
+            {
+                pos = spawn.pt_;
+                direction = spawn.direction_;
+            }
+            role.CityPos = role.Info.pos_;
+            role.CityDirection = role.Info.direction_;
+            role.AttackTime = Now;
+            Move(link, role, Cfg.scene_no_, (sbyte)SceneTypes.SCENE_HEGEMONY, pos, direction);
+
+            MsgMiscHegemonyEnterSceneGC msg = new MsgMiscHegemonyEnterSceneGC();
+            HegemonyFullData full = Full(role.Opponent);
+            HegemonyBuildData target = full.builds_[role.Target];
+            full.builds_.Clear();
+            full.builds_[role.Target] = target;
+            msg.body_.hegemony_data_ = full;
+            msg.body_.gen_pos_ = role.Target;
+            HegemonyBuildCfgData cfg = Cfg.build_data_[role.Target];
+            List<HegemonyGenNpcTypeCfg> kinds;
+            Misc.gen_npc_type_.TryGetValue(role.Target, out kinds);
+            short org = 0;
+            foreach (sbyte place in target.defend_servants_.Keys)
+            {
+                foreach (HegemonyNpcGenCfgData gen in cfg.servant_gen_[place].npcs_gen_)
+                {
+                    List<SceneNpcSpawnOrg> orgs = new List<SceneNpcSpawnOrg>();
+                    foreach (HegemonyGenNpcTypeCfg kind in kinds ?? new List<HegemonyGenNpcTypeCfg>())
+                    {
+                        SceneNpcSpawnOrg one = new SceneNpcSpawnOrg();
+                        one.org_id_ = ++org;
+                        one.class_id_ = kind.class_id_;
+                        one.ai_id_ = kind.ai_id_;
+                        orgs.Add(one);
+                    }
+                    msg.body_.npcs_.npcs_[gen.batch_id_] = orgs;
+                }
+            }
+            link.Send(msg);
+        }
+
+        /// <summary>
+        /// Moves the role to a scene of its line (MsgScenePlayerChangeSceneRespone, as GameSide's
+        /// ChangeScene does).
+        /// </summary>
+        static void Move(Link link, Role role, short sceneNo, sbyte sceneType, Coodinate2D pos, double direction)
+        {
+            role.Info.scene_id_ = Store.SceneId(Store.LineNo(role.Info.scene_id_), sceneNo);
+            role.SceneType = sceneType;
+            if (pos != null)
+                role.Info.pos_ = new Coodinate2D(pos);
+            role.Info.direction_ = direction;
+            link.Session.Account.ActiveSceneId = role.Info.scene_id_;
+            MsgScenePlayerChangeSceneRespone rsp = new MsgScenePlayerChangeSceneRespone();
+            rsp.body_.now_scene_id_ = role.Info.scene_id_;
+            rsp.body_.now_scene_type_ = sceneType;
+            rsp.body_.scene_player_info_.Clone(role.Info);
+            link.Send(rsp);
+        }
+
+        /// <summary>
+        /// The attack's end, when the scene reports it: the attacker wins when its fighting
+        /// servants' attributes (AttributeMark ratios) outweigh the attacked building's defenders
+        /// and the building's own, within battle_time_. A win takes own_rate_ (per ten thousand) of
+        /// what the attacked building holds and other_rate_ of the opponent's other buildings;
+        /// points move by point_k_ as the chance of winning by points had it (Elo), not below
+        /// lowest_point_; a beaten defender is protected for protect_rate_ seconds. Both roles
+        /// keep the record (type 0 the attacker's, 1 the defender's), up to battle_record_count_.
+        /// The reward goes to the scene (MsgSceneMissionRewardGC: the new points as its gold, which
+        /// the window sets against the points the client still holds, and the spoils by kind); the
+        /// defender, if in the game, gets its hegemony, the attacker with its next UpdateHegemonyData.
+        /// </summary>
+        static void Finish(Link link, Store store, Role role)
+        {
+            HegemonyData mine = role.Info.hegemony_data_;
+            Role opponent = role.Opponent;
+            if (mine.match_status_ != (sbyte)HegemonyMatchStatus.CONFIRMED || opponent == null)
+                return;
+            HegemonyData theirs = opponent.Info.hegemony_data_;
+            Reckon(opponent);
+            HegemonyFullData defence = Full(opponent);
+            HegemonyBuildData target = defence.builds_[role.Target];
+            double attack = 0, defend = 0;
+            foreach (ServantRune slot in role.Info.servant_bag_data_.fight_servant_guid_.Values)
+            {
+                ServantItemData servant = Find(role, slot.guid_);
+                if (servant != null)
+                    attack += Point(Guard(servant).attr_);
+            }
+            foreach (ServantGuardData guard in target.defend_servants_.Values)
+                defend += Point(guard.attr_);
+            BuildProduceData row;
+            if (Cfg.build_data_[role.Target].level_data_.TryGetValue(target.level_, out row))
+                defend += Point(row.build_attr_);
+            bool won = attack > defend && Now - role.AttackTime <= Misc.battle_time_;
+
+            Map<sbyte, int> spoils = new Map<sbyte, int>();
+            if (won)
+            {
+                foreach (KeyValuePair<sbyte, HegemonyBuildData> build in theirs.builds_)
+                {
+                    int rate = build.Key == role.Target ? Misc.own_rate_ : Misc.other_rate_;
+                    foreach (sbyte kind in new List<sbyte>(build.Value.resources_warehouse_.Keys))
+                    {
+                        int taken = (int)(build.Value.resources_warehouse_[kind] * rate / 10000);
+                        int had;
+                        spoils.TryGetValue(kind, out had);
+                        spoils[kind] = had + taken;
+                        build.Value.resources_warehouse_[kind] -= taken;
+                    }
+                }
+                foreach (KeyValuePair<sbyte, int> kind in spoils)
+                {
+                    int classId;
+                    if (kind.Value > 0 && Misc.produce_item_class_id_.TryGetValue(kind.Key, out classId))
+                        Goods.Give(link, store, role, classId, kind.Value, DataChangeReasons.OTHER_OP);
+                }
+                theirs.protect_time_ = Now + Misc.protect_rate_;
+            }
+            double chance = 1 / (1 + Math.Pow(10, (theirs.point_ - mine.point_) / 400.0));
+            short moved = (short)Math.Round(Misc.point_k_ * (won ? 1 - chance : chance));
+            short before = mine.point_;
+            mine.point_ = (short)Math.Max(Misc.lowest_point_, mine.point_ + (won ? moved : -moved));
+            theirs.point_ = (short)Math.Max(Misc.lowest_point_, theirs.point_ + (won ? -moved : moved));
+            mine.winning_streak_ = (short)(won ? mine.winning_streak_ + 1 : 0);
+            Record(mine, 0, opponent, spoils);
+            Record(theirs, 1, role, spoils);
+            mine.match_status_ = (sbyte)HegemonyMatchStatus.NONE;
+            theirs.lock_ = 0;
+            role.Opponent = null;
+            Console.WriteLine("Role " + role.Info.id_ + (won ? " won " : " lost ") + "against " + opponent.Info.name_ + " (" + (int)attack + " to " + (int)defend + "): points " + before + " -> " + mine.point_);
+
+            MsgSceneMissionRewardGC reward = new MsgSceneMissionRewardGC();
+            reward.body_.is_passed_ = won;
+            reward.body_.rewards_.gold_ = mine.point_;
+            foreach (KeyValuePair<sbyte, int> kind in spoils)
+            {
+                MissionRewradItemInfo item = new MissionRewradItemInfo();
+                item.count_ = kind.Value;
+                reward.body_.rewards_.reward_items_[kind.Key] = item;
+            }
+            link.Send(reward);
+            Show(LinkOf(opponent), store, opponent);
+        }
+
+        static double Point(Map<sbyte, int> attrs)
+        {
+            Map<sbyte, AttributeMarkData> marks = Configs.Get<AttributeMarkCfg>("AttributeMark").attribute_mark_map;
+            double point = 0;
+            foreach (KeyValuePair<sbyte, int> attr in attrs)
+            {
+                AttributeMarkData mark;
+                if (marks.TryGetValue(attr.Key, out mark))
+                    point += attr.Value * mark.attr_value_ratio;
+            }
+            return point;
+        }
+
+        static void Record(HegemonyData data, sbyte type, Role other, Map<sbyte, int> spoils)
+        {
+            BattleRecord record = new BattleRecord();
+            record.type_ = type;
+            record.target_guid_ = other.Info.id_;
+            record.target_name_ = other.Info.name_;
+            foreach (KeyValuePair<sbyte, int> kind in spoils)
+                record.spoils_[kind.Key] = kind.Value;
+            record.time_ = Now;
+            data.battle_record_.Add(record);
+            while (data.battle_record_.Count > Misc.battle_record_count_)
+                data.battle_record_.RemoveAt(0);
         }
     }
 }
