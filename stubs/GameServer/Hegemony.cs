@@ -549,7 +549,8 @@ namespace GameServer
         /// Matches the role, for the day's match cost, against the role nearest its points within
         /// match_down_point_ below and match_up_point_ above that has defend servants and is not
         /// being attacked or protected; the opponent's hegemony goes to the client
-        /// (MsgMiscHegemonyConfirmMatchGC). The role needs need_build_count_ open buildings.
+        /// (MsgMiscHegemonyConfirmMatchGC). The role needs need_build_count_ open buildings; matching
+        /// ends its own protection.
         /// </summary>
         static short Match(Link link, Store store, Role role)
         {
@@ -592,6 +593,7 @@ namespace GameServer
                 Goods.Pay(link, role, SelfLookingDataTypes.GOLD_UPDATE, cost.gold_cost_);
             }
             data.day_match_count_++;
+            data.protect_time_ = 0;
             data.match_status_ = (sbyte)HegemonyMatchStatus.MATCHED;
             role.Opponent = opponent;
             Reckon(opponent);
