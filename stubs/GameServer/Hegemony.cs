@@ -567,11 +567,16 @@ namespace GameServer
                 role.MatchDay = today;
                 data.day_match_count_ = 0;
             }
+            // A match_cost_ row is the cost from that match of the day on.
             HegemonyCost cost = null;
+            short from = short.MinValue;
             foreach (KeyValuePair<short, HegemonyCost> row in Misc.match_cost_)
             {
-                if (cost == null || row.Key <= data.day_match_count_ + 1)
+                if (row.Key <= data.day_match_count_ + 1 && row.Key >= from)
+                {
+                    from = row.Key;
                     cost = row.Value;
+                }
             }
             if (cost != null && (role.Info.silver_money_ < cost.silver_cost_ || role.Info.gold_money_ < cost.gold_cost_))
                 return (short)ErrorNoDefs.RSP_HEGEMONY_NO_MONEY;
