@@ -48,6 +48,7 @@ namespace GameServer
             Talents.Register(store);
             Rankings.Register(store);
             Activities.Register(store);
+            Hegemony.Register(store);
 
             TcpListener listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
