@@ -37,11 +37,7 @@ namespace Tests
                 string[] expected = { open == 0 ? ": 0" : refused, open == 1 ? ": 0" : refused, refused, refused };
                 foreach (string end in expected)
                 {
-                    string line;
-                    do
-                        line = await server.StandardOutput.ReadLineAsync().WaitAsync(TimeSpan.FromSeconds(10));
-                    while (line != null && !line.StartsWith("EatChickenActivity("));
-                    Assert.NotNull(line);
+                    string line = await Programs.ServerLine(server, @"^EatChickenActivity\(");
                     Assert.EndsWith(end, line);
                 }
             }

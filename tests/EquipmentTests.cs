@@ -41,10 +41,7 @@ namespace Tests
                 Assert.Matches("Name \\[UILabel \"\"\\[FFFFFF\\]Iron Sword \\+ (1|2)\"\", UIDataBinder\\]", screens[2]);
                 Assert.Matches("Property \\[UILabel \"\"\\+(184|201)\"\", UIDataBinder\\]", screens[2]);
 
-                string line;
-                do
-                    line = await server.StandardOutput.ReadLineAsync().WaitAsync(TimeSpan.FromSeconds(10));
-                while (line != null && !line.StartsWith("EquipStrengthen "));
+                string line = await Programs.ServerLine(server, "^EquipStrengthen ");
                 Assert.Matches(@"^EquipStrengthen \d+: (1|2), 0$", line);
             }
             finally

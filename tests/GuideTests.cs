@@ -33,11 +33,7 @@ namespace Tests
                 Assert.DoesNotContain("OpGuideWindow(Clone)", screens[4]);
                 Assert.DoesNotContain("SkillOpenTipsWindow(Clone)", screens[4]);
 
-                string line;
-                do
-                    line = await server.StandardOutput.ReadLineAsync().WaitAsync(TimeSpan.FromSeconds(10));
-                while (line != null && !line.StartsWith("CompleteGuide 1 recorded"));
-                Assert.NotNull(line);
+                await Programs.ServerLine(server, "^CompleteGuide 1 recorded");
             }
             finally
             {

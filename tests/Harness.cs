@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using CoreSystem.App;
 using CoreSystem.Asset;
@@ -106,6 +107,19 @@ namespace Tests
                 "click UserInterface/UIRoot(Clone)/Window/CreateWindow(Clone)/Create\nwait 90\n" +
                 "click UserInterface/UIRoot(Clone)/Window/SelectWindow(Clone)/Servant1\n" +
                 "click UserInterface/UIRoot(Clone)/Window/SelectWindow(Clone)/Create\nwait 300\n";
+        }
+
+        /// <summary>
+        /// The server's next line of its log that matches this pattern; fails when none comes.
+        /// </summary>
+        public static async Task<string> ServerLine(Process server, string pattern)
+        {
+            string line;
+            do
+                line = await server.StandardOutput.ReadLineAsync().WaitAsync(TimeSpan.FromSeconds(10));
+            while (line != null && !Regex.IsMatch(line, pattern));
+            Assert.NotNull(line);
+            return line;
         }
 
         public static void Stop(Process process)

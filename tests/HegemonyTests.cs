@@ -36,10 +36,7 @@ namespace Tests
                 Assert.Contains("Name [UILabel \"\"Drill Ground\"\"]\n                Level [UILabel \"\"2\"\"]", output);
                 Assert.Contains("Name [UILabel \"\"Command Hall\"\"]\n                Level [UILabel \"\"1\"\"]", output);
 
-                string line;
-                do
-                    line = await server.StandardOutput.ReadLineAsync().WaitAsync(TimeSpan.FromSeconds(10));
-                while (line != null && !line.StartsWith("HegemonyBuildLevelUp("));
+                string line = await Programs.ServerLine(server, @"^HegemonyBuildLevelUp\(");
                 Assert.StartsWith("HegemonyBuildLevelUp(2) of role", line);
                 Assert.EndsWith(": 0", line);
                 server.Kill(true);

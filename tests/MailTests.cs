@@ -42,10 +42,7 @@ namespace Tests
                 Assert.DoesNotContain("Email0", screens[5]);
 
                 // Clearing with OK takes what read mail still holds: the gift taken before stays taken.
-                string line;
-                do
-                    line = await server.StandardOutput.ReadLineAsync().WaitAsync(TimeSpan.FromSeconds(10));
-                while (line != null && !line.StartsWith("DeleteReadedEmail"));
+                string line = await Programs.ServerLine(server, "^DeleteReadedEmail");
                 Assert.Matches(@"^DeleteReadedEmail 1 of role \d+: 0 mails left \(the bag holds 20001 x2, 20002 x1\)$", line);
             }
             finally

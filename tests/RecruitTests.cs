@@ -40,23 +40,13 @@ namespace Tests
 
                 // The free recruit of type 1 draws one servant of its pool, who joins the role; the seek
                 // at tier 4 (1000 gold, more than the 500 a role starts with) is refused with the servant's not-enough-money code.
-                Assert.Matches(@": 1820 \[150\d\d joins\]$", await ServerLine(server, "Employ type 1 cost 0 by role"));
-                Assert.EndsWith(": " + (short)ErrorNoDefs.RET_SERVANT_NO_ENOUGH_MONEY + " (gold 500)", await ServerLine(server, "SeekHero type 4 x1 by role"));
+                Assert.Matches(@": 1820 \[150\d\d joins\]$", await Programs.ServerLine(server, "^Employ type 1 cost 0 by role"));
+                Assert.EndsWith(": " + (short)ErrorNoDefs.RET_SERVANT_NO_ENOUGH_MONEY + " (gold 500)", await Programs.ServerLine(server, "^SeekHero type 4 x1 by role"));
             }
             finally
             {
                 Programs.Stop(server);
             }
-        }
-
-        private static async Task<string> ServerLine(Process server, string start)
-        {
-            string line;
-            do
-                line = await server.StandardOutput.ReadLineAsync().WaitAsync(TimeSpan.FromSeconds(10));
-            while (line != null && !line.StartsWith(start));
-            Assert.NotNull(line);
-            return line;
         }
     }
 }

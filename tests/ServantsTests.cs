@@ -37,11 +37,7 @@ namespace Tests
                 Assert.Contains("Count [UILabel \"\"1/5\"\", UIDataBinder]\n            GrowUp [UILabel \"\"2.00\"\", UIDataBinder]\n            Effect [UILabel \"\"2\"\", UIDataBinder]\n            Cost [UILabel \"\"1/19\"\"", screens[2]);
                 Assert.Contains("Atk [UILabel \"\"102[00FF00](+2)\"\"]", screens[2]);
 
-                string line;
-                do
-                    line = await server.StandardOutput.ReadLineAsync().WaitAsync(TimeSpan.FromSeconds(10));
-                while (line != null && !line.Contains("trained attribute 0 to 1"));
-                Assert.NotNull(line);
+                await Programs.ServerLine(server, "trained attribute 0 to 1");
             }
             finally
             {

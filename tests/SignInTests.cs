@@ -36,11 +36,7 @@ namespace Tests
                 string[] expected = { ": 0", ": " + (short)ErrorNoDefs.RET_ACTIVITY_NOT_ALLOW };
                 foreach (string end in expected)
                 {
-                    string line;
-                    do
-                        line = await server.StandardOutput.ReadLineAsync().WaitAsync(TimeSpan.FromSeconds(10));
-                    while (line != null && !line.StartsWith("Sign-in to activity 3 of role"));
-                    Assert.NotNull(line);
+                    string line = await Programs.ServerLine(server, "^Sign-in to activity 3 of role");
                     Assert.EndsWith(end, line);
                 }
             }
