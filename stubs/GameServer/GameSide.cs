@@ -121,6 +121,8 @@ namespace GameServer
             {
                 Role role = InScene(link.Session, req.body_.scene_id_, req.body_.player_id_);
                 Console.WriteLine("Scene " + req.body_.scene_id_ + " loaded by role " + req.body_.player_id_ + (role == null ? " (not there)" : ""));
+                if (role != null && SceneLoaded != null)
+                    SceneLoaded(link, role);
             });
 
             Program.On<MsgScenePlayerBackToRoleSelectRequest>(MsgScenePlayerBackToRoleSelectRequest.opCode, (link, req) =>
@@ -234,6 +236,12 @@ namespace GameServer
             return servant;
         }
 
+        /// <summary>
+        /// Raised when the client has loaded the scene its role stands in; a job whose scenes start
+        /// on the server's word (rooms) answers it.
+        /// </summary>
+        public static event Action<Link, Role> SceneLoaded;
+
         static readonly Dictionary<string, Action<Link, Role, object[]>> rpcs = new Dictionary<string, Action<Link, Role, object[]>>();
 
         /// <summary>
@@ -274,6 +282,15 @@ namespace GameServer
             SendRpc(link, "ChangeSceneRsp", sceneNo, code);
             if (code != 0)
                 return;
+            SendSceneChange(link, role);
+        }
+
+        /// <summary>
+        /// Tells the client that the role now stands in its scene (scene_id_, SceneType): the client
+        /// loads that scene with the role's data.
+        /// </summary>
+        public static void SendSceneChange(Link link, Role role)
+        {
             link.Session.Account.ActiveSceneId = role.Info.scene_id_;
             MsgScenePlayerChangeSceneRespone rsp = new MsgScenePlayerChangeSceneRespone();
             rsp.body_.now_scene_id_ = role.Info.scene_id_;

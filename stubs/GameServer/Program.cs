@@ -36,6 +36,7 @@ namespace GameServer
             GameSide.Register(store);
             Guides.Register(store);
             Entering.Register(store);
+            Missions.Register(store);
 
             TcpListener listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();

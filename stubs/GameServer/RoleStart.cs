@@ -12,6 +12,7 @@ namespace GameServer
             GlobalConstCfg limits = Configs.Get<GlobalConstCfg>("GlobalConstCfg");
             info.power_ = limits.power_max_count_;
             info.energy_ = limits.energy_max_count_;
+            Missions.OpenFirstBattle(info);
         }
     }
 }

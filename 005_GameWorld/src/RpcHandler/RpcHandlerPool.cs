@@ -1266,6 +1266,8 @@ namespace GameWorld.RpcHandler
                 DebugHelper.Log("关卡进入阶段失败:" + missionId + ",代码:" + code);
                 return;
             }
+            // The server's word that the loaded mission starts.
+            World.Instance.GameScene.StartGame();
         }
 
 

@@ -766,6 +766,17 @@ namespace GameWorld.Scene
 
 
         /// <summary>
+        /// The server starts a scene that has loaded its objects and effects, once.
+        /// </summary>
+        public void StartGame()
+        {
+            if (sceneStage == SceneStageTypes.PREPAREEFFECT)
+            {
+                OnStartGame();
+            }
+        }
+
+        /// <summary>
         /// 从服务器回调
         /// </summary>
         protected virtual void OnStartGame()

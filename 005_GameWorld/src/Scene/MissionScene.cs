@@ -5,6 +5,7 @@ using GameObj;
 using GameObj.Configs;
 using UserInterface.Basis;
 using UserInterface.Windows;
+using GameData;
 
 namespace GameWorld.Scene
 {
@@ -36,6 +37,41 @@ namespace GameWorld.Scene
 
         public virtual void InitPlayerCamp(Player player)
         {
+        }
+
+        /// <summary>
+        /// A fight scene shows the fight HUD in place of the city's.
+        /// </summary>
+        public override bool Initialize()
+        {
+            base.Initialize();
+            UIManager.Show<UnsafeHUDWindow>();
+            return true;
+        }
+
+        /// <summary>
+        /// A fallen servant hands over to the next living fight servant; when none is left, the
+        /// relive window offers a relive for GlobalConstCfg's respawn items, one more for each
+        /// relive before.
+        /// </summary>
+        protected override void OnLocalServantDie(LocalServant servant, BaseObjectInfo killer)
+        {
+            base.OnLocalServantDie(servant, killer);
+            LocalPlayer player = GetRealLocalPlayer();
+            foreach (var slot in player.FullPlayerData.servant_bag_data_.fight_servant_guid_)
+            {
+                LocalServant next = GetLocalServant(slot.Value.guid_);
+                if (next != null && next != servant && next.IsAlive())
+                {
+                    player.FlushSwitchCD();
+                    servant.PlaySwitchSkill(true, next.CreatureData.id_);
+                    return;
+                }
+            }
+            player.IsAllServantDie = true;
+            GlobalConstCfgHelper cfg = GlobalConstCfgHelper.Instance;
+            int relived = EventCounter.RespawnTimes;
+            UIManager.Show<ReliveWindow>(cfg.respawn_item_count_ + relived * cfg.respawn_item_increase_count_, relived);
         }
 
         protected override void OnStartGame()

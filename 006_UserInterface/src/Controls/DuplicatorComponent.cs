@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Fills its object with copies of a template when it wakes: count copies under this object,
-/// each keeping the template's active flag as Instantiate does, then hands them to functionName
+/// named after the template and numbered from 0 and each keeping the template's active flag as
+/// Instantiate does, then hands them to functionName
 /// of this object or one above it: void Handler(GameObject[] copies). A pool window gets its
 /// slots this way (FlyTipsWindow.InitFlyTipsPool, GetPromptPopUpWindow.InitPool).
 /// </summary>
@@ -23,6 +24,7 @@ public class DuplicatorComponent : MonoBehaviour
         for (int i = 0; i < count; ++i)
         {
             copies[i] = (GameObject)Instantiate(template, transform);
+            copies[i].name = template.name + i;
         }
         if (!string.IsNullOrEmpty(functionName))
         {

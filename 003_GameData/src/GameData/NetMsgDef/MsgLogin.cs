@@ -436,10 +436,7 @@ namespace GameData.NetMsgDef
         /// </summary>
         public MiscUpdatePlayerSelfLookingAllDataSG body_ = new MiscUpdatePlayerSelfLookingAllDataSG();
 
-        /// <summary>
-        /// This constructor passes no code to the header, unlike most messages in this file.
-        /// </summary>
-        public MsgMiscUpdatePlayerSelfLookingAllDataGC() : base() { }
+        public MsgMiscUpdatePlayerSelfLookingAllDataGC() : base(opCode) { }
 
         public static int opCode = MsgHeader.MakeOpCode(2, 8, 12);
         public override void Serialize(ISerializeArchiveBase ar)
@@ -454,11 +451,7 @@ namespace GameData.NetMsgDef
     {
         public MiscAutoMissionChange body_ = new MiscAutoMissionChange();
 
-        /// <summary>
-        /// This constructor passes no code to the header either, although a static code is defined
-        /// below.
-        /// </summary>
-        public MsgMiscAutoMissionChanges() : base() { }
+        public MsgMiscAutoMissionChanges() : base(opCode) { }
 
         public static int opCode = MsgHeader.MakeOpCode(2, 8, 20);
         public override void Serialize(ISerializeArchiveBase ar)
