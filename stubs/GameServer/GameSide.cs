@@ -228,6 +228,8 @@ namespace GameServer
             servant.class_id_ = classId;
             servant.level_ = 1;
             servant.status_ = (sbyte)ServantStatus.SERVANT_FIGHTTING;
+            servant.fabric_ = 1000;
+            Missions.FightAttributes(servant);
             Entering.LearnRoleSkills(servant);
             player.servant_bag_data_.items_.Add(servant);
             ServantRune slot = new ServantRune();

@@ -53,6 +53,8 @@ namespace GameServer
                 GameSide.SendRpc(link, "SetHostPlayer");
                 start(link, role);
             };
+            // A room holds one player, so the operations its client reports go to no one else.
+            Program.On<MsgSceneOperationCG>(MsgSceneOperationCG.opCode, (link, msg) => { });
             GameSide.OnRpc("MonsterHasBeenAdded", (link, role, args) =>
             {
                 if (role.Room != null && args.Length >= 2)
@@ -145,6 +147,24 @@ namespace GameServer
         }
 
         /// <summary>
+        /// A servant's fight attributes from its ServantCfg row, as the client's CalcFunctionHelper
+        /// computes them: base and growth by level, times the servant's fabric (in thousandths) and
+        /// grade, plus the gradation's share.
+        /// </summary>
+        public static void FightAttributes(ServantItemData servant)
+        {
+            ServantCfg cfg = Configs.Get<ServantCfg>("ServantCfg");
+            ServantAttrCfg attr;
+            if (!cfg.attr_base_cfgs_.TryGetValue(servant.class_id_, out attr))
+                return;
+            double factor = servant.fabric_ / 1000.0 + servant.grade_ * cfg.servant_misc_cfg_.servant_grade_rate_;
+            int levels = servant.level_ - 1;
+            servant.hp_ = (int)(attr.base_hp_ * factor + attr.growing_hp_ * factor * levels + attr.gradation_hp_ * servant.gradation_);
+            servant.atk_ = (int)(attr.base_atk_ * factor + attr.growing_atk_ * factor * levels + attr.gradation_atk_ * servant.gradation_);
+            servant.def_ = (int)(attr.base_def_ * factor + attr.growing_def_ * factor * levels + attr.gradation_def_ * servant.gradation_);
+        }
+
+        /// <summary>
         /// A new role finds the first battle of the chapters open.
         /// </summary>
         public static void OpenFirstBattle(FullPlayerInfo info)
@@ -229,7 +249,7 @@ namespace GameServer
             short code = role.Room != null ? (short)ErrorNoDefs.RET_SCENE_ALREADY_HAS_ROOM
                 : Refusal(role.Info, missionId, scene, scene == null ? 0 : scene.entry_cfg_.expend_energy_);
             Console.WriteLine("EnterRoom " + missionId + ": " + code);
-            GameSide.SendRpc(link, "EnterRoomRsp", (ushort)missionId, code);
+            GameSide.SendRpc(link, "EnterRoomRsp", missionId, code);
             if (code != 0)
                 return;
             SpawnPointCfg spawn;

@@ -6,9 +6,9 @@ namespace EngineCommon.Animatronics
 {
     /// <summary>
     /// Turns the transitions of an AnimationBase into fade events, counts the loops of looping
-    /// states and queues stage events from animation clips. Events are queued with the collected
-    /// parameter values of the moment they happen, and Update hands them out to the layers whose
-    /// mask lets them through: Basis for fades and loops, Custom for stages.
+    /// states and queues stage events from animation clips. A state's events carry the collected
+    /// parameter values with which the state was entered (its fade-in), and Update hands them out
+    /// to the layers whose mask lets them through: Basis for fades and loops, Custom for stages.
     /// </summary>
     public class EventDispatcher
     {
@@ -31,6 +31,8 @@ namespace EngineCommon.Animatronics
         private List<PendingEvent> m_Pending = new List<PendingEvent>();
         private Map<int, int> m_LoopStates = new Map<int, int>();
         private Map<int, float> m_LoopTimes = new Map<int, float>();
+        // Per layer: the state last entered and the parameters it was entered with.
+        private Map<int, KeyValuePair<int, Map<int, ParamValue>>> m_Entered = new Map<int, KeyValuePair<int, Map<int, ParamValue>>>();
 
         public void Initialize(AnimationBase animation)
         {
@@ -69,11 +71,14 @@ namespace EngineCommon.Animatronics
             if (layer >= m_Animation.GetLayerCount())
                 return;
 
+            // The clip plays in the state the layer entered last.
             AnimationStateInfo info = m_Animation.GetCurrentStateInfo(layer);
+            KeyValuePair<int, Map<int, ParamValue>> entered;
+            int stateId = m_Entered.TryGetValue(layer, out entered) ? entered.Key : info.stateId;
             ParamValue value = new ParamValue();
             value.type = ParamType.Int;
             value.intValue = evt.intParameter;
-            Push(EventMethodType.Stage, new DispatcherEventArgs(info.stateId, layer, evt.time, info.length, value, Collect()));
+            Push(EventMethodType.Stage, new DispatcherEventArgs(stateId, layer, evt.time, info.length, value, Entered(layer, stateId)));
         }
 
         public void Update()
@@ -120,11 +125,24 @@ namespace EngineCommon.Animatronics
 
         private void OnTransition(AnimEventArgs args, EventMethodType fadeout, EventMethodType fadein)
         {
-            Map<int, ParamValue> collected = Collect();
             // The entry transition has no source state, so it only fades in.
             if (args.srcStateId != 0)
-                Push(fadeout, new DispatcherEventArgs(args.srcStateId, args.layer, 0f, StateLength(args.layer, args.srcStateId), new ParamValue(), collected));
-            Push(fadein, new DispatcherEventArgs(args.dstStateId, args.layer, 0f, StateLength(args.layer, args.dstStateId), new ParamValue(), collected));
+                Push(fadeout, new DispatcherEventArgs(args.srcStateId, args.layer, 0f, StateLength(args.layer, args.srcStateId), new ParamValue(), Entered(args.layer, args.srcStateId)));
+            if (fadein == EventMethodType.FadeinBegin)
+                m_Entered[args.layer] = new KeyValuePair<int, Map<int, ParamValue>>(args.dstStateId, Collect());
+            Push(fadein, new DispatcherEventArgs(args.dstStateId, args.layer, 0f, StateLength(args.layer, args.dstStateId), new ParamValue(), Entered(args.layer, args.dstStateId)));
+        }
+
+        /// <summary>
+        /// The parameters the layer's state was entered with, or the present ones for a state not
+        /// entered through a transition seen here.
+        /// </summary>
+        private Map<int, ParamValue> Entered(int layer, int stateId)
+        {
+            KeyValuePair<int, Map<int, ParamValue>> entered;
+            if (m_Entered.TryGetValue(layer, out entered) && entered.Key == stateId)
+                return entered.Value;
+            return Collect();
         }
 
         private float StateLength(int layer, int stateId)
@@ -159,7 +177,7 @@ namespace EngineCommon.Animatronics
                 if (time >= info.length)
                 {
                     time -= info.length;
-                    Push(EventMethodType.Loop, new DispatcherEventArgs(info.stateId, layer, time / info.length, info.length, new ParamValue(), Collect()));
+                    Push(EventMethodType.Loop, new DispatcherEventArgs(info.stateId, layer, time / info.length, info.length, new ParamValue(), Entered(layer, info.stateId)));
                 }
                 m_LoopTimes[layer] = time;
             }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using GameObj;
 using GameObj.Configs;
+using GameObj.Interfaces;
 using UserInterface.Basis;
 using UserInterface.Windows;
 using GameData;
@@ -50,6 +51,14 @@ namespace GameWorld.Scene
         }
 
         /// <summary>
+        /// In a fight, creatures of different camps are enemies.
+        /// </summary>
+        public override EnemyResult IsEnemy(Creature creature, Creature target)
+        {
+            return creature.GetCamp() != target.GetCamp() ? EnemyResult.IS_ENEMY : EnemyResult.NOT_ENEMY;
+        }
+
+        /// <summary>
         /// A fallen servant hands over to the next living fight servant; when none is left, the
         /// relive window offers a relive for GlobalConstCfg's respawn items, one more for each
         /// relive before.
@@ -77,6 +86,13 @@ namespace GameWorld.Scene
         protected override void OnStartGame()
         {
             base.OnStartGame();
+            UnsafeHUDWindow hud = UIManager.Window<UnsafeHUDWindow>();
+            if (hud != null)
+            {
+                // The servants stand in the scene now, so the HUD can show them.
+                hud.InitFightHeadData();
+                hud.InitAssistSkill();
+            }
             MissionCfgDataHelper missionCfg = sceneCfg.missionCfg;
             if (missionCfg != null && missionCfg.stages.Count > 0)
             {

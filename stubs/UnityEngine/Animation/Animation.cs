@@ -1,6 +1,9 @@
-// Stand-in for Unity's legacy Animation component, its clips and states: keeps the clip set and each state's settings; nothing is sampled.
+// Stand-in for Unity's legacy Animation component, its clips and states: keeps the clip set and each state's settings; plays the enabled states in time and sends their clips' events (nothing is drawn).
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
+using System.Runtime.CompilerServices;
+using System.Text.Json;
 
 namespace UnityEngine
 {
@@ -26,10 +29,50 @@ namespace UnityEngine
         BasedOnRenderers = 1,
     }
 
+    /// <summary>
+    /// A clip asset is a .anim file holding JSON: { "length": seconds, "wrapMode": name,
+    /// "events": [ { "time": seconds, "functionName": name, "intParameter": n } ] }.
+    /// </summary>
     public partial class AnimationClip : Object
     {
         public float length { get; set; }
         public WrapMode wrapMode { get; set; }
+        public AnimationEvent[] events { get; set; } = new AnimationEvent[0];
+
+        [ModuleInitializer]
+        internal static void RegisterFiles()
+        {
+            AssetFiles.fileLoaders[".anim"] = Read;
+        }
+
+        private static Object Read(string file)
+        {
+            using (JsonDocument doc = JsonDocument.Parse(File.ReadAllText(file)))
+            {
+                JsonElement root = doc.RootElement, v;
+                AnimationClip clip = new AnimationClip();
+                if (root.TryGetProperty("length", out v))
+                    clip.length = v.GetSingle();
+                if (root.TryGetProperty("wrapMode", out v))
+                    clip.wrapMode = (WrapMode)System.Enum.Parse(typeof(WrapMode), v.GetString());
+                List<AnimationEvent> events = new List<AnimationEvent>();
+                if (root.TryGetProperty("events", out v))
+                {
+                    foreach (JsonElement e in v.EnumerateArray())
+                    {
+                        AnimationEvent evt = new AnimationEvent();
+                        evt.time = e.GetProperty("time").GetSingle();
+                        evt.functionName = e.GetProperty("functionName").GetString();
+                        JsonElement n;
+                        if (e.TryGetProperty("intParameter", out n))
+                            evt.intParameter = n.GetInt32();
+                        events.Add(evt);
+                    }
+                }
+                clip.events = events.ToArray();
+                return clip;
+            }
+        }
     }
 
     public partial class AnimationState
@@ -40,7 +83,12 @@ namespace UnityEngine
         public WrapMode wrapMode { get; set; }
         public int layer { get; set; }
         public float time { get; set; }
-        public float normalizedTime { get; set; }
+        public float length { get { return clip != null ? clip.length : 0f; } }
+        public float normalizedTime
+        {
+            get { return length > 0f ? time / length : 0f; }
+            set { time = value * length; }
+        }
         public float normalizedSpeed { get; set; }
         public float speed { get; set; }
         public float weight { get; set; }
@@ -134,6 +182,54 @@ namespace UnityEngine
         public IEnumerator GetEnumerator()
         {
             return m_States.ToArray().GetEnumerator();
+        }
+
+        /// <summary>
+        /// Plays the enabled states on: time goes on by the frame time and the state's speed, and
+        /// each event of the clip whose time is passed goes to the object's scripts with the state
+        /// it came from. At the end a looping state starts over, a clamped one holds its last
+        /// frame, and any other stops.
+        /// </summary>
+        private void Update()
+        {
+            foreach (AnimationState state in m_States.ToArray())
+            {
+                float length = state.length;
+                if (!state.enabled || length <= 0f)
+                    continue;
+                float from = state.time;
+                float to = from + Time.deltaTime * state.speed;
+                WrapMode mode = state.wrapMode;
+                if (from >= length && mode == WrapMode.ClampForever)
+                    continue;
+                SendEvents(state, from, Mathf.Min(to, length), to >= length);
+                if (to < length)
+                    state.time = to;
+                else if (mode == WrapMode.Loop || mode == WrapMode.PingPong)
+                    state.time = to - length;
+                else if (mode == WrapMode.ClampForever)
+                    state.time = length;
+                else
+                {
+                    state.enabled = false;
+                    state.time = 0f;
+                }
+            }
+        }
+
+        private void SendEvents(AnimationState state, float from, float to, bool toEnd)
+        {
+            foreach (AnimationEvent e in state.clip.events)
+            {
+                if (e.time < from || (e.time >= to && !(toEnd && e.time <= to)))
+                    continue;
+                AnimationEvent sent = new AnimationEvent();
+                sent.time = e.time;
+                sent.functionName = e.functionName;
+                sent.intParameter = e.intParameter;
+                sent.animationState = state;
+                gameObject.SendMessage(e.functionName, sent, SendMessageOptions.DontRequireReceiver);
+            }
         }
     }
 }

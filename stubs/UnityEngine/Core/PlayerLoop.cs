@@ -69,7 +69,7 @@ namespace UnityEngine
 
     /// <summary>
     /// The host calls RunFrame once per frame. Each frame: time advances by frameStep; pending
-    /// Start calls; FixedUpdate; Update; Invoke timers; coroutines; LateUpdate; coroutines waiting
+    /// Start calls; FixedUpdate and trigger contacts; Update; Invoke timers; coroutines; LateUpdate; coroutines waiting
     /// for the end of frame; queued destroys.
     /// </summary>
     public static partial class PlayerLoop
@@ -285,6 +285,7 @@ namespace UnityEngine
             {
                 Time.BeginFixedStep();
                 CallOnScripts("FixedUpdate");
+                Physics.StepTriggers();
             }
             Time.EndFixedSteps();
             CallStarts();

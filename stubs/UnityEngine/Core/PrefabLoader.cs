@@ -4,7 +4,8 @@
 //     "children": [ { ...same shape... } ] }
 //   Values: numbers, strings (an enum takes its member name or number), true/false, null; arrays for T[] and List<T>;
 //   [x,y,z,w] or {"x":..} for vectors and quaternions, [r,g,b,a] or {"r":..} for Color, {"x","y","width","height"} for Rect;
-//   a JSON object for a [Serializable] class or struct, field by field. References:
+//   a JSON object for a [Serializable] class or struct, field by field (for a field of an abstract class, "type" names the
+//   class of the value); an engine component's value kept in a property is named by the property. References:
 //   {"ref": "Child/Grand"} an object of this prefab by path from the root ("" is the root): the GameObject, its Transform, or the
 //   component of the field's type (or of "component": "Full.Type.Name"); {"asset": "Assets/Resources/X.prefab"} another asset file.
 // A .asset file (a ScriptableObject) is JSON too: { "type": "Full.Type.Name", "fields": { ...as above... } }.
@@ -122,7 +123,9 @@ namespace UnityEngine
         {
             foreach (JsonProperty p in fields.EnumerateObject())
             {
-                FieldInfo f = SceneCloner.FindField(target.GetType(), p.Name);
+                FieldInfo f = SceneCloner.FindField(target.GetType(), p.Name) ?? SceneCloner.FindField(target.GetType(), "<" + p.Name + ">k__BackingField");
+                if (f == null && p.Name == "type")
+                    continue;
                 if (f == null)
                 {
                     Debug.LogWarning("Prefab " + Path.GetFileName(file) + ": " + target.GetType().Name + " has no field " + p.Name);
@@ -190,6 +193,9 @@ namespace UnityEngine
                     list.Add(ReadValue(item, et, root, file));
                 return list;
             }
+            JsonElement concrete;
+            if (t.IsAbstract && e.TryGetProperty("type", out concrete))
+                t = ScriptAssemblies.FindType(concrete.GetString());
             object obj = SceneCloner.CreateInstance(t);
             SetFields(obj, e, root, file);
             return obj;

@@ -1,4 +1,6 @@
-// Stand-in for Unity's Physics queries, rays and contacts: Raycast tests the world bounds of the active colliders.
+// Stand-in for Unity's Physics queries, rays and contacts: Raycast tests the world bounds of the active colliders, and each fixed step sends trigger contacts between overlapping ones.
+using System.Collections.Generic;
+
 namespace UnityEngine
 {
     public partial struct Ray
@@ -74,6 +76,80 @@ namespace UnityEngine
     public static partial class Physics
     {
         public static Vector3 gravity { get; set; } = new Vector3(0f, -9.81f, 0f);
+
+        private static readonly Dictionary<long, KeyValuePair<Collider, Collider>> ms_Touching = new Dictionary<long, KeyValuePair<Collider, Collider>>();
+
+        /// <summary>
+        /// After each fixed step, as Unity does: two enabled colliders whose world bounds overlap,
+        /// one a trigger and one of them on a rigidbody that detects collisions, are in contact.
+        /// A new contact sends OnTriggerEnter(the other collider) to the scripts of both objects,
+        /// a lasting one OnTriggerStay, and one that ended (moved apart, disabled or gone)
+        /// OnTriggerExit.
+        /// </summary>
+        internal static void StepTriggers()
+        {
+            Collider[] colliders = Object.FindObjectsOfType<Collider>();
+            Dictionary<long, KeyValuePair<Collider, Collider>> now = new Dictionary<long, KeyValuePair<Collider, Collider>>();
+            for (int i = 0; i < colliders.Length; ++i)
+            {
+                for (int j = i + 1; j < colliders.Length; ++j)
+                {
+                    Collider a = colliders[i], b = colliders[j];
+                    if (Touch(a, b))
+                        now[Key(a, b)] = new KeyValuePair<Collider, Collider>(a, b);
+                }
+            }
+            foreach (KeyValuePair<long, KeyValuePair<Collider, Collider>> pair in ms_Touching)
+            {
+                if (!now.ContainsKey(pair.Key))
+                    Send("OnTriggerExit", pair.Value.Key, pair.Value.Value);
+            }
+            foreach (KeyValuePair<long, KeyValuePair<Collider, Collider>> pair in now)
+                Send(ms_Touching.ContainsKey(pair.Key) ? "OnTriggerStay" : "OnTriggerEnter", pair.Value.Key, pair.Value.Value);
+            ms_Touching.Clear();
+            foreach (KeyValuePair<long, KeyValuePair<Collider, Collider>> pair in now)
+                ms_Touching.Add(pair.Key, pair.Value);
+        }
+
+        private static bool Touch(Collider a, Collider b)
+        {
+            if (!a.enabled || !b.enabled || (!a.isTrigger && !b.isTrigger) || a.gameObject == b.gameObject)
+                return false;
+            Rigidbody ra = Body(a), rb = Body(b);
+            if ((ra == null && rb == null) || ra == rb || (ra != null && !ra.detectCollisions) || (rb != null && !rb.detectCollisions))
+                return false;
+            Bounds x = a.bounds, y = b.bounds;
+            Vector3 lo = Vector3.Max(x.min, y.min), hi = Vector3.Min(x.max, y.max);
+            return lo.x <= hi.x && lo.y <= hi.y && lo.z <= hi.z;
+        }
+
+        /// <summary>
+        /// The rigidbody a collider moves with: on its object or an object above.
+        /// </summary>
+        private static Rigidbody Body(Collider c)
+        {
+            for (Transform t = c.transform; t != null; t = t.parent)
+            {
+                Rigidbody body = t.GetComponent<Rigidbody>();
+                if (body != null)
+                    return body;
+            }
+            return null;
+        }
+
+        private static long Key(Collider a, Collider b)
+        {
+            int x = a.GetInstanceID(), y = b.GetInstanceID();
+            return x < y ? ((long)x << 32) | (uint)y : ((long)y << 32) | (uint)x;
+        }
+
+        private static void Send(string message, Collider a, Collider b)
+        {
+            if (a != null && a.gameObject != null)
+                a.gameObject.SendMessage(message, b, SendMessageOptions.DontRequireReceiver);
+            if (b != null && b.gameObject != null)
+                b.gameObject.SendMessage(message, a, SendMessageOptions.DontRequireReceiver);
+        }
 
         /// <summary>
         /// The nearest collider of a layer in layerMask whose world bounds the ray enters within

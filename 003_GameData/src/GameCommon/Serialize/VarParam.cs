@@ -40,6 +40,8 @@ namespace GameCommon.Serialize
 			else if (value is int) { protocol.WriteByte((sbyte)TType.I32); protocol.WriteI32((int)value); }
 			else if (value is long) { protocol.WriteByte((sbyte)TType.I64); protocol.WriteI64((long)value); }
 			else if (value is double) { protocol.WriteByte((sbyte)TType.Double); protocol.WriteDouble((double)value); }
+			// Thrift has no single float: it goes as a double.
+			else if (value is float) { protocol.WriteByte((sbyte)TType.Double); protocol.WriteDouble((float)value); }
 			else if (value is string) { protocol.WriteByte((sbyte)TType.String); protocol.WriteString((string)value); }
 			else if (value is VarParamList) { protocol.WriteByte((sbyte)TType.List); WriteArray(((VarParamList)value).ToArray(), protocol); }
 			else throw new ArgumentException("VarParam cannot send a value of type " + (value == null ? "null" : value.GetType().Name));
