@@ -134,6 +134,9 @@ namespace GameServer
             Rooms.Register();
             Rooms.OnStart(MissionSceneType, (link, role) => GameSide.SendRpc(link, "MissionEnterStageRsp", (int)role.Room.SceneNo, (short)0));
             GameSide.OnRpc("EnterRoom", EnterRoom);
+            // The client's statistics of a first pass go to the server's log.
+            Program.On<MsgLogFirstPassMissionCG>(MsgLogFirstPassMissionCG.opCode, (link, msg) =>
+                Console.WriteLine("First pass of mission " + msg.body_.scene_no_ + " at level " + msg.body_.level_ + ", fight point " + msg.body_.total_fight_point_ + ", " + msg.body_.dead_count_ + " servants fallen"));
             GameSide.OnRpc("CheckMissionComplete", (link, role, args) =>
             {
                 bool passed = args.Length > 0 && Convert.ToBoolean(args[0]);

@@ -1,0 +1,49 @@
+using System;
+using System.Diagnostics;
+using System.Threading.Tasks;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// A mission from the start against the server stand-in: picked from the city's battles,
+    /// fought by touching the monsters until both fall, won with the rewards the server grants.
+    /// </summary>
+    [Collection("GameServer")]
+    public class MissionTests
+    {
+        private const string Ui = "UserInterface/UIRoot(Clone)/";
+
+        [Fact]
+        public async Task WinningTheBanditCampGrantsItsRewards()
+        {
+            Process server = await Programs.StartServer();
+            try
+            {
+                string guide = "click " + Ui + "Topmost/OpGuideWindow(Clone)/Trigger\nwait 30\n";
+                string pick = "click " + Ui + "HUD/SafeHUDWindow(Clone)/TopRight/BattleSelect\nwait 30\n" +
+                    "click " + Ui + "Window/BattleSelectWindow(Clone)/Battles/Battle0\nwait 30\n" +
+                    "click " + Ui + "Window/MissionSelectWindow(Clone)/Maps/Map0/Missions/Mission0\nwait 30\n" +
+                    "click " + Ui + "Popup/MissionSelectPopUpWindow(Clone)/Enter\nwait 240\n";
+                string fight = "";
+                for (int i = 0; i < 5; ++i)
+                    fight += "touch 596 296\nwait 20\ntouch 698 296\nwait 20\n";
+                string output = await Programs.RunGame(Programs.EnterCity("fighter", "Fighter") + guide + guide + guide +
+                    pick + fight + "wait 60\nscreen\nquit\n");
+
+                Assert.Contains("Label [UILabel \"\"击杀敌军 2 / 2\"\"]", output);
+                Assert.Contains("Win [UILabel \"\"Victory\"\"]", output);
+                Assert.Contains("Label [UILabel \"\"[FFFFFF]Bandit Token[-] x2\"\"]", output);
+                string line;
+                do
+                    line = await server.StandardOutput.ReadLineAsync().WaitAsync(TimeSpan.FromSeconds(10));
+                while (line != null && !line.StartsWith("Mission 13001 won"));
+                Assert.NotNull(line);
+            }
+            finally
+            {
+                Programs.Stop(server);
+            }
+        }
+    }
+}
