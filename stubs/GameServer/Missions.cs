@@ -209,6 +209,16 @@ namespace GameServer
             return null;
         }
 
+        /// <summary>
+        /// The hero mission of that scene, or null: a level of no battle that opens with the role's
+        /// stars and costs items.
+        /// </summary>
+        static HeroMissionInfo Hero(short missionId)
+        {
+            HeroMissionInfo hero;
+            return Configs.Get<ChapterCfg>("ChapterCfg").hero_missions_.TryGetValue(missionId, out hero) ? hero : null;
+        }
+
         static SceneCfgData Scene(short missionId)
         {
             SceneCfgData scene;
@@ -219,15 +229,20 @@ namespace GameServer
         /// Why the role may not play the mission now, or 0: the mission must be a level of an open
         /// battle whose earlier levels are passed, within its daily limit, with energy enough.
         /// </summary>
-        static short Refusal(FullPlayerInfo info, short missionId, SceneCfgData scene, int energy)
+        static short Refusal(Role role, short missionId, SceneCfgData scene, int energy)
         {
+            FullPlayerInfo info = role.Info;
             int index;
             BattleCfgData battle = Find(missionId, out index);
+            HeroMissionInfo hero = Hero(missionId);
             MissionRecord record;
-            if (scene == null || battle == null)
+            if (scene == null || (battle == null && hero == null))
                 return (short)ErrorNoDefs.RET_SCENE_NOT_EXIST;
-            if (!info.mission_track_.mission_data_.TryGetValue(battle.battle_id_, out record) || index > record.level_general_.Count)
+            if (hero != null ? info.mission_track_.stars_count_ < hero.need_stars_
+                : !info.mission_track_.mission_data_.TryGetValue(battle.battle_id_, out record) || index > record.level_general_.Count)
                 return (short)ErrorNoDefs.RET_INSTANCE_RIGHT_LIMITED;
+            if (hero != null && Goods.Count(role, hero.need_item_classid_) < hero.need_item_count_)
+                return (short)ErrorNoDefs.RET_INSTANCE_ITEM_LIMITED;
             if (Tries(info, missionId) >= scene.entry_cfg_.max_reenter_count_)
                 return (short)ErrorNoDefs.RET_SCENE_NO_ENOUGH_ENTER_TIMES;
             if (info.energy_ < energy)
@@ -250,7 +265,7 @@ namespace GameServer
             short missionId = Convert.ToInt16(args[0]);
             SceneCfgData scene = Scene(missionId);
             short code = role.Room != null ? (short)ErrorNoDefs.RET_SCENE_ALREADY_HAS_ROOM
-                : Refusal(role.Info, missionId, scene, scene == null ? 0 : scene.entry_cfg_.expend_energy_);
+                : Refusal(role, missionId, scene, scene == null ? 0 : scene.entry_cfg_.expend_energy_);
             Console.WriteLine("EnterRoom " + missionId + ": " + code);
             GameSide.SendRpc(link, "EnterRoomRsp", missionId, code);
             if (code != 0)
@@ -278,6 +293,9 @@ namespace GameServer
                 // Three stars for a win without reliving, one less for each relive.
                 sbyte stars = (sbyte)Math.Max(1, 3 - room.Respawns);
                 Goods.Pay(link, role, SelfLookingDataTypes.ENERGY_UPDATE, scene.entry_cfg_.expend_energy_);
+                HeroMissionInfo hero = Hero(room.SceneNo);
+                if (hero != null)
+                    Goods.TakeItem(link, role, hero.need_item_classid_, hero.need_item_count_, DataChangeReasons.MISSION_REWARD);
                 Count(link, role, room.SceneNo, false);
                 if (Record(role.Info, room.SceneNo, stars))
                     GameSide.SendRpc(link, "FirstPassMission", room.SceneNo);
@@ -295,24 +313,46 @@ namespace GameServer
         /// </summary>
         static bool Record(FullPlayerInfo info, short missionId, sbyte stars)
         {
-            int index;
-            BattleCfgData battle = Find(missionId, out index);
-            MissionRecord record = info.mission_track_.mission_data_[battle.battle_id_];
-            if (index < record.level_general_.Count)
+            MissionTrack track = info.mission_track_;
+            MissionScoreInfo score = Score(info, missionId);
+            if (score != null)
             {
-                MissionScoreInfo score = record.level_general_[index];
+                track.stars_count_ += Math.Max(0, stars - score.most_value_grade);
                 score.most_value_grade = Math.Max(score.most_value_grade, stars);
                 return false;
             }
             MissionScoreInfo first = new MissionScoreInfo();
             first.scene_no_ = missionId;
             first.most_value_grade = stars;
+            track.stars_count_ += stars;
+            int index;
+            BattleCfgData battle = Find(missionId, out index);
+            if (battle == null)
+            {
+                track.hero_mission_[missionId] = first;
+                return true;
+            }
+            MissionRecord record = track.mission_data_[battle.battle_id_];
             record.level_general_.Add(first);
             List<BattleCfgData> battles = Battles();
             int next = battles.IndexOf(battle) + 1;
             if (record.level_general_.Count == battle.normal_level_.Count && next < battles.Count)
                 Open(info, battles[next]);
             return true;
+        }
+
+        /// <summary>
+        /// The role's best pass of the level, or null before its first pass.
+        /// </summary>
+        static MissionScoreInfo Score(FullPlayerInfo info, short missionId)
+        {
+            int index;
+            BattleCfgData battle = Find(missionId, out index);
+            MissionRecord record;
+            MissionScoreInfo score;
+            if (battle == null)
+                return info.mission_track_.hero_mission_.TryGetValue(missionId, out score) ? score : null;
+            return info.mission_track_.mission_data_.TryGetValue(battle.battle_id_, out record) && index < record.level_general_.Count ? record.level_general_[index] : null;
         }
 
         /// <summary>
@@ -407,14 +447,9 @@ namespace GameServer
         static void Sweep(Link link, Store store, Role role, short missionId)
         {
             SceneCfgData scene = Scene(missionId);
-            MissionScoreInfo score = null;
-            int index;
-            BattleCfgData battle = Find(missionId, out index);
-            MissionRecord record;
-            if (battle != null && role.Info.mission_track_.mission_data_.TryGetValue(battle.battle_id_, out record) && index < record.level_general_.Count)
-                score = record.level_general_[index];
+            MissionScoreInfo score = Score(role.Info, missionId);
             short code = score == null || score.most_value_grade < 3 ? (short)ErrorNoDefs.RET_MISSION_CANNOT_AUTODONE
-                : Refusal(role.Info, missionId, scene, scene.entry_cfg_.auto_mission_expend_energy_);
+                : Refusal(role, missionId, scene, scene.entry_cfg_.auto_mission_expend_energy_);
             Console.WriteLine("PlayAutoMission " + missionId + ": " + code);
             if (code == 0)
             {
