@@ -6,7 +6,6 @@ using GameObj.Configs;
 using GameObj.Interfaces;
 using UserInterface.Basis;
 using UserInterface.Windows;
-using GameData;
 
 namespace GameWorld.Scene
 {
