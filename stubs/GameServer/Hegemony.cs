@@ -79,18 +79,6 @@ namespace GameServer
             Answer("HegemonyMatchPlayer", (link, role, args) => Match(link, store, role));
             Answer("CancelHegemonyMatch", (link, role, args) => CancelMatch(role));
             Answer("ComfirmHegemonyMatch", (link, role, args) => Confirm(link, role, Convert.ToSByte(args[0])), Attack);
-            // The hegemony scene is a mission scene: its end and the way back to the city come by
-            // the mission scenes' calls.
-            GameSide.OnRpc("CheckMissionComplete", (link, role, args) =>
-            {
-                if (role.SceneType == (sbyte)SceneTypes.SCENE_HEGEMONY)
-                    Finish(link, store, role);
-            });
-            GameSide.OnRpc("LeaveRoom", (link, role, args) =>
-            {
-                if (role.SceneType == (sbyte)SceneTypes.SCENE_HEGEMONY)
-                    Move(link, role, store.CitySceneNo, Store.SafeSceneType, role.CityPos, role.CityDirection);
-            });
         }
 
         /// <summary>
@@ -708,6 +696,14 @@ namespace GameServer
         }
 
         /// <summary>
+        /// The way back to the city from the hegemony scene, where the role left it.
+        /// </summary>
+        public static void Leave(Link link, Store store, Role role)
+        {
+            Move(link, role, store.CitySceneNo, Store.SafeSceneType, role.CityPos, role.CityDirection);
+        }
+
+        /// <summary>
         /// Moves the role to a scene of its line (MsgScenePlayerChangeSceneRespone, as GameSide's
         /// ChangeScene does).
         /// </summary>
@@ -738,7 +734,7 @@ namespace GameServer
         /// the window sets against the points the client still holds, and the spoils by kind); the
         /// defender, if in the game, gets its hegemony, the attacker with its next UpdateHegemonyData.
         /// </summary>
-        static void Finish(Link link, Store store, Role role)
+        public static void Finish(Link link, Store store, Role role)
         {
             HegemonyData mine = role.Info.hegemony_data_;
             Role opponent = role.Opponent;

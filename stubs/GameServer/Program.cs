@@ -49,6 +49,7 @@ namespace GameServer
             Rankings.Register(store);
             Activities.Register(store);
             Hegemony.Register(store);
+            Missions.Register(store);
 
             TcpListener listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();

@@ -26,7 +26,6 @@ namespace GameServer
 
         public static void Register(Store store)
         {
-            GameSide.OnRpc("ServantCovenantEmploy", (link, role, args) => GameSide.SendRpc(link, "ServantCovenantEmployRsp", CovenantEmploy(link, store, role, Convert.ToInt16(args[0]))));
             GameSide.OnRpc("SetFightServant", (link, role, args) =>
                 GameSide.SendRpc(link, "SetServantFightRsp", SetSlot(link, role, true, args.Length > 1 ? Convert.ToInt32(args[0]) : 0, Convert.ToInt64(args[args.Length - 1]))));
             GameSide.OnRpc("SetPrepareServant", (link, role, args) =>
@@ -103,25 +102,6 @@ namespace GameServer
             int have;
             player.servant_bag_data_.covenant_.TryGetValue(classId, out have);
             player.servant_bag_data_.covenant_[classId] = have + count;
-        }
-
-        /// <summary>
-        /// Recruits a servant the role does not own with the covenant its config asks for.
-        /// </summary>
-        static int CovenantEmploy(Link link, Store store, Role role, short classId)
-        {
-            ServantAttrCfg attr;
-            if (!Cfg.attr_base_cfgs_.TryGetValue(classId, out attr))
-                return (int)ErrorNoDefs.RET_SERVANT_CONFIG_NOT_EXIT;
-            if (role.Info.servant_bag_data_.items_.Exists(s => s.class_id_ == classId))
-                return (int)ErrorNoDefs.RET_SERVANT_IS_EXIST;
-            if (!TakeCovenant(role.Info, classId, attr.expend_covenant_))
-                return (int)ErrorNoDefs.RET_SERVANT_NOT_ENOUGH_COVENANT;
-            ServantItemData servant = Create(store, classId);
-            role.Info.servant_bag_data_.items_.Add(servant);
-            Console.WriteLine("Servant " + classId + " recruited by covenant for role " + role.Info.id_);
-            Send(link, role, DataChangeReasons.SERVANT_EMPLOY, servant);
-            return 0;
         }
 
         static bool TakeCovenant(FullPlayerInfo player, short classId, int count)

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using GameObj;
 using GameObj.Configs;
+using GameObj.Interfaces;
 using UserInterface.Basis;
 using UserInterface.Windows;
 
@@ -38,9 +39,59 @@ namespace GameWorld.Scene
         {
         }
 
+        /// <summary>
+        /// A fight scene shows the fight HUD in place of the city's.
+        /// </summary>
+        public override bool Initialize()
+        {
+            base.Initialize();
+            UIManager.Show<UnsafeHUDWindow>();
+            return true;
+        }
+
+        /// <summary>
+        /// In a fight, creatures of different camps are enemies.
+        /// </summary>
+        public override EnemyResult IsEnemy(Creature creature, Creature target)
+        {
+            return creature.GetCamp() != target.GetCamp() ? EnemyResult.IS_ENEMY : EnemyResult.NOT_ENEMY;
+        }
+
+        /// <summary>
+        /// A fallen servant hands over to the next living fight servant; when none is left, the
+        /// relive window offers a relive for GlobalConstCfg's respawn items, one more for each
+        /// relive before.
+        /// </summary>
+        protected override void OnLocalServantDie(LocalServant servant, BaseObjectInfo killer)
+        {
+            base.OnLocalServantDie(servant, killer);
+            LocalPlayer player = GetRealLocalPlayer();
+            foreach (var slot in player.FullPlayerData.servant_bag_data_.fight_servant_guid_)
+            {
+                LocalServant next = GetLocalServant(slot.Value.guid_);
+                if (next != null && next != servant && next.IsAlive())
+                {
+                    player.FlushSwitchCD();
+                    servant.PlaySwitchSkill(true, next.CreatureData.id_);
+                    return;
+                }
+            }
+            player.IsAllServantDie = true;
+            GlobalConstCfgHelper cfg = GlobalConstCfgHelper.Instance;
+            int relived = EventCounter.RespawnTimes;
+            UIManager.Show<ReliveWindow>(cfg.respawn_item_count_ + relived * cfg.respawn_item_increase_count_, relived);
+        }
+
         protected override void OnStartGame()
         {
             base.OnStartGame();
+            UnsafeHUDWindow hud = UIManager.Window<UnsafeHUDWindow>();
+            if (hud != null)
+            {
+                // The servants stand in the scene now, so the HUD can show them.
+                hud.InitFightHeadData();
+                hud.InitAssistSkill();
+            }
             MissionCfgDataHelper missionCfg = sceneCfg.missionCfg;
             if (missionCfg != null && missionCfg.stages.Count > 0)
             {

@@ -3,11 +3,11 @@ using UnityEngine;
 
 /// <summary>
 /// Fills its object with copies of a template when it wakes: count copies under this object,
-/// each keeping the template's active flag as Instantiate does, then hands them to functionName
-/// of the nearest object, this one or one above, that has it: void Handler(GameObject[] copies).
-/// A pool window gets its slots this way (FlyTipsWindow.InitFlyTipsPool,
-/// GetPromptPopUpWindow.InitPool); a list cell's icon goes to the cell's own OnDuplicateEnd,
-/// not also to a template above the list that has one of the same name.
+/// named after the template and numbered from 0 and each keeping the template's active flag as
+/// Instantiate does, then hands them to functionName of the nearest object, this one or one
+/// above, that has it: void Handler(GameObject[] copies). A pool window gets its slots this way
+/// (FlyTipsWindow.InitFlyTipsPool, GetPromptPopUpWindow.InitPool); a list cell's icon goes to the
+/// cell's own OnDuplicateEnd, not also to a template above the list that has one of the same name.
 /// </summary>
 [AddComponentMenu("SylaNo/UIControls/DuplicatorComponent")]
 public class DuplicatorComponent : MonoBehaviour
@@ -26,6 +26,7 @@ public class DuplicatorComponent : MonoBehaviour
         for (int i = 0; i < count; ++i)
         {
             copies[i] = (GameObject)Instantiate(template, transform);
+            copies[i].name = template.name + i;
         }
         if (string.IsNullOrEmpty(functionName))
         {

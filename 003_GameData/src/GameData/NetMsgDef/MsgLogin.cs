@@ -451,11 +451,7 @@ namespace GameData.NetMsgDef
     {
         public MiscAutoMissionChange body_ = new MiscAutoMissionChange();
 
-        /// <summary>
-        /// This constructor passes no code to the header either, although a static code is defined
-        /// below.
-        /// </summary>
-        public MsgMiscAutoMissionChanges() : base() { }
+        public MsgMiscAutoMissionChanges() : base(opCode) { }
 
         public static int opCode = MsgHeader.MakeOpCode(2, 8, 20);
         public override void Serialize(ISerializeArchiveBase ar)
