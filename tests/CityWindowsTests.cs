@@ -32,7 +32,7 @@ namespace Tests
                     "click " + ToolBar + "Switch\nwait 10\nscreen\nquit\n")).Split("\nAppStarter [");
                 Assert.Equal(4, screens.Length);
 
-                Assert.Contains("Tip0 [FlyTipsObject, UIPlayTween, TweenPosition]\n            Label [UILabel \"\"暂未开放，敬请期待\"\"]", screens[1]);
+                Assert.Contains("Tip(Clone) [FlyTipsObject, UIPlayTween, TweenPosition]\n            Label [UILabel \"\"暂未开放，敬请期待\"\"]", screens[1]);
                 Assert.Contains("Horizontal [UIGrid]", screens[1]);
                 Assert.DoesNotContain("Horizontal [UIGrid]", screens[2]);
                 Assert.DoesNotContain("Vertical [UIGrid]", screens[2]);

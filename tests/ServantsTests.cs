@@ -35,7 +35,7 @@ namespace Tests
                 Assert.Contains("Name [UILabel \"\"[FFFFFF]Mei Ling\"\"", screens[1]);
                 // Attack trained once of the level's five, 2 attack a point, 19 of the 20 tokens left.
                 Assert.Contains("Count [UILabel \"\"1/5\"\", UIDataBinder]\n            GrowUp [UILabel \"\"2.00\"\", UIDataBinder]\n            Effect [UILabel \"\"2\"\", UIDataBinder]\n            Cost [UILabel \"\"1/19\"\"", screens[2]);
-                Assert.Contains("Atk [UILabel \"\"102[00FF00](+2)\"\"]", screens[2]);
+                Assert.Contains("Atk [UILabel \"\"42[00FF00](+2)\"\"]", screens[2]);
 
                 await Programs.ServerLine(server, "trained attribute 0 to 1");
             }

@@ -2,9 +2,9 @@ using System.Reflection;
 using UnityEngine;
 
 /// <summary>
-/// Fills its object with copies of a template when it wakes: count copies under this object,
-/// named after the template and numbered from 0 and each keeping the template's active flag as
-/// Instantiate does, then hands them to functionName of the nearest object, this one or one
+/// Fills its object with copies of a template when it wakes: count copies under this object
+/// (more than one named after the template and numbered from 0), each keeping the template's
+/// active flag as Instantiate does, then hands them to functionName of the nearest object, this one or one
 /// above, that has it: void Handler(GameObject[] copies). A pool window gets its slots this way
 /// (FlyTipsWindow.InitFlyTipsPool, GetPromptPopUpWindow.InitPool); a list cell's icon goes to the
 /// cell's own OnDuplicateEnd, not also to a template above the list that has one of the same name.
@@ -26,7 +26,10 @@ public class DuplicatorComponent : MonoBehaviour
         for (int i = 0; i < count; ++i)
         {
             copies[i] = (GameObject)Instantiate(template, transform);
-            copies[i].name = template.name + i;
+            if (count > 1)
+            {
+                copies[i].name = template.name + i;
+            }
         }
         if (string.IsNullOrEmpty(functionName))
         {
