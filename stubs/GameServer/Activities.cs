@@ -1,6 +1,7 @@
 // Stand-in game server's activities (ActivityCfg rows, kept in the role's activity_stats_): the activity window, the feast, the treasure bowl's rewards and the rooms of the activity scenes.
 using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using CoreSystem.Basis;
 using GameData.NetMsgDef;
 using GameObj.Configs;
@@ -35,7 +36,68 @@ namespace GameServer
                 Console.WriteLine("EnterActivityRoom(" + string.Join(", ", args) + ") of role " + role.Info.id_ + ": " + code);
                 GameSide.SendRpc(link, "EnterActivity", code);
             });
+            // The activity scene skips its own load until the activity is set up there, so it
+            // reports nothing once its level has loaded: the activity is set up a while after the
+            // role moved in. Its objects loaded, the scene starts as a mission's does.
+            Rooms.OnStart((sbyte)SceneTypes.ACTIVITY, (link, role) => GameSide.SendRpc(link, "MissionEnterStageRsp", (int)role.Room.SceneNo, (short)0));
+            GameSide.OnRpc("CheckActivityComplete", (link, role, args) =>
+                Answer(link, role, "CheckActivityComplete", args, Finish(link, store, role, true)));
+            GameSide.OnRpc("ActivityFailed", (link, role, args) =>
+                Answer(link, role, "ActivityFailed", args, Finish(link, store, role, false)));
             DragonTower.Register(store);
+        }
+
+        /// <summary>
+        /// How long the client takes to load an activity scene's level, in milliseconds.
+        /// </summary>
+        const int LoadTime = 3000;
+
+        /// <summary>
+        /// Sets the activity up in the scene the role has moved into (ActivityNotifyInit), once the
+        /// client has had time to load its level, if the role still stands there.
+        /// </summary>
+        public static void Init(Link link, Role role, short activityId)
+        {
+            Room room = role.Room;
+            Task.Delay(LoadTime).ContinueWith(t =>
+            {
+                lock (Program.gate)
+                {
+                    if (role.Room == room && !room.Started)
+                        GameSide.SendRpc(link, "ActivityNotifyInit", activityId);
+                }
+            });
+        }
+
+        /// <summary>
+        /// The activity whose scenes hold the scene of the role's room, or -1.
+        /// </summary>
+        static short RoomActivity(Role role)
+        {
+            if (role.Room == null || role.SceneType != (sbyte)SceneTypes.ACTIVITY)
+                return -1;
+            foreach (ActivityCfgData cfg in Configs.Get<ActivityCfg>("ActivityCfg").datas_.Values)
+            {
+                if (Scenes(cfg).Contains(role.Room.SceneNo))
+                    return cfg.activity_id_;
+            }
+            return -1;
+        }
+
+        /// <summary>
+        /// CheckActivityComplete / ActivityFailed: the end of the run in the role's activity room,
+        /// once (the tower's floor: DragonTower.Finish).
+        /// </summary>
+        static short Finish(Link link, Store store, Role role, bool passed)
+        {
+            short activityId = RoomActivity(role);
+            if (activityId < 0 || role.Room.Over)
+                return (short)ErrorNoDefs.RET_SCENE_HAS_NO_ROOM;
+            ActivityCfgData cfg = Config(activityId);
+            if (cfg.activity_type_ != (sbyte)ActivityType.DefendActivity)
+                return (short)ErrorNoDefs.RET_ACTIVITY_NOT_ALLOW;
+            role.Room.Over = true;
+            return DragonTower.Finish(link, store, role, Status(role, activityId), Data<ActivityDefendData>(cfg), passed);
         }
 
         public static void Answer(Link link, Role role, string call, object[] args, short code)
@@ -263,6 +325,8 @@ namespace GameServer
             if (!TimeLimitHelper.CheckRange(entry.begin_time_, entry.end_time_, Time(now, now.Hour)))
                 return (short)ErrorNoDefs.RET_INSTANCE_ENTER_TIME_LIMITED;
             ActivityStatus status = Status(role, activityId);
+            if (role.Room != null)
+                return (short)ErrorNoDefs.RET_SCENE_ALREADY_HAS_ROOM;
             if (cfg.activity_type_ == (sbyte)ActivityType.JBPActivity)
             {
                 long wait = Math.Min((long)status.done_count_ * cfg.cd_increase_ + cfg.cd_interval_, cfg.max_cd_);
@@ -271,7 +335,7 @@ namespace GameServer
             }
             else if (cfg.activity_type_ == (sbyte)ActivityType.DefendActivity)
             {
-                code = DragonTower.Enter(role, status, sceneNo);
+                code = DragonTower.Enter(role, status, sceneNo, Data<ActivityDefendData>(cfg));
                 if (code != 0)
                     return code;
             }
@@ -279,11 +343,14 @@ namespace GameServer
                 return (short)ErrorNoDefs.RET_ACTIVITY_NOT_ALLOW;
             status.last_play_time = Now();
             Keep(link, role, activityId, status);
-            GameSide.Move(link, role, sceneNo, (sbyte)SceneTypes.ACTIVITY);
+            SpawnPointCfg spawn;
+            entry.spawn_point_data_.TryGetValue(1, out spawn);
+            Rooms.Enter(link, role, sceneNo, (sbyte)SceneTypes.ACTIVITY, spawn);
+            Init(link, role, activityId);
             return 0;
         }
 
-        static List<short> Scenes(ActivityCfgData cfg)
+        public static List<short> Scenes(ActivityCfgData cfg)
         {
             if (cfg.activity_type_ == (sbyte)ActivityType.JBPActivity)
                 return ActivityCfgDataHelp.GetJBP(cfg).ConvertAll(s => s.scene_id_);

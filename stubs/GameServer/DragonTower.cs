@@ -23,6 +23,7 @@ namespace GameServer
             On("DragonTowerBuyAttr", (link, role, args, climb) => BuyAttr(link, role, climb, Convert.ToInt16(args[0])));
             On("DragonTowerRespawn", Respawn);
             On("GiveUpDragonTower", GiveUp);
+            On("TransportDragonActivityRoom", (link, role, args, climb) => Transport(link, role, climb));
         }
 
         /// <summary>
@@ -73,25 +74,121 @@ namespace GameServer
 
         /// <summary>
         /// Into a floor's scene: refused once the day's climb is over; a new climb starts at full
-        /// health.
+        /// health on floor 1. The floor's monsters are the scene's npc pool (gen_npc_).
         /// </summary>
-        public static short Enter(Role role, ActivityStatus status, short sceneNo)
+        public static short Enter(Role role, ActivityStatus status, short sceneNo, ActivityDefendData data)
         {
             DefendActivityData run = role.Info.activity_stats_.defend_data_;
             if (run.state_ == (sbyte)DragonTowerGameState.Over)
                 return (short)ErrorNoDefs.RET_ACTIVITY_NOT_ALLOW;
             if (run.state_ == (sbyte)DragonTowerGameState.None)
                 run.hp_rate_ = 10000;
+            if (status.cur_count_ == 0)
+                status.cur_count_ = 1;
+            Floor(run, data, sceneNo);
+            return 0;
+        }
+
+        /// <summary>
+        /// The climb fights on in that scene: what it puts there is every tactic of the scene's npc
+        /// pool, each of its npcs count_ times.
+        /// </summary>
+        static void Floor(DefendActivityData run, ActivityDefendData data, short sceneNo)
+        {
             run.state_ = (sbyte)DragonTowerGameState.Gaming;
             run.curr_scene_no_ = sceneNo;
             run.next_scene_no_ = sceneNo;
+            run.gen_npc_ = new NpcGenData();
+            DragonTowerSceneInfo scene = data.scene_list_.Find(s => s.scene_id_ == sceneNo);
+            if (scene == null)
+                return;
+            run.gen_npc_.pool_id_ = scene.npc_pool_.pool_id_;
+            foreach (KeyValuePair<short, NpcGenTactic> tactic in scene.npc_pool_.npcspawns_)
+            {
+                NpcGenTacticData gen = new NpcGenTacticData();
+                gen.tactic_id_ = tactic.Key;
+                foreach (TacticsNpcSpawnNpc npc in tactic.Value.npcs_)
+                {
+                    for (int i = 0; i < Math.Max((short)1, tactic.Value.count_); ++i)
+                        gen.class_id_.Add(npc.class_id_);
+                }
+                run.gen_npc_.tactics_.Add(gen);
+            }
+        }
+
+        /// <summary>
+        /// The end of a floor's fight (CheckActivityComplete / ActivityFailed in the tower's room):
+        /// a floor won gives its gold, silver, stones and items and waits for the way up
+        /// (Finished), the result going to the client as a mission's; a fight lost waits for a
+        /// respawn or giving up (Respawn).
+        /// </summary>
+        public static short Finish(Link link, Store store, Role role, ActivityStatus status, ActivityDefendData data, bool passed)
+        {
+            DefendActivityData run = role.Info.activity_stats_.defend_data_;
+            if (run.state_ != (sbyte)DragonTowerGameState.Gaming)
+                return (short)ErrorNoDefs.RET_ACTIVITY_NOT_ALLOW;
+            status.last_play_time = Activities.Now();
+            if (!passed)
+            {
+                run.state_ = (sbyte)DragonTowerGameState.Respawn;
+                Activities.Keep(link, role, Id, status);
+                return 0;
+            }
+            run.state_ = (sbyte)DragonTowerGameState.Finished;
+            MsgSceneMissionRewardGC result = new MsgSceneMissionRewardGC();
+            result.body_.is_passed_ = true;
+            DragonTowerData floor;
+            if (data.tower_datas_.TryGetValue((short)status.cur_count_, out floor))
+            {
+                run.stone_ += floor.stone_;
+                result.body_.rewards_.gold_ = (int)floor.gold_;
+                result.body_.rewards_.silver_ = (int)floor.silver_;
+                Goods.Earn(link, role, SelfLookingDataTypes.GOLD_UPDATE, floor.gold_);
+                Goods.Earn(link, role, SelfLookingDataTypes.SILVER_UPDATE, floor.silver_);
+                foreach (ActivityRewardItem item in floor.items_)
+                    Goods.Give(link, store, role, item.class_id_, item.count_, DataChangeReasons.ITEM_ACTIVITY);
+            }
+            Activities.Keep(link, role, Id, status);
+            Console.WriteLine("Floor " + status.cur_count_ + " of the dragon tower passed by role " + role.Info.id_);
+            link.Send(result);
+            return 0;
+        }
+
+        /// <summary>
+        /// TransportDragonActivityRoom: from a floor won up to the next one, in the next floor's
+        /// scene (the room stays, so the way back to the city stays too); none past max_floor_.
+        /// </summary>
+        static short Transport(Link link, Role role, Climb climb)
+        {
+            DefendActivityData run = climb.Run;
+            Room room = role.Room;
+            if (run.state_ != (sbyte)DragonTowerGameState.Finished || room == null)
+                return (short)ErrorNoDefs.RET_ACTIVITY_NOT_ALLOW;
+            if (climb.Status.cur_count_ >= climb.Data.max_floor_)
+                return (short)ErrorNoDefs.RET_ACTIVITY_CAN_NOT_MOVE_FORWARD;
+            climb.Status.cur_count_++;
+            Floor(run, climb.Data, run.next_scene_no_);
+            Activities.Keep(link, role, Id, climb.Status);
+            room.Started = false;
+            room.Over = false;
+            SceneCfgData scene;
+            SpawnPointCfg spawn;
+            if (Configs.Get<SceneCfg>("SceneCfg").datas_.TryGetValue(run.next_scene_no_, out scene) && scene.entry_cfg_.spawn_point_data_.TryGetValue(1, out spawn))
+            {
+                role.Info.pos_.Clone(spawn.pt_);
+                role.Info.direction_ = spawn.direction_;
+            }
+            room.SceneNo = run.next_scene_no_;
+            GameSide.Move(link, role, run.next_scene_no_, (sbyte)SceneTypes.ACTIVITY);
+            Activities.Init(link, role, Id);
             return 0;
         }
 
         /// <summary>
         /// Moves the climb up to yesterday's highest floor less move_upper_floor_ (the client's
         /// window offers it so), once a day, when yesterday went above minimum_upper_floor_; the
-        /// floors passed give their gold, silver, stones and items.
+        /// floors passed on the way (the current one up to the target) give their gold, silver,
+        /// stones and items.
         /// </summary>
         static short MoveForward(Link link, Store store, Role role, Climb climb)
         {
@@ -108,7 +205,7 @@ namespace GameServer
 
             long gold = 0, silver = 0;
             List<ActivityRewardItem> items = new List<ActivityRewardItem>();
-            for (short floor = (short)(status.cur_count_ + 1); floor <= target; ++floor)
+            for (short floor = (short)status.cur_count_; floor < target; ++floor)
             {
                 DragonTowerData passed;
                 if (!data.tower_datas_.TryGetValue(floor, out passed))
@@ -175,7 +272,7 @@ namespace GameServer
         }
 
         /// <summary>
-        /// DragonTowerRespawn: a climb whose servants all fell (state Respawn) goes on at full
+        /// DragonTowerRespawn: a climb whose servants all fell (in its fight) goes on at full
         /// health, for the gold or silver of the next respawn, up to max_respawn_count_; each
         /// respawn gives respawn_reward_stone_ stones.
         /// </summary>
@@ -183,7 +280,8 @@ namespace GameServer
         {
             DragonTowerRespawnData data = climb.Data.respawn_data_;
             DefendActivityData run = climb.Run;
-            if (run.state_ != (sbyte)DragonTowerGameState.Respawn)
+            // The client offers it once its servants all fell, which it reports to no one.
+            if (run.state_ != (sbyte)DragonTowerGameState.Respawn && run.state_ != (sbyte)DragonTowerGameState.Gaming)
                 return (short)ErrorNoDefs.RET_ACTIVITY_NOT_ALLOW;
             RespawnExpendData cost;
             if (run.respawn_count_ >= data.max_respawn_count_ || !data.respawn_expends_.TryGetValue((short)(run.respawn_count_ + 1), out cost))
@@ -193,7 +291,9 @@ namespace GameServer
             run.respawn_count_++;
             run.hp_rate_ = 10000;
             run.stone_ += data.respawn_reward_stone_;
-            run.state_ = (sbyte)DragonTowerGameState.Continue;
+            run.state_ = (sbyte)DragonTowerGameState.Gaming;
+            if (role.Room != null)
+                role.Room.Over = false;
             Activities.Keep(link, role, Id, climb.Status);
             return 0;
         }

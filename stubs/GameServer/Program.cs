@@ -18,7 +18,7 @@ namespace GameServer
     {
         public const ushort DefaultPort = 7100;
 
-        static readonly object gate = new object();
+        internal static readonly object gate = new object();
         static readonly Dictionary<int, Action<Link, TMemoryBufferEx>> handlers = new Dictionary<int, Action<Link, TMemoryBufferEx>>();
         static readonly Dictionary<ulong, Session> sessions = new Dictionary<ulong, Session>();
         static readonly Random random = new Random();
