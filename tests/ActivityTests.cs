@@ -6,8 +6,9 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The feast of the activity window, from the city against the server stand-in: the meal open
-    /// at this hour gives its dish once, a second take of it and the closed meal are refused.
+    /// The activity window from the city against the server stand-in: the feast's meal open at this
+    /// hour gives its dish once, a second take of it and the closed meal are refused; the dragon
+    /// tower's first floor is fought and won, and its stairs lead to the second.
     /// </summary>
     [Collection("GameServer")]
     public class ActivityTests
@@ -40,6 +41,30 @@ namespace Tests
                     string line = await Programs.ServerLine(server, @"^EatChickenActivity\(");
                     Assert.EndsWith(end, line);
                 }
+            }
+            finally
+            {
+                Programs.Stop(server);
+            }
+        }
+
+        [Fact]
+        public async Task ClimbsTheDragonTower()
+        {
+            string guide = "click UserInterface/UIRoot(Clone)/Topmost/OpGuideWindow(Clone)/Trigger\nwait 30\n";
+            string attack = string.Concat(System.Linq.Enumerable.Repeat("touch 640 294\nwait 20\n", 14));
+            Process server = await Programs.StartServer();
+            try
+            {
+                string output = await Programs.RunGame(Programs.EnterCity("climber", "Climber") + guide + guide + guide +
+                    "click UserInterface/UIRoot(Clone)/HUD/SafeHUDWindow(Clone)/TopRight/Activity\nwait 30\n" +
+                    "click " + Window + "List/Item2\nwait 10\nclick " + Window + "DF/Enter\nwait 240\nscreen\n" +
+                    "click UserInterface/UIRoot(Clone)/Window/DFActivityMainWindow(Clone)/Next\nwait 10\n" + attack +
+                    "wait 60\ntouch 640 312\nwait 240\nquit\n");
+                Assert.Contains("DFActivityMainWindow(Clone) [DFActivityMainWindow]\n        Floor [UILabel \"\"当前 1 层\"\"]", output);
+                Assert.EndsWith(": 0", await Programs.ServerLine(server, @"^CheckActivityComplete\(True\)"));
+                Assert.EndsWith(": 0", await Programs.ServerLine(server, @"^TransportDragonActivityRoom\("));
+                await Programs.ServerLine(server, @"^RPC MonsterHasBeenAdded\(-?\d+, \d+, 2\)");
             }
             finally
             {
