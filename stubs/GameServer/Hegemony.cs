@@ -23,11 +23,9 @@ namespace GameServer
         public sbyte Target;
         public long MatchDay;
         /// <summary>
-        /// When the attack began, and where the role stood in the city before it.
+        /// When the attack began.
         /// </summary>
         public long AttackTime;
-        public Coodinate2D CityPos;
-        public double CityDirection;
     }
 
     public partial class Store
@@ -79,6 +77,8 @@ namespace GameServer
             Answer("HegemonyMatchPlayer", (link, role, args) => Match(link, store, role));
             Answer("CancelHegemonyMatch", (link, role, args) => CancelMatch(role));
             Answer("ComfirmHegemonyMatch", (link, role, args) => Confirm(link, role, Convert.ToSByte(args[0])), Attack);
+            // Once the client has placed the attacked building and loaded the scene, the fight starts.
+            Rooms.OnStart((sbyte)SceneTypes.SCENE_HEGEMONY, (link, role) => GameSide.SendRpc(link, "MissionEnterStageRsp", (int)Cfg.scene_no_, (short)0));
         }
 
         /// <summary>
@@ -644,26 +644,20 @@ namespace GameServer
         }
 
         /// <summary>
-        /// Takes the role into the hegemony scene (HegemonyCfg.scene_no_, at the scene's first spawn
-        /// point) and sends what the scene places there (MsgMiscHegemonyEnterSceneGC): the attacked
-        /// building of the opponent with its defend servants, and for each servant the npcs its
-        /// building's type brings (gen_npc_type_) in the batches of its place (servant_gen_).
+        /// Takes the role into a room of the hegemony scene (HegemonyCfg.scene_no_, at the scene's
+        /// first spawn point) and sends what the scene places there (MsgMiscHegemonyEnterSceneGC),
+        /// which the scene keeps until its level has loaded: the attacked building of the opponent
+        /// with its defend servants, and for each servant the npcs its building's type brings
+        /// (gen_npc_type_) in the batches of its place (servant_gen_).
         /// </summary>
         static void Attack(Link link, Role role)
         {
             SceneCfgData scene;
-            SpawnPointCfg spawn;
-            Coodinate2D pos = new Coodinate2D();
-            double direction = 0;
-            if (Configs.Get<SceneCfg>("SceneCfg").datas_.TryGetValue(Cfg.scene_no_, out scene) && scene.entry_cfg_.spawn_point_data_.TryGetValue(1, out spawn))
-            {
-                pos = spawn.pt_;
-                direction = spawn.direction_;
-            }
-            role.CityPos = role.Info.pos_;
-            role.CityDirection = role.Info.direction_;
+            SpawnPointCfg spawn = null;
+            if (Configs.Get<SceneCfg>("SceneCfg").datas_.TryGetValue(Cfg.scene_no_, out scene))
+                scene.entry_cfg_.spawn_point_data_.TryGetValue(1, out spawn);
             role.AttackTime = Now;
-            Move(link, role, Cfg.scene_no_, (sbyte)SceneTypes.SCENE_HEGEMONY, pos, direction);
+            Rooms.Enter(link, role, Cfg.scene_no_, (sbyte)SceneTypes.SCENE_HEGEMONY, spawn);
 
             MsgMiscHegemonyEnterSceneGC msg = new MsgMiscHegemonyEnterSceneGC();
             HegemonyFullData full = Full(role.Opponent);
@@ -696,33 +690,6 @@ namespace GameServer
         }
 
         /// <summary>
-        /// The way back to the city from the hegemony scene, where the role left it.
-        /// </summary>
-        public static void Leave(Link link, Store store, Role role)
-        {
-            Move(link, role, store.CitySceneNo, Store.SafeSceneType, role.CityPos, role.CityDirection);
-        }
-
-        /// <summary>
-        /// Moves the role to a scene of its line (MsgScenePlayerChangeSceneRespone, as GameSide's
-        /// ChangeScene does).
-        /// </summary>
-        static void Move(Link link, Role role, short sceneNo, sbyte sceneType, Coodinate2D pos, double direction)
-        {
-            role.Info.scene_id_ = Store.SceneId(Store.LineNo(role.Info.scene_id_), sceneNo);
-            role.SceneType = sceneType;
-            if (pos != null)
-                role.Info.pos_ = new Coodinate2D(pos);
-            role.Info.direction_ = direction;
-            link.Session.Account.ActiveSceneId = role.Info.scene_id_;
-            MsgScenePlayerChangeSceneRespone rsp = new MsgScenePlayerChangeSceneRespone();
-            rsp.body_.now_scene_id_ = role.Info.scene_id_;
-            rsp.body_.now_scene_type_ = sceneType;
-            rsp.body_.scene_player_info_.Clone(role.Info);
-            link.Send(rsp);
-        }
-
-        /// <summary>
         /// The attack's end, when the scene reports it: the attacker wins when its fighting
         /// servants' attributes (AttributeMark ratios) outweigh the attacked building's defenders
         /// and the building's own, within battle_time_. A win takes own_rate_ (per ten thousand) of
@@ -738,8 +705,9 @@ namespace GameServer
         {
             HegemonyData mine = role.Info.hegemony_data_;
             Role opponent = role.Opponent;
-            if (mine.match_status_ != (sbyte)HegemonyMatchStatus.CONFIRMED || opponent == null)
+            if (mine.match_status_ != (sbyte)HegemonyMatchStatus.CONFIRMED || opponent == null || role.Room == null || role.Room.Over)
                 return;
+            role.Room.Over = true;
             HegemonyData theirs = opponent.Info.hegemony_data_;
             Reckon(opponent);
             HegemonyFullData defence = Full(opponent);

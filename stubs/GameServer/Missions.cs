@@ -62,12 +62,6 @@ namespace GameServer
             });
             GameSide.OnRpc("LeaveRoom", (link, role, args) =>
             {
-                // The hegemony scene is a mission scene whose way back is its own.
-                if (role.SceneType == (sbyte)SceneTypes.SCENE_HEGEMONY)
-                {
-                    Hegemony.Leave(link, store, role);
-                    return;
-                }
                 if (role.Room == null)
                 {
                     GameSide.SendRpc(link, "LeaveRoomRsp", (short)ErrorNoDefs.RET_SCENE_HAS_NO_ROOM);

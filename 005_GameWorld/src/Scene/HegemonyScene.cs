@@ -11,6 +11,7 @@ namespace GameWorld.Scene
     {
         private HegemonyFullData hegemony_data_ = null;
         private sbyte gen_pos_ = -1;
+        private SceneNpcSpawnBatch server_npc_ = null;
         protected Map<int, System.Collections.Generic.List<Servant>> hegemony_servants = new Map<int, System.Collections.Generic.List<Servant>>();
 
         public HegemonyScene(int sceneID, SceneCfgDataHelper sceneCfg) : base(sceneID, sceneCfg)
@@ -20,6 +21,11 @@ namespace GameWorld.Scene
         public override void OnSceneLoaded()
         {
             sceneStage = SceneStageTypes.WAITCONFIRM;
+            // The server's placing may have come while the level loaded; it is done now.
+            if (hegemony_data_ != null)
+            {
+                InitHegemonyScene(hegemony_data_, server_npc_, gen_pos_);
+            }
         }
 
         protected override void OnStartGame()
@@ -117,6 +123,12 @@ namespace GameWorld.Scene
         {
             gen_pos_ = gen_pos;
             hegemony_data_ = data;
+            server_npc_ = server_npc;
+            // Before the level has loaded (OnSceneLoaded) the placing waits for it.
+            if (sceneStage != SceneStageTypes.WAITCONFIRM)
+            {
+                return;
+            }
 
             // The stage is reset here so OnStartGame stays blocked until base.OnSceneLoaded moves
             // it on after every object is queued.
