@@ -86,7 +86,7 @@ namespace GameServer
 
         /// <summary>
         /// CheckActivityComplete / ActivityFailed: the end of the run in the role's activity room,
-        /// once (the tower's floor: DragonTower.Finish).
+        /// once (the bowl's gathering: Gathered; the tower's floor: DragonTower.Finish).
         /// </summary>
         static short Finish(Link link, Store store, Role role, bool passed)
         {
@@ -94,10 +94,34 @@ namespace GameServer
             if (activityId < 0 || role.Room.Over)
                 return (short)ErrorNoDefs.RET_SCENE_HAS_NO_ROOM;
             ActivityCfgData cfg = Config(activityId);
-            if (cfg.activity_type_ != (sbyte)ActivityType.DefendActivity)
-                return (short)ErrorNoDefs.RET_ACTIVITY_NOT_ALLOW;
             role.Room.Over = true;
+            if (cfg.activity_type_ == (sbyte)ActivityType.JBPActivity)
+                return Gathered(link, role, activityId, Data<ActivityJBPData>(cfg), passed);
             return DragonTower.Finish(link, store, role, Status(role, activityId), Data<ActivityDefendData>(cfg), passed);
+        }
+
+        /// <summary>
+        /// The bowl's gathering over: a gathering more today, the day's first counting a day more
+        /// of gathering (up to the chest's days); the silver of the role's level (jbp_rate_ times
+        /// gold_rate_, by the percent of the days gathered, sign_in_reward) waits to be taken
+        /// (SelectActivityReward) and goes to the client (ActivityJBPSilverRsp); the wait for the
+        /// next gathering starts.
+        /// </summary>
+        static short Gathered(Link link, Role role, short activityId, ActivityJBPData jbp, bool passed)
+        {
+            ActivityStatus status = Status(role, activityId);
+            if (status.done_count_ == 0 && status.cur_count_ < jbp.sign_in_reward.Count)
+                status.cur_count_++;
+            status.done_count_++;
+            JBPParams rates;
+            short dayRate;
+            if (passed && jbp.level_rate_.TryGetValue((short)role.Info.level_, out rates) && jbp.sign_in_reward.TryGetValue((short)status.cur_count_, out dayRate))
+                status.silver = rates.jbp_rate_ * rates.gold_rate_ * dayRate / 100;
+            status.last_leave_time = Now();
+            status.last_play_time = Now();
+            Keep(link, role, activityId, status);
+            GameSide.SendRpc(link, "ActivityJBPSilverRsp", status.silver);
+            return 0;
         }
 
         public static void Answer(Link link, Role role, string call, object[] args, short code)
