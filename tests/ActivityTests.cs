@@ -7,8 +7,9 @@ namespace Tests
 {
     /// <summary>
     /// The activity window from the city against the server stand-in: the feast's meal open at this
-    /// hour gives its dish once, a second take of it and the closed meal are refused; the dragon
-    /// tower's first floor is fought and won, and its stairs lead to the second.
+    /// hour gives its dish once, a second take of it and the closed meal are refused; the treasure
+    /// bowl's silver is taken once; the dragon tower's first floor is fought and won, and its
+    /// stairs lead to the second.
     /// </summary>
     [Collection("GameServer")]
     public class ActivityTests
@@ -41,6 +42,31 @@ namespace Tests
                     string line = await Programs.ServerLine(server, @"^EatChickenActivity\(");
                     Assert.EndsWith(end, line);
                 }
+            }
+            finally
+            {
+                Programs.Stop(server);
+            }
+        }
+
+        [Fact]
+        public async Task TakesTheBowlsSilverOnce()
+        {
+            // The bowl (SceneCfg 24001) falls to the touches; its silver (level 1: 110 x 10 at
+            // the first day's 100 %) waits in the city and is taken once, the button then going
+            // back to a gathering that waits for its time.
+            string hit = string.Concat(System.Linq.Enumerable.Repeat("touch 640 312\nwait 20\n", 20));
+            string activity = "click UserInterface/UIRoot(Clone)/HUD/SafeHUDWindow(Clone)/TopRight/Activity\nwait 30\n";
+            Process server = await Programs.StartServer();
+            try
+            {
+                string output = await Programs.RunGame(Programs.EnterCity("gatherer", "Gatherer") + activity +
+                    "click " + Window + "JBP/Go\nwait 240\n" + hit + "wait 300\n" + activity + "screen\n" +
+                    "click " + Window + "JBP/Go\nwait 30\nclick " + Window + "JBP/Go\nwait 30\nscreen\nquit\n");
+                Assert.Contains("Money [UILabel \"\"X1100\"\"]", output);
+                Assert.EndsWith(": 0", await Programs.ServerLine(server, @"^CheckActivityComplete\(True\)"));
+                Assert.EndsWith(": 0", await Programs.ServerLine(server, @"^SelectActivityReward\(0, 100\)"));
+                Assert.Contains("CD时间未到", output.Substring(output.LastIndexOf("\nAppStarter [")));
             }
             finally
             {
