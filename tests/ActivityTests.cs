@@ -57,10 +57,11 @@ namespace Tests
             // back to a gathering that waits for its time.
             string hit = string.Concat(System.Linq.Enumerable.Repeat("touch 640 312\nwait 20\n", 20));
             string activity = "click UserInterface/UIRoot(Clone)/HUD/SafeHUDWindow(Clone)/TopRight/Activity\nwait 30\n";
+            string guide = "click UserInterface/UIRoot(Clone)/Topmost/OpGuideWindow(Clone)/Trigger\nwait 30\n";
             Process server = await Programs.StartServer();
             try
             {
-                string output = await Programs.RunGame(Programs.EnterCity("gatherer", "Gatherer") + activity +
+                string output = await Programs.RunGame(Programs.EnterCity("gatherer", "Gatherer") + guide + guide + guide + activity +
                     "click " + Window + "JBP/Go\nwait 240\n" + hit + "wait 300\n" + activity + "screen\n" +
                     "click " + Window + "JBP/Go\nwait 30\nclick " + Window + "JBP/Go\nwait 30\nscreen\nquit\n");
                 Assert.Contains("Money [UILabel \"\"X1100\"\"]", output);
