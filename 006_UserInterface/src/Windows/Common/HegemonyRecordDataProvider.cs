@@ -47,6 +47,8 @@ namespace UserInterface.Windows.Common
                 // time is then added as seconds since that base.
                 dtStart = dtStart.ToLocalTime();
                 dtStart = dtStart.AddSeconds(HegemonyRecordTemplate._list[index].time_);
+                // Shown in the server's time zone, eight hours on, as HegemonyRecordInfoWindow does.
+                dtStart = dtStart.AddHours(8);
 
                 // Kept on the row for the details button, which is enabled only on records where
                 // the player was raided.
@@ -86,16 +88,14 @@ namespace UserInterface.Windows.Common
                 {
                     day_str = dtStart.Day.ToString();
                 }
-                // Eight hours are added to the displayed hour only, while day, month and year stay
-                // as computed. A record at 20:00 therefore shows hour 28 on the same date.
-                if ((dtStart.Hour + 8) < 10)
+                if (dtStart.Hour < 10)
                 {
-                    hour = dtStart.Hour + 8;
+                    hour = dtStart.Hour;
                     hour_str = "0" + hour.ToString();
                 }
                 else
                 {
-                    hour_str = (dtStart.Hour + 8).ToString();
+                    hour_str = dtStart.Hour.ToString();
                 }
                 if (dtStart.Minute < 10)
                 {
