@@ -47,5 +47,43 @@ namespace Tests
                 Programs.Stop(server);
             }
         }
+            /// <summary>
+        /// An attack on a second role's building from the depart tab: the bullets of the tap attack
+        /// hit the building until it falls, the server reckons the result against the defender,
+        /// the reward window's Ok takes the role back to the city, and the record tab lists it.
+        /// </summary>
+        [Fact]
+        public async Task AnAttackIsFoughtToItsRecord()
+        {
+            Process server = await Programs.StartServer();
+            try
+            {
+                string social = "click UserInterface/UIRoot(Clone)/HUD/ToolBarWindow(Clone)/Vertical/Social\nwait 30\n";
+                await Programs.RunGame(Programs.EnterCity("keeper", "Keeper") + social +
+                    "click " + Window + "HegemonyWindow(Clone)/Tabs/Defend\nwait 10\n" +
+                    "click " + Window + "HegemonyWindow(Clone)/Mask/Defend/Buildings/Building2/Open/Slots/Slot0/UIGridItem(Clone)\nwait 30\n" +
+                    "click " + Window + "ServantPackWindow(Clone)/Servants/ServantTemplate0\nwait 30\nquit\n");
+                string guide = "click UserInterface/UIRoot(Clone)/Topmost/OpGuideWindow(Clone)/Trigger\nwait 30\n";
+                string fight = "";
+                for (int i = 0; i < 12; ++i)
+                    fight += "touch 640 294\nwait 20\n";
+                string output = await Programs.RunGame(Programs.EnterCity("raider", "Raider") + guide + guide + guide + social +
+                    "click " + Window + "HegemonyWindow(Clone)/Tabs/Depart\nwait 10\n" +
+                    "click " + Window + "HegemonyWindow(Clone)/Mask/Depart/Match\nwait 330\n" +
+                    "click " + Window + "HegemonyWindow(Clone)/Mask/Depart/Attack\nwait 30\n" +
+                    "click UserInterface/UIRoot(Clone)/Popup/HegemonyAttackTargetWindow(Clone)/DrillGround\nwait 240\n" +
+                    fight + "wait 60\nscreen\nclick UserInterface/UIRoot(Clone)/Popup/HegemonyRewardWindow(Clone)/Ok\nwait 200\n" +
+                    social + "click " + Window + "HegemonyWindow(Clone)/Tabs/Record\nwait 10\nscreen\nquit\n");
+
+                Assert.Contains("HegemonyRewardWindow(Clone) [HegemonyRewardWindow]", output);
+                Assert.Contains("你抢夺了[00ff00]Keeper[-]", output);
+                Assert.Matches(@"^Role \d+ (won|lost) against Keeper", await Programs.ServerLine(server, " (won|lost) against Keeper "));
+                Assert.StartsWith("Role ", await Programs.ServerLine(server, @"^Role \d+ leaves room 23001"));
+            }
+            finally
+            {
+                Programs.Stop(server);
+            }
+        }
     }
 }
