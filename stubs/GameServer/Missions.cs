@@ -151,6 +151,11 @@ namespace GameServer
                     return;
                 }
                 bool passed = args.Length > 0 && Convert.ToBoolean(args[0]);
+                if (role.SceneType == (sbyte)SceneTypes.SCENE_PVP)
+                {
+                    Pvp.Finish(link, store, role, passed);
+                    return;
+                }
                 short code = Finish(link, store, role, passed);
                 GameSide.SendRpc(link, passed ? "MissionCompletedRsp" : "MissionFailedRsp", code);
             });

@@ -50,6 +50,7 @@ namespace GameServer
             Activities.Register(store);
             Hegemony.Register(store);
             Missions.Register(store);
+            Pvp.Register(store);
 
             TcpListener listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();

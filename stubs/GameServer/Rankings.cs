@@ -67,7 +67,7 @@ namespace GameServer
         /// Higher value first; on equal values the higher level, then the higher fight power, then the
         /// older role.
         /// </summary>
-        static List<Role> Rank(Store store, sbyte type)
+        public static List<Role> Rank(Store store, sbyte type)
         {
             List<Role> ranked = new List<Role>();
             foreach (Role r in store.Roles())
@@ -101,7 +101,7 @@ namespace GameServer
         /// <summary>
         /// The role's fighting servants by their fight slot.
         /// </summary>
-        static Map<sbyte, ServantItemData> Fighting(FullPlayerInfo p)
+        public static Map<sbyte, ServantItemData> Fighting(FullPlayerInfo p)
         {
             Map<sbyte, ServantItemData> fighting = new Map<sbyte, ServantItemData>(0);
             foreach (KeyValuePair<sbyte, ServantRune> slot in p.servant_bag_data_.fight_servant_guid_)
@@ -118,7 +118,7 @@ namespace GameServer
         /// each weighed by its AttributeMark ratio as the client weighs them (an attribute without a
         /// row counts nothing).
         /// </summary>
-        static int FightPoint(FullPlayerInfo p)
+        public static int FightPoint(FullPlayerInfo p)
         {
             Map<sbyte, AttributeMarkData> marks = Configs.Get<AttributeMarkCfg>("AttributeMark").attribute_mark_map;
             double sum = 0;
