@@ -67,8 +67,9 @@ namespace GameWorld.Scene
             }
             else
             {
-                // Set only when no other hero is alive.
+                // Set only when no other hero is alive: the fight is lost, and the server hears it.
                 plr.IsAllServantDie = true;
+                GameServer.Instance.SendRpcCall("CheckMissionComplete", false);
             }
         }
 
@@ -106,6 +107,8 @@ namespace GameWorld.Scene
                 servant.PlaySwitchSkill(true, lastAliveServantId);
                 return;
             }
+            // The other side has no living hero left: the fight is won, and the server hears it.
+            GameServer.Instance.SendRpcCall("CheckMissionComplete", true);
         }
 
         public void OnPvpOver(long winner_id, Map<long, PvpPlayerRewardInfo> rewardLst)
