@@ -65,6 +65,8 @@ namespace GameServer
                 MsgPlayerEnterAoi msg = new MsgPlayerEnterAoi();
                 msg.body_.player_infos_.Add(Seen(match.Rival, role));
                 link.Send(msg);
+                // The loaded arena starts as a mission does.
+                GameSide.SendRpc(link, "MissionEnterStageRsp", (int)role.Room.SceneNo, (short)0);
             });
         }
 
