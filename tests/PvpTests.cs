@@ -1,0 +1,49 @@
+using System.Diagnostics;
+using System.Linq;
+using System.Threading.Tasks;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// A PvP match from the start against the server stand-in, with two accounts in turn: the second
+    /// role opens the arena notice's PvP window, asks for a gold match, is matched against the first
+    /// role, confirms, beats its servant in the arena and comes back with the stake, its four fifths
+    /// and the points of the win.
+    /// </summary>
+    [Collection("GameServer")]
+    public class PvpTests
+    {
+        private const string Ui = "UserInterface/UIRoot(Clone)/";
+
+        [Fact]
+        public async Task MatchConfirmedAndWonBringsPointsAndMoney()
+        {
+            Process server = await Programs.StartServer();
+            try
+            {
+                await Programs.RunGame(Programs.EnterCity("rival", "Li") + "quit\n");
+                string output = await Programs.RunGame(Programs.EnterCity("fighter", "Bo") +
+                    string.Concat(Enumerable.Repeat("click " + Ui + "Topmost/OpGuideWindow(Clone)/Trigger\nwait 30\n", 3)) +
+                    "click " + Ui + "HUD/ToolBarWindow(Clone)/Vertical/System\nwait 10\n" +
+                    "click " + Ui + "Window/SettingConfigWindow(Clone)/BulletinBoard\nwait 30\n" +
+                    "click " + Ui + "Popup/BulletinBoardWindow(Clone)/Notices/Notice2\nwait 10\n" +
+                    "click " + Ui + "Popup/BulletinBoardWindow(Clone)/FindWay\nwait 30\n" +
+                    "click " + Ui + "Window/PvpWindow(Clone)/Buttons/Gold\nwait 10\n" +
+                    "click " + Ui + "Popup/PvpPopUpWindow(Clone)/Ok\nwait 30\n" +
+                    "click " + Ui + "Popup/PvpPopUpBattleWindow(Clone)/Enter\nwait 240\n" +
+                    string.Concat(Enumerable.Repeat("touch 640 312\nwait 20\n", 18)) + "screen\nwait 200\nscreen\nquit\n");
+
+                Assert.Matches(@"Role \d+ matched against Li", await Programs.ServerLine(server, "matched against"));
+                Assert.Matches(@"against Li won: 16 points, now 16", await Programs.ServerLine(server, "^PvP of role"));
+                Assert.Contains("你获得了16点积分", output);
+                Assert.Contains("Gold [UILabel \"\"508\"\"]", output);
+                Assert.DoesNotContain("[Exception]", output);
+            }
+            finally
+            {
+                Programs.Stop(server);
+            }
+        }
+    }
+}
