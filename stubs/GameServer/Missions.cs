@@ -290,6 +290,7 @@ namespace GameServer
                 if (hero != null)
                     Goods.TakeItem(link, role, hero.need_item_classid_, hero.need_item_count_, DataChangeReasons.MISSION_REWARD);
                 Count(link, role, room.SceneNo, false);
+                Tasks.Progress(link, role, Data.TaskConditionTypes.TC_PASS_MISSION, room.SceneNo, 1, false);
                 if (Record(role.Info, room.SceneNo, stars))
                     GameSide.SendRpc(link, "FirstPassMission", room.SceneNo);
                 result.body_.rewards_ = Grant(link, store, role, scene.mission_cfg_);
