@@ -25,12 +25,15 @@ namespace Tests
                     "click " + Ui + "Window/BattleSelectWindow(Clone)/Battles/Battle0\nwait 30\n" +
                     "click " + Ui + "Window/MissionSelectWindow(Clone)/Maps/Map0/Missions/Mission0\nwait 30\n" +
                     "click " + Ui + "Popup/MissionSelectPopUpWindow(Clone)/Enter\nwait 240\n";
+                // The first fight's guide stops time until its mask is tapped.
+                string fightGuide = "screen\ntouch 640 271\nclick " + Ui + "Topmost/FightGuideWindow(Clone)/Finger/Mask\nwait 230\n";
                 string fight = "";
                 for (int i = 0; i < 5; ++i)
                     fight += "touch 596 296\nwait 20\ntouch 698 296\nwait 20\n";
                 string output = await Programs.RunGame(Programs.EnterCity("fighter", "Fighter") + guide + guide + guide +
-                    pick + fight + "wait 60\nscreen\nquit\n");
+                    pick + fightGuide + fight + "wait 60\nscreen\nquit\n");
 
+                Assert.Contains("Tips [UISprite \"sprite=FightGuide_Tap\"]", output);
                 Assert.Contains("Label [UILabel \"\"击杀敌军 2 / 2\"\"]", output);
                 Assert.Contains("Win [UILabel \"\"Victory\"\"]", output);
                 Assert.Contains("Label [UILabel \"\"[FFFFFF]Bandit Token[-] x2\"\"]", output);
