@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using CoreSystem.Basis;
+using Data;
 using GameCommon.Serialize;
 using GameData.NetMsgDef;
 
@@ -213,6 +214,7 @@ namespace GameServer
             Reckon(servant);
             Console.WriteLine("Servant " + guid + " trained attribute " + place + " to " + servant.training_point_[(sbyte)place]);
             Send(link, role, DataChangeReasons.SERVANT_TRAIN, servant);
+            Tasks.Progress(link, role, TaskConditionTypes.TC_TRAIN_SERVANT, 0, 1, false);
             return 0;
         }
 
