@@ -98,7 +98,8 @@ namespace GameServer
 
         /// <summary>
         /// After a level-up, each game function whose FuncLimitDataCfg row opens it at a level
-        /// (open_type_ 1) the role has reached opens, and the client is told (OnEnableGameFunction).
+        /// (open_type_ 1) the role has reached opens, and the client is told (OnEnableGameFunction);
+        /// the role gets its recruit records then, which the city reads once recruiting is open.
         /// </summary>
         static void OpenFunctions(Link link, Role role)
         {
@@ -108,6 +109,7 @@ namespace GameServer
                 if (limit.open_type_ != 1 || limit.value_ > role.Info.level_ || (role.Info.functions_switch_ & bit) != 0)
                     continue;
                 role.Info.functions_switch_ |= bit;
+                KeepRecords(role);
                 Console.WriteLine("Game function " + limit.func_type_ + " opened for role " + role.Info.id_ + " at level " + role.Info.level_);
                 GameSide.SendRpc(link, "OnEnableGameFunction", (sbyte)limit.func_type_);
             }
