@@ -158,6 +158,8 @@ namespace GameServer
         static SceneFullPlayerInfo InScene(Role role)
         {
             SceneFullPlayerInfo info = new SceneFullPlayerInfo();
+            // The role's fight power is its fighting servants' at the time it enters a scene.
+            role.Info.fight_point_ = Rankings.FightPoint(role.Info);
             info.Clone(role.Info);
             return info;
         }
