@@ -749,7 +749,7 @@ namespace GameServer
                 }
                 theirs.protect_time_ = Now + Misc.protect_rate_;
             }
-            double chance = 1 / (1 + Math.Pow(10, (theirs.point_ - mine.point_) / 400.0));
+            double chance = Rankings.Chance(mine.point_, theirs.point_);
             short moved = (short)Math.Round(Misc.point_k_ * (won ? 1 - chance : chance));
             short before = mine.point_;
             mine.point_ = (short)Math.Max(Misc.lowest_point_, mine.point_ + (won ? moved : -moved));

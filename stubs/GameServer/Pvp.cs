@@ -219,7 +219,7 @@ namespace GameServer
             Role rival = match.Rival;
             Role winner = passed ? role : rival;
             Role loser = passed ? rival : role;
-            double chance = 1 / (1 + Math.Pow(10, (loser.Info.pvp_point_ - winner.Info.pvp_point_) / 400.0));
+            double chance = Rankings.Chance(winner.Info.pvp_point_, loser.Info.pvp_point_);
             int points = (int)Math.Round(PointFactor * (1 - chance));
             winner.Info.pvp_point_ += points;
 

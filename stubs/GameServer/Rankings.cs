@@ -114,6 +114,14 @@ namespace GameServer
         }
 
         /// <summary>
+        /// The chance, by Elo, that a side of these points beats a side of those.
+        /// </summary>
+        public static double Chance(double points, double against)
+        {
+            return 1 / (1 + Math.Pow(10, (against - points) / 400.0));
+        }
+
+        /// <summary>
         /// A role's fight power: the sum over its fighting servants of their attack, defence and hp,
         /// each weighed by its AttributeMark ratio as the client weighs them (an attribute without a
         /// row counts nothing).
