@@ -7,14 +7,17 @@ namespace Tests
 {
     /// <summary>
     /// A hegemony building levelled from the city, against the server stand-in: the drill ground's
-    /// gain brings its timber and silver, its level-up takes the timber and silver its row names,
-    /// and the command hall's level-up, which asks more timber than is left, is not sent.
+    /// gain brings its timber and silver, a practice finished at once with a bought token ends in
+    /// its exp window, whose Ok closes it, the drill ground's level-up takes the timber and silver
+    /// its row names, and the command hall's level-up, which asks more timber than is left, is
+    /// not sent.
     /// </summary>
     [Collection("GameServer")]
     public class HegemonyTests
     {
         private const string Window = "UserInterface/UIRoot(Clone)/Window/";
         private const string Buildings = Window + "HegemonyWindow(Clone)/Mask/Building/";
+        private const string Practice = Window + "HegemonySliderWindow(Clone)/List/Slide0/AHegemonyShuaiYinTemplate/Slots/Slot0/";
 
         [Fact]
         public async Task ABuildingIsLevelledForItsTimber()
@@ -22,16 +25,23 @@ namespace Tests
             Process server = await Programs.StartServer();
             try
             {
+                string finish = "click UserInterface/UIRoot(Clone)/Popup/HegemonyAbortProcessWindow(Clone)/Finish\nwait 30\n";
                 string output = await Programs.RunGame(Programs.EnterCity("builder", "Builder") +
                     "click UserInterface/UIRoot(Clone)/HUD/ToolBarWindow(Clone)/Vertical/Social\nwait 30\n" +
                     "click " + Buildings + "Item2/Open/Enter\nwait 30\n" +
                     "click " + Window + "HegemonySliderWindow(Clone)/List/Slide1/BHegemonyXiaoChangTemplate/Gain\nwait 30\n" +
                     "click UserInterface/UIRoot(Clone)/Popup/HegemonyRewardGainWindow(Clone)/Ok\nwait 30\n" +
+                    "click " + Practice + "Hero\nwait 30\n" +
+                    "click " + Window + "ServantPackWindow(Clone)/Servants/ServantTemplate0\nwait 30\n" +
+                    "click " + Practice + "Running/Stop\nwait 30\n" + finish +
+                    "click UserInterface/UIRoot(Clone)/Popup/HegemonyBuyItemWindow(Clone)/Ok\nwait 30\n" + finish +
+                    "click UserInterface/UIRoot(Clone)/Popup/HegemonyExpPopUpWindow(Clone)/Ok\nwait 30\n" +
                     "click " + Window + "HegemonySliderWindow(Clone)/Close\nwait 30\n" +
                     "click " + Buildings + "Item2/Open/LevelUp\nwait 30\n" +
                     "click " + Buildings + "Item1/Open/LevelUp\nwait 30\nscreen\nquit\n");
 
-                Assert.Contains("Silver [UILabel \"\"600\"\"]", output);
+                Assert.DoesNotContain("HegemonyExpPopUpWindow(Clone)", output);
+                Assert.Contains("Silver [UILabel \"\"500\"\"]", output);
                 Assert.Contains("Timber [UILabel \"\"20\"\"]", output);
                 Assert.Contains("Name [UILabel \"\"Drill Ground\"\"]\n                Level [UILabel \"\"2\"\"]", output);
                 Assert.Contains("Name [UILabel \"\"Command Hall\"\"]\n                Level [UILabel \"\"1\"\"]", output);

@@ -510,7 +510,9 @@ namespace GameServer
 
         /// <summary>
         /// Ends a practice: the servant gets the hall level's exp for each whole minute practised,
-        /// up to the practice time; at once it gets the whole time's exp for the level's tokens.
+        /// up to the practice time, and the place is free. At once (for the level's tokens) only
+        /// completes the practice time: the place shows it done (HegemonyShuaiYinTemplate) and the
+        /// exp window's Ok ends it as any other (PracticeServantFinish) for the whole time's exp.
         /// </summary>
         static short EndPractice(Link link, Role role, sbyte place, bool atOnce)
         {
@@ -521,7 +523,13 @@ namespace GameServer
             long limit = Cfg.base_camp_.training_time_limit_ * 60;
             if (atOnce && !Goods.TakeItem(link, role, level.item_class_id_, level.item_count_, DataChangeReasons.OTHER_OP))
                 return (short)ErrorNoDefs.RSP_LACK_ITEM_TO_SEVANT_MGT;
-            long exp = (atOnce ? limit : Math.Min(limit, Now - pos.begin_time_)) / 60 * level.exp_;
+            if (atOnce)
+            {
+                pos.begin_time_ = Now - limit;
+                Changed(link, role, null, place);
+                return 0;
+            }
+            long exp = Math.Min(limit, Now - pos.begin_time_) / 60 * level.exp_;
             role.Info.hegemony_data_.base_camp_.practice_pos_.Remove(place);
             ServantItemData servant = Find(role, pos.servant_guid_);
             if (servant != null)
