@@ -87,6 +87,7 @@ namespace Tests
 
                 Assert.Contains("HegemonyRewardWindow(Clone) [HegemonyRewardWindow]", output);
                 Assert.Contains("你抢夺了[00ff00]Keeper[-]", output);
+                Assert.DoesNotContain("副将已存在", output);
                 Assert.Matches(@"^Role \d+ (won|lost) against Keeper", await Programs.ServerLine(server, " (won|lost) against Keeper "));
                 Assert.StartsWith("Role ", await Programs.ServerLine(server, @"^Role \d+ leaves room 23001"));
             }

@@ -45,8 +45,9 @@ namespace GameWorld.Scene
         }
 
         /// <summary>
-        /// Reactivates every offline servant in the given batch so it re-enters the scene playing
-        /// its spawn skill; an unknown batch id does nothing.
+        /// Reactivates every offline servant in the given batch, already in the scene since its load
+        /// (OtherServant.OnInitComplete), so it takes its camp playing its spawn skill; an unknown
+        /// batch id does nothing.
         /// </summary>
         public void PutDefendServant(int id)
         {
@@ -58,8 +59,8 @@ namespace GameWorld.Scene
                 foreach (OfflineServant offlineServant in li)
                 {
                     offlineServant.Active = true;
-                    offlineServant.IsPlaySpawnSkill = true;
-                    offlineServant.ReEnterScene();
+                    SetObjectCampIndex(offlineServant);
+                    offlineServant.PlaySpawnSkill(true);
                 }
             }
         }
