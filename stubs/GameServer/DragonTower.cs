@@ -186,9 +186,10 @@ namespace GameServer
 
         /// <summary>
         /// Moves the climb up to yesterday's highest floor less move_upper_floor_ (the client's
-        /// window offers it so), once a day, when yesterday went above minimum_upper_floor_; the
-        /// floors passed on the way (the current one up to the target) give their gold, silver,
-        /// stones and items.
+        /// window offers it so), once a day, when yesterday went above minimum_upper_floor_; each
+        /// floor above the last one won up to the target gives its gold, silver, stones and items
+        /// once, as the client's window totals floors 1 to the target. A floor still fought (not
+        /// Finished) is not won: its fight goes on as the target's, whose win pays the target.
         /// </summary>
         static short MoveForward(Link link, Store store, Role role, Climb climb)
         {
@@ -205,7 +206,8 @@ namespace GameServer
 
             long gold = 0, silver = 0;
             List<ActivityRewardItem> items = new List<ActivityRewardItem>();
-            for (short floor = (short)status.cur_count_; floor < target; ++floor)
+            int won = run.state_ == (sbyte)DragonTowerGameState.Finished ? 1 : 0;
+            for (short floor = (short)(status.cur_count_ + won); floor < target + won; ++floor)
             {
                 DragonTowerData passed;
                 if (!data.tower_datas_.TryGetValue(floor, out passed))
