@@ -110,13 +110,14 @@ namespace Tests
         }
 
         /// <summary>
-        /// The server's next line of its log that matches this pattern; fails when none comes.
+        /// The server's next line of its log that matches this pattern; fails when none comes
+        /// within that many seconds of the line before.
         /// </summary>
-        public static async Task<string> ServerLine(Process server, string pattern)
+        public static async Task<string> ServerLine(Process server, string pattern, int seconds = 10)
         {
             string line;
             do
-                line = await server.StandardOutput.ReadLineAsync().WaitAsync(TimeSpan.FromSeconds(10));
+                line = await server.StandardOutput.ReadLineAsync().WaitAsync(TimeSpan.FromSeconds(seconds));
             while (line != null && !Regex.IsMatch(line, pattern));
             Assert.NotNull(line);
             return line;

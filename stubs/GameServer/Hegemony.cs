@@ -100,7 +100,7 @@ namespace GameServer
         /// <summary>
         /// The link of a role that is in the game, or null.
         /// </summary>
-        static Link LinkOf(Role role)
+        public static Link LinkOf(Role role)
         {
             foreach (Session session in Program.Sessions)
             {

@@ -33,7 +33,8 @@ namespace GameServer
     /// MatchInstance(type) pays the type's cost_ (gold for GOLD1 and GOLD2, silver for SLIDER1 and
     /// SLIDER2) and waits (MatchInstanceRsp(sceneNo, MATCH_WAITING, code, type)); a rival is the
     /// nearest in PvP points of the roles of other accounts that have fighting servants and stand in
-    /// no fight, and the match is told by MsgScenePlayerMatchInstanceSuccessGC. Leaving the match
+    /// no fight, a role waiting for its own match first (it is matched with this one), and the match
+    /// is told by MsgScenePlayerMatchInstanceSuccessGC (to both roles where the rival waited). Leaving the match
     /// (CancelMatchInstance, MATCH_CANCEL) gives back the stake less a fifth, as the leave box
     /// shows; ConfirmMatchInstance (MATCH_CONFIRM) takes the role into the arena, the first scene of
     /// SceneCfg whose type is SCENE_PVP, where the rival's servants stand (MsgPlayerEnterAoi). The
@@ -127,10 +128,26 @@ namespace GameServer
             found.body_.matched_players_.Add(Seen(match.Rival, role));
             link.Send(found);
             Console.WriteLine("Role " + role.Info.id_ + " matched against " + match.Rival.Info.name_ + " (" + match.Rival.Info.id_ + ")");
+            if (!Waits(match.Rival))
+                return;
+            match.Rival.Pvp.Rival = role;
+            Link rivalLink = Hegemony.LinkOf(match.Rival);
+            if (rivalLink != null)
+                rivalLink.Send(found);
+            Console.WriteLine("Role " + match.Rival.Info.id_ + " matched against " + role.Info.name_ + " (" + role.Info.id_ + ")");
         }
 
         /// <summary>
-        /// The nearest in points of the roles of other accounts with fighting servants and in no fight.
+        /// Whether the role asked for a match that has no rival yet.
+        /// </summary>
+        static bool Waits(Role role)
+        {
+            return role.Pvp != null && role.Pvp.Rival == null;
+        }
+
+        /// <summary>
+        /// The nearest in points of the roles of other accounts with fighting servants and in no fight,
+        /// those waiting for a match of their own first.
         /// </summary>
         static Role Rival(Store store, Role role)
         {
@@ -139,7 +156,7 @@ namespace GameServer
             {
                 if (other.Info.account_id_ == role.Info.account_id_ || other.Room != null || Rankings.Fighting(other.Info).Count == 0)
                     continue;
-                if (rival == null || Math.Abs(other.Info.pvp_point_ - role.Info.pvp_point_) < Math.Abs(rival.Info.pvp_point_ - role.Info.pvp_point_))
+                if (rival == null || (Waits(other) != Waits(rival) ? Waits(other) : Math.Abs(other.Info.pvp_point_ - role.Info.pvp_point_) < Math.Abs(rival.Info.pvp_point_ - role.Info.pvp_point_)))
                     rival = other;
             }
             return rival;
