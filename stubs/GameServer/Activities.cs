@@ -256,7 +256,10 @@ namespace GameServer
                 return (short)ErrorNoDefs.RET_ACTIVITY_NO_EXIT;
             DateTime now = DateTime.Now;
             ActivityStatus status = Status(role, activityId);
-            if (!TimeLimitHelper.CheckRange(row.time_.start_time_, row.time_.end_time_, Time(now, now.Hour + 8))
+            // The hours are of every day, as the client reads them: the row's week day is taken.
+            TimeLimit hour = Time(now, now.Hour + 8);
+            hour.week_day_ = row.time_.start_time_.week_day_;
+            if (!TimeLimitHelper.CheckRange(row.time_.start_time_, row.time_.end_time_, hour)
                 || status.gived_reward_items_.Contains(meal))
                 return (short)ErrorNoDefs.RET_ACTIVITY_NOT_ALLOW;
             status.gived_reward_items_.Add(meal);
