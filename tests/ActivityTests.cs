@@ -26,7 +26,8 @@ namespace Tests
             Process server = await Programs.StartServer();
             try
             {
-                string eatBoth = "click " + Window + "Eat/Lunch\nwait 30\nclick " + Window + "Eat/Dinner\nwait 30\n";
+                // The open meal last, so that its prompt still shows on the screen after it.
+                string eatBoth = "click " + Window + "Eat/" + meals[1 - open] + "\nwait 30\nclick " + Window + "Eat/" + meals[open] + "\nwait 30\n";
                 string output = await Programs.RunGame(Programs.EnterCity("diner", "Diner") +
                     "click UserInterface/UIRoot(Clone)/HUD/SafeHUDWindow(Clone)/TopRight/Activity\nwait 30\n" +
                     "click " + Window + "List/Item3\nwait 10\n" + eatBoth + "screen\n" + eatBoth + "quit\n");
@@ -36,7 +37,7 @@ namespace Tests
                 Assert.Contains((open == 0 ? "Roast Chicken" : "Braised Duck") + " X 1", screens[1]);
 
                 string refused = ": " + (short)ErrorNoDefs.RET_ACTIVITY_NOT_ALLOW;
-                string[] expected = { open == 0 ? ": 0" : refused, open == 1 ? ": 0" : refused, refused, refused };
+                string[] expected = { refused, ": 0", refused, refused };
                 foreach (string end in expected)
                 {
                     string line = await Programs.ServerLine(server, @"^EatChickenActivity\(");
