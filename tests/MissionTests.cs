@@ -7,7 +7,8 @@ namespace Tests
 {
     /// <summary>
     /// A mission from the start against the server stand-in: picked from the city's battles,
-    /// fought by touching the monsters until both fall, won with the rewards the server grants.
+    /// fought by touching the monsters until both fall, won with the rewards the server grants, the
+    /// fighting servant's exp among them.
     /// </summary>
     [Collection("GameServer")]
     public class MissionTests
@@ -37,6 +38,8 @@ namespace Tests
                 Assert.Contains("Label [UILabel \"\"击杀敌军 2 / 2\"\"]", output);
                 Assert.Contains("Win [UILabel \"\"Victory\"\"]", output);
                 Assert.Contains("Label [UILabel \"\"[FFFFFF]Bandit Token[-] x2\"\"]", output);
+                // The fighting servant's cell: the mission's servant exp, which it now holds (20 of 50).
+                Assert.Contains("Exp [UILabel \"\"EXP+20\"\"]\n            ExpBar [UISlider \"value=0.4\"]", output);
                 string line;
                 do
                     line = await server.StandardOutput.ReadLineAsync().WaitAsync(TimeSpan.FromSeconds(10));

@@ -183,6 +183,6 @@ public static class ExAttrType { public const sbyte EX_ATTR_EQUIP_SOUL_EQUIP_TYP
 /// <summary>Servant states compared with ServantItemData.status_.</summary>
 public static class CreatureStatus
 {
-    public const sbyte SERVANT_STATUS_READY = (sbyte)ServantStatus.SERVANT_FREE;
+    public const sbyte SERVANT_STATUS_READY = (sbyte)ServantStatus.SERVANT_ASSIST;
     public const sbyte SERVANT_STATUS_BATTLE = (sbyte)ServantStatus.SERVANT_FIGHTTING;
 }

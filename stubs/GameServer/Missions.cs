@@ -349,7 +349,8 @@ namespace GameServer
         }
 
         /// <summary>
-        /// The mission config's rewards: its gold, silver, exp and servant exp, and its items.
+        /// The mission config's rewards: its gold, silver, exp, the servant exp of the servants that
+        /// fought, and its items.
         /// </summary>
         static MissionRewardInfo Grant(Link link, Store store, Role role, MissionCfgData mission)
         {
@@ -361,6 +362,7 @@ namespace GameServer
             Goods.Earn(link, role, SelfLookingDataTypes.GOLD_UPDATE, rewards.gold_);
             Goods.Earn(link, role, SelfLookingDataTypes.SILVER_UPDATE, rewards.silver_);
             Goods.AddExp(link, role, rewards.exp_);
+            Servants.AddFightExp(link, role, rewards.servant_exp_);
             foreach (MissionStaticReward item in mission.static_rewards_.Values)
             {
                 MissionRewradItemInfo got = new MissionRewradItemInfo();

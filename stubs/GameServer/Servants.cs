@@ -479,6 +479,22 @@ namespace GameServer
         }
 
         /// <summary>
+        /// A fight's servant exp goes to each servant of the role's fight and assist slots (those
+        /// MissionRewardWindow shows), and the client is told.
+        /// </summary>
+        public static void AddFightExp(Link link, Role role, long exp)
+        {
+            List<ServantItemData> fought = role.Info.servant_bag_data_.items_.FindAll(s =>
+                s.status_ == (sbyte)ServantStatus.SERVANT_FIGHTTING || s.status_ == (sbyte)ServantStatus.SERVANT_ASSIST);
+            foreach (ServantItemData servant in fought)
+            {
+                AddExp(role, servant, exp);
+                Console.WriteLine("Servant " + servant.guid_ + " gets " + exp + " exp, level " + servant.level_ + " (" + servant.level_expr_ + ")");
+            }
+            Send(link, role, DataChangeReasons.MISSION_REWARD, fought.ToArray());
+        }
+
+        /// <summary>
         /// The servant's equipment and talents go back to the bag, unowned.
         /// </summary>
         static int ClearEquips(Link link, Role role, long guid)

@@ -566,7 +566,7 @@ namespace UserInterface.Windows
             // values.
             expElement.FillData(rewardData.rewards_.exp_);
             itemRewardElement.FillData(this, rewardData);
-            ServantRewardElement.FillData(this, rewardData.rewards_.exp_);
+            ServantRewardElement.FillData(this, rewardData.rewards_.servant_exp_);
             startElement.PlayTweeners();
             expElement.PlayTweeners();
             buttonElement.PlayTweeners();
