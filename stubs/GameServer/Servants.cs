@@ -43,10 +43,8 @@ namespace GameServer
             GameSide.OnRpc("ServantLevelUpSkill", (link, role, args) =>
                 GameSide.SendRpc(link, "ServantLevelUpSkillRsp", Convert.ToInt32(args[1]), LevelUpSkill(link, role, Convert.ToInt64(args[0]), Convert.ToInt32(args[1]))));
             GameSide.OnRpc("ServantGradeLevelUp", (link, role, args) => GameSide.SendRpc(link, "ServantGradeLevelUpRsp", GradeUp(link, role, Convert.ToInt64(args[0]))));
-            GameSide.OnRpc("ServantUpGradation", (link, role, args) =>
-                GameSide.SendRpc(link, "ServantUpGradationRsp", RankUp(link, role, Convert.ToInt64(args[0]), (VarParamList)args[1], false)));
-            GameSide.OnRpc("ServantUpGradationByCovenant", (link, role, args) =>
-                GameSide.SendRpc(link, "ServantUpGradationRsp", RankUp(link, role, Convert.ToInt64(args[0]), (VarParamList)args[1], true)));
+            GameSide.OnRpc("ServantUpGradation", (link, role, args) => Inherit(link, role, args, false));
+            GameSide.OnRpc("ServantUpGradationByCovenant", (link, role, args) => Inherit(link, role, args, true));
             GameSide.OnRpc("ServantTransPower", (link, role, args) =>
                 GameSide.SendRpc(link, "ServantTransPowerRsp", TransPower(link, store, role, Convert.ToInt64(args[0]), Convert.ToInt64(args[1]), Convert.ToInt32(args[2]))));
             GameSide.OnRpc("ClearServantEquipAndTalent", (link, role, args) => GameSide.SendRpc(link, "ClearServantEquipAndTalentRsp", ClearEquips(link, role, Convert.ToInt64(args[0]))));
@@ -325,6 +323,17 @@ namespace GameServer
                 skill.skill_id_ = cfg.next_skill_id_;
                 servant.learned_skills_[skill.skill_id_] = skill;
             }
+        }
+
+        /// <summary>
+        /// ServantUpGradation / ServantUpGradationByCovenant(guid, fed): RankUp, whose code goes to the
+        /// client (ServantUpGradationRsp) and to the log.
+        /// </summary>
+        static void Inherit(Link link, Role role, object[] args, bool byCovenant)
+        {
+            int code = RankUp(link, role, Convert.ToInt64(args[0]), (VarParamList)args[1], byCovenant);
+            Console.WriteLine("Inherit into servant " + args[0] + (byCovenant ? " by covenant: " : ": ") + code);
+            GameSide.SendRpc(link, "ServantUpGradationRsp", code);
         }
 
         /// <summary>
