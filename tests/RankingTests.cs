@@ -36,7 +36,7 @@ namespace Tests
                 Assert.Contains("Rank [UILabel \"\"2\"\"]\n            Name [UILabel \"\"Bo\"\"]\n            Vip [UILabel \"\"VIP:0\"\"]\n            Level [UILabel \"\"Lv.1\"\"]", output);
                 Assert.DoesNotContain("Item2 [BoxCollider, PvpRankDataProvider", output);
                 Assert.Contains("RankServantInfoWindow(Clone) [RankServantInfoWindow]", output);
-                Assert.Contains("Name [UILabel \"\"[FFFFFF]1001\"\", UIDataBinder]", output);
+                Assert.Contains("Name [UILabel \"\"[FFFFFF]Chen Feng\"\", UIDataBinder]", output);
                 Assert.Contains("Level [UILabel \"\"Lv. 1\"\", UIDataBinder]", output);
                 Assert.DoesNotContain("[Exception]", output);
             }

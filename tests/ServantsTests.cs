@@ -31,7 +31,7 @@ namespace Tests
                     "click UserInterface/UIRoot(Clone)/Popup/TrainPopUpWindow(Clone)/Rows/Row0/Train\nwait 30\nscreen\nquit\n");
                 string[] screens = output.Split("\nAppStarter [");
                 Assert.Equal(3, screens.Length);
-                Assert.Contains("Name [UILabel \"\"[FFFFFF]1002\"\"", screens[1]);
+                Assert.Contains("Name [UILabel \"\"[FFFFFF]Wu Yan\"\"", screens[1]);
                 Assert.Contains("Name [UILabel \"\"[FFFFFF]Mei Ling\"\"", screens[1]);
                 // Attack trained once of the level's five, 2 attack a point, 19 of the 20 tokens left.
                 Assert.Contains("Count [UILabel \"\"1/5\"\", UIDataBinder]\n            GrowUp [UILabel \"\"2.00\"\", UIDataBinder]\n            Effect [UILabel \"\"2\"\", UIDataBinder]\n            Cost [UILabel \"\"1/19\"\"", screens[2]);
