@@ -43,10 +43,8 @@ namespace GameServer
             GameSide.OnRpc("ServantLevelUpSkill", (link, role, args) =>
                 GameSide.SendRpc(link, "ServantLevelUpSkillRsp", Convert.ToInt32(args[1]), LevelUpSkill(link, role, Convert.ToInt64(args[0]), Convert.ToInt32(args[1]))));
             GameSide.OnRpc("ServantGradeLevelUp", (link, role, args) => GameSide.SendRpc(link, "ServantGradeLevelUpRsp", GradeUp(link, role, Convert.ToInt64(args[0]))));
-            GameSide.OnRpc("ServantUpGradation", (link, role, args) =>
-                GameSide.SendRpc(link, "ServantUpGradationRsp", RankUp(link, role, Convert.ToInt64(args[0]), (VarParamList)args[1], false)));
-            GameSide.OnRpc("ServantUpGradationByCovenant", (link, role, args) =>
-                GameSide.SendRpc(link, "ServantUpGradationRsp", RankUp(link, role, Convert.ToInt64(args[0]), (VarParamList)args[1], true)));
+            GameSide.OnRpc("ServantUpGradation", (link, role, args) => Inherit(link, role, args, false));
+            GameSide.OnRpc("ServantUpGradationByCovenant", (link, role, args) => Inherit(link, role, args, true));
             GameSide.OnRpc("ServantTransPower", (link, role, args) =>
                 GameSide.SendRpc(link, "ServantTransPowerRsp", TransPower(link, store, role, Convert.ToInt64(args[0]), Convert.ToInt64(args[1]), Convert.ToInt32(args[2]))));
             GameSide.OnRpc("ClearServantEquipAndTalent", (link, role, args) => GameSide.SendRpc(link, "ClearServantEquipAndTalentRsp", ClearEquips(link, role, Convert.ToInt64(args[0]))));
@@ -328,6 +326,17 @@ namespace GameServer
         }
 
         /// <summary>
+        /// ServantUpGradation / ServantUpGradationByCovenant(guid, fed): RankUp, whose code goes to the
+        /// client (ServantUpGradationRsp) and to the log.
+        /// </summary>
+        static void Inherit(Link link, Role role, object[] args, bool byCovenant)
+        {
+            int code = RankUp(link, role, Convert.ToInt64(args[0]), (VarParamList)args[1], byCovenant);
+            Console.WriteLine("Inherit into servant " + args[0] + (byCovenant ? " by covenant: " : ": ") + code);
+            GameSide.SendRpc(link, "ServantUpGradationRsp", code);
+        }
+
+        /// <summary>
         /// Raises the servant's rank with the rank exp of the servants fed to it (their quality's
         /// servant_quality_expr_ × breakthrough_const_^star, plus their own rank exp), or of whole
         /// covenants (their quality's exp each), for silver in proportion to the rank's span, as
@@ -476,6 +485,22 @@ namespace GameServer
                 servant.level_++;
             }
             Reckon(servant);
+        }
+
+        /// <summary>
+        /// A fight's servant exp goes to each servant of the role's fight and assist slots (those
+        /// MissionRewardWindow shows), and the client is told.
+        /// </summary>
+        public static void AddFightExp(Link link, Role role, long exp)
+        {
+            List<ServantItemData> fought = role.Info.servant_bag_data_.items_.FindAll(s =>
+                s.status_ == (sbyte)ServantStatus.SERVANT_FIGHTTING || s.status_ == (sbyte)ServantStatus.SERVANT_ASSIST);
+            foreach (ServantItemData servant in fought)
+            {
+                AddExp(role, servant, exp);
+                Console.WriteLine("Servant " + servant.guid_ + " gets " + exp + " exp, level " + servant.level_ + " (" + servant.level_expr_ + ")");
+            }
+            Send(link, role, DataChangeReasons.MISSION_REWARD, fought.ToArray());
         }
 
         /// <summary>
