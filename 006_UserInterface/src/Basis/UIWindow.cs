@@ -7,7 +7,7 @@ namespace UserInterface.Basis
 {
     /// <summary>
     /// The base of every window. UIManager loads its prefab and drives it: OnPrepared once when
-    /// loaded, OnInitialized once before the first show, then on each show OnPreShow, OnRefresh
+    /// loaded, OnInitialized once before the first show, then on each show OnRefresh, OnPreShow
     /// and OnPostShow, and on each hide OnPreHide and OnPostHide; OnShutdown before it is
     /// destroyed.
     /// </summary>
@@ -192,10 +192,13 @@ namespace UserInterface.Basis
             // The window is active when OnPreShow runs: windows fill their lists there and look
             // up the active cells of the rows (EmperorTaskWindow, VipWindow's gift rows).
             gameObject.SetActive(true);
-            OnPreShow();
             m_IsShow = true;
-            RefreshDataBinders(UIDataRefreshRate.WindowShow);
+            // A show refreshes the window with its data before OnPreShow, which plays or selects
+            // on what OnRefresh took (ServantGainPopUpWindow's class id, NPCTalkWindow's sound);
+            // RecruitWindow's OnPreShow refreshes again once it has built its slot lists.
             DoRefresh();
+            OnPreShow();
+            RefreshDataBinders(UIDataRefreshRate.WindowShow);
             OnPostShow();
             if (PostShowEvent != null)
             {
