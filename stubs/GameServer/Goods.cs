@@ -235,7 +235,8 @@ namespace GameServer
 
         /// <summary>
         /// Adds each given item (its class and count) as Put does and tells the client of them all
-        /// in one message, as a gift hands its contents over at once. Returns the last item.
+        /// in one message, as a gift hands its contents over at once; a servant's fragments go to
+        /// its covenant (Servants.GiveFragments). Returns the last item put into the bag.
         /// </summary>
         public static ItemDataBase AddItems(Link link, Store store, Role role, List<ItemDataBase> given, DataChangeReasons reason)
         {
@@ -243,12 +244,14 @@ namespace GameServer
             ItemDataBase item = null;
             foreach (ItemDataBase one in given)
             {
+                if (Servants.GiveFragments(link, role, one.class_id_, one.count_, reason))
+                    continue;
                 BagBlockData block;
                 item = Put(store, role, one, out block);
                 Change(msg, block).items_[item.guid_] = item;
             }
             msg.body_.reason_ = (int)reason;
-            if (link != null)
+            if (link != null && item != null)
                 link.Send(msg);
             return item;
         }

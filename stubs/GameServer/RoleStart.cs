@@ -35,10 +35,7 @@ namespace GameServer
             if (!Configs.Get<JobRoleCfg>("JobRoleInitCfg").datas_.TryGetValue(info.job_, out job))
                 return;
             foreach (RoleInitItemData start in job.init_items_)
-            {
-                if (!Servants.GiveFragments(info, start.class_id_, start.count_))
-                    Goods.Give(null, this, role, start.class_id_, start.count_, DataChangeReasons.OTHER_OP);
-            }
+                Goods.Give(null, this, role, start.class_id_, start.count_, DataChangeReasons.OTHER_OP);
         }
     }
 }

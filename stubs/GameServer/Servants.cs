@@ -82,16 +82,22 @@ namespace GameServer
 
         /// <summary>
         /// A servant's fragment item (ServantAttrCfg.fragment_item_id), as the client shows a
-        /// covenant gain (GetPromptPopUpWindow.AddGetCovenant), is given as that servant's covenant.
-        /// False when the item is no servant's fragment.
+        /// covenant gain (GetPromptPopUpWindow.AddGetCovenant), is given as that servant's covenant;
+        /// with a link the client gets the covenant map and the gain (AddCovenantRsp). False when
+        /// the item is no servant's fragment.
         /// </summary>
-        public static bool GiveFragments(FullPlayerInfo player, int itemId, int count)
+        public static bool GiveFragments(Link link, Role role, int itemId, int count, DataChangeReasons reason)
         {
             foreach (ServantAttrCfg attr in Cfg.attr_base_cfgs_.Values)
             {
                 if (attr.fragment_item_id != 0 && attr.fragment_item_id == itemId)
                 {
-                    AddCovenant(player, attr.class_id_, count);
+                    AddCovenant(role.Info, attr.class_id_, count);
+                    if (link != null)
+                    {
+                        Send(link, role, reason);
+                        GameSide.SendRpc(link, "AddCovenantRsp", attr.class_id_, (short)count, (sbyte)reason);
+                    }
                     return true;
                 }
             }
