@@ -7,8 +7,9 @@ namespace Tests
 {
     /// <summary>
     /// Recruiting from the city, against the server stand-in: the hall opens at level 2, a free
-    /// recruit brings a servant of the type's pool and starts the type's cooling time; a seek at
-    /// a gold tier is refused while the role has no gold.
+    /// recruit brings a servant of the type's pool and starts the type's cooling time; a paid
+    /// recruit without the wine raises the box that offers the shop; a seek at a gold tier is
+    /// refused while the role has no gold.
     /// </summary>
     [Collection("GameServer")]
     public class RecruitTests
@@ -32,11 +33,14 @@ namespace Tests
                     "click UserInterface/UIRoot(Clone)/Window/ChatWindow(Clone)/Close\n" +
                     "click UserInterface/UIRoot(Clone)/HUD/SafeHUDWindow(Clone)/TopRight/Recruit\nwait 30\n" +
                     "click " + Recruit + "Old/Buttons/Med\nwait 300\nscreen\n" +
+                    "click " + Recruit + "Old/Buttons/Low\nwait 10\nscreen\n" +
+                    "click UserInterface/UIRoot(Clone)/MsgBox/MsgBoxWindow(Clone)/HOkCanel/Cancel\n" +
                     "click " + Recruit + "Tabs/New\nclick " + Recruit + "New/Right\nclick " + Recruit + "New/Single\nwait 30\nscreen\nquit\n");
                 string[] screens = output.Split("\nAppStarter [");
-                Assert.Equal(3, screens.Length);
+                Assert.Equal(4, screens.Length);
                 Assert.Contains("后免费拼酒", screens[1]);
-                Assert.Contains("Gold [UILabel \"\"[ff0000]1000[-]\"\"]", screens[2]);
+                Assert.Contains("Message [UILabel \"\"You have too little [FFFFFF]Fine Wine[-]. Buy more in the shop?\"\"", screens[2]);
+                Assert.Contains("Gold [UILabel \"\"[ff0000]1000[-]\"\"]", screens[3]);
 
                 // The free recruit of type 1 draws one servant of its pool, who joins the role; the seek
                 // at tier 4 (1000 gold, more than the 500 a role starts with) is refused with the servant's not-enough-money code.
