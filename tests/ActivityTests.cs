@@ -58,11 +58,10 @@ namespace Tests
             // back to a gathering that waits for its time.
             string hit = string.Concat(System.Linq.Enumerable.Repeat("touch 640 312\nwait 20\n", 20));
             string activity = "click UserInterface/UIRoot(Clone)/HUD/SafeHUDWindow(Clone)/TopRight/Activity\nwait 30\n";
-            string guide = "click UserInterface/UIRoot(Clone)/Topmost/OpGuideWindow(Clone)/Trigger\nwait 30\n";
             Process server = await Programs.StartServer();
             try
             {
-                string output = await Programs.RunGame(Programs.EnterCity("gatherer", "Gatherer") + guide + guide + guide + activity +
+                string output = await Programs.RunGame(Programs.EnterCity("gatherer", "Gatherer") + Programs.FirstGuide + activity +
                     "click " + Window + "JBP/Go\nwait 240\n" + hit + "wait 300\n" + activity + "screen\n" +
                     "click " + Window + "JBP/Go\nwait 30\nclick " + Window + "JBP/Go\nwait 30\nscreen\nquit\n");
                 Assert.Contains("Money [UILabel \"\"X1100\"\"]", output);
@@ -79,12 +78,11 @@ namespace Tests
         [Fact]
         public async Task ClimbsTheDragonTower()
         {
-            string guide = "click UserInterface/UIRoot(Clone)/Topmost/OpGuideWindow(Clone)/Trigger\nwait 30\n";
             string attack = string.Concat(System.Linq.Enumerable.Repeat("touch 640 294\nwait 20\n", 14));
             Process server = await Programs.StartServer();
             try
             {
-                string output = await Programs.RunGame(Programs.EnterCity("climber", "Climber") + guide + guide + guide +
+                string output = await Programs.RunGame(Programs.EnterCity("climber", "Climber") + Programs.FirstGuide +
                     "click UserInterface/UIRoot(Clone)/HUD/SafeHUDWindow(Clone)/TopRight/Activity\nwait 30\n" +
                     "click " + Window + "List/Item2\nwait 10\nclick " + Window + "DF/Enter\nwait 240\nscreen\n" +
                     "click UserInterface/UIRoot(Clone)/Window/DFActivityMainWindow(Clone)/Next\nwait 10\n" + attack +

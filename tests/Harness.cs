@@ -110,6 +110,14 @@ namespace Tests
         }
 
         /// <summary>
+        /// The input lines of the first guide's three taps in the city, which open the servant's
+        /// tap attack.
+        /// </summary>
+        public const string FirstGuide = "click UserInterface/UIRoot(Clone)/Topmost/OpGuideWindow(Clone)/Trigger\nwait 30\n" +
+            "click UserInterface/UIRoot(Clone)/Topmost/OpGuideWindow(Clone)/Trigger\nwait 30\n" +
+            "click UserInterface/UIRoot(Clone)/Topmost/OpGuideWindow(Clone)/Trigger\nwait 30\n";
+
+        /// <summary>
         /// The server's next line of its log that matches this pattern; fails when none comes
         /// within that many seconds of the line before.
         /// </summary>

@@ -73,11 +73,10 @@ namespace Tests
                     "click " + Window + "HegemonyWindow(Clone)/Tabs/Defend\nwait 10\n" +
                     "click " + Window + "HegemonyWindow(Clone)/Mask/Defend/Buildings/Building2/Open/Slots/Slot0/UIGridItem(Clone)\nwait 30\n" +
                     "click " + Window + "ServantPackWindow(Clone)/Servants/ServantTemplate0\nwait 30\nquit\n");
-                string guide = "click UserInterface/UIRoot(Clone)/Topmost/OpGuideWindow(Clone)/Trigger\nwait 30\n";
                 string fight = "";
                 for (int i = 0; i < 12; ++i)
                     fight += "touch 640 294\nwait 20\n";
-                string output = await Programs.RunGame(Programs.EnterCity("raider", "Raider") + guide + guide + guide + social +
+                string output = await Programs.RunGame(Programs.EnterCity("raider", "Raider") + Programs.FirstGuide + social +
                     "click " + Window + "HegemonyWindow(Clone)/Tabs/Depart\nwait 10\n" +
                     "click " + Window + "HegemonyWindow(Clone)/Mask/Depart/Match\nwait 330\n" +
                     "click " + Window + "HegemonyWindow(Clone)/Mask/Depart/Attack\nwait 30\n" +

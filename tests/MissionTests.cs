@@ -21,7 +21,6 @@ namespace Tests
             Process server = await Programs.StartServer();
             try
             {
-                string guide = "click " + Ui + "Topmost/OpGuideWindow(Clone)/Trigger\nwait 30\n";
                 string pick = "click " + Ui + "HUD/SafeHUDWindow(Clone)/TopRight/BattleSelect\nwait 30\n" +
                     "click " + Ui + "Window/BattleSelectWindow(Clone)/Battles/Battle0\nwait 30\n" +
                     "click " + Ui + "Window/MissionSelectWindow(Clone)/Maps/Map0/Missions/Mission0\nwait 30\n" +
@@ -31,7 +30,7 @@ namespace Tests
                 string fight = "";
                 for (int i = 0; i < 5; ++i)
                     fight += "touch 596 296\nwait 20\ntouch 698 296\nwait 20\n";
-                string output = await Programs.RunGame(Programs.EnterCity("fighter", "Fighter") + guide + guide + guide +
+                string output = await Programs.RunGame(Programs.EnterCity("fighter", "Fighter") + Programs.FirstGuide +
                     pick + fightGuide + fight + "wait 60\nscreen\nquit\n");
 
                 Assert.Contains("Tips [UISprite \"sprite=FightGuide_Tap\"]", output);

@@ -33,7 +33,7 @@ namespace Tests
                 Task<string> waiting = Programs.RunGame(Programs.EnterCity("rival", "Li") + match + "wait 1500\nscreen\nquit\n");
                 await Programs.ServerLine(server, "it waits", 60);
                 string output = await Programs.RunGame(Programs.EnterCity("fighter", "Bo") +
-                    string.Concat(Enumerable.Repeat("click " + Ui + "Topmost/OpGuideWindow(Clone)/Trigger\nwait 30\n", 3)) + match +
+                    Programs.FirstGuide + match +
                     "click " + Ui + "Popup/PvpPopUpBattleWindow(Clone)/Enter\nwait 240\n" +
                     string.Concat(Enumerable.Repeat("touch 640 312\nwait 20\n", 18)) + "screen\nwait 200\nscreen\nquit\n");
 

@@ -22,8 +22,7 @@ namespace Tests
             Process server = await Programs.StartServer();
             try
             {
-                string guide = "click UserInterface/UIRoot(Clone)/Topmost/OpGuideWindow(Clone)/Trigger\nwait 30\n";
-                string output = await Programs.RunGame(Programs.EnterCity("recruiter", "Recruiter") + guide + guide + guide +
+                string output = await Programs.RunGame(Programs.EnterCity("recruiter", "Recruiter") + Programs.FirstGuide +
                     "click UserInterface/UIRoot(Clone)/HUD/ToolBarWindow(Clone)/Horizontal/StorePack\nwait 30\n" +
                     "click UserInterface/UIRoot(Clone)/Window/StorePackWindow(Clone)/List/ItemTemplate4/Full/Use/Button\nwait 30\n" +
                     "click UserInterface/UIRoot(Clone)/Window/StorePackWindow(Clone)/Close\n" +

@@ -14,7 +14,6 @@ namespace Tests
     public class ShopTests
     {
         private const string Shop = "UserInterface/UIRoot(Clone)/Window/ShopWindow(Clone)/";
-        private const string Guide = "click UserInterface/UIRoot(Clone)/Topmost/OpGuideWindow(Clone)/Trigger\nwait 30\n";
 
         [Fact]
         public async Task BuyingTakesTheGoldAndFillsTheBag()
@@ -23,7 +22,7 @@ namespace Tests
             try
             {
                 string output = await Programs.RunGame(
-                    Programs.EnterCity("buyer", "Buyer") + Guide + Guide + Guide +
+                    Programs.EnterCity("buyer", "Buyer") + Programs.FirstGuide +
                     "click UserInterface/UIRoot(Clone)/HUD/ToolBarWindow(Clone)/Horizontal/StorePack\nwait 30\n" +
                     "click UserInterface/UIRoot(Clone)/Window/StorePackWindow(Clone)/List/ItemTemplate4/Full/Use/Button\nwait 30\n" +
                     "click UserInterface/UIRoot(Clone)/Window/StorePackWindow(Clone)/Close\n" +
