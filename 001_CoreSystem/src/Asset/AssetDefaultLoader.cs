@@ -223,13 +223,18 @@ namespace CoreSystem.Asset
 		/// <param name="param">Parameter.</param>
 		private IEnumerator LoadSceneProcess(object param)
 		{
-			m_SceneDataInfo = (AssetDataInfo)param;
-			m_SceneProcessor = Application.LoadLevelAsync(m_SceneDataInfo.path);
-			yield return m_SceneProcessor;
-			AssetDataInfo dataInfo = new AssetDataInfo(AssetEventType.Loaded, m_SceneDataInfo);
+			AssetDataInfo sceneDataInfo = (AssetDataInfo)param;
+			AsyncOperation sceneProcessor = Application.LoadLevelAsync(sceneDataInfo.path);
+			m_SceneDataInfo = sceneDataInfo;
+			m_SceneProcessor = sceneProcessor;
+			yield return sceneProcessor;
+			AssetDataInfo dataInfo = new AssetDataInfo(AssetEventType.Loaded, sceneDataInfo);
 			PushLoadEvent(dataInfo);
-			m_SceneDataInfo = null;
-			m_SceneProcessor = null;
+			if (m_SceneDataInfo == sceneDataInfo)
+			{
+				m_SceneDataInfo = null;
+				m_SceneProcessor = null;
+			}
 			// Assets of the old scene are released once the new scene has finished loading.
 			UnloadUnusedAssets(true);
 		}
