@@ -246,8 +246,8 @@ namespace CoreSystem.Asset
 				AssetBundle assetBundle = null;
 				string error = www.error;
 				// WWW reports an empty error string when there is no error, so only a non-empty
-				// error is logged; the handler still gets null bytes.
-				if (error == null)
+				// error is logged, and then the handler gets null bytes.
+				if (string.IsNullOrEmpty(error))
 				{
 					bytes = www.bytes;
 					if (downloadInfo.bundle)
@@ -479,23 +479,20 @@ namespace CoreSystem.Asset
 				return;
 			}
 
+			m_TemporaryFileList.Clear();
 			CollectUpdateFileList();
-			if (m_NewVersionAssetList.Count != 0)
+			string path = LocalPath(m_TemporaryPath);
+			if (!Directory.Exists(path))
 			{
-				string path = LocalPath(m_TemporaryPath);
-				if (!Directory.Exists(path))
-				{
-					Directory.CreateDirectory(path);
-				}
-				string databasePath = LocalPath(m_TemporaryPath);
-				databasePath = PathHelper.Combine(databasePath, m_DatabasePath);
-				// The new database is staged next to the bundles and only moved into place at the
-				// end, so an interrupted update leaves the old database valid.
-				File.WriteAllBytes(databasePath, bytes);
-
-				m_NewVersionIndex = 0;
-				m_TemporaryFileList.Clear();
+				Directory.CreateDirectory(path);
 			}
+			string databasePath = LocalPath(m_TemporaryPath);
+			databasePath = PathHelper.Combine(databasePath, m_DatabasePath);
+			// The new database is staged next to the bundles and only moved into place at the
+			// end, so an interrupted update leaves the old database valid.
+			File.WriteAllBytes(databasePath, bytes);
+
+			m_NewVersionIndex = 0;
 
 			ProcessNewVersionAssets(false);
 		}
