@@ -378,7 +378,7 @@ namespace CoreSystem.Components
 				return UnityGeneralSurrogate.Default;
 			
 			if(type == typeof(AnimationCurve))
-				return UnityGeneralSurrogate.Default;
+				return UnityStructSurrogate.Default;
 			
 			// Checked last so the ScriptableObject and value-type cases above take priority over
 			// the general Unity object case.
