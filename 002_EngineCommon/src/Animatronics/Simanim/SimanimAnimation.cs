@@ -212,7 +212,7 @@ namespace EngineCommon.Animatronics.Simanim
             var info = GetCurrentStateInfo(layer);
             var layerData = m_SimanimData.layers[layer];
             var state = layerData.GetState(info.stateId);
-            var animState = GetAnimationState(state.name);
+            var animState = state.motion != null ? GetAnimationState(state.motion.name) : null;
             if (animState == null)
             {
                 return false;
@@ -553,7 +553,7 @@ namespace EngineCommon.Animatronics.Simanim
             if (stateInfo.transition != null)
             {
                 EndTransition(layerData, stateInfo.transition);
-                stateInfo.currentState = stateInfo.nextState;
+                stateInfo.currentState = stateInfo.nextState ?? stateInfo.currentState;
                 stateInfo.nextState = null;
                 stateInfo.transition = null;
             }
