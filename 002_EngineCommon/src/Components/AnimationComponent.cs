@@ -232,6 +232,14 @@ namespace EngineCommon.Components
                 // On failure this returns and tries again next frame, since m_AnimImpl is then
                 // null again or uninitialised.
                 if (!CreateAnimImpl(m_AnimImplMode)) { return; }
+                m_GroupIdHash = m_AnimImpl.StringToHash("GroupId");
+                m_AnimIdHash = m_AnimImpl.StringToHash("AnimId");
+                m_BlendIdHash = m_AnimImpl.StringToHash("BlendId");
+                m_SpeedHash = m_AnimImpl.StringToHash("Speed");
+                m_HeightHash = m_AnimImpl.StringToHash("Height");
+                m_PitchHash = m_AnimImpl.StringToHash("Pitch");
+                m_RidingHash = m_AnimImpl.StringToHash("Riding");
+                m_EventDispatcher.Initialize(m_AnimImpl);
                 // A freshly created implementation needs PostInitialize here, because Start has
                 // already run.
                 m_AnimImpl.PostInitialize();
