@@ -96,9 +96,8 @@ namespace EngineCommon.Components
             set {
                 m_NavMeshAgent.updateRotation = false;
                 transform.forward = Vector3.forward;
-                // Scales degrees by about pi/180 before Rotate, so the angle applied is not the
-                // raw value passed in.
-                transform.Rotate(Vector3.up, value * 0.01745329f);
+                // Rotate takes degrees, so the value is applied as passed in.
+                transform.Rotate(Vector3.up, value);
             }
         }
         public Vector3 lookAt {
@@ -311,7 +310,9 @@ namespace EngineCommon.Components
 
             if(IsRecovering())
             {
+                m_RecoveryMover.ClearEvent();
                 BeginRecovery(target);
+                return;
             }
 
             if (!m_NavMeshAgent.enabled)
