@@ -29,7 +29,9 @@ namespace EngineCommon.Components
         {
             base.Start();
 
-            SwitchSkin(m_SkinObject);
+            GameObject initialSkin = m_SkinObject;
+            m_SkinObject = null;
+            SwitchSkin(initialSkin);
         }
 
         private void SwitchSkin(GameObject newSkinObject)
