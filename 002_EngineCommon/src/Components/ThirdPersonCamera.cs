@@ -298,6 +298,9 @@ namespace EngineCommon.Components
                 // rounding drift.
                 m_RotateCurrentSpeed = 0.0f;
                 m_RotateElapsedTime = 0.0f;
+                m_RotateAccTime = 0.0f;
+                m_RotateAvgTime = 0.0f;
+                m_RotateDecTime = 0.0f;
                 m_CurrentDirection = targetDirection;
                 m_BeginDirection = m_CurrentDirection;
             }
