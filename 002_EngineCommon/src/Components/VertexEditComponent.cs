@@ -130,7 +130,7 @@ namespace EngineCommon.Components
 
                 m_HandleObjectList.Add(handle);
 
-                handle.transform.localPosition = transform.TransformPoint(v);
+                handle.transform.localPosition = v;
             }
         }
     }
