@@ -210,9 +210,11 @@ namespace EngineCommon.Components
             if (m_CurrentBroken)
             {
                 // The new weapon was just attached to the bone, so while broken it must be pulled
-                // back off. BrakeWeapon returns early when m_CurrentBroken is already set, so this
-                // call has no effect here.
+                // back off. BrakeWeapon returns early when m_CurrentBroken is already set, so the
+                // flag is cleared around this call.
+                m_CurrentBroken = false;
                 BrakeWeapon();
+                m_CurrentBroken = true;
             }
 
             return true;
@@ -275,7 +277,9 @@ namespace EngineCommon.Components
             // 如果当前的武器出现了破损，则把武器脱离出来
             if (m_CurrentBroken)
             {
+                m_CurrentBroken = false;
                 BrakeWeapon();
+                m_CurrentBroken = true;
             }
 
             return true;
@@ -586,11 +590,13 @@ namespace EngineCommon.Components
                 EngineCommon.Assistant.TransformHelper.NormalizeTransform(m_RightWeapon);
             }
 
-            // BrakeWeapon skips when m_CurrentBroken is true, so a broken weapon stays on the bone
-            // it was just attached to.
+            // BrakeWeapon skips when m_CurrentBroken is true, so the flag is cleared around the
+            // call to pull a broken weapon off the bone it was just attached to.
             if (m_CurrentBroken)
             {
+                m_CurrentBroken = false;
                 BrakeWeapon();
+                m_CurrentBroken = true;
             }
         }
 
