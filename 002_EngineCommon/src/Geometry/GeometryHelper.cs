@@ -62,7 +62,15 @@ namespace EngineCommon.Geometry
             }
 
             // The shared denominator comes only from the x and y parts, so lines that are parallel
-            // when seen in the XY plane divide by zero.
+            // when seen in the XY plane are solved in another plane instead.
+            if ( ( y1 * x3 + y2 * x1 - y3 * x1 - x2 * y1 ) == 0.0f )
+            {
+                float t = LineParameterOutsideXY(x1, y1, z1, x2, y2, z2, x3, y3, z3);
+                result.x = x1 * t + p11.x;
+                result.y = y1 * t + p11.y;
+                result.z = z1 * t + p11.z;
+                return true;
+            }
             result.x = ( x1 * x3 * y2 - x1 * x2 * y3 ) / ( y1 * x3 + y2 * x1 - y3 * x1 - x2 * y1 ) + p11.x;
             result.y = ( y1 * x3 * y2 - y1 * x2 * y3 ) / ( y1 * x3 + y2 * x1 - y3 * x1 - x2 * y1 ) + p11.y;
             result.z = ( z1 * x3 * y2 - z1 * x2 * y3 ) / ( y1 * x3 + y2 * x1 - y3 * x1 - x2 * y1 ) + p11.z;
@@ -115,6 +123,14 @@ namespace EngineCommon.Geometry
                 return false;
             }
 
+            if ( ( y1 * x3 + y2 * x1 - y3 * x1 - x2 * y1 ) == 0.0f )
+            {
+                float t = LineParameterOutsideXY(x1, y1, z1, x2, y2, z2, x3, y3, z3);
+                result.x = x1 * t + p11.x;
+                result.y = y1 * t + p11.y;
+                result.z = z1 * t + p11.z;
+                return true;
+            }
             result.x = ( x1 * x3 * y2 - x1 * x2 * y3 ) / ( y1 * x3 + y2 * x1 - y3 * x1 - x2 * y1 ) + p11.x;
             result.y = ( y1 * x3 * y2 - y1 * x2 * y3 ) / ( y1 * x3 + y2 * x1 - y3 * x1 - x2 * y1 ) + p11.y;
             result.z = ( z1 * x3 * y2 - z1 * x2 * y3 ) / ( y1 * x3 + y2 * x1 - y3 * x1 - x2 * y1 ) + p11.z;
@@ -167,6 +183,16 @@ namespace EngineCommon.Geometry
             radius = o.magnitude * RadiusEpsilon;
             center = p1 + o;
             return true;
+        }
+
+        private static float LineParameterOutsideXY(float x1, float y1, float z1, float x2, float y2, float z2, float x3, float y3, float z3)
+        {
+            float denominator = z1 * x3 + z2 * x1 - z3 * x1 - x2 * z1;
+            if ( denominator != 0.0f )
+            {
+                return ( x3 * z2 - x2 * z3 ) / denominator;
+            }
+            return ( y3 * z2 - y2 * z3 ) / ( z1 * y3 + z2 * y1 - z3 * y1 - y2 * z1 );
         }
     }
 }
