@@ -1043,10 +1043,10 @@ namespace GameObj.Assistant
             try
             {
                 short level = 1;
-                // This starts from the servant's current in-level progress, not 0, so the result
-                // is offset by it. The loop climbs until the running sum exceeds the target, and
+                // This starts from 0, so only the given total decides the result. The loop
+                // climbs until the running sum exceeds the target, and
                 // on a missing table row it logs and returns 0.
-                long servantSum = servantItem.level_expr_;
+                long servantSum = 0;
                 while (true)
                 {
                     servantSum += LevelExpCfgHelper.Instance.data_[level].servant_exp_[servantItem.quality_];
