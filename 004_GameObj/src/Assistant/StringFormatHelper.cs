@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using CoreSystem.Assistant;
 
@@ -38,11 +39,11 @@ namespace GameObj.Assistant
                 return vector3;
             }
 
-            // Convert.ToSingle parses with the current culture and throws FormatException on
+            // Convert.ToSingle parses with the invariant culture and throws FormatException on
             // non-numeric text.
-            vector3.x = Convert.ToSingle(detail[0]);
-            vector3.y = Convert.ToSingle(detail[1]);
-            vector3.z = Convert.ToSingle(detail[2]);
+            vector3.x = Convert.ToSingle(detail[0], CultureInfo.InvariantCulture);
+            vector3.y = Convert.ToSingle(detail[1], CultureInfo.InvariantCulture);
+            vector3.z = Convert.ToSingle(detail[2], CultureInfo.InvariantCulture);
             return vector3;
         }
 
