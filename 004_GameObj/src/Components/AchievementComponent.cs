@@ -83,7 +83,10 @@ namespace GameObj.Components
 				info.curr_ = itr.Current.Value.curr_;
 			}
 
-			nextHelper.CheckComplete();
+			if (nextHelper.CheckComplete())
+			{
+				OnTaskComplete(player, nextState.task_id_);
+			}
 
 			taskInfo.data.task_states_.Remove(curr.data.id_);
 			taskInfo.data.delivered_.Add(curr.data.id_);
