@@ -1091,9 +1091,9 @@ namespace GameObj.Components
                 followDir = -1 * followIdx * followDirInterval / 2;
             }
 
-            // The offset starts from the direction toward the follower and is rotated about the
-            // vertical axis.
-            Vector3 dir = follower.Pos - self.Pos;
+            // The offset starts from the direction toward the first follower and is rotated about
+            // the vertical axis.
+            Vector3 dir = followers[0].Pos - self.Pos;
 
             // 当前跟随方向            
             dir = Quaternion.Euler(0, followDir, 0) * dir.normalized;
