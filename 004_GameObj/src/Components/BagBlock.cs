@@ -108,9 +108,9 @@ namespace GameObj.Components
 
             if (change != 0)
             {
-                // Removing with a null item passes null to the handler, and the handler reads item
-                // fields.
-                ItemCountChange(item, change,IsAdd);
+                // Removing with a null item passes the removed item to the handler, and the handler
+                // reads item fields.
+                ItemCountChange(item ?? itemTmp, change,IsAdd);
             }
         }
 
