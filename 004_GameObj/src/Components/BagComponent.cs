@@ -31,8 +31,8 @@ namespace GameObj.Components
 
         private Map<int, int> itemCountMap = new Map<int, int>(); //统计物品数量（用于获取物品）
         /// <summary>
-        /// Filled by OnItemCountChange and sent out after ApplyBagChanges. It uses Add, so a guid
-        /// that changes twice in one batch would hit a duplicate key.
+        /// Filled by OnItemCountChange and sent out after ApplyBagChanges. Deltas are summed per
+        /// guid, so a guid that changes twice in one batch holds its net change.
         /// </summary>
         private Map<long, int> itemCountChangeMap = new Map<long, int>(); //背包中物品数量发生变化，推送该队列(server不推送，以背包内数据为准）
 
@@ -313,7 +313,9 @@ namespace GameObj.Components
             {
                 itemCountMap[item.class_id_] = count;
             }
-            itemCountChangeMap.Add(item.guid_, count);
+            int prevChange = 0;
+            itemCountChangeMap.TryGetValue(item.guid_, out prevChange);
+            itemCountChangeMap[item.guid_] = prevChange + count;
 
             //装备统计 tipsFlag
             if (IsAdd)
