@@ -91,8 +91,14 @@ namespace GameObj.Components
             if (levelData == null)
                 return;
 
+            ClientBuffData old = GetBuff(buffinfo.id_);
+            if (old != null)
+            {
+                OnDetach(creature, old, old.layer_count_);
+                old.Reset(creature);
+            }
             ClientBuffData buff = new ClientBuffData();
-            // Replaces any existing entry with the same id without stopping its timers.
+            // Replaces any existing entry with the same id after detaching it and stopping its timers.
             buffs[buffinfo.id_] = buff;
             buff.class_id_ = buffinfo.id_;
             buff.adder_ = buffinfo.adder_info_;
@@ -361,14 +367,15 @@ namespace GameObj.Components
                 return FirstAddBuff(creature, classID, level, layerCount, hurtEnable, hitRate, duration);
             }
             // A level change swaps the level data in place. If the new level does not exist,
-            // levelData is left null and the buff stays in the map.
+            // the old level data is kept and the buff stays in the map.
             if (buff.levelData.data.level_ != level)
             {
-                buff.levelData = buff.cfgData.GetLevelData(level);
-                if (buff.levelData == null)
+                BuffLevelCfgDataHelper newLevelData = buff.cfgData.GetLevelData(level);
+                if (newLevelData == null)
                 {
                     return false;
                 }
+                buff.levelData = newLevelData;
             }
             int actLayerCount = 0;
             int afterLayerCount = buff.layer_count_ + layerCount;
@@ -525,13 +532,14 @@ namespace GameObj.Components
             // The attribute changers are swapped so that the events read the adder as attacker and
             // this creature as target, then restored in reverse order.
             BaseObjectInfo attacker = creature.SetAttrChanger(buff.adder_);
-            BaseObjectInfo target = runParams.other.SetAttrChanger(creature.CreatureData);
+            BaseObjectInfo target = runParams.other != null ? runParams.other.SetAttrChanger(creature.CreatureData) : default(BaseObjectInfo);
             // The period events run once per layer.
             for (int i = 0; i < buff.layer_count_; i++)
             {
                 periodStage.events.Execute(runParams);
             }
-            runParams.other.SetAttrChanger(target);
+            if (runParams.other != null)
+                runParams.other.SetAttrChanger(target);
             creature.SetAttrChanger(attacker);
             runParams.Reset();
             Listenner.OnBuffPeriod(class_id, level, buff.layer_count_, effectList);
@@ -625,13 +633,14 @@ namespace GameObj.Components
                 if (detachStage.conditions == null || Convert.ToBoolean(detachStage.conditions.Execute(runParams)))
                 {
                     BaseObjectInfo attacker = creature.SetAttrChanger(buff.adder_);
-                    BaseObjectInfo target = runParams.other.SetAttrChanger(creature.CreatureData);
+                    BaseObjectInfo target = runParams.other != null ? runParams.other.SetAttrChanger(creature.CreatureData) : default(BaseObjectInfo);
                     //执行
                     for (int i = 0; i < buff.layer_count_; i++)
                     {
                         detachStage.events.Execute(runParams);
                     }
-                    runParams.other.SetAttrChanger(target);
+                    if (runParams.other != null)
+                        runParams.other.SetAttrChanger(target);
                     creature.SetAttrChanger(attacker);
                 }
             }
@@ -711,9 +720,10 @@ namespace GameObj.Components
                 if (interruptStage.conditions == null || Convert.ToBoolean(interruptStage.conditions.Execute(runParams)))
                 {
                     BaseObjectInfo attacker = creature.SetAttrChanger(buff.adder_);
-                    BaseObjectInfo target = runParams.other.SetAttrChanger(creature.CreatureData);
+                    BaseObjectInfo target = runParams.other != null ? runParams.other.SetAttrChanger(creature.CreatureData) : default(BaseObjectInfo);
                     interruptStage.events.Execute(runParams);
-                    runParams.other.SetAttrChanger(target);
+                    if (runParams.other != null)
+                        runParams.other.SetAttrChanger(target);
                     creature.SetAttrChanger(attacker);
                 }
                 runParams.Reset();
