@@ -85,8 +85,8 @@ namespace GameObj.Components
             durationTimer = 0;
             periodTimer = 0;
 
-            // After a reset the buff no longer allows hurt, and the hit rate goes back to 1.
-            hurtEnable = false;
+            // After a reset the buff allows hurt again, and the hit rate goes back to 1.
+            hurtEnable = true;
             hitRate = 1;
         }
 
