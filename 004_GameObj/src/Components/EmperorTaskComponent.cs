@@ -83,13 +83,20 @@ namespace GameObj.Components
             {
                 //复制进度
                 TaskCountInfo countInfo = nextHelpr.GetCount(it.Current.Key);
+                if (countInfo == null)
+                {
+                    continue;
+                }
                 // Only the current count is copied, and only for keys that GetCount returns on the
                 // next task; that task's own targets are kept.
                 countInfo.curr_ = it.Current.Value.curr_;
             }
 
             //如果复制完进度后，目标是完成的，则继续完成此任务
-            nextHelpr.CheckComplete();
+            if (nextHelpr.CheckComplete())
+            {
+                OnTaskComplete(player, nextInfo.task_id_);
+            }
 
             //清除已交任务
             taskInfo.data.task_states_.Remove(deliveredHelper.data.id_);
