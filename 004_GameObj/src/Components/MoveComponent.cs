@@ -139,6 +139,7 @@ namespace GameObj.Components
             EngineMovement.stoppingDistance = 0.1f;
             Vector3 origPos = creature.Pos;
             Vector3 target = origPos + creature.Direction.normalized * distance;
+            targetPos = target;
             EngineMovement.MoveTo(target);
             if (Listenner != null)
             {
@@ -342,16 +343,20 @@ namespace GameObj.Components
             {
                 if (moveType == MoveTypes.MOVE)
                 {
+                    IMoveListenner moveListenner = Listenner;
                     if (!IsArriveDestPos())
                     {
                         TargetCantArrive = true;
                         creature.ClearMoveTarget();
-                        // Listenner is not null-checked here, unlike in the other methods.
-                        Listenner.OnMoveCannotArrive();
+                        // Listenner is null-checked here, as in the other methods.
+                        if (moveListenner != null)
+                        {
+                            moveListenner.OnMoveCannotArrive();
+                        }
                     }
-                    else
+                    else if (moveListenner != null)
                     {
-                        Listenner.OnMoveComplete();
+                        moveListenner.OnMoveComplete();
                     }
                 }
                 moveType = MoveTypes.NONE;
