@@ -276,7 +276,7 @@ namespace GameObj.Components
         public short GetHiringSpaceCount()
         {
             short count = 0;
-            if (count <= 0)
+            if (count < 0)
             {
                 return 0;
             }
