@@ -36,10 +36,10 @@ namespace GameObj.Components
             {
 
                 TaskPosCheckInfo posCheck = posCheckData[i];
-                // sqrMagnitude is compared with distance directly, so the configured value acts as
-                // a squared radius: a config of 400 gives 4.0, which matches points within 2
+                // sqrMagnitude is compared with the squared distance, so the configured value acts
+                // as a radius: a config of 250 gives 2.5, which matches points within 2.5
                 // units.
-                if ((posCheck.pos - pos).sqrMagnitude <= posCheck.distance)
+                if ((posCheck.pos - pos).sqrMagnitude <= posCheck.distance * posCheck.distance)
                 {
                     player.CurrScene.OnTaskPosTriggered(player, posCheck.taskID, posCheck.posNo);
                     // The post-decrement keeps the index on the element that shifted into the
