@@ -140,6 +140,10 @@ namespace GameObj.Components
                 return true;
             }
 
+            if (daodiBatiTime <= 0)
+            {
+                creature.AddBaTi(BatiLevel.HURT_FASTMOVE_FUKONG_DAODI);
+            }
             daodiBatiTime = time + 0.11f;
 
             return true;
@@ -432,9 +436,11 @@ namespace GameObj.Components
 
             Creature creature = (Creature)obj;
 
+            bool withPhysix = fukongWithPhysix;
+
             Clear(creature);
 
-            if (fukongWithPhysix)
+            if (withPhysix)
             {
                 creature.AddYingZhi((byte)YingZhiTypes.DAODI, 0.5f);
             }
