@@ -184,7 +184,7 @@ namespace GameObj.Configs
             {
                 ret = action.Execute(eventParams);
             }
-            else
+            else if (elseAction != null)
             {
                 ret = elseAction.Execute(eventParams);
             }
