@@ -14,18 +14,20 @@ namespace GameObj.Configs
 	{
 		public NpcPool data;
 
+		private static readonly Random sharedRandom = new Random ();
+
 		public NpcPoolHelper(NpcPool cfg)
 		{
 			data = cfg;
 		}
 
 		/// <summary>
-		/// Uniform pick over npc_pool; an empty pool makes the indexer throw. A new Random is made
-		/// on each call, so calls close together may repeat.
+		/// Uniform pick over npc_pool; an empty pool makes the indexer throw. One shared Random is
+		/// used across calls.
 		/// </summary>
 		public NpcItem Perduce()
 		{
-			Random rd = new Random (); 
+			Random rd = sharedRandom;
 			int index = rd.Next (0, data.npc_pool.Count);
 			NpcItem retValue = data.npc_pool [index];
 			return retValue;
