@@ -55,13 +55,13 @@ namespace GameObj.Configs
         }
 
         /// <summary>
-        /// Replaces every stage of this level with a new helper that copies the stage at the same
-        /// key of this level, not of src.
+        /// Sets every stage key of src in this level to a new helper that copies the stage at the
+        /// same key of src.
         /// </summary>
         public void Clone(SkillLevelDataHelper src)
         {
             data.Clone(src.data);
-            var it = stagesData.GetEnumerator();
+            var it = src.stagesData.GetEnumerator();
             while (it.MoveNext())
             {
                 var childData = new SkillStageDataHelper(new SkillStageData());
