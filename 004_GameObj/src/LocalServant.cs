@@ -585,13 +585,13 @@ namespace GameObj
         }
 
         /// <summary>
-        /// In the sleeping branch the info passed in is not stored.
+        /// In the sleeping branch the info passed in is stored on this servant itself.
         /// </summary>
         public override void SetMoveTargetInfo(MoveTargetInfo info)
         {
             if (CurrServantStatus == ServantStatus.SLEEP)
             {
-                base.GetMoveTargetInfo();
+                base.SetMoveTargetInfo(info);
                 return;
             }
             owner.SetMoveTargetInfo(info);
