@@ -223,6 +223,7 @@ namespace GameObj
         public override void OnSkillOver(SkillCfgDataHelper cfgData)
         {
             base.OnSkillOver(cfgData);
+            isSwitching = false;
             EnableLeftWeaponTail(false);
             EnableRightWeaponTail(false);
         }
