@@ -102,6 +102,9 @@ namespace GameWorld
             TimerManager.Instance.DeleteTimer(connectTimeOutTimerID);
             connectTimeOutTimerID = 0;
 
+            TimerManager.Instance.DeleteTimer(requestReconnectTimerID);
+            requestReconnectTimerID = 0;
+
             World.Instance.CurrentScene.ShowWaitRspPanel(false);
             server.Disconnect(); server = null;
         }
