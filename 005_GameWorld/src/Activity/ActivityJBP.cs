@@ -202,7 +202,8 @@ namespace GameWorld.Activity {
 
         private void AutoMoneyDestroy(GameObject val)
         {
-            CurveAni.Emit(val.transform.position);
+            if (CurveAni != null)
+                CurveAni.Emit(val.transform.position);
             PrefabParticle com = val.GetComponent<PrefabParticle>();
             if (com != null)
             {
@@ -329,7 +330,8 @@ namespace GameWorld.Activity {
             if (args.target.name == "Collider_Right")
                 return;
 
-            CurveAni.Emit(obj.transform.position);
+            if (CurveAni != null)
+                CurveAni.Emit(obj.transform.position);
             PrefabParticle com = obj.GetComponent<PrefabParticle>();
             if(com!=null)
             {
