@@ -1194,8 +1194,8 @@ namespace GameWorld.AiEvents
         /// </summary>
         public static byte AiPlaySkillUponResID(EventParams runParams, params object[] parameters)
         {
-            // No length check, so at least one parameter is required. A level of 0 is passed as
-            // the realResID argument of AiPlaySkill, not as a level.
+            // No length check, so at least one parameter is required. The level argument is read,
+            // but AiPlaySkill looks up the skill level itself.
             short skillCfgId = Convert.ToInt16(parameters[0]);
             int skillLevel = 0;
             if (parameters.Length > 1)
@@ -1203,7 +1203,7 @@ namespace GameWorld.AiEvents
                 skillLevel = Convert.ToInt32(parameters[1]);
             }
             int skillId = runParams.self.GetClassfiedSkillID(skillCfgId);
-            return AiPlaySkill(runParams, skillId, 100, skillLevel);
+            return AiPlaySkill(runParams, skillId, 100);
         }
 
         /// <summary>
@@ -1219,7 +1219,7 @@ namespace GameWorld.AiEvents
                 skillLevel = Convert.ToInt32(parameters[1]);
             }
             int skillId = runParams.self.GetClassfiedSkillIDByRealResID(realResID);
-            return AiPlaySkill(runParams, skillId, 100, skillLevel);
+            return AiPlaySkill(runParams, skillId, 100, realResID);
         }
 
         /// <summary>
