@@ -1059,11 +1059,11 @@ namespace GameWorld.Conditions
             // servant in that slot to have role ID 0.
             if (parameters.Length == 3)
             {
-                if (bCheck == bEquipment)
+                if (bCheck && bCheck == bEquipment)
                 {
                     int checkID = 0; //宫廷唯一的伙伴默认值0;
-                    // This indexer is reached only when bCheck is true, because after an unequal
-                    // comparison the method returns 0 first.
+                    // This indexer is reached only when bCheck is true; every other case returns
+                    // 0 below.
                     ServantRune sR = fullPlayer.servant_bag_data_.fight_servant_guid_[heroIndex];
                     Servant servant = localPlayer.CurrScene.GetServant(sR.guid_);
                     return servant.RoleData.id_ == checkID ? 1 : 0;
@@ -1085,7 +1085,7 @@ namespace GameWorld.Conditions
             bool bCheck = fullPlayer.servant_bag_data_.assist_servant_guid_.ContainsKey(index);
             if (parameters.Length == 3)
             {
-                if (bCheck == bEquipment)
+                if (bCheck && bCheck == bEquipment)
                 {
                     int checkID = 0;
                     // Same rule as HasEquipFightServant, applied to assist slots.
@@ -1355,8 +1355,11 @@ namespace GameWorld.Conditions
         {
             short checkID = World.Instance.GameScene.GetSceneNo();
             // Looks up the chapter's battle by the current scene number, then searches its general
-            // levels for that scene. Both lookups index directly, so the keys must exist.
+            // levels for that scene. The chapter lookup indexes directly, so its key must exist; a
+            // battle without a record returns 0.
             sbyte checkBattleIndex = ChapterCfgHelper.Instance.missiondataList[checkID].battle_no_;
+            if (!World.Instance.RealLocalPlayer.FullPlayerData.mission_track_.mission_data_.ContainsKey(checkBattleIndex))
+                return 0;
             foreach (var each in World.Instance.RealLocalPlayer.FullPlayerData.mission_track_.mission_data_[checkBattleIndex].level_general_)
             {
                 if (each.scene_no_ == checkID)
@@ -1374,6 +1377,8 @@ namespace GameWorld.Conditions
                 return 0;
             var checkID = Convert.ToInt16(parameters[0]);
             sbyte checkBattleIndex = ChapterCfgHelper.Instance.missiondataList[checkID].battle_no_;
+            if (!World.Instance.RealLocalPlayer.FullPlayerData.mission_track_.mission_data_.ContainsKey(checkBattleIndex))
+                return 0;
             foreach (var each in World.Instance.RealLocalPlayer.FullPlayerData.mission_track_.mission_data_[checkBattleIndex].level_general_)
             {
                 if (each.scene_no_ == checkID)
