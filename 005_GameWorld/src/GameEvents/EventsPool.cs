@@ -1321,8 +1321,8 @@ namespace GameWorld.GameEvents
         }
 
         /// <summary>
-        /// Adds a buff to every living creature of a camp when the occur position is within radius
-        /// of the attacker. A camp of -1 means the caster's own camp.
+        /// Adds a buff to every living creature of a camp that is within radius of the occur
+        /// position. A camp of -1 means the caster's own camp.
         /// </summary>
         public static void AddBuffByDistance(GameObj.Configs.EventParams runParams, params object[] parameters)
         {
@@ -1366,7 +1366,7 @@ namespace GameWorld.GameEvents
             }
             // The squared lengths are compared to avoid a square root. For example, radius 3 gives
             // a limit of 9.
-            if ((occurPos - attacker.Pos).sqrMagnitude <= radius * radius)
+            if ((occurPos - creature.Pos).sqrMagnitude <= radius * radius)
             {
                 BaseObjectInfo _saveInfo = creature.SetAttrChanger(attacker.CreatureData);
                 exRunParams.other = creature;
@@ -1804,11 +1804,11 @@ namespace GameWorld.GameEvents
 
 			// 闪避
 			int dodge = dstInfo.ddg_ - atkInfo.hit_;
-            // One roll decides the outcome. Below ddg_ means dodge, below (ddg_ - hit_) means the
+            // One roll decides the outcome. Below (ddg_ - hit_) means dodge, below ddg_ means the
             // normal miss result, and anything else is treated as a landed hit.
             int random = atk.GetRandom();
-            byte hitType = (byte)(random < dstInfo.ddg_ ? (byte)CalcHitTypes.ECH_DODGE
-                : (random < dodge ? (byte)CalcHitTypes.ECH_NORMAL : (byte)CalcHitTypes.ECH_CRIT));
+            byte hitType = (byte)(random < dodge ? (byte)CalcHitTypes.ECH_DODGE
+                : (random < dstInfo.ddg_ ? (byte)CalcHitTypes.ECH_NORMAL : (byte)CalcHitTypes.ECH_CRIT));
 
             // Only the dodge and normal results stop here. Both show the same gain word and return
             // -1.
@@ -3765,7 +3765,7 @@ namespace GameWorld.GameEvents
                 Vector3 pos = localServant.GetCanMovePos(localServant.Pos + localServant.Direction.normalized * distance);
                 localServant.CurrScene.DoSummonLocalServant(localServant.NextServantGuid, pos);
                 GameServer.Instance.SendRpcCall("ServantSummon", localServant.NextServantGuid, pos.x, pos.y, pos.z);
-                runParams.SaveEffect(runParams.self, "SummonServantResult", localServant.NextServantGuid);
+                runParams.SaveEffect(runParams.self, "SummonServantResult", localServant.NextServantGuid, pos.x, pos.y, pos.z);
             }
         }
 
