@@ -54,10 +54,12 @@ namespace GameWorld.IOManager
             InputManager.Instance.SlidingEvent += OnTouchSliding;  // 滑动事件
       
             // Pick Selector Flow，选择射线检测优先
-            InputManager.Instance.pickSelector += (pos) =>
-            {
-                return UIManager.Raycast(pos);
-            };
+            InputManager.Instance.pickSelector += PickUIObject;
+        }
+
+        static GameObject PickUIObject(Vector3 pos)
+        {
+            return UIManager.Raycast(pos);
         }
         #region 初始化资源
         public static void OnSceneLoadEffects()
@@ -78,6 +80,8 @@ namespace GameWorld.IOManager
             InputManager.Instance.DoubleClickEvent -= OnTouchDoubleClick;
             InputManager.Instance.HoldingEvent -= OnTouchHolding;
             InputManager.Instance.SlidingEvent -= OnTouchSliding;
+            InputManager.Instance.pickSelector -= PickUIObject;
+            ms_Initialized = false;
         }
 
         /// <summary>
@@ -116,7 +120,11 @@ namespace GameWorld.IOManager
                     return;
                 }
 
-                Vector3 wordPos = ScreenToWorldPosition(pos.current);
+                Vector3 wordPos;
+                if (!TryScreenToWorldPosition(pos.current, out wordPos))
+                {
+                    continue;
+                }
                 // The old move target is cleared first, so the attack and the new move both aim at
                 // this tap.
                 servant.ClearMoveTarget();
@@ -235,7 +243,12 @@ namespace GameWorld.IOManager
                 {
                     return;
                 }
-                servant.PlaySkill(SkillOpTypes.Trail, ScreenToWorldPosition(pos.current));
+                Vector3 trailPos;
+                if (!TryScreenToWorldPosition(pos.current, out trailPos))
+                {
+                    continue;
+                }
+                servant.PlaySkill(SkillOpTypes.Trail, trailPos);
                 break;
             }
         }
@@ -348,17 +361,26 @@ namespace GameWorld.IOManager
         /// <summary> 屏幕坐标转世界坐标 </summary>
         public static Vector3 ScreenToWorldPosition(Vector3 screenPos)
         {
+            Vector3 worldPos;
+            TryScreenToWorldPosition(screenPos, out worldPos);
+            return worldPos;
+        }
+
+        static bool TryScreenToWorldPosition(Vector3 screenPos, out Vector3 worldPos)
+        {
             Camera camera = InputManager.Instance.camera;
             Ray ray = camera.ScreenPointToRay(screenPos);
             RaycastHit hit;
             int layerMask = LayerHelper.GetTypeMask(LayerType.Walkable);
             if (!Physics.Raycast(ray, out hit, 100, layerMask))
             {
-                // A miss, or ground farther than 100 units, returns the world origin, and callers
-                // use it as an ordinary target.
-                return Vector3.zero;
+                // A miss, or ground farther than 100 units, gives the world origin, and callers
+                // that take it directly use it as an ordinary target.
+                worldPos = Vector3.zero;
+                return false;
             }
-            return hit.point;
+            worldPos = hit.point;
+            return true;
         }
 
         /// <summary>
