@@ -924,8 +924,20 @@ namespace GameWorld.NetMsgHandler
 			MsgMiscAddOrUpdateEmailGC rspMsg = MsgPool.Instance.Get<MsgMiscAddOrUpdateEmailGC>(MsgMiscAddOrUpdateEmailGC.opCode);
 			if (!MsgHeader.GetMsg<MsgMiscAddOrUpdateEmailGC>(packetBuff, ref rspMsg))
 				return;
-				// The mail is appended to the existing list before the tag check.
-				World.Instance.RealLocalPlayer.FullPlayerData.email_datas_.Add(rspMsg.body_.email_info_);
+				// The mail replaces the entry with the same id, or is appended if none matches, before the tag check.
+				var tmpEmails = World.Instance.RealLocalPlayer.FullPlayerData.email_datas_;
+				int tmpIndex = -1;
+				for(int i = 0; i < tmpEmails.Count; i++){
+					if(tmpEmails[i].email_id_ == rspMsg.body_.email_info_.email_id_){
+						tmpIndex = i;
+						break;
+					}
+				}
+				if(tmpIndex >= 0){
+					tmpEmails[tmpIndex] = rspMsg.body_.email_info_;
+				}else{
+					tmpEmails.Add(rspMsg.body_.email_info_);
+				}
 
 			World.Instance.RealLocalPlayer.PlayerDataComponent.EmailDirty = true;
 
