@@ -143,8 +143,8 @@ namespace GameWorld.NetMsgHandler
             if (!MsgHeader.GetMsg<MsgScenePlayerBackToRoleSelectRespone>(packetBuff, ref msg))
                 return;
 
-            // This handler shows the wait panel, while the others hide it.
-            World.Instance.CurrentScene.ShowWaitRspPanel(true);
+            // This handler hides the wait panel, like the others.
+            World.Instance.CurrentScene.ShowWaitRspPanel(false);
 
             if (msg.body_.result_ != 0)
             {
