@@ -75,6 +75,8 @@ namespace GameWorld.Scene
                 {
                     short classid = npctacticcfg.class_id_[j];
                     Npc npc = CreateNpc(tacticscfg, classid);
+                    if (npc == null)
+                        continue;
 
                     AiCfgDataHelper aiData = AiCfgHelper.Instance.Get(npc.CreatureData.ai_id_);
                     NpcClassData npcClassData = NpcCfgHelper.Instance.Get(classid);
@@ -99,6 +101,8 @@ namespace GameWorld.Scene
             TacticsNpcSpawnNpc npccfg = GetTacticsNpcSpawnNpc(cfg, classid);
             NpcClassData classData = NpcCfgHelper.Instance.Get(classid);
             NpcInfo data = MakeNpcData(classData, npccfg, cfg);
+            if (data == null)
+                return null;
             return CreateByData(data, classData);
         }
 
