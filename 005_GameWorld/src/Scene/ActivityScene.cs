@@ -51,7 +51,7 @@ namespace GameWorld.Scene
 
 		public ActivityType GetActitityType()
 		{
-			return (ActivityType)cfg.data.activity_id_;
+			return (ActivityType)cfg.data.activity_type_;
 		}
 
 		public override void OnSceneLoaded()
