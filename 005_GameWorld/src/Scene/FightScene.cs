@@ -37,6 +37,11 @@ namespace GameWorld.Scene
 		private int reconnectTimeTick = -1;
 
 		/// <summary>
+		/// Whether a reconnect is waiting for reconnectTimeTick.
+		/// </summary>
+		private bool reconnectPending = false;
+
+		/// <summary>
 		/// 指副将的死亡计数
 		/// </summary>
 		private short localServantDeadCount = 0;
@@ -566,9 +571,10 @@ namespace GameWorld.Scene
 			{
 				// Only the first loss sets a retry time 3000 ms ahead; repeat calls leave it
 				// unchanged.
-				if ( reconnectTimeTick < 0 )
+				if ( !reconnectPending )
 				{
-					reconnectTimeTick = System.Environment.TickCount + 3000;
+					reconnectPending = true;
+					reconnectTimeTick = unchecked( System.Environment.TickCount + 3000 );
 
 					DebugHelper.Log("连接断开,稍候将重连...");
 				}
@@ -579,6 +585,7 @@ namespace GameWorld.Scene
 			{
 				// Once dead or the mission is over, any pending retry is dropped and the base
 				// handling runs.
+				reconnectPending = false;
 				reconnectTimeTick = -1;
 			}
 
@@ -595,10 +602,10 @@ namespace GameWorld.Scene
 		private void UpdateReconnect()
 		{
 			int timeTick = System.Environment.TickCount;
-			// TickCount can wrap negative, so a deadline past the wrap is never reached, since
-			// only positive deadlines count.
-			if ( reconnectTimeTick > 0 && timeTick > reconnectTimeTick )
+			// TickCount can wrap negative, so the deadline is compared by wrapped difference.
+			if ( reconnectPending && unchecked( timeTick - reconnectTimeTick ) >= 0 )
 			{
+				reconnectPending = false;
 				reconnectTimeTick = -1;
 				ReConnect( );
 			}
