@@ -796,10 +796,10 @@ namespace GameWorld.Scene
                 int firstBeginIndex = index * showRoleModel.Count + servantIndex;
                 int secondBeginIndex = servantIndex * showRoleModel.Count + servantIndex;
 
-                // Both the new and the old choice are moved to the display point and play the
-                // skill from the table.
+                // The new choice is moved to the display point and the old one to the hidden
+                // position; both play the skill from the table.
                 SetShowRoleModelPos(showRoleModel[index], showPosCfg.pt_);
-                SetShowRoleModelPos(showRoleModel[servantIndex], showPosCfg.pt_);
+                SetShowRoleModelPos(showRoleModel[servantIndex], hidePos);
 
                 showRoleModel[index].Animation.ResetAnimation((int)(byte)PlayReason.PR_SKILL);
                 showRoleModel[index].PlaySkill(ServantCfgHelper.Instance.servant_first_select_.skill_list[firstBeginIndex], (int)(byte)PlayReason.PR_SKILL, showRoleModel[index].Pos + showRoleModel[index].Direction);
