@@ -109,12 +109,14 @@ namespace GameWorld.Scene
             npcSpawnData.Begin();
             while (npcSpawnData.Next())
             {
-                // This writes the level into the shared config object itself, so the level
-                // persists in npcSpawnData after this call returns.
+                // This writes the level into the shared config object itself for this spawn,
+                // and the previous level is put back right after.
                 LevelspawnCfg = npcSpawnData.Value;
+                var prevLevel = LevelspawnCfg.level_;
                 LevelspawnCfg.level_ = level;
 
                 Npc npc = CreateBySpawnData(LevelspawnCfg);
+                LevelspawnCfg.level_ = prevLevel;
                 if (npc != null)
                 {
                     npcMP[npc.NpcData.id_] = npc;
