@@ -122,7 +122,8 @@ namespace GameWorld.Scene
             PvpPlayerRewardInfo info;
             String nm = "";
             // The winner's name is added only when the winner has an entry in the reward list.
-            if(rewardLst.TryGetValue(winner_id, out info))
+            bool hasWinnerInfo = rewardLst.TryGetValue(winner_id, out info);
+            if(hasWinnerInfo)
             {
                 nm = ", 胜利者[" + info.name_ + "] ";
             }
@@ -130,9 +131,9 @@ namespace GameWorld.Scene
             if (winner_id == GetRealLocalPlayer().PlayerData.id_)
             {
                 FlyTipsWindow.PushFlyTips("PVP战斗结束" + nm + ".");
-                // Indexing throws KeyNotFoundException if the player has no reward entry, even
-                // though TryGetValue was used above.
-                FlyTipsWindow.PushFlyTips("You Win!!! 小伙发挥得不错!你获得了" + rewardLst[winner_id].pvp_point_.ToString() + "点积分！");
+                // The points tip is shown only when the player has a reward entry.
+                if (hasWinnerInfo)
+                    FlyTipsWindow.PushFlyTips("You Win!!! 小伙发挥得不错!你获得了" + info.pvp_point_.ToString() + "点积分！");
             }
             else
             {
