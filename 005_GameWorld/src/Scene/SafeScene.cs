@@ -279,23 +279,26 @@ namespace GameWorld.Scene
             {
                 ToolBarWindow targetWindow = window as ToolBarWindow;
                 targetWindow.currentSceneID = World.Instance.GameScene.GetSceneID();
-                // A new lambda is added on every refresh of the toolbar window.
-                targetWindow.OnSceneSelect += (string sceneName) =>
+                // The scene select handler is attached once per window, however often it refreshes.
+                targetWindow.OnSceneSelect -= this.OnToolBarSceneSelect;
+                targetWindow.OnSceneSelect += this.OnToolBarSceneSelect;
+            }
+        }
+
+        private void OnToolBarSceneSelect(string sceneName)
+        {
+            Map<short, SceneCfgDataHelper> sceneCfgs = SceneCfgHelper.Instance.Datas;
+            sceneCfgs.Begin();
+            while (sceneCfgs.Next())
+            {
+                // The scene key is cast to ushort before forming the name, so key 12 gives
+                // "level_12" and key -1 gives "level_65535". The loop does not stop at the
+                // first match.
+                string mapName = "level_" + (ushort)sceneCfgs.Key;
+                if (mapName == sceneName)
                 {
-                    Map<short, SceneCfgDataHelper> sceneCfgs = SceneCfgHelper.Instance.Datas;
-                    sceneCfgs.Begin();
-                    while (sceneCfgs.Next())
-                    {
-                        // The scene key is cast to ushort before forming the name, so key 12 gives
-                        // "level_12" and key -1 gives "level_65535". The loop does not stop at the
-                        // first match.
-                        string mapName = "level_" + (ushort)sceneCfgs.Key;
-                        if (mapName == sceneName)
-                        {
-                            World.Instance.RequestChangeScene(sceneCfgs.Key, sceneCfgs.Value.data.type_);
-                        }
-                    }
-                };
+                    World.Instance.RequestChangeScene(sceneCfgs.Key, sceneCfgs.Value.data.type_);
+                }
             }
         }
         #endregion
@@ -517,7 +520,7 @@ namespace GameWorld.Scene
             {
                 if (this.localPlayer.SkillOpIsEnable(skillOpType) && !this.localPlayer.SkillOpIsTrained(skillOpType))
                 {
-                    int skillID = this.localPlayer.CurrServant.GetSkillByOpType((sbyte)SkillOpTypes.SOT_PassiveSkill1);
+                    int skillID = this.localPlayer.CurrServant.GetSkillByOpType((sbyte)skillOpType);
                     if (skillID == 0)
                         continue;
                     SkillOpenCfgData cfgData = SkillOpenCfgHelper.Instance.Get((sbyte)skillOpType);
@@ -904,6 +907,11 @@ namespace GameWorld.Scene
                 // The marker is placed at the attach point with unit scale.
                 asGameObject.transform.localPosition = Vector3.zero;
                 asGameObject.transform.localScale = Vector3.one;
+                GameObject previous = null;
+                if (npcTagsDic.TryGetValue(npcId, out previous) && null != previous)
+                {
+                    CoreUtility.Destroy(previous);
+                }
                 npcTagsDic[npcId] = asGameObject;
             });
             AssetManager.AssetLoadedEvent += eh;
