@@ -227,7 +227,7 @@ namespace GameWorld
             AssetManager.UnloadUnusedAssets(true);   //将所有丢弃的assetbundle对象全部释放
             // If configs and pools are still loading, OnAllPoolBuildComplete changes to the login
             // scene later instead.
-            if (BinCfgManager.IsAllCompleted())
+            if (BinCfgManager.IsAllCompleted() && isPoolBuildCompleted)
             {
                 ChangeScene(LoginSceneID);
             }
