@@ -82,7 +82,7 @@ namespace UserInterface.Common
 				// its target is back on screen.
 				if (!headTips.gameObject.activeSelf)
 				{
-					if (headTips.alwaysDisplay)
+					if (headTips.alwaysDisplay && headTips.target.activeSelf)
 					{
 						RefreshHeadTipsPos(headTips);
 					}
@@ -151,8 +151,11 @@ namespace UserInterface.Common
 			headTips.lifeTime = headTipsLifeTime;
 			headTips.alwaysDisplay = alwaysDisplay;
 			headTips.lifeTime = headTipsLifeTime;
-			// normalHP is written before its null check below, so the template has to provide it.
-			headTips.normalHP.value = 1f;
+			// normalHP is optional on the template, like bossHP.
+			if (headTips.normalHP != null)
+			{
+				headTips.normalHP.value = 1f;
+			}
 			if (headTips.bossHP != null)
 			{
 				headTips.bossHP.value = 1f;
