@@ -86,13 +86,17 @@ namespace UserInterface.Controls
         {
             set
             {
-                if (m_Disable == value)
+                if (m_Disable == value && (ButtonState.Disabled == m_State) == value)
                 {
                     return;
                 }
 
+                if (value && ButtonState.CDing == m_State)
+                {
+                    EndCD();
+                }
                 DrawDiable(value);
-                m_State = ButtonState.Disabled;
+                m_State = value ? ButtonState.Disabled : ButtonState.Normal;
             }
             get
             {
@@ -226,7 +230,7 @@ namespace UserInterface.Controls
         /// </summary>
         public void ForcedEntryCDState(float time)
         {
-            m_ClickTime = Time.realtimeSinceStartup + time;
+            m_ClickTime = Time.realtimeSinceStartup;
             cdTime = time;
             m_State = ButtonState.CDing;
         }
@@ -236,7 +240,7 @@ namespace UserInterface.Controls
         /// </summary>
         public void ForcedEntryWaitingState(float time)
         {
-            m_ClickTime = Time.realtimeSinceStartup + time;
+            m_ClickTime = Time.realtimeSinceStartup;
             intervalTime = time;
             m_State = ButtonState.Waiting;
         }
