@@ -169,7 +169,7 @@ namespace UserInterface.Controls
             float count = Mathf.Max(listView.Count, rows*cols);
             float nDragCount = Mathf.Ceil(listView.dragUnit/cols);
             float minPos = initPos;
-            float maxPos = -Mathf.Ceil((count-rows*cols)/cols)*realSize;
+            float maxPos = minPos - Mathf.Ceil((count-rows*cols)/cols)*realSize;
             
             if (currentPos > minPos)
                 return minPos - currentPos;
