@@ -96,7 +96,11 @@ namespace UserInterface.Controls
                 Param1Handler<AudioClip> OnCallBack = null;
                 OnCallBack = (ac2) =>
                     {
-                        m_AudioPathMap.Add(path, ac2);
+                        if (!m_AudioPathMap.ContainsKey(path))
+                        {
+                            m_AudioPathMap.Add(path, ac2);
+                        }
+
                         OnCallBack = null;
                         if (finished != null)
                         {
