@@ -92,7 +92,14 @@ namespace UserInterface.Controls
                 }
                 return true;
             }
-            _topSlider.value = _bottomSlider.value;
+            if (bol == true)
+            {
+                _topSlider.value = _bottomSlider.value;
+            }
+            else
+            {
+                _bottomSlider.value = _topSlider.value;
+            }
             return false;
         }
     }
