@@ -228,8 +228,13 @@ namespace UserInterface.Windows
                  return;
              }
 
-            // A known campaign type opens its panel directly even if that activity is not in the
-            // list; any other index falls back to the first listed activity.
+            // A known campaign type opens its panel directly when that activity is in the list;
+            // any other index falls back to the first listed activity.
+            if (!IsHaveActivity(index))
+            {
+                ShowPlayerFirstActivity();
+                return;
+            }
             switch (index)
             {
                 case (int)CampaignTypes.LOGIN:
