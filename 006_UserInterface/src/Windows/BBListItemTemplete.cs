@@ -76,7 +76,7 @@ namespace UserInterface.Windows
             }
             curData = null;
             // Resetting here makes a later ChangeSelect(true) apply the highlight.
-            isSelect = false;
+            ChangeSelect(false);
         }
 
         public void ChangeSelect(bool bol)
