@@ -427,7 +427,7 @@ namespace UserInterface.Windows.Common
                 // matched by position.
                 for (int n = 0; n < itemArray.Length; n++)
                 {
-                    if (n >= data2.item_list.Count)
+                    if (n >= list2.Count)
                     {
                         itemArray[n].gameObject.SetActive(false);
                         itemArray2[n].guid = 0L;
