@@ -88,9 +88,9 @@ namespace UserInterface.Windows.Common
 
                 for (int i = 0; i < remoteServantList.Count;i++ )
                 {
-                    if (remoteServantList[i].class_id_==data.class_id_)
+                    if (remoteServantList[i].guid_==data.guid_)
                     {
-                        // Only the first bag entry with the same config ID is dropped, so the hero
+                        // The bag entry with the same unique ID is dropped, so the hero
                         // is never offered as its own source.
                         remoteServantList.RemoveAt(i);
                         break;
@@ -105,8 +105,10 @@ namespace UserInterface.Windows.Common
                     heroItemList[(int)HeroItemPosition.LEFT].heroRate.gameObject.SetActive(false);
                     heroItemList[(int)HeroItemPosition.LEFT].heroLevel.gameObject.SetActive(false);
                     ResetServantData(data);
-                    // With no candidates, coreItemdata and the IDs keep their earlier values, so a
-                    // press still sends the old pair.
+                    // With no candidates, the target ID is cleared, so a press sends nothing.
+                    coreItemdata = data;
+                    guidCore = data.guid_;
+                    guidTarget = 0;
                     uiListView.Count = 0;
                     return;
                 }
@@ -228,6 +230,7 @@ namespace UserInterface.Windows.Common
         public void OnPressButton(UIEventDispatcher send)
         {
             //发送继承事件
+            if (guidTarget == 0) return;
             UiEventsDispatcher.Instance.RaiseEvent(UiEventTypes.SERVANT_INHENIT,new object[] { guidCore,guidTarget});          
         }
 
