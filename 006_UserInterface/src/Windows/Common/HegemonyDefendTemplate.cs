@@ -256,6 +256,11 @@ namespace UserInterface.Windows.Common
                                 icons[i].ShowServantInfo(null, 0);
                                 defendLabels[i].text = build.defend_pos_condition_[i].condition_desc_;
                             }
+                            else
+                            {
+                                icons[i].SetWindow(curWindow);
+                                icons[i].ShowMask(false);
+                            }
                         }
                         else
                         {
