@@ -112,15 +112,14 @@ namespace UserInterface.Windows.Common
             while (builds_.Next())
             {
                 // Building 1 supplies the training level. If it is missing, hegemonyBuildData
-                // stays null and the next line throws, before the null check further down is
-                // reached.
+                // stays null and level 1 is used.
                 if (builds_.Key == 1)
                 {
                     hegemonyBuildData = builds_.Value;
                     break;
                 }
             }
-            this.curLevel.text = hegemonyBuildData.level_.ToString();
+            this.curLevel.text = hegemonyBuildData != null ? hegemonyBuildData.level_.ToString() : "1";
             long num = 0L;
             // The sbyte index serves as the key into the condition table and into practice_pos_.
             for (sbyte b = 0; b < (sbyte)componentsInChildren.Length; b += 1)
@@ -165,7 +164,7 @@ namespace UserInterface.Windows.Common
                         {
                             componentsInChildren[(int)b].finishStatus.SetActive(true);
                             componentsInChildren[(int)b].cdTime = 0L;
-                            TrainingLevelData trainingLevelData = HegemonyCfgHelper.Instance.base_camp_.level_data_[hegemonyBuildData.level_];
+                            TrainingLevelData trainingLevelData = HegemonyCfgHelper.Instance.base_camp_.level_data_[hegemonyBuildData != null ? hegemonyBuildData.level_ : (short)1];
                             componentsInChildren[(int)b].getTotalExp.text = (num2 / 60L * (long)trainingLevelData.exp_).ToString();
                             componentsInChildren[(int)b].exp = num2 / 60L * (long)trainingLevelData.exp_;
                             this.totalPanel.text = DataProvider.SceneObjProvider.GetRealLocalPlayer().GetItemCount((int)trainingLevelData.item_class_id_).ToString();
@@ -174,7 +173,7 @@ namespace UserInterface.Windows.Common
                         {
                             componentsInChildren[(int)b].finishStatus.SetActive(true);
                             componentsInChildren[(int)b].cdTime = 0L;
-                            TrainingLevelData trainingLevelData2 = HegemonyCfgHelper.Instance.base_camp_.level_data_[hegemonyBuildData.level_];
+                            TrainingLevelData trainingLevelData2 = HegemonyCfgHelper.Instance.base_camp_.level_data_[hegemonyBuildData != null ? hegemonyBuildData.level_ : (short)1];
                             componentsInChildren[(int)b].getTotalExp.text = (num5 / 60L * (long)trainingLevelData2.exp_).ToString();
                             componentsInChildren[(int)b].exp = num5 / 60L * (long)trainingLevelData2.exp_;
                             this.totalPanel.text = DataProvider.SceneObjProvider.GetRealLocalPlayer().GetItemCount((int)trainingLevelData2.item_class_id_).ToString();
@@ -185,7 +184,7 @@ namespace UserInterface.Windows.Common
                             componentsInChildren[(int)b].cdTime = num2 - num5;
                             componentsInChildren[(int)b].cdTimeLabel.text = this.ConvertTimeFormatCustom(componentsInChildren[(int)b].cdTime);
                             long num6 = num5;
-                            TrainingLevelData trainingLevelData3 = HegemonyCfgHelper.Instance.base_camp_.level_data_[hegemonyBuildData.level_];
+                            TrainingLevelData trainingLevelData3 = HegemonyCfgHelper.Instance.base_camp_.level_data_[hegemonyBuildData != null ? hegemonyBuildData.level_ : (short)1];
                             componentsInChildren[(int)b].getTotalExp.text = "获得经验 : " + (num6 / 60L * (long)trainingLevelData3.exp_).ToString();
                             componentsInChildren[(int)b].exp = num6 / 60L * (long)trainingLevelData3.exp_;
                             // Adds the per-minute rate of running slots only; the total is shown
@@ -198,7 +197,7 @@ namespace UserInterface.Windows.Common
                     {
                         componentsInChildren[(int)b].idleStatus.SetActive(true);
                         componentsInChildren[(int)b].heroStatus.SetWindow(this.curWindow);
-                        TrainingLevelData trainingLevelData4 = HegemonyCfgHelper.Instance.base_camp_.level_data_[hegemonyBuildData.level_];
+                        TrainingLevelData trainingLevelData4 = HegemonyCfgHelper.Instance.base_camp_.level_data_[hegemonyBuildData != null ? hegemonyBuildData.level_ : (short)1];
                         componentsInChildren[(int)b].costMoney.text = trainingLevelData4.silver_cost_.ToString();
                         componentsInChildren[(int)b].heroStatus.SetWindow(this.curWindow);
                         componentsInChildren[(int)b].heroStatus.ShowServantInfo(null, 0);
