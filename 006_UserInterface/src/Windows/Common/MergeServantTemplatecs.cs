@@ -814,9 +814,9 @@ namespace UserInterface.Windows.Common
 				}
 				for (int j = 0; j < tempServantItemData.Count; j++)
 				{
-					// The index is looked up by class id, so the first entry of that class in the
-					// full list is picked. This may be an entry already chosen.
-					if (tempServantItemData[j].class_id_ == tempData.class_id_)
+					// The index is looked up by the entry itself, so it is the position of this
+					// entry in the full list.
+					if (object.ReferenceEquals(tempServantItemData[j], tempData))
 					{
 						tempIntArry.Add(j);
                         break;
