@@ -139,7 +139,7 @@ namespace UserInterface.Windows.Common
             beSelectMap.Clear();
             for (int j = 0; j < beSelectItem.Count; ++j)
             {
-                // Reads remoteServantList before RefreshData reloads it, so an index taken from
+                // Reads remoteServantList after RefreshData reloads it, so an index taken from
                 // the previous load is assumed to still point at the same item.
                 ItemDataBase servant = remoteServantList[beSelectItem[j]];
                 MysteryShopWindow owner = UIManager.Window<MysteryShopWindow>();
@@ -329,10 +329,11 @@ namespace UserInterface.Windows.Common
         public void RefreshData()
         {
 
-            // Slots are drawn from the previous bag snapshot before the reload, so both read
-            // remoteServantList with the same indices.
-            UpdateMergeInfo();
+            // Slots are drawn after the reload, so both read remoteServantList with the same
+            // indices.
             LoadBagList();
+            beSelectItem.RemoveAll(idx => idx >= remoteServantList.Count);
+            UpdateMergeInfo();
             beServantListView.Count = remoteServantList.Count;
 
             if (remoteServantList.Count == 0)
