@@ -122,7 +122,11 @@ namespace UserInterface.Windows.Common
 		/// </summary>
 		private void SelectAddItem()
 		{
-			MysterySoulTemplate.beSelectItem.Add(this.selectItemIndex);
+			if (this.selectItemIndex >= 0 && !MysterySoulTemplate.beSelectItem.Contains(this.selectItemIndex) && MysterySoulTemplate.beSelectItem.Count < 5)
+			{
+				MysterySoulTemplate.beSelectItem.Add(this.selectItemIndex);
+			}
+			this.selectItemIndex = -1;
 			this.RefreshData();
 		}
 
@@ -413,7 +417,6 @@ namespace UserInterface.Windows.Common
 		/// </summary>
 		private void OnItemSelectListView(GameObject obj, int index)
 		{
-			this.selectItemIndex = index;
 			for (int i = 0; i < MysterySoulTemplate.beSelectItem.Count; i++)
 			{
 				if (MysterySoulTemplate.beSelectItem[i] == index)
@@ -432,6 +435,7 @@ namespace UserInterface.Windows.Common
 			{
 				if (MysterySoulTemplate.remoteServantList[index].equips_.Count != 0)
 				{
+					this.selectItemIndex = index;
 					MsgBoxInfo msgBoxInfo = new MsgBoxInfo();
 					msgBoxInfo.message = "MsgBox_Message_Unload_AllEquip";
 					msgBoxInfo.type = MsgBoxInfo.ButtonType.OkCancel;
@@ -528,8 +532,8 @@ namespace UserInterface.Windows.Common
 
 		/// <summary>
 		/// Auto-fill picks only quality 2 items without equipment, and only when no lower quality
-		/// exists. The lookup by class id returns the first matching index, so two items of the
-		/// same class give the same index. The number added is capped so the total stays at most
+		/// exists. The lookup finds the index of the same item in the full list. The number added
+		/// is capped so the total stays at most
 		/// five.
 		/// </summary>
 		private void OnAutoAddInherit(int count, List<ServantItemData> tempServantItemData, List<ServantItemData> tempFilterData, bool ishaveOherColor)
@@ -542,7 +546,7 @@ namespace UserInterface.Windows.Common
 				{
 					for (int j = 0; j < tempServantItemData.Count; j++)
 					{
-						if (tempServantItemData[j].class_id_ == servantItemData.class_id_)
+						if (object.ReferenceEquals(tempServantItemData[j], servantItemData))
 						{
 							list.Add(j);
 							break;
