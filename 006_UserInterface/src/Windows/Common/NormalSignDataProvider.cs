@@ -102,6 +102,7 @@ namespace UserInterface.Windows.Common
 
             // Mask and effect are reset or set on each bind, because cells are reused.
             _mask.SetActive(false);
+            _cur_grid.GetComponentsInChildren<UIGridItem>(true)[0].ShowEffect(false);
             System.DateTime dt = new System.DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
             //当地时区时间 
             dt = dt.ToLocalTime();
