@@ -32,7 +32,7 @@ namespace UserInterface.Windows
         /// </summary>
         public void FillData(List<Content> data)
         {
-            targetCount = data == null ? 0 : data.Count;
+            targetCount = data == null ? 0 : Mathf.Min(data.Count, elementList.Count);
             curIndex    = 0;
 
             for (int i = 0; i < elementList.Count; ++i)
@@ -45,6 +45,12 @@ namespace UserInterface.Windows
                 {
                     elementList[i].FillData();
                 }
+            }
+
+            if (targetCount == 0)
+            {
+                mTable.onReposition += OnTableRepositionComplete;
+                mTable.Reposition();
             }
         }
         
