@@ -439,8 +439,11 @@ namespace UserInterface.Windows
             if (inheritServantData == null || currentSelectServant == null)
             {
                 inheritExpGetLabel.text = "+0";
-                inheritLvBeforeLabel.text = inheritServantData.level_.ToString();
-                inheritLvAfterLabel.text = string.Format("→  {0}", inheritServantData.level_);
+                if (inheritServantData != null)
+                {
+                    inheritLvBeforeLabel.text = inheritServantData.level_.ToString();
+                    inheritLvAfterLabel.text = string.Format("→  {0}", inheritServantData.level_);
+                }
 
                 playerGetGemsLabel.text = "0";
                 playerGetKillLabel.text = "0";
