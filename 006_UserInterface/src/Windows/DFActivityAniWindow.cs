@@ -107,14 +107,17 @@ namespace UserInterface.Windows
 			
 			_gain_template.gameObject.SetActive(false);
 			btn_obj.SetActive(false);
-			// _view being null marks the first entry: cells are built only once and reused on
-			// later entries.
-			if(null == _view)
+			// Missing cells are built on each entry and reused afterwards; _view being null
+			// marks the first entry.
+			if(0 == cell.Count)
 			{
 				cell.Add(cell_obj);
+			}
+			if(cell.Count < stop_layer)
+			{
 				// Cell 0 is the template; each further cell sits 220 units above the one before,
 				// so with stop_layer 4 the y offsets are 0, 220, 440 and 660.
-				for(int i = 1; i < stop_layer; i++)
+				for(int i = cell.Count; i < stop_layer; i++)
 				{
 					// 先生成物体
 					GameObject new_cell = UnityEngine.Object.Instantiate(cell_obj) as GameObject;
@@ -129,6 +132,9 @@ namespace UserInterface.Windows
 
 					temp_item.layer.text = (i + 1).ToString() + "层";
 				}
+			}
+			if(null == _view)
+			{
 				
 				_view = scroll_obj.AddComponent<UIScrollView>();
 				
@@ -155,7 +161,7 @@ namespace UserInterface.Windows
 
 				// Scrolls back by whole pages of five layers (1100 units) for the previous run;
 				// with pre_layer 12 that is 2 * 5 * 220 = 2200.
-				int temp = pre_layer / 5;
+				int temp = (pre_layer - 1) / 5;
 				_view.MoveRelative(new Vector3(0, temp * 5 * 220, 0));
 
 				_index = 0;
