@@ -112,10 +112,11 @@ namespace UserInterface.Windows
 
 		private void OnPressServant(UIEventDispatcher sender)
 		{
-			Hide();
-			// Both servant buttons use the first servant in the list; an empty list throws here
-			// before the null check below is reached.
+			// Both servant buttons use the first servant in the list; with an empty list the
+			// window stays open.
 			var servants= DataProvider.SceneObjProvider.GetRealLocalPlayer().GetAllServant();
+			if (servants.Count == 0) return;
+			Hide();
 			var data= DataProvider.SceneObjProvider.GetRealLocalPlayer().GetServantData(servants[0].guid_);
 			if (null != data)
 			{
@@ -127,8 +128,9 @@ namespace UserInterface.Windows
 		private void OnPressSkill(UIEventDispatcher sender)
 		{
 
-			Hide();
 			var servants = DataProvider.SceneObjProvider.GetRealLocalPlayer().GetAllServant();
+			if (servants.Count == 0) return;
+			Hide();
 			var data = DataProvider.SceneObjProvider.GetRealLocalPlayer().GetServantData(servants[0].guid_);
 			if (null != data)
 			{
