@@ -123,22 +123,26 @@ namespace UserInterface.Windows
                 key =colorInfo + Localization.Get("EquipFateDesc");
 
                 //将相关装备名字加入信息!
+                string names = string.Empty;
                 for (int i = 0; i < fater.related_ids_.Count; i++)
                 {
                    ItemCfgDataHelper itemcfg=ItemCfgHelper.Instance.Get(fater.related_ids_[i]);
-                   // Each pass overwrites fateInfo, so only the last related item's name is shown.
-                   fateInfo = string.Format(key, itemcfg.data.name_);
+                   // Names are joined with commas, so fateInfo lists every related item.
+                   names += (i == 0 ? string.Empty : ",") + itemcfg.data.name_;
+                   fateInfo = string.Format(key, names);
                 }
             }
             //功法情义
             else if (fater.type_ == (int)FateType.FATE_TYPE_2_TALENT)
             {
                 key = colorInfo + Localization.Get("TalentFateDesc");
+                string names = string.Empty;
                 for (int i = 0; i < fater.related_ids_.Count; i++)
                 {
                     TalentCfgData talentcfg = TalentCfgHelper.Instance.Get(fater.related_ids_[i]);
-                    // As with gear, only the last related skill's name remains in fateInfo.
-                    fateInfo = string.Format(key, talentcfg.name_);
+                    // As with gear, every related skill's name is joined into fateInfo.
+                    names += (i == 0 ? string.Empty : ",") + talentcfg.name_;
+                    fateInfo = string.Format(key, names);
                 }
             }
 
