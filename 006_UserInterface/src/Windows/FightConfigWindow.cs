@@ -24,6 +24,7 @@ namespace UserInterface.Windows
         private int m_OpenServantFlag = -1;
         private int m_LastSelectIndex = -1;
         private ServantItemData m_ServantItemData = null;
+        private int m_UnloadIndex = -1;
 
         private bool rollbackFlag = false;
 
@@ -93,15 +94,11 @@ namespace UserInterface.Windows
                 MsgBoxInfo msgBoxInfo = new MsgBoxInfo();
                 msgBoxInfo.message = "MsgBox_Message_Unload_Servant";
                 msgBoxInfo.type = MsgBoxInfo.ButtonType.OkCancel;
-                // Each drag-unload adds another handler to the static OnOkEvent, so the event
-                // holds one per earlier prompt.
-                MsgBoxWindow.OnOkEvent += delegate(MsgBoxObject itemObject, object itemData)
-                {
-                    // The guid is looked up again when OK is pressed, so it reflects the bag at
-                    // confirm time; raising CHANGSERVANT with -1 unloads it.
-                    m_ServantItemData = DataProvider.SceneObjProvider.GetRealLocalPlayer().GetServantData(playdata.servant_bag_data_.fight_servant_guid_[(sbyte)index].guid_);
-                    UiEventsDispatcher.Instance.RaiseEvent(UiEventTypes.CHANGSERVANT, m_ServantItemData.guid_, -1, 0);
-                };
+                // Each drag-unload replaces the pending handler on the static OnOkEvent.
+                MsgBoxWindow.OnOkEvent -= OnConfirmUnloadFight;
+                MsgBoxWindow.OnOkEvent -= OnConfirmUnloadPrepare;
+                m_UnloadIndex = index;
+                MsgBoxWindow.OnOkEvent += OnConfirmUnloadFight;
                 MsgBoxWindow.Show("HOkCanel", "Warning", msgBoxInfo);
             }
         }
@@ -136,12 +133,43 @@ namespace UserInterface.Windows
                 MsgBoxInfo msgBoxInfo = new MsgBoxInfo();
                 msgBoxInfo.message = "MsgBox_Message_Unload_Servant";
                 msgBoxInfo.type = MsgBoxInfo.ButtonType.OkCancel;
-                MsgBoxWindow.OnOkEvent += delegate(MsgBoxObject itemObject, object itemData)
-                {
-                    m_ServantItemData = DataProvider.SceneObjProvider.GetRealLocalPlayer().GetServantData(playdata.servant_bag_data_.assist_servant_guid_[(sbyte)index].guid_);
-                    Events.UiEventsDispatcher.Instance.RaiseEvent(Events.UiEventTypes.CHANGSERVANT, m_ServantItemData.guid_, -1, 0);
-                };
+                MsgBoxWindow.OnOkEvent -= OnConfirmUnloadFight;
+                MsgBoxWindow.OnOkEvent -= OnConfirmUnloadPrepare;
+                m_UnloadIndex = index;
+                MsgBoxWindow.OnOkEvent += OnConfirmUnloadPrepare;
                 MsgBoxWindow.Show("HOkCanel", "Warning", msgBoxInfo);
+            }
+        }
+
+        private void OnConfirmUnloadFight(MsgBoxObject itemObject, object itemData)
+        {
+            MsgBoxWindow.OnOkEvent -= OnConfirmUnloadFight;
+            FullPlayerInfo playdata = DataProvider.LocalFullPlayerData;
+            // The guid is looked up again when OK is pressed, so it reflects the bag at
+            // confirm time; raising CHANGSERVANT with -1 unloads it.
+            if (!playdata.servant_bag_data_.fight_servant_guid_.ContainsKey((sbyte)m_UnloadIndex))
+            {
+                return;
+            }
+            m_ServantItemData = DataProvider.SceneObjProvider.GetRealLocalPlayer().GetServantData(playdata.servant_bag_data_.fight_servant_guid_[(sbyte)m_UnloadIndex].guid_);
+            if (m_ServantItemData != null)
+            {
+                UiEventsDispatcher.Instance.RaiseEvent(UiEventTypes.CHANGSERVANT, m_ServantItemData.guid_, -1, 0);
+            }
+        }
+
+        private void OnConfirmUnloadPrepare(MsgBoxObject itemObject, object itemData)
+        {
+            MsgBoxWindow.OnOkEvent -= OnConfirmUnloadPrepare;
+            FullPlayerInfo playdata = DataProvider.LocalFullPlayerData;
+            if (!playdata.servant_bag_data_.assist_servant_guid_.ContainsKey((sbyte)m_UnloadIndex))
+            {
+                return;
+            }
+            m_ServantItemData = DataProvider.SceneObjProvider.GetRealLocalPlayer().GetServantData(playdata.servant_bag_data_.assist_servant_guid_[(sbyte)m_UnloadIndex].guid_);
+            if (m_ServantItemData != null)
+            {
+                Events.UiEventsDispatcher.Instance.RaiseEvent(Events.UiEventTypes.CHANGSERVANT, m_ServantItemData.guid_, -1, 0);
             }
         }
 
@@ -348,6 +376,8 @@ namespace UserInterface.Windows
         protected override void OnShutdown()
         {
             SelectFormationServantEvent = null;
+            MsgBoxWindow.OnOkEvent -= OnConfirmUnloadFight;
+            MsgBoxWindow.OnOkEvent -= OnConfirmUnloadPrepare;
         }
 
         protected override Transform DoSearch(string conditionType, object conditionValue)
