@@ -64,6 +64,7 @@ namespace UserInterface.Windows
             {
                 AssetEventHandler onLoaded = null;
                 int handleId = 0;
+                HeadPortraitData loadingData = _data;
                 // The load event is shared by all loads, so only the matching handle is accepted,
                 // and the handler then unsubscribes itself.
                 onLoaded = (AssetEventArgs args) =>
@@ -75,8 +76,11 @@ namespace UserInterface.Windows
 
                     AssetManager.AssetLoadedEvent -= onLoaded;
 
-                    _data._headTexture = args.source as Texture;
-                    _portrait.mainTexture = _data._headTexture;
+                    loadingData._headTexture = args.source as Texture;
+                    if (_data == loadingData)
+                    {
+                        _portrait.mainTexture = loadingData._headTexture;
+                    }
                 };
 
                 AssetManager.AssetLoadedEvent += onLoaded;
