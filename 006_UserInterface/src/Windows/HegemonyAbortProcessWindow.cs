@@ -75,9 +75,20 @@ namespace UserInterface.Windows
 
 		private void OnFinishSuccessful(UIEventDispatcher sender)
 		{
-			// Price check uses level 1 config, while OnRefresh shows the cost for the base's
-			// current level; the two can differ.
-			var rewardConfig = ((HegemonyCfg)GameObj.Configs.HegemonyCfgHelper.Instance).base_camp_.level_data_[1];
+			// Price check uses the config for the base's current level, matching the cost shown
+			// by OnRefresh; level 1 is used when there is no base entry.
+			var baseBuilds = DataProvider.SceneObjProvider.GetRealLocalPlayer().GetHegemonyComponent().hegemony_data.builds_;
+			HegemonyBuildData baseData = null;
+			baseBuilds.Begin();
+			while (baseBuilds.Next())
+			{
+				if (baseBuilds.Key == 1)//基地
+				{
+					baseData = baseBuilds.Value;
+					break;
+				}
+			}
+			var rewardConfig = ((HegemonyCfg)GameObj.Configs.HegemonyCfgHelper.Instance).base_camp_.level_data_[baseData != null ? (short)baseData.level_ : (short)1];
             long ticketCount = DataProvider.SceneObjProvider.GetRealLocalPlayer().GetItemCount(rewardConfig.item_class_id_);
             int costTicketCount = rewardConfig.item_count_;
 			// Too few tokens: close and open the buy window with the same item, so its countdown
@@ -149,7 +160,7 @@ namespace UserInterface.Windows
 
             // Item state is loaded after the labels are set. The countdown restarts from the
             // item's cdTime on every refresh.
-            var temp = (ShuaiYinItem)this.requestDataArray[0];
+            var temp = (this.requestDataArray[0] as ShuaiYinItem) ?? lastItem;
             // Kept static so other code can reach the item after this window hides.
             lastItem = temp;
             shuaiYinItemData = temp;
