@@ -85,7 +85,7 @@ namespace UserInterface.Windows
 
         protected override object OnRequestShowByRollback()
         {
-            return new object[]{(short)0};
+            return new object[]{ shuaiYinItemData };
         }
         #endregion 按钮事件
 
