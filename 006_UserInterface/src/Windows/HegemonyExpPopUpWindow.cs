@@ -104,11 +104,11 @@ namespace UserInterface.Windows
         }
 
         /// <summary>
-        /// On rollback the window is reopened with a single long 0, not a ShuaiYinItem.
+        /// On rollback the window is reopened with the ShuaiYinItem it last showed.
         /// </summary>
         protected override object OnRequestShowByRollback()
         {
-            return new object[1] { (long)0 };
+            return new object[1] { shuaiYinItemData };
         }
     }
 }
