@@ -165,7 +165,7 @@ namespace UserInterface.Windows
 
         protected override object OnRequestShowByRollback()
         {
-            return new object[]{(short)0};
+            return new object[]{(sbyte)0, 0L, 0L, 0L};
         }
         protected override void OnPostHide()
         {
