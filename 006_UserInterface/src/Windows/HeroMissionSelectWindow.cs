@@ -453,6 +453,8 @@ namespace UserInterface.Windows
                         selectMissionID = quickMissionID;
                         listViewElement.Refresh(i, totalCnts);
                         listViewElement.SelectIndex = i;
+                        heroMissionInfoElement.FillData(this, heroMissionList[i]);
+                        headTextureElement.FillTextureData(this, heroMissionList[i].texture_info_);
                         break;
                     }
                 }
