@@ -314,7 +314,7 @@ namespace UserInterface.Windows
                 }
             }
             listView.BeginIndex = 0;
-            base.Refresh(new object[]{});
+            base.Refresh(new object[]{ mShelfID, 0 });
         }
 	}
 }
