@@ -58,12 +58,12 @@ namespace UserInterface.Windows
 
         public void SetItemInfo(ItemDataBase itemdata)
         {
-            // An empty slot keeps its previous itemGuid, so clicks on it can still report an old
-            // item.
+            // An empty slot clears its itemGuid, so clicks on it report no item.
             if (itemdata == null)
             {
                 showType[0].SetActive(false);
                 showType[1].SetActive(true);
+                itemGuid = -1;
                 return;
             }
             else
