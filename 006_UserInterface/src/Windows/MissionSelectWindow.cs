@@ -298,6 +298,7 @@ namespace UserInterface.Windows
             if ((passReward & (1 << curNum)) == 0)
             {
                 star = countStar.ToString() + "/" + (mapLevel.Count * 3).ToString();
+                rewardStar.SetActive(true);
                 if (countStar == (mapLevel.Count * 3))
                 {
                     rewardEffect[0].SetActive(true);
@@ -308,7 +309,7 @@ namespace UserInterface.Windows
             else
             {
                 star = "已领取";
-                // rewardStar is never shown again here once hidden, even after switching chapters.
+                // rewardStar is hidden while the star reward of this chapter is claimed.
                 rewardStar.SetActive(false);
             }
 
