@@ -117,7 +117,7 @@ namespace UserInterface.Windows
             // Auto-advance starts mWaitTime seconds after the typewriter finishes. Time.fixedTime
             // is used on both ends so the measurement stays consistent.
             if (isSatrtWait == false) return;
-            if (Time.fixedTime - mWaitStartTime > mWaitTime)
+            if (mWaitTime > 0 && Time.fixedTime - mWaitStartTime > mWaitTime)
             {
                 isSatrtWait = false;
                 Refresh();
@@ -270,6 +270,11 @@ namespace UserInterface.Windows
             // Clearing the data makes any further end calls do nothing, so the callback runs at
             // most once.
             this.mTalkData = null;
+            this.isSatrtWait = false;
+            if (go != null)
+            {
+                this.Hide();
+            }
         }
 
         private void OnWriterEffectFinished()
@@ -283,6 +288,7 @@ namespace UserInterface.Windows
             // forward.
             if (mWaitTime <= 0)
             {
+                isSatrtWait = true;
                 return;
             }
 
