@@ -146,6 +146,11 @@ namespace UserInterface.Windows
                 }
             }
 
+            if (m_MsgBoxParent == null)
+            {
+                m_MsgBoxParent = transform;
+            }
+
             // Hide all itemObjects
             foreach (Transform i in m_MsgBoxParent)
             {
