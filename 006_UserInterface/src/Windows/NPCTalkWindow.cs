@@ -357,7 +357,7 @@ namespace UserInterface.Windows
 
                 // An item whose condition evaluates false is skipped. Shown items are packed into
                 // the front slots, and the remaining slots are hidden.
-                for (int i = 0; i < items.Count; i++)
+                for (int i = 0; i < items.Count && itemIndex < _awardItems.Count; i++)
                 {
                     if (items[i].condition != null)
                     {
@@ -576,9 +576,15 @@ namespace UserInterface.Windows
             switch (conditionType)
             {
                 case "TalkLink":
-                    return _talkComponent.GetTaskBtnGuideGo(Convert.ToInt16(conditionValue)).transform;
+                    {
+                        GameObject talkGo = _talkComponent.GetTaskBtnGuideGo(Convert.ToInt16(conditionValue));
+                        return talkGo == null ? null : talkGo.transform;
+                    }
                 case "TaskLink":
-                    return _talkComponent.GetTaskGuideGo(Convert.ToInt16(conditionValue)).transform;
+                    {
+                        GameObject taskGo = _talkComponent.GetTaskGuideGo(Convert.ToInt16(conditionValue));
+                        return taskGo == null ? null : taskGo.transform;
+                    }
                 case "OpButton":
                     return _taskComponent.TaskOpButton.transform;
                 default:
