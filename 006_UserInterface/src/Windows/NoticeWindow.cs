@@ -31,7 +31,7 @@ namespace UserInterface.Windows
         private bool FillData(UIListView sender, GameObject go, int index)
         {
             NoticeTitleTemplete component = go.GetComponent<NoticeTitleTemplete>();
-            component.FillData(noticeInfo[index].title_);
+            component.FillData(index < noticeInfo.Count ? noticeInfo[index].title_ : string.Empty);
             return true;
         }
 
