@@ -486,10 +486,10 @@ namespace UserInterface.Windows
                 // new place.
                 mPositionTween.to = _curPosition;
 
-                //如果TweenPos开启，正在晃动时，刷新手指位置
-                if (mPositionTween.enabled)
+                //如果TweenPos已结束，直接刷新手指位置
+                if (!mPositionTween.enabled)
                 {
-                    mFingerGo.transform.localPosition = _curPosition;
+                    mEffectGo.transform.localPosition = _curPosition;
                 }
             }
 
