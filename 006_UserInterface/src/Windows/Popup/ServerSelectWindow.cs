@@ -114,12 +114,14 @@ namespace UserInterface.Windows.Popup
 
                 ServerContainerLastGround[0].serverName.text = FindNameById(logonServerID);
                 ServerContainerLastGround[1].serverName.text = FindNameById(LastlogonServerID);
-                // If only the second id is still listed, its name moves into the first slot. The
-                // slot keeps the first id, though, so a selection from it resolves by the stale
-                // id.
+                // If only the second id is still listed, its name and id move into the first
+                // slot, and the second slot is cleared.
                 if (!isLastLogon && isLogon)
                 {
                     ServerContainerLastGround[0].serverName.text = FindNameById(LastlogonServerID);
+                    ServerContainerLastGround[0].server_id = (short)LastlogonServerID;
+                    ServerContainerLastGround[0].gameObject.SetActive(true);
+                    ServerContainerLastGround[1].serverName.text = "";
                 }
                 // FindNameById returns an empty string for an unknown id, so an empty label means
                 // the server is no longer listed.
