@@ -876,7 +876,7 @@ namespace UserInterface.Windows
                         item.class_id_ = assistList[i];
 
                         //process item
-                        if (i < heropos.Length)
+                        if (i < maxheropos.Length)
                         {
                             texList[maxheropos[i]].SetWindow(this);
                             texList[maxheropos[i]].ShowName(true);
