@@ -52,6 +52,7 @@ namespace UserInterface.Windows
         {
             // Highlights the first slot on show; SelectRoleEvent receives lastIndex, not this
             // argument.
+            lastIndex = 0;
             SetServantInfo(0);
             SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
             base.OnPostShow();
