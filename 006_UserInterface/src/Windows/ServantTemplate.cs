@@ -91,6 +91,7 @@ namespace UserInterface.Windows
         public void SetServantInfo(short servantID, int covenantNum, int index)
         {
             this.index = index;
+            this.servantItemData = null;
             // Class ID 0 with 0 fragments is the padding marker that FillData sends, and it shows
             // the empty cell.
             if (servantID == 0 && covenantNum == 0)
