@@ -110,9 +110,9 @@ namespace UserInterface.Windows
 
             LocalPlayer player = DataProvider.SceneObjProvider.GetRealLocalPlayer();
 
-            // If the rounded price is 0 this integer division throws, so a fully discounted item
-            // cannot open the window.
-            long maxCount = player.FullPlayerData.gold_money_/_price;
+            // If the rounded price is 0 the gold does not limit the quantity, so only the 99 cap
+            // applies.
+            long maxCount = _price > 0 ? player.FullPlayerData.gold_money_/_price : 99;
 
             if (maxCount >= 99)
             {
