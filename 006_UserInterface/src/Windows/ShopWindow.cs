@@ -60,7 +60,7 @@ namespace UserInterface.Windows
         /// </summary>
         protected override void OnRefresh()
         {
-            if (requestDataArray != null)
+            if (requestDataArray != null && requestDataArray.Length > 0)
             {
                 if (requestDataArray.Length == 1)
                 {// 只传入道具Id信息
