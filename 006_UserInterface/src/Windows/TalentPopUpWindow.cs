@@ -260,11 +260,11 @@ namespace UserInterface.Windows
                 if(evenBufferData != null)
                 {
                     // Clamps the level to the last configured description, e.g. 5 entries and a
-                    // level of 7 show entry 4.
-                    if (evenBufferData.levelsData.Count <= totalLevel)
+                    // level of 7 show entry 5.
+                    if (evenBufferData.levelsData.Count < totalLevel)
                     {
                         DebugHelper.LogWarning("读取天赋等级说明配置错误!!! ID: " + mCurData._item_data_.class_id_ + " Level : " + totalLevel);
-                        totalLevel = (short)(evenBufferData.levelsData.Count -1);
+                        totalLevel = (short)(evenBufferData.levelsData.Count);
                     }
 
                     mDescLabel.text = evenBufferData.levelsData[totalLevel].data.description_;
