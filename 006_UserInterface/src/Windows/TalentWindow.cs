@@ -236,6 +236,10 @@ namespace UserInterface.Windows
 				}
 				
 				TalentCfgData cfgData = TalentCfgHelper.Instance.Get(allTalents[i].class_id_);
+				if (cfgData == null)
+				{
+					continue;
+				}
 				
 				if (data.mShowType == TalentWindowDataBase.SHOW_SKILL)
 				{
