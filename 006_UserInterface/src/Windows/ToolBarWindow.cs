@@ -148,9 +148,8 @@ namespace UserInterface.Windows
 
             for (int i = 0; i < child.Count; ++i)
             {
-                // Each button is tested against i + 1, not 1 << i: with mask 2 the buttons at i =
-                // 1 (2&2) and i = 2 (3&2) are both shown, and bit 4 is never tested until i = 3.
-                if ((mask & (i + 1)) == 0)
+                // Each button at index i is tested against bit 1 << i of the mask.
+                if ((mask & (1 << i)) == 0)
                 {
                     child[i].gameObject.SetActive(false);
                 }
@@ -188,9 +187,9 @@ namespace UserInterface.Windows
 
              for (int i = 0; i < child.Count; ++i)
              {
-                 // Same i + 1 test as EnableHButton: a button at index i shows when mask shares
-                 // any bit with i + 1.
-                 if ((mask & (i + 1)) == 0)
+                 // Same 1 << i test as EnableHButton: a button at index i shows when its bit is
+                 // set in mask.
+                 if ((mask & (1 << i)) == 0)
                  {
                      child[i].gameObject.SetActive(false);
                  }
