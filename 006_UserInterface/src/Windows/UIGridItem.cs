@@ -260,11 +260,14 @@ namespace UserInterface.Windows
                 if (itemData.equipData == null)
                 {
                     quality = itemData.data.quality_;
-                    // Counts of 0 and 1 are not shown. In that case num keeps whatever text it had
-                    // before, so a reused cell may show a stale count.
+                    // Counts of 0 and 1 are not shown; the number label is cleared instead.
                     if (item.count_ != 0 && item.count_ != 1)
                     {
                         num.text = item.count_.ToString();
+                    }
+                    else
+                    {
+                        num.text = "";
                     }
                 }
                 else
