@@ -1889,10 +1889,10 @@ namespace UserInterface.Windows
 
             public void ShowElement(float time)
             {
+                StopCountDown();
                 isStart = true;
-                // Calls RefreshTimeLabel on a 1 second step. A second ShowElement before
-                // StopCountDown registers again and overwrites the id, so the older timer can no
-                // longer be removed.
+                // Calls RefreshTimeLabel on a 1 second step. A timer still registered by an
+                // earlier ShowElement is removed first, so only one timer runs.
                 countDownID = CountDownManager.Instance.Region(time, 1f, new Param1Handler<float>(RefreshTimeLabel));
                 if (!nodeGo.activeSelf)
                 {
