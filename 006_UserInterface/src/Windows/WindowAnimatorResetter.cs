@@ -34,7 +34,7 @@ namespace UserInterface.Windows
             // Values are matched by index, so the child count and order must be the same as at
             // Start.
             var items = GetComponentsInChildren<Transform>(true);
-            for (int i = 0; i < items.Length; ++i)
+            for (int i = 0; i < items.Length && i < initPosition.Length; ++i)
             {
                 items[i].position = new Vector3(initPosition[i].x, initPosition[i].y, initPosition[i].z);
                 items[i].localScale = new Vector3(initScale[i].x, initScale[i].y, initScale[i].z);
