@@ -59,8 +59,8 @@ namespace GameObj.Assistant
                 DebugHelper.LogException(new Exception("FormatStringToVector2 Error str:" + str));
                 return pos;
             }
-            pos.x = Convert.ToSingle(details[0]);
-            pos.y = Convert.ToSingle(details[1]);
+            pos.x = Convert.ToSingle(details[0], CultureInfo.InvariantCulture);
+            pos.y = Convert.ToSingle(details[1], CultureInfo.InvariantCulture);
             return pos;
         }
     }
