@@ -35,6 +35,7 @@ namespace GameWorld
         private ulong requestReconnectTimerID = 0;
 
         private int connectTimeOutTimeTick = -1;
+        private bool connectTimeOutPending = false;
         private int connectTimeOutDelay = 6000;
 
         public static GameServer Instance
@@ -133,12 +134,12 @@ namespace GameWorld
         }
 
         /// <summary>
-        /// Setting the tick to -1 turns off the timeout check in Update. The timer ID is zeroed so
+        /// Clearing the pending flag turns off the timeout check in Update. The timer ID is zeroed so
         /// IsConnecting no longer counts a pending reconnect request.
         /// </summary>
         private void ClearTimers()
         {
-            connectTimeOutTimeTick = -1;
+            connectTimeOutPending = false;
             if (requestReconnectTimerID != 0)
             {
                 TimerManager.Instance.DeleteTimer(requestReconnectTimerID);
@@ -215,8 +216,8 @@ namespace GameWorld
             {
                 message = "WaitWin_Disconnected";
             }
-            // Only a positive tick counts as armed, so -1 from ClearTimers skips the delay.
-            if (connectTimeOutTimeTick > 0)
+            // A timeout cleared by ClearTimers skips the delay.
+            if (connectTimeOutPending)
             {
                 World.Instance.CurrentScene.ShowWaitRspPanel(true);
                 // Here dt is the time left before the deadline. For example, a 6000 ms delay with
@@ -306,7 +307,8 @@ namespace GameWorld
             {
                 return;
             }
-            connectTimeOutTimeTick = Environment.TickCount + connectTimeOutDelay;
+            connectTimeOutPending = true;
+            connectTimeOutTimeTick = unchecked(Environment.TickCount + connectTimeOutDelay);
             World.Instance.CurrentScene.ShowWaitRspPanel(true, 0.5f, "WaitWin_Connecting_Msg");
             this.ip = ip;
             this.port = port;
@@ -340,7 +342,7 @@ namespace GameWorld
         /// </summary>
         private void OnConnectTimeOut()
         {
-            connectTimeOutTimeTick = -1;
+            connectTimeOutPending = false;
             if (connectingServer != null &&
                 connectingServer.IsConnected())
             {
@@ -363,11 +365,12 @@ namespace GameWorld
         /// </summary>
         public void Update()
         {
-            if (connectTimeOutTimeTick < 0)
+            if (!connectTimeOutPending)
             {
                 return;
             }
-            if (Environment.TickCount > connectTimeOutTimeTick)
+            // TickCount can wrap negative, so the deadline is compared by wrapped difference.
+            if (unchecked(Environment.TickCount - connectTimeOutTimeTick) > 0)
             {
                 OnConnectTimeOut();
             }
