@@ -641,9 +641,6 @@ namespace UserInterface.Windows.Common
         }
         private void OnItemSelectListView(GameObject obj, int index)
         {
-            // Remembered so that SelectAddItem can add this index once the unequip request
-            // finishes.
-            selectItemIndex = index;
             for (int i = 0; i < beSelectItem.Count; i++)
             {
                 // Choosing an entry that is already selected removes it instead of adding it.
@@ -667,6 +664,9 @@ namespace UserInterface.Windows.Common
                 // request is sent, and the index is added later through clearServantEquip.
                 if (remoteServantList[index].equips_.Count != 0)
                 {
+                    // Remembered so that SelectAddItem can add this index once the unequip request
+                    // finishes.
+                    selectItemIndex = index;
                     MsgBoxInfo info = new MsgBoxInfo();
                     info.message = "MsgBox_Message_Unload_AllEquip";
                     info.type = MsgBoxInfo.ButtonType.OkCancel;
@@ -691,7 +691,11 @@ namespace UserInterface.Windows.Common
         }
         private void SelectAddItem()
         {
-            beSelectItem.Add(selectItemIndex);
+            if (selectItemIndex >= 0 && !beSelectItem.Contains(selectItemIndex) && beSelectItem.Count < 5)
+            {
+                beSelectItem.Add(selectItemIndex);
+            }
+            selectItemIndex = -1;
             RefreshData(coreData);
         }
         private void OnAutoInherit(UIEventDispatcher sender)
