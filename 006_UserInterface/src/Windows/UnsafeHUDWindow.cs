@@ -885,6 +885,7 @@ namespace UserInterface.Windows
                 {
                     AssetEventHandler onLoaded = null;
                     int handleId = 0;
+                    HeadPortraitData loadingData = _headPortraitDatas[0];
                     onLoaded = delegate(AssetEventArgs args)
                     {
                         // The handler listens to all asset loads. It acts only on its own handle,
@@ -895,8 +896,11 @@ namespace UserInterface.Windows
                         }
                         AssetManager.AssetLoadedEvent -= onLoaded;
                         // Caches the texture on the data so later refreshes skip the load.
-                        _headPortraitDatas[0]._headTexture = args.source as Texture;
-                        _portrait.mainTexture = _headPortraitDatas[0]._headTexture;
+                        loadingData._headTexture = args.source as Texture;
+                        if (_headPortraitDatas[0] == loadingData)
+                        {
+                            _portrait.mainTexture = loadingData._headTexture;
+                        }
                     };
                     AssetManager.AssetLoadedEvent += onLoaded;
                     // handleId is set after subscribing. A load that reports back inside
