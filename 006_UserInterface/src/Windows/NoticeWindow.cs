@@ -40,6 +40,11 @@ namespace UserInterface.Windows
         /// </summary>
         private void SelectItem(GameObject go, int index)
         {
+            // A padding cell past the notice count has no notice to show.
+            if (index >= noticeInfo.Count)
+            {
+                return;
+            }
             // The text scroll view is reset before the new text is bound.
             dragScrollView.scrollView.ResetPosition();
             Announcement announcement = noticeInfo[index];
