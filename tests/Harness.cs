@@ -59,7 +59,7 @@ namespace Tests
     public static class Programs
     {
         public const string ServerPort = "7100";
-        private static readonly TimeSpan ms_Timeout = TimeSpan.FromSeconds(120);
+        private static readonly TimeSpan ms_Timeout = TimeSpan.FromSeconds(300);
 
         /// <summary>
         /// Starts the server and returns once it listens.

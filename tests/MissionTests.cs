@@ -50,5 +50,51 @@ namespace Tests
                 Programs.Stop(server);
             }
         }
+
+        /// <summary>
+        /// The Bandit Hold's chief talks before his fight; Skip ends the talk: the window goes and
+        /// the fight is won by the taps that follow.
+        /// </summary>
+        [Fact]
+        public async Task SkippingTheChiefsTalkLetsTheFightGoOn()
+        {
+            Process server = await Programs.StartServer();
+            try
+            {
+                string output = await Programs.RunGame(Programs.EnterCity("skipper", "Skipper") + Programs.FirstGuide +
+                    Enter(0, 0, 0) + "touch 640 271\nclick " + Ui + "Topmost/FightGuideWindow(Clone)/Finger/Mask\nwait 230\n" +
+                    Taps(5, "596 296\nwait 20\ntouch 698 296") + "wait 60\nclick " + Ui + "Popup/MissionRewardWindow(Clone)/Ok\nwait 200\n" +
+                    Enter(0, 0, 1) + Taps(8, "640 294") + "wait 60\nclick " + Ui + "Popup/ReliveWindow(Clone)/Relive\nwait 30\n" +
+                    Taps(8, "640 294") + "wait 60\nclick " + Ui + "Popup/MissionRewardWindow(Clone)/Ok\nwait 200\n" +
+                    "click " + Ui + "Popup/LevelUpWindow(Clone)/Close\nwait 10\n" +
+                    Enter(1, 1, 0) + "click " + Ui + "Popup/MissionTalkWindow(Clone)/Skip\nwait 60\nscreen\n" +
+                    Taps(8, "640 294") + "wait 60\nscreen\nquit\n");
+
+                string[] screens = output.Split("\nAppStarter [");
+                Assert.DoesNotContain("MissionTalkWindow(Clone)", screens[^2]);
+                Assert.Contains("Win [UILabel \"\"Victory\"\"]", screens[^1]);
+            }
+            finally
+            {
+                Programs.Stop(server);
+            }
+        }
+
+        /// <summary>The input lines that enter a mission of a battle's map from the city.</summary>
+        private static string Enter(int battle, int map, int mission)
+        {
+            return "click " + Ui + "HUD/SafeHUDWindow(Clone)/TopRight/BattleSelect\nwait 30\n" +
+                "click " + Ui + "Window/BattleSelectWindow(Clone)/Battles/Battle" + battle + "\nwait 30\n" +
+                "click " + Ui + "Window/MissionSelectWindow(Clone)/Maps/Map" + map + "/Missions/Mission" + mission + "\nwait 30\n" +
+                "click " + Ui + "Popup/MissionSelectPopUpWindow(Clone)/Enter\nwait 240\n";
+        }
+
+        private static string Taps(int count, string point)
+        {
+            string taps = "";
+            for (int i = 0; i < count; ++i)
+                taps += "touch " + point + "\nwait 20\n";
+            return taps;
+        }
     }
 }
