@@ -114,15 +114,15 @@ public class ActivitySignData : ACTVBase
 		// Base fields are written ahead of this struct's own begin marker, mirroring Read;
 		// swapping the two calls breaks the round trip.
 		base.Write(oprot);
-		TStruct struct_21 = new TStruct("ActivitySignData");
-		oprot.WriteStructBegin(struct_21);
-		TField field_0 = new TField();
+		TStruct struc = new TStruct("ActivitySignData");
+		oprot.WriteStructBegin(struc);
+		TField field = new TField();
 		// Skipped when null, so the field is left out and a reader keeps its own default.
 		if (sign_reward_ != null) {
-			field_0.Name = "sign_reward_";
-			field_0.Type = TType.Map;
-			field_0.ID = 1;
-			oprot.WriteFieldBegin(field_0);
+			field.Name = "sign_reward_";
+			field.Type = TType.Map;
+			field.ID = 1;
+			oprot.WriteFieldBegin(field);
 			// Outer map is written as byte keys to map values, inner maps as byte keys to structs;
 			// Read expects exactly this layout.
 			oprot.WriteMapBegin( new TMap (TType.Byte, TType.Map, sign_reward_.Count));
@@ -227,14 +227,14 @@ public class ActivityCfg : TBase
 	}
 
 	public virtual void Write(TProtocol oprot) {
-		TStruct struct_30 = new TStruct("ActivityCfg");
-		oprot.WriteStructBegin(struct_30);
-		TField field_0 = new TField();
+		TStruct struc = new TStruct("ActivityCfg");
+		oprot.WriteStructBegin(struc);
+		TField field = new TField();
 		if (datas_ != null) {
-			field_0.Name = "datas_";
-			field_0.Type = TType.Map;
-			field_0.ID = 1;
-			oprot.WriteFieldBegin(field_0);
+			field.Name = "datas_";
+			field.Type = TType.Map;
+			field.ID = 1;
+			oprot.WriteFieldBegin(field);
 			// Keys go out as I16 to match ReadI16 in Read.
 			oprot.WriteMapBegin( new TMap (TType.I16, TType.Struct, datas_.Count));
 			foreach (KeyValuePair<short, ActivityCfgData> pair_11 in datas_) 
@@ -346,21 +346,21 @@ public class NpcGenTacticData : TBase
 	}
 
 	public virtual void Write(TProtocol oprot) {
-		TStruct struct_39 = new TStruct("NpcGenTacticData");
-		oprot.WriteStructBegin(struct_39);
-		TField field_0 = new TField();
+		TStruct struc = new TStruct("NpcGenTacticData");
+		oprot.WriteStructBegin(struc);
+		TField field = new TField();
 			// tactic_id_ is always written, even when zero, since a value type cannot be null.
-			field_0.Name = "tactic_id_";
-			field_0.Type = TType.I16;
-			field_0.ID = 2;
-			oprot.WriteFieldBegin(field_0);
+			field.Name = "tactic_id_";
+			field.Type = TType.I16;
+			field.ID = 2;
+			oprot.WriteFieldBegin(field);
 			oprot.WriteI16(tactic_id_);
 			oprot.WriteFieldEnd();
 		if (class_id_ != null) {
-			field_0.Name = "class_id_";
-			field_0.Type = TType.List;
-			field_0.ID = 3;
-			oprot.WriteFieldBegin(field_0);
+			field.Name = "class_id_";
+			field.Type = TType.List;
+			field.ID = 3;
+			oprot.WriteFieldBegin(field);
 			{
 				oprot.WriteListBegin(new TList(TType.I16, class_id_.Count));
 				foreach (short _iter15 in class_id_)
@@ -468,20 +468,20 @@ public class NpcGenData : TBase
 	}
 
 	public virtual void Write(TProtocol oprot) {
-		TStruct struct_46 = new TStruct("NpcGenData");
-		oprot.WriteStructBegin(struct_46);
-		TField field_0 = new TField();
-			field_0.Name = "pool_id_";
-			field_0.Type = TType.I16;
-			field_0.ID = 1;
-			oprot.WriteFieldBegin(field_0);
+		TStruct struc = new TStruct("NpcGenData");
+		oprot.WriteStructBegin(struc);
+		TField field = new TField();
+			field.Name = "pool_id_";
+			field.Type = TType.I16;
+			field.ID = 1;
+			oprot.WriteFieldBegin(field);
 			oprot.WriteI16(pool_id_);
 			oprot.WriteFieldEnd();
 		if (tactics_ != null) {
-			field_0.Name = "tactics_";
-			field_0.Type = TType.List;
-			field_0.ID = 2;
-			oprot.WriteFieldBegin(field_0);
+			field.Name = "tactics_";
+			field.Type = TType.List;
+			field.ID = 2;
+			oprot.WriteFieldBegin(field);
 			{
 				oprot.WriteListBegin(new TList(TType.Struct, tactics_.Count));
 				foreach (NpcGenTacticData _iter21 in tactics_)
@@ -725,64 +725,64 @@ public class DefendActivityData : TBase
 	}
 
 	public virtual void Write(TProtocol oprot) {
-		TStruct struct_58 = new TStruct("DefendActivityData");
-		oprot.WriteStructBegin(struct_58);
-		TField field_0 = new TField();
-			field_0.Name = "stone_";
-			field_0.Type = TType.I16;
-			field_0.ID = 1;
-			oprot.WriteFieldBegin(field_0);
+		TStruct struc = new TStruct("DefendActivityData");
+		oprot.WriteStructBegin(struc);
+		TField field = new TField();
+			field.Name = "stone_";
+			field.Type = TType.I16;
+			field.ID = 1;
+			oprot.WriteFieldBegin(field);
 			oprot.WriteI16(stone_);
 			oprot.WriteFieldEnd();
-			field_0.Name = "atk_addition_";
-			field_0.Type = TType.I32;
-			field_0.ID = 2;
-			oprot.WriteFieldBegin(field_0);
+			field.Name = "atk_addition_";
+			field.Type = TType.I32;
+			field.ID = 2;
+			oprot.WriteFieldBegin(field);
 			oprot.WriteI32(atk_addition_);
 			oprot.WriteFieldEnd();
-			field_0.Name = "def_addition_";
-			field_0.Type = TType.I32;
-			field_0.ID = 3;
-			oprot.WriteFieldBegin(field_0);
+			field.Name = "def_addition_";
+			field.Type = TType.I32;
+			field.ID = 3;
+			oprot.WriteFieldBegin(field);
 			oprot.WriteI32(def_addition_);
 			oprot.WriteFieldEnd();
-			field_0.Name = "hp_addition_";
-			field_0.Type = TType.I32;
-			field_0.ID = 4;
-			oprot.WriteFieldBegin(field_0);
+			field.Name = "hp_addition_";
+			field.Type = TType.I32;
+			field.ID = 4;
+			oprot.WriteFieldBegin(field);
 			oprot.WriteI32(hp_addition_);
 			oprot.WriteFieldEnd();
-			field_0.Name = "hp_rate_";
-			field_0.Type = TType.I32;
-			field_0.ID = 5;
-			oprot.WriteFieldBegin(field_0);
+			field.Name = "hp_rate_";
+			field.Type = TType.I32;
+			field.ID = 5;
+			oprot.WriteFieldBegin(field);
 			oprot.WriteI32(hp_rate_);
 			oprot.WriteFieldEnd();
-			field_0.Name = "play_type_";
-			field_0.Type = TType.Byte;
-			field_0.ID = 6;
-			oprot.WriteFieldBegin(field_0);
+			field.Name = "play_type_";
+			field.Type = TType.Byte;
+			field.ID = 6;
+			oprot.WriteFieldBegin(field);
 			oprot.WriteByte(play_type_);
 			oprot.WriteFieldEnd();
-			field_0.Name = "state_";
-			field_0.Type = TType.Byte;
-			field_0.ID = 7;
-			oprot.WriteFieldBegin(field_0);
+			field.Name = "state_";
+			field.Type = TType.Byte;
+			field.ID = 7;
+			oprot.WriteFieldBegin(field);
 			oprot.WriteByte(state_);
 			oprot.WriteFieldEnd();
-			field_0.Name = "respawn_count_";
-			field_0.Type = TType.I16;
-			field_0.ID = 8;
-			oprot.WriteFieldBegin(field_0);
+			field.Name = "respawn_count_";
+			field.Type = TType.I16;
+			field.ID = 8;
+			oprot.WriteFieldBegin(field);
 			oprot.WriteI16(respawn_count_);
 			oprot.WriteFieldEnd();
 		// used_ and gen_npc_ are the only fields left out when null; all value fields are always
 		// written, zero included.
 		if (used_ != null) {
-			field_0.Name = "used_";
-			field_0.Type = TType.List;
-			field_0.ID = 17;
-			oprot.WriteFieldBegin(field_0);
+			field.Name = "used_";
+			field.Type = TType.List;
+			field.ID = 17;
+			oprot.WriteFieldBegin(field);
 			{
 				oprot.WriteListBegin(new TList(TType.I16, used_.Count));
 				foreach (short _iter27 in used_)
@@ -793,30 +793,30 @@ public class DefendActivityData : TBase
 			}
 			oprot.WriteFieldEnd();
 		}
-			field_0.Name = "next_scene_no_";
-			field_0.Type = TType.I16;
-			field_0.ID = 18;
-			oprot.WriteFieldBegin(field_0);
+			field.Name = "next_scene_no_";
+			field.Type = TType.I16;
+			field.ID = 18;
+			oprot.WriteFieldBegin(field);
 			oprot.WriteI16(next_scene_no_);
 			oprot.WriteFieldEnd();
-			field_0.Name = "curr_scene_no_";
-			field_0.Type = TType.I16;
-			field_0.ID = 19;
-			oprot.WriteFieldBegin(field_0);
+			field.Name = "curr_scene_no_";
+			field.Type = TType.I16;
+			field.ID = 19;
+			oprot.WriteFieldBegin(field);
 			oprot.WriteI16(curr_scene_no_);
 			oprot.WriteFieldEnd();
 		if (gen_npc_ != null) {
-			field_0.Name = "gen_npc_";
-			field_0.Type = TType.Struct;
-			field_0.ID = 20;
-			oprot.WriteFieldBegin(field_0);
+			field.Name = "gen_npc_";
+			field.Type = TType.Struct;
+			field.ID = 20;
+			oprot.WriteFieldBegin(field);
 			gen_npc_.Write(oprot);
 			oprot.WriteFieldEnd();
 		}
-			field_0.Name = "has_move_forward_";
-			field_0.Type = TType.Bool;
-			field_0.ID = 21;
-			oprot.WriteFieldBegin(field_0);
+			field.Name = "has_move_forward_";
+			field.Type = TType.Bool;
+			field.ID = 21;
+			oprot.WriteFieldBegin(field);
 			oprot.WriteBool(has_move_forward_);
 			oprot.WriteFieldEnd();
 		oprot.WriteFieldStop();
