@@ -80,113 +80,98 @@ public class ServantCfg : TBase
     // Reset is given the source count before entries are copied in. Each entry is then stored
     // through the indexer, so each key ends up holding the cloned value.
     attr_base_cfgs_.Reset(src.attr_base_cfgs_.Count);
-    Map<short, ServantAttrCfg>.Enumerator enumerator1 = src.attr_base_cfgs_.GetEnumerator();
-    while (enumerator1.MoveNext())
+    Map<short, ServantAttrCfg>.Enumerator attrBaseEnumerator = src.attr_base_cfgs_.GetEnumerator();
+    while (attrBaseEnumerator.MoveNext())
     {
       short key = 0;
       // A fresh instance is created for each entry. Storing src's value directly would make both
       // configs share one object.
       ServantAttrCfg servantAttrCfg = new ServantAttrCfg();
-      KeyValuePair<short, ServantAttrCfg> current = enumerator1.Current;
+      KeyValuePair<short, ServantAttrCfg> current = attrBaseEnumerator.Current;
       key = current.Key;
-      ServantAttrCfg instance = servantAttrCfg;
-      current = enumerator1.Current;
-      ServantAttrCfg attrCfg = current.Value;
-      instance.Clone(attrCfg);
+      current = attrBaseEnumerator.Current;
+      servantAttrCfg.Clone(current.Value);
       attr_base_cfgs_[key] = servantAttrCfg;
     }
     level_up_expr_cfgs_.Reset(src.level_up_expr_cfgs_.Count);
-    Map<int, int>.Enumerator enumerator2 = src.level_up_expr_cfgs_.GetEnumerator();
-    while (enumerator2.MoveNext())
+    Map<int, int>.Enumerator levelUpExprEnumerator = src.level_up_expr_cfgs_.GetEnumerator();
+    while (levelUpExprEnumerator.MoveNext())
     {
       int key = 0;
-      KeyValuePair<int, int> current = enumerator2.Current;
+      KeyValuePair<int, int> current = levelUpExprEnumerator.Current;
       key = current.Key;
-      current = enumerator2.Current;
-      int num2 = current.Value;
-      level_up_expr_cfgs_[key] = num2;
+      current = levelUpExprEnumerator.Current;
+      level_up_expr_cfgs_[key] = current.Value;
     }
     role_cfgs_.Reset(src.role_cfgs_.Count);
-    Map<int, ServantRoleCfgData>.Enumerator enumerator3 = src.role_cfgs_.GetEnumerator();
-    while (enumerator3.MoveNext())
+    Map<int, ServantRoleCfgData>.Enumerator roleEnumerator = src.role_cfgs_.GetEnumerator();
+    while (roleEnumerator.MoveNext())
     {
       int key = 0;
       ServantRoleCfgData servantRoleCfgData = new ServantRoleCfgData();
-      KeyValuePair<int, ServantRoleCfgData> current = enumerator3.Current;
+      KeyValuePair<int, ServantRoleCfgData> current = roleEnumerator.Current;
       key = current.Key;
-      ServantRoleCfgData instance = servantRoleCfgData;
-      current = enumerator3.Current;
-      ServantRoleCfgData data = current.Value;
-      instance.Clone(data);
+      current = roleEnumerator.Current;
+      servantRoleCfgData.Clone(current.Value);
       role_cfgs_[key] = servantRoleCfgData;
     }
     recruit_data_cfg_.Reset(src.recruit_data_cfg_.Count);
-    Map<sbyte, ServantRecruitData>.Enumerator enumerator4 = src.recruit_data_cfg_.GetEnumerator();
-    while (enumerator4.MoveNext())
+    Map<sbyte, ServantRecruitData>.Enumerator recruitEnumerator = src.recruit_data_cfg_.GetEnumerator();
+    while (recruitEnumerator.MoveNext())
     {
       sbyte key = 0;
       ServantRecruitData servantRecruitData = new ServantRecruitData();
-      KeyValuePair<sbyte, ServantRecruitData> current = enumerator4.Current;
+      KeyValuePair<sbyte, ServantRecruitData> current = recruitEnumerator.Current;
       key = current.Key;
-      ServantRecruitData instance = servantRecruitData;
-      current = enumerator4.Current;
-      ServantRecruitData recruitData = current.Value;
-      instance.Clone(recruitData);
+      current = recruitEnumerator.Current;
+      servantRecruitData.Clone(current.Value);
       recruit_data_cfg_[key] = servantRecruitData;
     }
     // Fixed struct fields are cloned into the existing instances, not replaced. Any reference
     // another holder keeps to servant_misc_cfg_ therefore sees the new values.
     servant_misc_cfg_.Clone(src.servant_misc_cfg_);
     servant_employ_lib_.Reset(src.servant_employ_lib_.Count);
-    Map<sbyte, List<short>>.Enumerator enumerator5 = src.servant_employ_lib_.GetEnumerator();
-    while (enumerator5.MoveNext())
+    Map<sbyte, List<short>>.Enumerator employLibEnumerator = src.servant_employ_lib_.GetEnumerator();
+    while (employLibEnumerator.MoveNext())
     {
       sbyte key = 0;
       // A new list is built for each key, so later edits to src's lists do not show up here.
       List<short> shortList = new List<short>();
-      KeyValuePair<sbyte, List<short>> current1 = enumerator5.Current;
-      key = current1.Key;
+      KeyValuePair<sbyte, List<short>> current = employLibEnumerator.Current;
+      key = current.Key;
       shortList.Clear();
-      List<short> shortList2 = shortList;
-      current1 = enumerator5.Current;
-      int count1 = current1.Value.Count;
+      current = employLibEnumerator.Current;
       // Capacity is set to the source count on an empty list. The loop below runs up to Capacity,
       // so it copies exactly Count elements. If the source list is empty, nothing is copied and
       // the key still maps to an empty list.
-      shortList2.Capacity = count1;
-      int index1 = 0;
-      while (index1 < shortList2.Capacity)
+      shortList.Capacity = current.Value.Count;
+      int index = 0;
+      while (index < shortList.Capacity)
       {
-        short num;
-        current1 = enumerator5.Current;
-        num = current1.Value[index1];
-        shortList.Add(num);
+        current = employLibEnumerator.Current;
+        shortList.Add(current.Value[index]);
         // Checked increment. An index overflow throws instead of wrapping.
-        checked { ++index1; }
+        checked { ++index; }
       }
       servant_employ_lib_[key] = shortList;
     }
     servant_rand_employ_lib_.Reset(src.servant_rand_employ_lib_.Count);
-    Map<sbyte, List<short>>.Enumerator enumerator6 = src.servant_rand_employ_lib_.GetEnumerator();
-    while (enumerator6.MoveNext())
+    Map<sbyte, List<short>>.Enumerator randEmployLibEnumerator = src.servant_rand_employ_lib_.GetEnumerator();
+    while (randEmployLibEnumerator.MoveNext())
     {
       sbyte key = 0;
       List<short> shortList = new List<short>();
-      KeyValuePair<sbyte, List<short>> current1 = enumerator6.Current;
-      key = current1.Key;
+      KeyValuePair<sbyte, List<short>> current = randEmployLibEnumerator.Current;
+      key = current.Key;
       shortList.Clear();
-      List<short> shortList2 = shortList;
-      current1 = enumerator6.Current;
-      int count1 = current1.Value.Count;
-      shortList2.Capacity = count1;
-      int index1 = 0;
-      while (index1 < shortList2.Capacity)
+      current = randEmployLibEnumerator.Current;
+      shortList.Capacity = current.Value.Count;
+      int index = 0;
+      while (index < shortList.Capacity)
       {
-        short num;
-        current1 = enumerator6.Current;
-        num = current1.Value[index1];
-        shortList.Add(num);
-        checked { ++index1; }
+        current = randEmployLibEnumerator.Current;
+        shortList.Add(current.Value[index]);
+        checked { ++index; }
       }
       servant_rand_employ_lib_[key] = shortList;
     }
@@ -214,33 +199,29 @@ public class ServantCfg : TBase
       servant_inheritance_.Clone(src.servant_inheritance_);
       servant_first_select_.Clone(src.servant_first_select_);
       servants_offline_.Reset(src.servants_offline_.Count);
-      Map<short, ServantOfflineData>.Enumerator enumerator7 = src.servants_offline_.GetEnumerator();
-      while (enumerator7.MoveNext())
+      Map<short, ServantOfflineData>.Enumerator offlineEnumerator = src.servants_offline_.GetEnumerator();
+      while (offlineEnumerator.MoveNext())
       {
         short key = 0;
         ServantOfflineData servantOfflineData = new ServantOfflineData();
-        KeyValuePair<short, ServantOfflineData> current = enumerator7.Current;
+        KeyValuePair<short, ServantOfflineData> current = offlineEnumerator.Current;
         key = current.Key;
-        ServantOfflineData instance = servantOfflineData;
-        current = enumerator7.Current;
-        ServantOfflineData data = current.Value;
-        instance.Clone(data);
+        current = offlineEnumerator.Current;
+        servantOfflineData.Clone(current.Value);
         servants_offline_[key] = servantOfflineData;
       }
       servant_grade_level_up_.Clone(src.servant_grade_level_up_);
       servant_seek_hero_cfg_.Clone(src.servant_seek_hero_cfg_);
       servant_pool_.Reset(src.servant_pool_.Count);
-      Map<short, ServantCovenantPool>.Enumerator enumerator8 = src.servant_pool_.GetEnumerator();
-      while (enumerator8.MoveNext())
+      Map<short, ServantCovenantPool>.Enumerator poolEnumerator = src.servant_pool_.GetEnumerator();
+      while (poolEnumerator.MoveNext())
       {
         short key = 0;
         ServantCovenantPool covenantPool = new ServantCovenantPool();
-        KeyValuePair<short, ServantCovenantPool> current = enumerator8.Current;
+        KeyValuePair<short, ServantCovenantPool> current = poolEnumerator.Current;
         key = current.Key;
-        ServantCovenantPool instance = covenantPool;
-        current = enumerator8.Current;
-        ServantCovenantPool servantCovenantPool = current.Value;
-        instance.Clone(servantCovenantPool);
+        current = poolEnumerator.Current;
+        covenantPool.Clone(current.Value);
         servant_pool_[key] = covenantPool;
       }
     }
@@ -276,19 +257,19 @@ public class ServantCfg : TBase
                 // the old contents instead of merging with them. If a key appears twice in the
                 // input, the indexer keeps the later value.
                 attr_base_cfgs_.Clear();
-                TMap tmap1 = iprot.ReadMapBegin();
-                attr_base_cfgs_.Reset(tmap1.Count);
-                int num1 = 0;
+                TMap map = iprot.ReadMapBegin();
+                attr_base_cfgs_.Reset(map.Count);
+                int entry = 0;
                 // Reads exactly the count announced by ReadMapBegin. With a count of zero the map
                 // stays empty, but it is still cleared.
-                while (num1 < tmap1.Count)
+                while (entry < map.Count)
                 {
                   ServantAttrCfg servantAttrCfg = new ServantAttrCfg();
                   // The key is read before the value struct, matching the order used in Write.
-                  short num3 = iprot.ReadI16();
+                  short key = iprot.ReadI16();
                   servantAttrCfg.Read(iprot);
-                  attr_base_cfgs_[num3] = servantAttrCfg;
-                  ++num1;
+                  attr_base_cfgs_[key] = servantAttrCfg;
+                  ++entry;
                 }
                 iprot.ReadMapEnd();
                 break;
@@ -299,15 +280,15 @@ public class ServantCfg : TBase
               if (field.Type == TType.Map)
               {
                 level_up_expr_cfgs_.Clear();
-                TMap tmap2 = iprot.ReadMapBegin();
-                level_up_expr_cfgs_.Reset(tmap2.Count);
-                int num1 = 0;
-                while (num1 < tmap2.Count)
+                TMap map = iprot.ReadMapBegin();
+                level_up_expr_cfgs_.Reset(map.Count);
+                int entry = 0;
+                while (entry < map.Count)
                 {
-                  int num4 = iprot.ReadI32();
-                  int num5 = iprot.ReadI32();
-                  level_up_expr_cfgs_[num4] = num5;
-                  ++num1;
+                  int key = iprot.ReadI32();
+                  int value = iprot.ReadI32();
+                  level_up_expr_cfgs_[key] = value;
+                  ++entry;
                 }
                 iprot.ReadMapEnd();
                 break;
@@ -318,16 +299,16 @@ public class ServantCfg : TBase
               if (field.Type == TType.Map)
               {
                 role_cfgs_.Clear();
-                TMap tmap2 = iprot.ReadMapBegin();
-                role_cfgs_.Reset(tmap2.Count);
-                int num1 = 0;
-                while (num1 < tmap2.Count)
+                TMap map = iprot.ReadMapBegin();
+                role_cfgs_.Reset(map.Count);
+                int entry = 0;
+                while (entry < map.Count)
                 {
                   ServantRoleCfgData roleCfgData = new ServantRoleCfgData();
-                  int num3 = iprot.ReadI32();
+                  int key = iprot.ReadI32();
                   roleCfgData.Read(iprot);
-                  role_cfgs_[num3] = roleCfgData;
-                  ++num1;
+                  role_cfgs_[key] = roleCfgData;
+                  ++entry;
                 }
                 iprot.ReadMapEnd();
                 break;
@@ -338,18 +319,18 @@ public class ServantCfg : TBase
               if (field.Type == TType.Map)
               {
                 recruit_data_cfg_.Clear();
-                TMap tmap2 = iprot.ReadMapBegin();
-                recruit_data_cfg_.Reset(tmap2.Count);
-                int num1 = 0;
-                while (num1 < tmap2.Count)
+                TMap map = iprot.ReadMapBegin();
+                recruit_data_cfg_.Reset(map.Count);
+                int entry = 0;
+                while (entry < map.Count)
                 {
                   ServantRecruitData servantRecruitData = new ServantRecruitData();
                   // The key is read as a byte into an sbyte, matching the WriteByte used for this
                   // map in Write.
-                  sbyte num3 = iprot.ReadByte();
+                  sbyte key = iprot.ReadByte();
                   servantRecruitData.Read(iprot);
-                  recruit_data_cfg_[num3] = servantRecruitData;
-                  ++num1;
+                  recruit_data_cfg_[key] = servantRecruitData;
+                  ++entry;
                 }
                 iprot.ReadMapEnd();
                 break;
@@ -368,29 +349,29 @@ public class ServantCfg : TBase
               if (field.Type == TType.Map)
               {
                 servant_employ_lib_.Clear();
-                TMap tmap1 = iprot.ReadMapBegin();
-                servant_employ_lib_.Reset(tmap1.Count);
-                int num1 = 0;
-                while (num1 < tmap1.Count)
+                TMap map = iprot.ReadMapBegin();
+                servant_employ_lib_.Reset(map.Count);
+                int entry = 0;
+                while (entry < map.Count)
                 {
                   List<short> shortList = new List<short>();
                   // Each map entry is an sbyte key followed by a whole I16 list, and the list is
                   // read before the entry is stored.
-                  sbyte num3 = iprot.ReadByte();
+                  sbyte key = iprot.ReadByte();
                   shortList.Clear();
                   TList tlist = iprot.ReadListBegin();
                   // Capacity comes from the list count announced in the stream.
                   shortList.Capacity = tlist.Count;
-                  int num4 = 0;
-                  while (num4 < tlist.Count)
+                  int index = 0;
+                  while (index < tlist.Count)
                   {
-                    short num6 = iprot.ReadI16();
-                    shortList.Add(num6);
-                    ++num4;
+                    short id = iprot.ReadI16();
+                    shortList.Add(id);
+                    ++index;
                   }
                   iprot.ReadListEnd();
-                  servant_employ_lib_[num3] = shortList;
-                  ++num1;
+                  servant_employ_lib_[key] = shortList;
+                  ++entry;
                 }
                 iprot.ReadMapEnd();
                 break;
@@ -401,26 +382,26 @@ public class ServantCfg : TBase
               if (field.Type == TType.Map)
               {
                 servant_rand_employ_lib_.Clear();
-                TMap tmap1 = iprot.ReadMapBegin();
-                servant_rand_employ_lib_.Reset(tmap1.Count);
-                int num1 = 0;
-                while (num1 < tmap1.Count)
+                TMap map = iprot.ReadMapBegin();
+                servant_rand_employ_lib_.Reset(map.Count);
+                int entry = 0;
+                while (entry < map.Count)
                 {
                   List<short> shortList = new List<short>();
-                  sbyte num3 = iprot.ReadByte();
+                  sbyte key = iprot.ReadByte();
                   shortList.Clear();
                   TList tlist = iprot.ReadListBegin();
                   shortList.Capacity = tlist.Count;
-                  int num4 = 0;
-                  while (num4 < tlist.Count)
+                  int index = 0;
+                  while (index < tlist.Count)
                   {
-                    short num6 = iprot.ReadI16();
-                    shortList.Add(num6);
-                    ++num4;
+                    short id = iprot.ReadI16();
+                    shortList.Add(id);
+                    ++index;
                   }
                   iprot.ReadListEnd();
-                  servant_rand_employ_lib_[num3] = shortList;
-                  ++num1;
+                  servant_rand_employ_lib_[key] = shortList;
+                  ++entry;
                 }
                 iprot.ReadMapEnd();
                 break;
@@ -434,13 +415,13 @@ public class ServantCfg : TBase
                 servant_rune_cfg_.Clear();
                 TList tlist = iprot.ReadListBegin();
                 servant_rune_cfg_.Capacity = tlist.Count;
-                int num1 = 0;
-                while (num1 < tlist.Count)
+                int index = 0;
+                while (index < tlist.Count)
                 {
                   ServantRuneCfgData runeCfgData = new ServantRuneCfgData();
                   runeCfgData.Read(iprot);
                   servant_rune_cfg_.Add(runeCfgData);
-                  ++num1;
+                  ++index;
                 }
                 iprot.ReadListEnd();
                 break;
@@ -453,13 +434,13 @@ public class ServantCfg : TBase
                 servant_extra_detail_.Clear();
                 TList tlist = iprot.ReadListBegin();
                 servant_extra_detail_.Capacity = tlist.Count;
-                int num1 = 0;
-                while (num1 < tlist.Count)
+                int index = 0;
+                while (index < tlist.Count)
                 {
                   ServantExtraDetail servantExtraDetail = new ServantExtraDetail();
                   servantExtraDetail.Read(iprot);
                   servant_extra_detail_.Add(servantExtraDetail);
-                  ++num1;
+                  ++index;
                 }
                 iprot.ReadListEnd();
                 break;
@@ -486,16 +467,16 @@ public class ServantCfg : TBase
               if (field.Type == TType.Map)
               {
                 servants_offline_.Clear();
-                TMap tmap1 = iprot.ReadMapBegin();
-                servants_offline_.Reset(tmap1.Count);
-                int num1 = 0;
-                while (num1 < tmap1.Count)
+                TMap map = iprot.ReadMapBegin();
+                servants_offline_.Reset(map.Count);
+                int entry = 0;
+                while (entry < map.Count)
                 {
                   ServantOfflineData servantOfflineData = new ServantOfflineData();
-                  short num3 = iprot.ReadI16();
+                  short key = iprot.ReadI16();
                   servantOfflineData.Read(iprot);
-                  servants_offline_[num3] = servantOfflineData;
-                  ++num1;
+                  servants_offline_[key] = servantOfflineData;
+                  ++entry;
                 }
                 iprot.ReadMapEnd();
                 break;
@@ -522,16 +503,16 @@ public class ServantCfg : TBase
               if (field.Type == TType.Map)
               {
                 servant_pool_.Clear();
-                TMap tmap1 = iprot.ReadMapBegin();
-                servant_pool_.Reset(tmap1.Count);
-                int num1 = 0;
-                while (num1 < tmap1.Count)
+                TMap map = iprot.ReadMapBegin();
+                servant_pool_.Reset(map.Count);
+                int entry = 0;
+                while (entry < map.Count)
                 {
                   ServantCovenantPool covenantPool = new ServantCovenantPool();
-                  short num3 = iprot.ReadI16();
+                  short key = iprot.ReadI16();
                   covenantPool.Read(iprot);
-                  servant_pool_[num3] = covenantPool;
-                  ++num1;
+                  servant_pool_[key] = covenantPool;
+                  ++entry;
                 }
                 iprot.ReadMapEnd();
                 break;
@@ -560,90 +541,90 @@ public class ServantCfg : TBase
   /// </summary>
   public virtual void Write(TProtocol oprot)
   {
-    TStruct tstruct = new TStruct("ServantCfg");
-    oprot.WriteStructBegin(tstruct);
+    TStruct struc = new TStruct("ServantCfg");
+    oprot.WriteStructBegin(struc);
     // One TField is reused for all fields. Name, Type and ID are all overwritten before each
     // WriteFieldBegin.
-    TField field1 = new TField();
-    Map<short, ServantAttrCfg>.Enumerator enumerator1;
+    TField field = new TField();
+    Map<short, ServantAttrCfg>.Enumerator attrBaseEnumerator;
     if (attr_base_cfgs_ != null)
     {
-      field1.Name = "attr_base_cfgs_";
-      field1.Type = TType.Map;
-      field1.ID = (short) 2;
-      oprot.WriteFieldBegin(field1);
+      field.Name = "attr_base_cfgs_";
+      field.Type = TType.Map;
+      field.ID = 2;
+      oprot.WriteFieldBegin(field);
       // Checked context, so counts or indexes that overflow throw instead of wrapping.
       checked
       {
         // The key and value types here must match what Read expects for field 2: I16 keys and
         // struct values.
         oprot.WriteMapBegin(new TMap(TType.I16, TType.Struct, attr_base_cfgs_.Count));
-        enumerator1 = attr_base_cfgs_.GetEnumerator();
-        while (enumerator1.MoveNext())
+        attrBaseEnumerator = attr_base_cfgs_.GetEnumerator();
+        while (attrBaseEnumerator.MoveNext())
         {
-          oprot.WriteI16(enumerator1.Current.Key);
-          enumerator1.Current.Value.Write(oprot);
+          oprot.WriteI16(attrBaseEnumerator.Current.Key);
+          attrBaseEnumerator.Current.Value.Write(oprot);
         }
         oprot.WriteMapEnd();
         oprot.WriteFieldEnd();
       }
     }
-    Map<int, int>.Enumerator enumerator2;
+    Map<int, int>.Enumerator levelUpExprEnumerator;
     if (level_up_expr_cfgs_ != null)
     {
-      field1.Name = "level_up_expr_cfgs_";
-      field1.Type = TType.Map;
-      field1.ID = (short) 4;
-      oprot.WriteFieldBegin(field1);
+      field.Name = "level_up_expr_cfgs_";
+      field.Type = TType.Map;
+      field.ID = 4;
+      oprot.WriteFieldBegin(field);
       checked
       {
         oprot.WriteMapBegin(new TMap(TType.I32, TType.I32, level_up_expr_cfgs_.Count));
-        enumerator2 = level_up_expr_cfgs_.GetEnumerator();
-        while (enumerator2.MoveNext())
+        levelUpExprEnumerator = level_up_expr_cfgs_.GetEnumerator();
+        while (levelUpExprEnumerator.MoveNext())
         {
-          oprot.WriteI32(enumerator2.Current.Key);
-          oprot.WriteI32(enumerator2.Current.Value);
+          oprot.WriteI32(levelUpExprEnumerator.Current.Key);
+          oprot.WriteI32(levelUpExprEnumerator.Current.Value);
         }
         oprot.WriteMapEnd();
         oprot.WriteFieldEnd();
       }
     }
-    Map<int, ServantRoleCfgData>.Enumerator enumerator3;
+    Map<int, ServantRoleCfgData>.Enumerator roleEnumerator;
     if (role_cfgs_ != null)
     {
-      field1.Name = "role_cfgs_";
-      field1.Type = TType.Map;
-      field1.ID = (short) 5;
-      oprot.WriteFieldBegin(field1);
+      field.Name = "role_cfgs_";
+      field.Type = TType.Map;
+      field.ID = 5;
+      oprot.WriteFieldBegin(field);
       checked
       {
         oprot.WriteMapBegin(new TMap(TType.I32, TType.Struct, role_cfgs_.Count));
-        enumerator3 = role_cfgs_.GetEnumerator();
-        while (enumerator3.MoveNext())
+        roleEnumerator = role_cfgs_.GetEnumerator();
+        while (roleEnumerator.MoveNext())
         {
-          oprot.WriteI32(enumerator3.Current.Key);
-          enumerator3.Current.Value.Write(oprot);
+          oprot.WriteI32(roleEnumerator.Current.Key);
+          roleEnumerator.Current.Value.Write(oprot);
         }
         oprot.WriteMapEnd();
         oprot.WriteFieldEnd();
       }
     }
-    Map<sbyte, ServantRecruitData>.Enumerator enumerator4;
+    Map<sbyte, ServantRecruitData>.Enumerator recruitEnumerator;
     if (recruit_data_cfg_ != null)
     {
-      field1.Name = "recruit_data_cfg_";
-      field1.Type = TType.Map;
-      field1.ID = (short) 8;
-      oprot.WriteFieldBegin(field1);
+      field.Name = "recruit_data_cfg_";
+      field.Type = TType.Map;
+      field.ID = 8;
+      oprot.WriteFieldBegin(field);
       checked
       {
         // sbyte keys are written as TType.Byte. Read checks this with ReadByte.
         oprot.WriteMapBegin(new TMap(TType.Byte, TType.Struct, recruit_data_cfg_.Count));
-        enumerator4 = recruit_data_cfg_.GetEnumerator();
-        while (enumerator4.MoveNext())
+        recruitEnumerator = recruit_data_cfg_.GetEnumerator();
+        while (recruitEnumerator.MoveNext())
         {
-          oprot.WriteByte(enumerator4.Current.Key);
-          enumerator4.Current.Value.Write(oprot);
+          oprot.WriteByte(recruitEnumerator.Current.Key);
+          recruitEnumerator.Current.Value.Write(oprot);
         }
         oprot.WriteMapEnd();
         oprot.WriteFieldEnd();
@@ -651,33 +632,33 @@ public class ServantCfg : TBase
     }
     if (servant_misc_cfg_ != null)
     {
-      field1.Name = "servant_misc_cfg_";
-      field1.Type = TType.Struct;
-      field1.ID = (short) 9;
-      oprot.WriteFieldBegin(field1);
+      field.Name = "servant_misc_cfg_";
+      field.Type = TType.Struct;
+      field.ID = 9;
+      oprot.WriteFieldBegin(field);
       servant_misc_cfg_.Write(oprot);
       oprot.WriteFieldEnd();
     }
-    Map<sbyte, List<short>>.Enumerator enumerator5;
+    Map<sbyte, List<short>>.Enumerator employLibEnumerator;
     if (servant_employ_lib_ != null)
     {
-      field1.Name = "servant_employ_lib_";
-      field1.Type = TType.Map;
-      field1.ID = (short) 10;
-      oprot.WriteFieldBegin(field1);
+      field.Name = "servant_employ_lib_";
+      field.Type = TType.Map;
+      field.ID = 10;
+      oprot.WriteFieldBegin(field);
       checked
       {
         oprot.WriteMapBegin(new TMap(TType.Byte, TType.List, servant_employ_lib_.Count));
-        enumerator5 = servant_employ_lib_.GetEnumerator();
-        while (enumerator5.MoveNext())
+        employLibEnumerator = servant_employ_lib_.GetEnumerator();
+        while (employLibEnumerator.MoveNext())
         {
-          oprot.WriteByte(enumerator5.Current.Key);
+          oprot.WriteByte(employLibEnumerator.Current.Key);
           // Each value list is written with its own header: element type I16 and the list's count.
-          oprot.WriteListBegin(new TList(TType.I16, enumerator5.Current.Value.Count));
+          oprot.WriteListBegin(new TList(TType.I16, employLibEnumerator.Current.Value.Count));
           int index = 0;
-          while (index < enumerator5.Current.Value.Count)
+          while (index < employLibEnumerator.Current.Value.Count)
           {
-            oprot.WriteI16(enumerator5.Current.Value[index]);
+            oprot.WriteI16(employLibEnumerator.Current.Value[index]);
             ++index;
           }
           oprot.WriteListEnd();
@@ -686,25 +667,25 @@ public class ServantCfg : TBase
         oprot.WriteFieldEnd();
       }
     }
-    Map<sbyte, List<short>>.Enumerator enumerator6;
+    Map<sbyte, List<short>>.Enumerator randEmployLibEnumerator;
     if (servant_rand_employ_lib_ != null)
     {
-      field1.Name = "servant_rand_employ_lib_";
-      field1.Type = TType.Map;
-      field1.ID = (short) 11;
-      oprot.WriteFieldBegin(field1);
+      field.Name = "servant_rand_employ_lib_";
+      field.Type = TType.Map;
+      field.ID = 11;
+      oprot.WriteFieldBegin(field);
       checked
       {
         oprot.WriteMapBegin(new TMap(TType.Byte, TType.List, servant_rand_employ_lib_.Count));
-        enumerator6 = servant_rand_employ_lib_.GetEnumerator();
-        while (enumerator6.MoveNext())
+        randEmployLibEnumerator = servant_rand_employ_lib_.GetEnumerator();
+        while (randEmployLibEnumerator.MoveNext())
         {
-          oprot.WriteByte(enumerator6.Current.Key);
-          oprot.WriteListBegin(new TList(TType.I16, enumerator6.Current.Value.Count));
+          oprot.WriteByte(randEmployLibEnumerator.Current.Key);
+          oprot.WriteListBegin(new TList(TType.I16, randEmployLibEnumerator.Current.Value.Count));
           int index = 0;
-          while (index < enumerator6.Current.Value.Count)
+          while (index < randEmployLibEnumerator.Current.Value.Count)
           {
-            oprot.WriteI16(enumerator6.Current.Value[index]);
+            oprot.WriteI16(randEmployLibEnumerator.Current.Value[index]);
             ++index;
           }
           oprot.WriteListEnd();
@@ -715,10 +696,10 @@ public class ServantCfg : TBase
     }
     if (servant_rune_cfg_ != null)
     {
-      field1.Name = "servant_rune_cfg_";
-      field1.Type = TType.List;
-      field1.ID = (short) 12;
-      oprot.WriteFieldBegin(field1);
+      field.Name = "servant_rune_cfg_";
+      field.Type = TType.List;
+      field.ID = 12;
+      oprot.WriteFieldBegin(field);
       checked
       {
         oprot.WriteListBegin(new TList(TType.Struct, servant_rune_cfg_.Count));
@@ -730,10 +711,10 @@ public class ServantCfg : TBase
     }
     if (servant_extra_detail_ != null)
     {
-      field1.Name = "servant_extra_detail_";
-      field1.Type = TType.List;
-      field1.ID = (short) 13;
-      oprot.WriteFieldBegin(field1);
+      field.Name = "servant_extra_detail_";
+      field.Type = TType.List;
+      field.ID = 13;
+      oprot.WriteFieldBegin(field);
       checked
       {
         oprot.WriteListBegin(new TList(TType.Struct, servant_extra_detail_.Count));
@@ -745,37 +726,37 @@ public class ServantCfg : TBase
     }
     if (servant_inheritance_ != null)
     {
-      field1.Name = "servant_inheritance_";
-      field1.Type = TType.Struct;
-      field1.ID = (short) 14;
-      oprot.WriteFieldBegin(field1);
+      field.Name = "servant_inheritance_";
+      field.Type = TType.Struct;
+      field.ID = 14;
+      oprot.WriteFieldBegin(field);
       servant_inheritance_.Write(oprot);
       oprot.WriteFieldEnd();
     }
     if (servant_first_select_ != null)
     {
-      field1.Name = "servant_first_select_";
-      field1.Type = TType.Struct;
-      field1.ID = (short) 15;
-      oprot.WriteFieldBegin(field1);
+      field.Name = "servant_first_select_";
+      field.Type = TType.Struct;
+      field.ID = 15;
+      oprot.WriteFieldBegin(field);
       servant_first_select_.Write(oprot);
       oprot.WriteFieldEnd();
     }
-    Map<short, ServantOfflineData>.Enumerator enumerator7;
+    Map<short, ServantOfflineData>.Enumerator offlineEnumerator;
     if (servants_offline_ != null)
     {
-      field1.Name = "servants_offline_";
-      field1.Type = TType.Map;
-      field1.ID = (short) 16;
-      oprot.WriteFieldBegin(field1);
+      field.Name = "servants_offline_";
+      field.Type = TType.Map;
+      field.ID = 16;
+      oprot.WriteFieldBegin(field);
       checked
       {
         oprot.WriteMapBegin(new TMap(TType.I16, TType.Struct, servants_offline_.Count));
-        enumerator7 = servants_offline_.GetEnumerator();
-        while (enumerator7.MoveNext())
+        offlineEnumerator = servants_offline_.GetEnumerator();
+        while (offlineEnumerator.MoveNext())
         {
-          oprot.WriteI16(enumerator7.Current.Key);
-          enumerator7.Current.Value.Write(oprot);
+          oprot.WriteI16(offlineEnumerator.Current.Key);
+          offlineEnumerator.Current.Value.Write(oprot);
         }
         oprot.WriteMapEnd();
         oprot.WriteFieldEnd();
@@ -783,37 +764,37 @@ public class ServantCfg : TBase
     }
     if (servant_grade_level_up_ != null)
     {
-      field1.Name = "servant_grade_level_up_";
-      field1.Type = TType.Struct;
-      field1.ID = (short) 17;
-      oprot.WriteFieldBegin(field1);
+      field.Name = "servant_grade_level_up_";
+      field.Type = TType.Struct;
+      field.ID = 17;
+      oprot.WriteFieldBegin(field);
       servant_grade_level_up_.Write(oprot);
       oprot.WriteFieldEnd();
     }
     if (servant_seek_hero_cfg_ != null)
     {
-      field1.Name = "servant_seek_hero_cfg_";
-      field1.Type = TType.Struct;
-      field1.ID = (short) 18;
-      oprot.WriteFieldBegin(field1);
+      field.Name = "servant_seek_hero_cfg_";
+      field.Type = TType.Struct;
+      field.ID = 18;
+      oprot.WriteFieldBegin(field);
       servant_seek_hero_cfg_.Write(oprot);
       oprot.WriteFieldEnd();
     }
-    Map<short, ServantCovenantPool>.Enumerator enumerator8;
+    Map<short, ServantCovenantPool>.Enumerator poolEnumerator;
     if (servant_pool_ != null)
     {
-      field1.Name = "servant_pool_";
-      field1.Type = TType.Map;
-      field1.ID = (short) 19;
-      oprot.WriteFieldBegin(field1);
+      field.Name = "servant_pool_";
+      field.Type = TType.Map;
+      field.ID = 19;
+      oprot.WriteFieldBegin(field);
       checked
       {
         oprot.WriteMapBegin(new TMap(TType.I16, TType.Struct, servant_pool_.Count));
-        enumerator8 = servant_pool_.GetEnumerator();
-        while (enumerator8.MoveNext())
+        poolEnumerator = servant_pool_.GetEnumerator();
+        while (poolEnumerator.MoveNext())
         {
-          oprot.WriteI16(enumerator8.Current.Key);
-          enumerator8.Current.Value.Write(oprot);
+          oprot.WriteI16(poolEnumerator.Current.Key);
+          poolEnumerator.Current.Value.Write(oprot);
         }
         oprot.WriteMapEnd();
         oprot.WriteFieldEnd();
