@@ -54,22 +54,22 @@ namespace UserInterface.Windows.Common
         public void Init()
         {
             // Relies on both arrays listing the same children in the same order, and on there
-            // being as many ShuaiYinItem as UIGridItem; a shorter components array throws.
-            UIGridItem[] array = this.itemContainer.GetComponentsInChildren<UIGridItem>(true);
-            ShuaiYinItem[] components = this.itemContainer.GetComponentsInChildren<ShuaiYinItem>(true);
-            for (int i = 0; i < array.Length; i++)
+            // being as many ShuaiYinItem as UIGridItem; a shorter items array throws.
+            UIGridItem[] gridItems = this.itemContainer.GetComponentsInChildren<UIGridItem>(true);
+            ShuaiYinItem[] items = this.itemContainer.GetComponentsInChildren<ShuaiYinItem>(true);
+            for (int i = 0; i < gridItems.Length; i++)
             {
-                array[i].Solt = i;
-                components[i].pos = (short)i;
-                array[i].onClickEvent += new Param1Handler<int>(this.ClickItem);
+                gridItems[i].Solt = i;
+                items[i].pos = (short)i;
+                gridItems[i].onClickEvent += new Param1Handler<int>(this.ClickItem);
             }
         }
 
         private void ClickItem(int index)
         {
-            UIGridItem[] array = this.itemContainer.GetComponentsInChildren<UIGridItem>(true);
+            UIGridItem[] gridItems = this.itemContainer.GetComponentsInChildren<UIGridItem>(true);
             // Only an empty slot opens the hero picker; clicking a filled slot does nothing here.
-            if (!array[index].IsUsed())
+            if (!gridItems[index].IsUsed())
             {
                 UIManager.Show<ServantPackWindow>(new object[]
 				{
@@ -89,12 +89,12 @@ namespace UserInterface.Windows.Common
             }
         }
 
-        private void ResetStatus(ShuaiYinItem tempItem)
+        private void ResetStatus(ShuaiYinItem item)
         {
-            tempItem.idleStatus.SetActive(false);
-            tempItem.runStatus.SetActive(false);
-            tempItem.lockStatus.SetActive(false);
-            tempItem.finishStatus.SetActive(false);
+            item.idleStatus.SetActive(false);
+            item.runStatus.SetActive(false);
+            item.lockStatus.SetActive(false);
+            item.finishStatus.SetActive(false);
         }
 
         /// <summary>
@@ -103,8 +103,8 @@ namespace UserInterface.Windows.Common
         /// </summary>
         public void FlushData()
         {
-            ShuaiYinItem[] componentsInChildren = this.itemContainer.GetComponentsInChildren<ShuaiYinItem>(true);
-            this.referData = componentsInChildren;
+            ShuaiYinItem[] items = this.itemContainer.GetComponentsInChildren<ShuaiYinItem>(true);
+            this.referData = items;
             BaseCamp base_camp_ = DataProvider.SceneObjProvider.GetRealLocalPlayer().GetHegemonyComponent().hegemony_data.base_camp_;
             Map<sbyte, HegemonyBuildData> builds_ = DataProvider.SceneObjProvider.GetRealLocalPlayer().GetHegemonyComponent().hegemony_data.builds_;
             HegemonyBuildData hegemonyBuildData = null;
@@ -120,118 +120,115 @@ namespace UserInterface.Windows.Common
                 }
             }
             this.curLevel.text = hegemonyBuildData != null ? hegemonyBuildData.level_.ToString() : "1";
-            long num = 0L;
+            long expPerMinute = 0L;
             // The sbyte index serves as the key into the condition table and into practice_pos_.
-            for (sbyte b = 0; b < (sbyte)componentsInChildren.Length; b += 1)
+            for (sbyte slot = 0; slot < (sbyte)items.Length; slot += 1)
             {
-                this.ResetStatus(componentsInChildren[(int)b]);
+                this.ResetStatus(items[slot]);
 
                 EventParams eventParams = new EventParams();
                 eventParams.self = DataProvider.SceneObjProvider.GetRealLocalPlayer();
 
-				ExprBase conditionInterface = (ExprBase)HegemonyCfgHelper.Instance.ConditionCfgDataHepers[b].conditions;
+				ExprBase condition = HegemonyCfgHelper.Instance.ConditionCfgDataHepers[slot].conditions;
 
-				bool flag;
+				bool unlocked;
 				// A slot with no condition is always unlocked.
-				if (conditionInterface != null)
+				if (condition != null)
 				{
-					flag = Convert.ToBoolean(conditionInterface.Execute(eventParams));
+					unlocked = Convert.ToBoolean(condition.Execute(eventParams));
 				}
 				else
 				{
-					flag = true;
+					unlocked = true;
 				}
-                if (flag)
+                if (unlocked)
                 {
-                    if (base_camp_.practice_pos_.ContainsKey(b))
+                    if (base_camp_.practice_pos_.ContainsKey(slot))
                     {
-                        PracticePos practicePos = base_camp_.practice_pos_[b];
+                        PracticePos practicePos = base_camp_.practice_pos_[slot];
                         // training_time_limit_ is in minutes; times here are in seconds.
-                        long num2 = HegemonyCfgHelper.Instance.base_camp_.training_time_limit_ * 60L;
-                        long num3 = practicePos.begin_time_;
+                        long limitSeconds = HegemonyCfgHelper.Instance.base_camp_.training_time_limit_ * 60L;
                         LocalPlayer realLocalPlayer = DataProvider.SceneObjProvider.GetRealLocalPlayer();
-                        long num4 = realLocalPlayer.GetLoginTime() + System.Convert.ToInt64( Time.realtimeSinceStartup - DataProvider.EnvDataMgr.LocalLoginTime );
-                        long num5 = num4 - num3;
-                        componentsInChildren[(int)b].heroStatus.SetWindow(this.curWindow);
+                        long now = realLocalPlayer.GetLoginTime() + System.Convert.ToInt64( Time.realtimeSinceStartup - DataProvider.EnvDataMgr.LocalLoginTime );
+                        long elapsedSeconds = now - practicePos.begin_time_;
+                        items[slot].heroStatus.SetWindow(this.curWindow);
                         ServantItemData servantData = DataProvider.SceneObjProvider.GetRealLocalPlayer().GetServantData(practicePos.servant_guid_);
-                        componentsInChildren[(int)b].heroStatus.ShowName(false);
-                        componentsInChildren[(int)b].heroStatus.ShowNum(false);
-                        componentsInChildren[(int)b].heroStatus.ShowServantInfo(servantData, 0);
-                        componentsInChildren[(int)b].guid = servantData.guid_;
+                        items[slot].heroStatus.ShowName(false);
+                        items[slot].heroStatus.ShowNum(false);
+                        items[slot].heroStatus.ShowServantInfo(servantData, 0);
+                        items[slot].guid = servantData.guid_;
                         // Full duration reached: experience is capped at the whole limit. For
                         // example, a 120-minute limit at exp_ 5 gives 120 * 5 = 600.
-                        if (num5 >= num2)
+                        if (elapsedSeconds >= limitSeconds)
                         {
-                            componentsInChildren[(int)b].finishStatus.SetActive(true);
-                            componentsInChildren[(int)b].cdTime = 0L;
+                            items[slot].finishStatus.SetActive(true);
+                            items[slot].cdTime = 0L;
                             TrainingLevelData trainingLevelData = HegemonyCfgHelper.Instance.base_camp_.level_data_[hegemonyBuildData != null ? hegemonyBuildData.level_ : (short)1];
-                            componentsInChildren[(int)b].getTotalExp.text = (num2 / 60L * (long)trainingLevelData.exp_).ToString();
-                            componentsInChildren[(int)b].exp = num2 / 60L * (long)trainingLevelData.exp_;
-                            this.totalPanel.text = DataProvider.SceneObjProvider.GetRealLocalPlayer().GetItemCount((int)trainingLevelData.item_class_id_).ToString();
+                            items[slot].getTotalExp.text = (limitSeconds / 60L * trainingLevelData.exp_).ToString();
+                            items[slot].exp = limitSeconds / 60L * trainingLevelData.exp_;
+                            this.totalPanel.text = DataProvider.SceneObjProvider.GetRealLocalPlayer().GetItemCount(trainingLevelData.item_class_id_).ToString();
                         }
-                        else if (componentsInChildren[(int)b].finishType == FinshType.CUR || componentsInChildren[(int)b].finishType == FinshType.IMMI)
+                        else if (items[slot].finishType == FinshType.CUR || items[slot].finishType == FinshType.IMMI)
                         {
-                            componentsInChildren[(int)b].finishStatus.SetActive(true);
-                            componentsInChildren[(int)b].cdTime = 0L;
-                            TrainingLevelData trainingLevelData2 = HegemonyCfgHelper.Instance.base_camp_.level_data_[hegemonyBuildData != null ? hegemonyBuildData.level_ : (short)1];
-                            componentsInChildren[(int)b].getTotalExp.text = (num5 / 60L * (long)trainingLevelData2.exp_).ToString();
-                            componentsInChildren[(int)b].exp = num5 / 60L * (long)trainingLevelData2.exp_;
-                            this.totalPanel.text = DataProvider.SceneObjProvider.GetRealLocalPlayer().GetItemCount((int)trainingLevelData2.item_class_id_).ToString();
+                            items[slot].finishStatus.SetActive(true);
+                            items[slot].cdTime = 0L;
+                            TrainingLevelData trainingLevelData = HegemonyCfgHelper.Instance.base_camp_.level_data_[hegemonyBuildData != null ? hegemonyBuildData.level_ : (short)1];
+                            items[slot].getTotalExp.text = (elapsedSeconds / 60L * trainingLevelData.exp_).ToString();
+                            items[slot].exp = elapsedSeconds / 60L * trainingLevelData.exp_;
+                            this.totalPanel.text = DataProvider.SceneObjProvider.GetRealLocalPlayer().GetItemCount(trainingLevelData.item_class_id_).ToString();
                         }
                         else
                         {
-                            componentsInChildren[(int)b].runStatus.SetActive(true);
-                            componentsInChildren[(int)b].cdTime = num2 - num5;
-                            componentsInChildren[(int)b].cdTimeLabel.text = this.ConvertTimeFormatCustom(componentsInChildren[(int)b].cdTime);
-                            long num6 = num5;
-                            TrainingLevelData trainingLevelData3 = HegemonyCfgHelper.Instance.base_camp_.level_data_[hegemonyBuildData != null ? hegemonyBuildData.level_ : (short)1];
-                            componentsInChildren[(int)b].getTotalExp.text = "获得经验 : " + (num6 / 60L * (long)trainingLevelData3.exp_).ToString();
-                            componentsInChildren[(int)b].exp = num6 / 60L * (long)trainingLevelData3.exp_;
+                            items[slot].runStatus.SetActive(true);
+                            items[slot].cdTime = limitSeconds - elapsedSeconds;
+                            items[slot].cdTimeLabel.text = this.ConvertTimeFormatCustom(items[slot].cdTime);
+                            TrainingLevelData trainingLevelData = HegemonyCfgHelper.Instance.base_camp_.level_data_[hegemonyBuildData != null ? hegemonyBuildData.level_ : (short)1];
+                            items[slot].getTotalExp.text = "获得经验 : " + (elapsedSeconds / 60L * trainingLevelData.exp_).ToString();
+                            items[slot].exp = elapsedSeconds / 60L * trainingLevelData.exp_;
                             // Adds the per-minute rate of running slots only; the total is shown
                             // as experience per minute.
-                            num += (long)trainingLevelData3.exp_;
-                            this.totalPanel.text = DataProvider.SceneObjProvider.GetRealLocalPlayer().GetItemCount((int)trainingLevelData3.item_class_id_).ToString();
+                            expPerMinute += trainingLevelData.exp_;
+                            this.totalPanel.text = DataProvider.SceneObjProvider.GetRealLocalPlayer().GetItemCount(trainingLevelData.item_class_id_).ToString();
                         }
                     }
                     else
                     {
-                        componentsInChildren[(int)b].idleStatus.SetActive(true);
-                        componentsInChildren[(int)b].heroStatus.SetWindow(this.curWindow);
-                        TrainingLevelData trainingLevelData4 = HegemonyCfgHelper.Instance.base_camp_.level_data_[hegemonyBuildData != null ? hegemonyBuildData.level_ : (short)1];
-                        componentsInChildren[(int)b].costMoney.text = trainingLevelData4.silver_cost_.ToString();
-                        componentsInChildren[(int)b].heroStatus.SetWindow(this.curWindow);
-                        componentsInChildren[(int)b].heroStatus.ShowServantInfo(null, 0);
+                        items[slot].idleStatus.SetActive(true);
+                        items[slot].heroStatus.SetWindow(this.curWindow);
+                        TrainingLevelData trainingLevelData = HegemonyCfgHelper.Instance.base_camp_.level_data_[hegemonyBuildData != null ? hegemonyBuildData.level_ : (short)1];
+                        items[slot].costMoney.text = trainingLevelData.silver_cost_.ToString();
+                        items[slot].heroStatus.SetWindow(this.curWindow);
+                        items[slot].heroStatus.ShowServantInfo(null, 0);
                     }
                 }
                 else
                 {
-                    componentsInChildren[(int)b].lockStatus.SetActive(true);
-                    componentsInChildren[(int)b].heroStatus.SetWindow(this.curWindow);
-                    componentsInChildren[(int)b].lockDescLabel.text = HegemonyCfgHelper.Instance.ConditionCfgDataHepers[b].condition_desc_;
-                    componentsInChildren[(int)b].heroStatus.ShowMask(true);
-                    componentsInChildren[(int)b].heroStatus.ShowServantInfo(null, 0);
+                    items[slot].lockStatus.SetActive(true);
+                    items[slot].heroStatus.SetWindow(this.curWindow);
+                    items[slot].lockDescLabel.text = HegemonyCfgHelper.Instance.ConditionCfgDataHepers[slot].condition_desc_;
+                    items[slot].heroStatus.ShowMask(true);
+                    items[slot].heroStatus.ShowServantInfo(null, 0);
                 }
             }
-            this.getExp.text = num.ToString();
-            ShuaiYinDataContainer component = this.dataContainer.GetComponent<ShuaiYinDataContainer>();
-            component.exp.text = this.getExp.text + "/分钟";
+            this.getExp.text = expPerMinute.ToString();
+            ShuaiYinDataContainer container = this.dataContainer.GetComponent<ShuaiYinDataContainer>();
+            container.exp.text = this.getExp.text + "/分钟";
             if (hegemonyBuildData != null)
             {
-                component.num.text = DataProvider.SceneObjProvider.GetRealLocalPlayer().GetItemCount(246001).ToString();
-                component.level.text = hegemonyBuildData.level_.ToString();
+                container.num.text = DataProvider.SceneObjProvider.GetRealLocalPlayer().GetItemCount(246001).ToString();
+                container.level.text = hegemonyBuildData.level_.ToString();
             }
             else
             {
-                component.num.text = DataProvider.SceneObjProvider.GetRealLocalPlayer().GetItemCount(246001).ToString();
-                component.level.text = "1";
+                container.num.text = DataProvider.SceneObjProvider.GetRealLocalPlayer().GetItemCount(246001).ToString();
+                container.level.text = "1";
             }
-            string str = "Textures/UI/Icon/";
             ItemCfgDataHelper itemCfgDataHelper = ItemCfgHelper.Instance.Get(246001);
             if (itemCfgDataHelper != null)
             {
-                string url = str + itemCfgDataHelper.data.icon_id_;
+                string url = "Textures/UI/Icon/" + itemCfgDataHelper.data.icon_id_;
                 url += ".png";
-                UIManager.Window<HegemonySliderWindow>().RequestLoad(url, component.lingpai);
+                UIManager.Window<HegemonySliderWindow>().RequestLoad(url, container.lingpai);
                 UIManager.Window<HegemonySliderWindow>().BeginLoad();
             }
         }
@@ -270,43 +267,43 @@ namespace UserInterface.Windows.Common
         /// Formats seconds as HH : MM : SS. For example, 3725 gives "01 : 02 : 05". Hours are not
         /// wrapped at 24, and -1 is shown as all zeros.
         /// </summary>
-        private string ConvertTimeFormatCustom(long t)
+        private string ConvertTimeFormatCustom(long totalSeconds)
         {
-            if (t == -1L)
+            if (totalSeconds == -1L)
             {
                 return "00 : 00 : 00";
             }
-            string text = "";
-            long num = t / 3600L;
-            if (num < 10L)
+            string formatted = "";
+            long hours = totalSeconds / 3600L;
+            if (hours < 10L)
             {
-                text = text + "0" + num.ToString();
+                formatted = formatted + "0" + hours.ToString();
             }
             else
             {
-                text += num.ToString();
+                formatted += hours.ToString();
             }
-            text += " : ";
-            long num2 = t % 3600L / 60L;
-            if (num2 < 10L)
+            formatted += " : ";
+            long minutes = totalSeconds % 3600L / 60L;
+            if (minutes < 10L)
             {
-                text = text + "0" + num2.ToString();
+                formatted = formatted + "0" + minutes.ToString();
             }
             else
             {
-                text += num2.ToString();
+                formatted += minutes.ToString();
             }
-            text += " : ";
-            long num3 = t % 3600L % 60L;
-            if (num3 < 10L)
+            formatted += " : ";
+            long seconds = totalSeconds % 3600L % 60L;
+            if (seconds < 10L)
             {
-                text = text + "0" + num3.ToString();
+                formatted = formatted + "0" + seconds.ToString();
             }
             else
             {
-                text += num3.ToString();
+                formatted += seconds.ToString();
             }
-            return text;
+            return formatted;
         }
     }
 }
