@@ -51,13 +51,13 @@ namespace UserInterface.Windows
         private void OnOk(UIEventDispatcher sender)        // 前往
         {
 			// Always buys one level 1 token item from shop type 1, whatever the base level is.
-			var rewardConfig = ((HegemonyCfg)GameObj.Configs.HegemonyCfgHelper.Instance).base_camp_.level_data_[(short)1];
+			var rewardConfig = GameObj.Configs.HegemonyCfgHelper.Instance.base_camp_.level_data_[1];
 			UiEventsDispatcher.Instance.RaiseEvent(UiEventTypes.BUY_COMMODITY, new object[] { (sbyte)1, rewardConfig.item_class_id_,(byte)1});
         }
 
 		protected override void OnRefresh()
 		{
-			var rewardConfig = ((HegemonyCfg)GameObj.Configs.HegemonyCfgHelper.Instance).base_camp_.level_data_[(short)1];
+			var rewardConfig = GameObj.Configs.HegemonyCfgHelper.Instance.base_camp_.level_data_[1];
 			shuaiYinItemData = (ShuaiYinItem)base.requestDataArray[0];
 
 			cdTime = shuaiYinItemData.cdTime;
@@ -93,41 +93,41 @@ namespace UserInterface.Windows
         /// Same HH:MM:SS formatting as in HegemonyAbortProcessWindow. For example, 59 gives
         /// "00:00:59".
         /// </summary>
-        private string ConvertTimeFormatCustom(long t)
+        private string ConvertTimeFormatCustom(long totalSeconds)
         {
-            if (t == -1)
+            if (totalSeconds == -1)
             {
                 return "00:00:00";
             }
             string str = "";
-            long num = t / 3600;
-            if (num < 10)
+            long hours = totalSeconds / 3600;
+            if (hours < 10)
             {
-                str = str + "0" + num.ToString();
+                str = str + "0" + hours.ToString();
             }
             else
             {
-                str = str + num.ToString();
+                str = str + hours.ToString();
             }
             str = str + ":";
-            long num2 = (t % 3600) / 60;
-            if (num2 < 10)
+            long minutes = (totalSeconds % 3600) / 60;
+            if (minutes < 10)
             {
-                str = str + "0" + num2.ToString();
+                str = str + "0" + minutes.ToString();
             }
             else
             {
-                str = str + num2.ToString();
+                str = str + minutes.ToString();
             }
             str = str + ":";
-            long num3 = (t % 3600) % 60;
-            if (num3 < 10)
+            long seconds = (totalSeconds % 3600) % 60;
+            if (seconds < 10)
             {
-                str = str + "0" + num3.ToString();
+                str = str + "0" + seconds.ToString();
             }
             else
             {
-                str = str + num3.ToString();
+                str = str + seconds.ToString();
             }
             return str;
         }
