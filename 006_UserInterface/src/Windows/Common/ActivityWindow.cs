@@ -63,22 +63,22 @@ namespace UserInterface.Windows.Common
                 ActivityInfo activityPlayerData = DataProvider.ActivityPlayerData;
                 ActivityStatus status = null;
                 // -1 stands for "no activity status", kept apart from a real done_count_ of 0.
-                short num = -1;
-                short num2 = 0;
+                short doneCount = -1;
+                short rowDay = 0;
                 activityPlayerData.activity_info.TryGetValue(3, out status);
                 if (status != null)
                 {
-                    num = (short) status.done_count_;
-                    num2 = dayList[index];
+                    doneCount = (short) status.done_count_;
+                    rowDay = dayList[index];
                 }
                 else
                 {
-                    num = -1;
+                    doneCount = -1;
                 }
                 this.day.text = "第" + dayList[index].ToString() + "天";
                 // Hides every part first so each branch below only has to switch on what it shows.
                 this.ResetAll();
-                if (num == -1)
+                if (doneCount == -1)
                 {
                     this.rewardStatus.gameObject.SetActive(false);
                     this.rewardLabel.gameObject.SetActive(true);
@@ -87,7 +87,7 @@ namespace UserInterface.Windows.Common
                     this.boxChecking.gameObject.SetActive(false);
                     return true;
                 }
-                if (this.IsBoxCheck(num2))
+                if (this.IsBoxCheck(rowDay))
                 {
                     this.rewardStatus.gameObject.SetActive(true);
                     this.rewardLabel.gameObject.SetActive(false);
@@ -203,8 +203,7 @@ namespace UserInterface.Windows.Common
 
         public void FlushAllData()
         {
-            ActivityWindow mainWindow = (ActivityWindow) this.mainWindow;
-            mainWindow.activityListPrefab.Refresh();
+            ((ActivityWindow) this.mainWindow).activityListPrefab.Refresh();
         }
 
         /// <summary>
@@ -232,14 +231,15 @@ namespace UserInterface.Windows.Common
                 short day = this.dayList[index];
                 ActivityInfo activityPlayerData = DataProvider.ActivityPlayerData;
                 ActivityStatus status = null;
-                short num2 = -1;
+                short doneCount = -1;
                 activityPlayerData.activity_info.TryGetValue(3, out status);
                 if (status != null)
                 {
-                    num2 = (short) status.done_count_;
+                    doneCount = (short) status.done_count_;
                 }
-                // With no status num2 stays -1, and every positive day counts as not reached yet.
-                if (day <= num2)
+                // With no status doneCount stays -1, and every positive day counts as not reached
+                // yet.
+                if (day <= doneCount)
                 {
                     if (!this.IsBoxCheck(day))
                     {
@@ -247,19 +247,18 @@ namespace UserInterface.Windows.Common
                         // The static copy lets the row providers see the index being claimed.
                         RemarkAcivityDataProvider.curIndex = index;
                         this.PressType = PRESSTYPE.GETREWARD;
-                        RemarkAcivityDataProvider component = obj.GetComponent<RemarkAcivityDataProvider>();
-                        this.curDataProvider = component;
+                        RemarkAcivityDataProvider provider = obj.GetComponent<RemarkAcivityDataProvider>();
+                        this.curDataProvider = provider;
                         this.curDataProviderObject = obj;
-                        component.boxChecking.gameObject.SetActive(true);
-                        component.boxUncheck.gameObject.SetActive(false);
+                        provider.boxChecking.gameObject.SetActive(true);
+                        provider.boxUncheck.gameObject.SetActive(false);
                         this.ShowReward(this.dayList[index], true);
                         isOpenGiftWindow = true;
                     }
                 }
                 else
                 {
-                    RemarkAcivityDataProvider provider2 = obj.GetComponent<RemarkAcivityDataProvider>();
-                    this.curDataProvider = provider2;
+                    this.curDataProvider = obj.GetComponent<RemarkAcivityDataProvider>();
                     this.curDataProviderObject = obj;
                     this.ShowReward(this.dayList[index], false);
                     isOpenGiftWindow = true;
@@ -281,9 +280,9 @@ namespace UserInterface.Windows.Common
             this.ShowReward(this.dayList[this.curIndex], true);
         }
 
-        public void SetIsOpen(bool b)
+        public void SetIsOpen(bool isOpen)
         {
-            RemarkAcivityDataProvider.isOpen = b;
+            RemarkAcivityDataProvider.isOpen = isOpen;
         }
 
         public void ShowReward(short day, bool isGet)
@@ -369,13 +368,13 @@ namespace UserInterface.Windows.Common
                     // Hides every perk line before showing one per desc; more descs than child
                     // labels or sprites would index past the arrays.
                     this.ResetAllLabel();
-                    UILabel[] componentsInChildren = this.labelList.GetComponentsInChildren<UILabel>(true);
-                    UISprite[] spriteArray = this.labelList.GetComponentsInChildren<UISprite>(true);
+                    UILabel[] labels = this.labelList.GetComponentsInChildren<UILabel>(true);
+                    UISprite[] sprites = this.labelList.GetComponentsInChildren<UISprite>(true);
                     for (int j = 0; j < data.descs_.Count; j++)
                     {
-                        componentsInChildren[j].gameObject.SetActive(true);
-                        componentsInChildren[j].text = data.descs_[j];
-                        spriteArray[j].gameObject.SetActive(true);
+                        labels[j].gameObject.SetActive(true);
+                        labels[j].text = data.descs_[j];
+                        sprites[j].gameObject.SetActive(true);
                     }
                 }
                 else
@@ -387,96 +386,96 @@ namespace UserInterface.Windows.Common
                     this.boxStatusLabel.text = "配档读取错误";
                     return true;
                 }
-                UIGridItem[] itemArray = this.girdContainer.GetComponentsInChildren<UIGridItem>(true);
-                VipProviderItem[] itemArray2 = this.girdContainer.GetComponentsInChildren<VipProviderItem>(true);
-                ItemCfgDataHelper helper2 = ItemCfgHelper.Instance.Get(data.gift_item_id_);
-                ItemDataBase base2 = ItemFactory.CreateItem(helper2.data.class_id_, 1, helper2.data.quality_);
-                GiftCfgData data2 = GiftCfgHelper.Instance.Get(base2.class_id_);
+                UIGridItem[] gridItems = this.girdContainer.GetComponentsInChildren<UIGridItem>(true);
+                VipProviderItem[] providerItems = this.girdContainer.GetComponentsInChildren<VipProviderItem>(true);
+                ItemCfgDataHelper giftHelper = ItemCfgHelper.Instance.Get(data.gift_item_id_);
+                ItemDataBase gift = ItemFactory.CreateItem(giftHelper.data.class_id_, 1, giftHelper.data.quality_);
+                GiftCfgData giftCfg = GiftCfgHelper.Instance.Get(gift.class_id_);
                 // Orders the gift contents by type, equipment (1) first, then talent (2), then
-                // items (0); entries of other types are dropped, so list2 can be shorter than
+                // items (0); entries of other types are dropped, so sortedItems can be shorter than
                 // item_list.
-                List<GiftItem> list = new List<GiftItem>();
-                List<GiftItem> list2 = new List<GiftItem>();
-                list.AddRange(data2.item_list);
-                for (int i = 0; i < list.Count; i++)
+                List<GiftItem> giftItems = new List<GiftItem>();
+                List<GiftItem> sortedItems = new List<GiftItem>();
+                giftItems.AddRange(giftCfg.item_list);
+                for (int i = 0; i < giftItems.Count; i++)
                 {
-                    ItemCfgDataHelper helper = ItemCfgHelper.Instance.Get(list[i].class_id);
-                    if (helper.data.item_type_ == 1)
+                    ItemCfgDataHelper itemHelper = ItemCfgHelper.Instance.Get(giftItems[i].class_id);
+                    if (itemHelper.data.item_type_ == 1)
                     {
-                        list2.Add(list[i]);
+                        sortedItems.Add(giftItems[i]);
                     }
                 }
-                for (int k = 0; k < list.Count; k++)
+                for (int k = 0; k < giftItems.Count; k++)
                 {
-                    ItemCfgDataHelper helper3 = ItemCfgHelper.Instance.Get(list[k].class_id);
-                    if (helper3.data.item_type_ == 2)
+                    ItemCfgDataHelper itemHelper = ItemCfgHelper.Instance.Get(giftItems[k].class_id);
+                    if (itemHelper.data.item_type_ == 2)
                     {
-                        list2.Add(list[k]);
+                        sortedItems.Add(giftItems[k]);
                     }
                 }
-                for (int m = 0; m < list.Count; m++)
+                for (int m = 0; m < giftItems.Count; m++)
                 {
-                    ItemCfgDataHelper helper5 = ItemCfgHelper.Instance.Get(list[m].class_id);
-                    if (helper5.data.item_type_ == 0)
+                    ItemCfgDataHelper itemHelper = ItemCfgHelper.Instance.Get(giftItems[m].class_id);
+                    if (itemHelper.data.item_type_ == 0)
                     {
-                        list2.Add(list[m]);
+                        sortedItems.Add(giftItems[m]);
                     }
                 }
                 // Grid slots past the gift's item count are hidden and their ids zeroed, so a
                 // click cannot open a stale item. UIGridItem and VipProviderItem arrays are
                 // matched by position.
-                for (int n = 0; n < itemArray.Length; n++)
+                for (int n = 0; n < gridItems.Length; n++)
                 {
-                    if (n >= list2.Count)
+                    if (n >= sortedItems.Count)
                     {
-                        itemArray[n].gameObject.SetActive(false);
-                        itemArray2[n].guid = 0L;
-                        itemArray2[n].classid = 0L;
+                        gridItems[n].gameObject.SetActive(false);
+                        providerItems[n].guid = 0L;
+                        providerItems[n].classid = 0L;
                     }
                     else
                     {
-                        GiftItem item2 = list2[n];
-                        ItemCfgDataHelper helper6 = ItemCfgHelper.Instance.Get(item2.class_id);
-                        itemArray[n].gameObject.SetActive(true);
-                        itemArray[n].SetWindow(this.curWin);
-                        itemArray[n].ShowName(false);
-                        if (helper6.data.item_type_ == 1)
+                        GiftItem entry = sortedItems[n];
+                        ItemCfgDataHelper entryHelper = ItemCfgHelper.Instance.Get(entry.class_id);
+                        gridItems[n].gameObject.SetActive(true);
+                        gridItems[n].SetWindow(this.curWin);
+                        gridItems[n].ShowName(false);
+                        if (entryHelper.data.item_type_ == 1)
                         {
                             // For equipment cnt_or_quality holds quality, for items it holds
                             // count, and for talents it holds the level passed on.
-                            ItemDataBase base3 = ItemFactory.CreateEquip(item2.class_id, (sbyte) item2.cnt_or_quality);
-                            itemArray[n].ShowItemInfo(base3, 9);
-                            itemArray2[n].guid = base3.guid_;
-                            itemArray2[n].classid = base3.class_id_;
-                            itemArray2[n]._base = base3;
+                            ItemDataBase equip = ItemFactory.CreateEquip(entry.class_id, (sbyte) entry.cnt_or_quality);
+                            gridItems[n].ShowItemInfo(equip, 9);
+                            providerItems[n].guid = equip.guid_;
+                            providerItems[n].classid = equip.class_id_;
+                            providerItems[n]._base = equip;
                         }
-                        else if (helper6.data.item_type_ == 0)
+                        else if (entryHelper.data.item_type_ == 0)
                         {
-                            ItemDataBase base4 = ItemFactory.CreateItem(item2.class_id, (int) item2.cnt_or_quality, 0);
-                            base4.count_ = item2.cnt_or_quality;
-                            itemArray[n].ShowNum(true);
-                            itemArray[n].ShowItemInfo(base4, 9);
+                            ItemDataBase item = ItemFactory.CreateItem(entry.class_id, entry.cnt_or_quality, 0);
+                            item.count_ = entry.cnt_or_quality;
+                            gridItems[n].ShowNum(true);
+                            gridItems[n].ShowItemInfo(item, 9);
                             // 0x2710 is 10000; larger counts are passed with the flag set, for
                             // example 25000 goes in with true.
-                            if (item2.cnt_or_quality > 0x2710)
+                            if (entry.cnt_or_quality > 0x2710)
                             {
-                                itemArray[n].SetNum((int) item2.cnt_or_quality, true);
+                                gridItems[n].SetNum(entry.cnt_or_quality, true);
                             }
                             else
                             {
-                                itemArray[n].SetNum((int) item2.cnt_or_quality, false);
+                                gridItems[n].SetNum(entry.cnt_or_quality, false);
                             }
-                            itemArray2[n].guid = base4.guid_;
-                            itemArray2[n].classid = base4.class_id_;
-                            itemArray2[n]._base = base4;
+                            providerItems[n].guid = item.guid_;
+                            providerItems[n].classid = item.class_id_;
+                            providerItems[n]._base = item;
                         }
-                        else if (helper6.data.item_type_ == 2)
+                        else if (entryHelper.data.item_type_ == 2)
                         {
-                            ItemDataBase base5 = TalentCfgHelper.Instance.CreateTalentItemData(item2.class_id, (short) item2.cnt_or_quality);
-                            itemArray[n].ShowTalentInfo(base5, 0);
-                            itemArray2[n].guid = base5.guid_;
-                            itemArray2[n].classid = base5.class_id_;
-                            itemArray2[n]._base = base5;
+                            ItemDataBase talent = TalentCfgHelper.Instance.CreateTalentItemData(entry.class_id, (short) entry.cnt_or_quality);
+                            gridItems[n].ShowTalentInfo(talent, 0);
+                            providerItems[n].guid = talent.guid_;
+                            providerItems[n].classid = talent.class_id_;
+                            providerItems[n]._base = talent;
                         }
                     }
                 }
@@ -512,15 +511,15 @@ namespace UserInterface.Windows.Common
 
         private void ResetAllLabel()
         {
-            UILabel[] componentsInChildren = this.labelList.GetComponentsInChildren<UILabel>(true);
-            for (int i = 0; i < componentsInChildren.Length; i++)
+            UILabel[] labels = this.labelList.GetComponentsInChildren<UILabel>(true);
+            for (int i = 0; i < labels.Length; i++)
             {
-                componentsInChildren[i].gameObject.SetActive(false);
+                labels[i].gameObject.SetActive(false);
             }
-            UISprite[] spriteArray = this.labelList.GetComponentsInChildren<UISprite>(true);
-            for (int j = 0; j < spriteArray.Length; j++)
+            UISprite[] sprites = this.labelList.GetComponentsInChildren<UISprite>(true);
+            for (int j = 0; j < sprites.Length; j++)
             {
-                spriteArray[j].gameObject.SetActive(false);
+                sprites[j].gameObject.SetActive(false);
             }
         }
     }
