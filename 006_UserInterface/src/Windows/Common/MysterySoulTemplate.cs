@@ -87,9 +87,9 @@ namespace UserInterface.Windows.Common
 		/// </summary>
 		public void Init()
 		{
-			UIGridItem[] componentsInChildren = this.beServantListContainer.GetComponentsInChildren<UIGridItem>(true);
+			UIGridItem[] slotItems = this.beServantListContainer.GetComponentsInChildren<UIGridItem>(true);
 			this.beServantList.Clear();
-			this.beServantList.AddRange(componentsInChildren);
+			this.beServantList.AddRange(slotItems);
 			for (int i = 0; i < this.beServantList.Count; i++)
 			{
 				this.beServantList[i].Solt = i;
@@ -144,15 +144,15 @@ namespace UserInterface.Windows.Common
 					FlyTipsWindow.PushFlyTips("请选择副将");
 					return;
 				}
-				VarParamList varParamList = new VarParamList();
+				VarParamList guids = new VarParamList();
 				for (int i = 0; i < MysterySoulTemplate.beSelectItem.Count; i++)
 				{
 					ServantItemData servantItemData = MysterySoulTemplate.remoteServantList[MysterySoulTemplate.beSelectItem[i]];
-					varParamList.Add(servantItemData.guid_);
+					guids.Add(servantItemData.guid_);
 				}
 				UiEventsDispatcher.Instance.RaiseEvent(UiEventTypes.MYSTERY_EAT_SERVANT, new object[]
 				{
-					varParamList
+					guids
 				});
 			}
 			else if (this.m_UITabControl.selectIndex == 1)
@@ -162,15 +162,15 @@ namespace UserInterface.Windows.Common
 					FlyTipsWindow.PushFlyTips("请选择副将");
 					return;
 				}
-				VarParamList varParamList2 = new VarParamList();
+				VarParamList servantIds = new VarParamList();
 				for (int j = 0; j < MysterySoulTemplate.beSelectItem.Count; j++)
 				{
 					MysterySoulTemplate.ServantCovenant servantCovenant = MysterySoulTemplate.remoteCovenantList[MysterySoulTemplate.beSelectItem[j]];
-					varParamList2.Add(servantCovenant.servantID);
+					servantIds.Add(servantCovenant.servantID);
 				}
 				UiEventsDispatcher.Instance.RaiseEvent(UiEventTypes.MYSTERY_EAT_SOUL, new object[]
 				{
-					varParamList2
+					servantIds
 				});
 			}
 		}
@@ -185,12 +185,12 @@ namespace UserInterface.Windows.Common
 			builds_.Begin();
 			while (builds_.Next())
 			{
-				HegemonyBuildData value = builds_.Value;
-				value.defend_servants_.Begin();
-				while (value.defend_servants_.Next())
+				HegemonyBuildData build = builds_.Value;
+				build.defend_servants_.Begin();
+				while (build.defend_servants_.Next())
 				{
-					ServantGuardData value2 = value.defend_servants_.Value;
-					if (guid == value2.guid_)
+					ServantGuardData guard = build.defend_servants_.Value;
+					if (guid == guard.guid_)
 					{
 						return true;
 					}
@@ -205,20 +205,20 @@ namespace UserInterface.Windows.Common
 		/// </summary>
 		private bool IsUserforConvant(short servantid)
 		{
-			int num = 0;
-			int expend_covenant_ = 0;
-			Map<short, int> covenant_ = DataProvider.LocalFullPlayerData.servant_bag_data_.covenant_;
+			int heldCount = 0;
+			int expendCount = 0;
+			Map<short, int> covenants = DataProvider.LocalFullPlayerData.servant_bag_data_.covenant_;
 			ServantAttrCfg attrCfg = ServantCfgHelper.Instance.GetAttrCfg(servantid);
 			if (attrCfg.quality_ < 2)
 			{
 				return false;
 			}
-			if (covenant_.ContainsKey(servantid))
+			if (covenants.ContainsKey(servantid))
 			{
-				num = covenant_[servantid];
+				heldCount = covenants[servantid];
 			}
-			expend_covenant_ = attrCfg.expend_covenant_;
-			return num >= expend_covenant_;
+			expendCount = attrCfg.expend_covenant_;
+			return heldCount >= expendCount;
 		}
 
 		/// <summary>
@@ -247,32 +247,32 @@ namespace UserInterface.Windows.Common
 			}
 			MysterySoulTemplate.remoteServantList = this.SortServantList(MysterySoulTemplate.remoteServantList);
 			MysterySoulTemplate.remoteCovenantList.Clear();
-			Map<short, int> covenant_ = DataProvider.LocalFullPlayerData.servant_bag_data_.covenant_;
-			covenant_.Begin();
-			while (covenant_.Next())
+			Map<short, int> covenants = DataProvider.LocalFullPlayerData.servant_bag_data_.covenant_;
+			covenants.Begin();
+			while (covenants.Next())
 			{
-				if (this.IsUserforConvant(covenant_.Key))
+				if (this.IsUserforConvant(covenants.Key))
 				{
-					MysterySoulTemplate.ServantCovenant item;
-					item.servantID = covenant_.Key;
-					item.covenantNum = covenant_.Value;
-					MysterySoulTemplate.remoteCovenantList.Add(item);
+					MysterySoulTemplate.ServantCovenant covenant;
+					covenant.servantID = covenants.Key;
+					covenant.covenantNum = covenants.Value;
+					MysterySoulTemplate.remoteCovenantList.Add(covenant);
 				}
 			}
 			// Orders covenants by quality and then by class id, both ascending.
 			MysterySoulTemplate.remoteCovenantList.Sort((MysterySoulTemplate.ServantCovenant a, MysterySoulTemplate.ServantCovenant b) => 
 			{
-				ServantAttrCfg attrCfg = ServantCfgHelper.Instance.GetAttrCfg(a.servantID);
-				ServantAttrCfg attrCfg2 = ServantCfgHelper.Instance.GetAttrCfg(b.servantID);
-				int num = attrCfg.quality_.CompareTo(attrCfg2.quality_);
-				int num2 = attrCfg.class_id_.CompareTo(attrCfg2.class_id_);
-				if (num != 0)
+				ServantAttrCfg cfgA = ServantCfgHelper.Instance.GetAttrCfg(a.servantID);
+				ServantAttrCfg cfgB = ServantCfgHelper.Instance.GetAttrCfg(b.servantID);
+				int byQuality = cfgA.quality_.CompareTo(cfgB.quality_);
+				int byClass = cfgA.class_id_.CompareTo(cfgB.class_id_);
+				if (byQuality != 0)
 				{
-					return num;
+					return byQuality;
 				}
-				if (num2 != 0)
+				if (byClass != 0)
 				{
-					return num2;
+					return byClass;
 				}
 				return 0;
 			});
@@ -287,16 +287,16 @@ namespace UserInterface.Windows.Common
 			if (data.Count >= 2)
 			{
 				int count = data.Count;
-				ServantItemData servantItemData = data[0];
+				ServantItemData lowest = data[0];
 				for (int i = 0; i < count; i++)
 				{
-					if (servantItemData.quality_ > data[i].quality_)
+					if (lowest.quality_ > data[i].quality_)
 					{
-						servantItemData = data[i];
+						lowest = data[i];
 					}
 				}
-				data.Remove(servantItemData);
-				return servantItemData;
+				data.Remove(lowest);
+				return lowest;
 			}
 			if (data.Count != 0)
 			{
@@ -310,16 +310,16 @@ namespace UserInterface.Windows.Common
 			if (data.Count >= 2)
 			{
 				int count = data.Count;
-				ServantItemData servantItemData = data[0];
+				ServantItemData highest = data[0];
 				for (int i = 0; i < count; i++)
 				{
-					if (servantItemData.quality_ < data[i].quality_)
+					if (highest.quality_ < data[i].quality_)
 					{
-						servantItemData = data[i];
+						highest = data[i];
 					}
 				}
-				data.Remove(servantItemData);
-				return servantItemData;
+				data.Remove(highest);
+				return highest;
 			}
 			if (data.Count != 0)
 			{
@@ -334,14 +334,13 @@ namespace UserInterface.Windows.Common
 		/// </summary>
 		private List<ServantItemData> SortServantList(List<ServantItemData> target)
 		{
-			List<ServantItemData> list = new List<ServantItemData>();
+			List<ServantItemData> sorted = new List<ServantItemData>();
 			int count = target.Count;
 			for (int i = 0; i < count; i++)
 			{
-				ServantItemData minGeServantAndRemove = this.GetMinGeServantAndRemove(target);
-				list.Add(minGeServantAndRemove);
+				sorted.Add(this.GetMinGeServantAndRemove(target));
 			}
-			return list;
+			return sorted;
 		}
 
 		/// <summary>
@@ -354,8 +353,7 @@ namespace UserInterface.Windows.Common
 			int i;
 			for (i = 0; i < this.beServantList.Count; i++)
 			{
-                MysteryShopWindow mysteryShopWindow = UIManager.Window<MysteryShopWindow>();
-				this.beServantList[i].SetWindow(mysteryShopWindow);
+				this.beServantList[i].SetWindow(UIManager.Window<MysteryShopWindow>());
 				this.beServantList[i].gameObject.SetActive(true);
 				this.beServantList[i].ShowServantInfo(null, 0);
 				this.beServantList[i].ShowConvantTag(false);
@@ -363,8 +361,7 @@ namespace UserInterface.Windows.Common
 			MysterySoulTemplate.beSelectMap.Clear();
 			for (i = 0; i < MysterySoulTemplate.beSelectItem.Count; i++)
 			{
-                MysteryShopWindow mysteryShopWindow2 = UIManager.Window<MysteryShopWindow>();
-				this.beServantList[i].SetWindow(mysteryShopWindow2);
+				this.beServantList[i].SetWindow(UIManager.Window<MysteryShopWindow>());
 				this.beServantList[i].gameObject.SetActive(true);
 				if (this.m_UITabControl.selectIndex == 0)
 				{
@@ -381,9 +378,9 @@ namespace UserInterface.Windows.Common
 				}
 				else
 				{
-					ServantItemData servantItemData2 = new ServantItemData();
-					servantItemData2.class_id_ = MysterySoulTemplate.remoteCovenantList[MysterySoulTemplate.beSelectItem[i]].servantID;
-					if (servantItemData2.class_id_ == MysterySoulTemplate.double_class_id1 || servantItemData2.class_id_ == MysterySoulTemplate.double_class_id2)
+					ServantItemData covenantServant = new ServantItemData();
+					covenantServant.class_id_ = MysterySoulTemplate.remoteCovenantList[MysterySoulTemplate.beSelectItem[i]].servantID;
+					if (covenantServant.class_id_ == MysterySoulTemplate.double_class_id1 || covenantServant.class_id_ == MysterySoulTemplate.double_class_id2)
 					{
 						this.beServantList[i].ShowEffect(true);
 					}
@@ -391,11 +388,11 @@ namespace UserInterface.Windows.Common
 					{
 						this.beServantList[i].ShowEffect(false);
 					}
-					servantItemData2.class_id_ = MysterySoulTemplate.remoteCovenantList[MysterySoulTemplate.beSelectItem[i]].servantID;
-					ServantAttrCfg attrCfg = ServantCfgHelper.Instance.GetAttrCfg(servantItemData2.class_id_);
+					covenantServant.class_id_ = MysterySoulTemplate.remoteCovenantList[MysterySoulTemplate.beSelectItem[i]].servantID;
+					ServantAttrCfg attrCfg = ServantCfgHelper.Instance.GetAttrCfg(covenantServant.class_id_);
 					this.beServantList[i].ShowConvantTag(true);
 					this.beServantList[i].ShowNum(true);
-					this.beServantList[i].ShowServantInfo(servantItemData2, 0);
+					this.beServantList[i].ShowServantInfo(covenantServant, 0);
 					// The covenant slot shows the amount a split consumes, such as "x5" for an
 					// expend_covenant_ of 5.
 					this.beServantList[i].Num = "x" + attrCfg.expend_covenant_;
@@ -468,10 +465,10 @@ namespace UserInterface.Windows.Common
 		/// </summary>
 		private void OnAutoInherit(UIEventDispatcher sender)
 		{
-			int count = MysterySoulTemplate.beSelectItem.Count;
-			List<ServantItemData> list = new List<ServantItemData>();
-			List<ServantItemData> list2 = new List<ServantItemData>();
-			bool ishaveOherColor = false;
+			int selectedBefore = MysterySoulTemplate.beSelectItem.Count;
+			List<ServantItemData> allItems = new List<ServantItemData>();
+			List<ServantItemData> unselectedItems = new List<ServantItemData>();
+			bool hasLowerQuality = false;
 			if (MysterySoulTemplate.beSelectItem.Count == 5)
 			{
 				FlyTipsWindow.PushFlyTips("升阶槽已满");
@@ -483,51 +480,51 @@ namespace UserInterface.Windows.Common
 				{
 					if (MysterySoulTemplate.remoteServantList[i].quality_ < 2)
 					{
-						ishaveOherColor = true;
+						hasLowerQuality = true;
 					}
-					bool flag = false;
+					bool isSelected = false;
 					for (int j = 0; j < MysterySoulTemplate.beSelectItem.Count; j++)
 					{
 						if (i == MysterySoulTemplate.beSelectItem[j])
 						{
-							flag = true;
+							isSelected = true;
 						}
 					}
-					if (!flag)
+					if (!isSelected)
 					{
-						list2.Add(MysterySoulTemplate.remoteServantList[i]);
+						unselectedItems.Add(MysterySoulTemplate.remoteServantList[i]);
 					}
-					list.Add(MysterySoulTemplate.remoteServantList[i]);
+					allItems.Add(MysterySoulTemplate.remoteServantList[i]);
 				}
 			}
 			else if (this.m_UITabControl.selectIndex == 1)
 			{
 				for (int k = 0; k < MysterySoulTemplate.remoteCovenantList.Count; k++)
 				{
-					bool flag2 = false;
+					bool isSelected = false;
 					ServantItemData servantItemData = new ServantItemData();
 					ServantAttrCfg attrCfg = ServantCfgHelper.Instance.GetAttrCfg(MysterySoulTemplate.remoteCovenantList[k].servantID);
 					servantItemData.class_id_ = attrCfg.class_id_;
 					servantItemData.quality_ = attrCfg.quality_;
 					if (servantItemData.quality_ < 2)
 					{
-						ishaveOherColor = true;
+						hasLowerQuality = true;
 					}
 					for (int l = 0; l < MysterySoulTemplate.beSelectItem.Count; l++)
 					{
 						if (k == MysterySoulTemplate.beSelectItem[l])
 						{
-							flag2 = true;
+							isSelected = true;
 						}
 					}
-					if (!flag2)
+					if (!isSelected)
 					{
-						list2.Add(servantItemData);
+						unselectedItems.Add(servantItemData);
 					}
-					list.Add(servantItemData);
+					allItems.Add(servantItemData);
 				}
 			}
-			this.OnAutoAddInherit(count, list, list2, ishaveOherColor);
+			this.OnAutoAddInherit(selectedBefore, allItems, unselectedItems, hasLowerQuality);
 		}
 
 		/// <summary>
@@ -536,38 +533,38 @@ namespace UserInterface.Windows.Common
 		/// is capped so the total stays at most
 		/// five.
 		/// </summary>
-		private void OnAutoAddInherit(int count, List<ServantItemData> tempServantItemData, List<ServantItemData> tempFilterData, bool ishaveOherColor)
+		private void OnAutoAddInherit(int selectedBefore, List<ServantItemData> allItems, List<ServantItemData> unselectedItems, bool hasLowerQuality)
 		{
-			List<int> list = new List<int>();
-			for (int i = 0; i < tempFilterData.Count; i++)
+			List<int> picked = new List<int>();
+			for (int i = 0; i < unselectedItems.Count; i++)
 			{
-				ServantItemData servantItemData = tempFilterData[i];
-				if ((servantItemData.quality_ != 2 || !ishaveOherColor) && servantItemData.quality_ != 3 && servantItemData.quality_ != 4 && servantItemData.quality_ != 5 && servantItemData.equips_.Count == 0)
+				ServantItemData servantItemData = unselectedItems[i];
+				if ((servantItemData.quality_ != 2 || !hasLowerQuality) && servantItemData.quality_ != 3 && servantItemData.quality_ != 4 && servantItemData.quality_ != 5 && servantItemData.equips_.Count == 0)
 				{
-					for (int j = 0; j < tempServantItemData.Count; j++)
+					for (int j = 0; j < allItems.Count; j++)
 					{
-						if (object.ReferenceEquals(tempServantItemData[j], servantItemData))
+						if (object.ReferenceEquals(allItems[j], servantItemData))
 						{
-							list.Add(j);
+							picked.Add(j);
 							break;
 						}
 					}
 				}
 			}
-			int num;
-			if (list.Count + MysterySoulTemplate.beSelectItem.Count >= 5)
+			int addCount;
+			if (picked.Count + MysterySoulTemplate.beSelectItem.Count >= 5)
 			{
-				num = 5 - MysterySoulTemplate.beSelectItem.Count;
+				addCount = 5 - MysterySoulTemplate.beSelectItem.Count;
 			}
 			else
 			{
-				num = list.Count;
+				addCount = picked.Count;
 			}
-			for (int k = 0; k < num; k++)
+			for (int k = 0; k < addCount; k++)
 			{
-				MysterySoulTemplate.beSelectItem.Add(list[k]);
+				MysterySoulTemplate.beSelectItem.Add(picked[k]);
 			}
-			if (count != MysterySoulTemplate.beSelectItem.Count)
+			if (selectedBefore != MysterySoulTemplate.beSelectItem.Count)
 			{
 				this.RefreshData();
 			}
@@ -606,45 +603,41 @@ namespace UserInterface.Windows.Common
 			{
 				this.NoHeroLabel.gameObject.SetActive(false);
 			}
-			UIGridItem[] componentsInChildren = this.doubleItem.GetComponentsInChildren<UIGridItem>(true);
+			UIGridItem[] doubleSlots = this.doubleItem.GetComponentsInChildren<UIGridItem>(true);
 			this.cur_res.text = DataProvider.SceneObjProvider.GetRealLocalPlayer().FullPlayerData.soul_num_.ToString();
 			if (SplitDoublePoolCfgDataHelper.Instance.double_rewrad_pool_.ContainsKey(DataProvider.SceneObjProvider.GetRealLocalPlayer().FullPlayerData.split_data_.servant_id1_))
 			{
-				SplitDoubleReward splitDoubleReward = SplitDoublePoolCfgDataHelper.Instance.double_rewrad_pool_[DataProvider.SceneObjProvider.GetRealLocalPlayer().FullPlayerData.split_data_.servant_id1_];
-				ServantItemData servantItemData = new ServantItemData();
-				servantItemData.class_id_ = (short)splitDoubleReward.class_id_;
-				MysteryShopWindow mysteryShopWindow = UIManager.Window<MysteryShopWindow>();
-				componentsInChildren[0].SetWindow(mysteryShopWindow);
-				componentsInChildren[0].ShowName(true);
-				componentsInChildren[0].ShowServantInfo(servantItemData, 0);
-				MysterySoulTemplate.double_class_id1 = splitDoubleReward.class_id_;
+				SplitDoubleReward doubleReward = SplitDoublePoolCfgDataHelper.Instance.double_rewrad_pool_[DataProvider.SceneObjProvider.GetRealLocalPlayer().FullPlayerData.split_data_.servant_id1_];
+				ServantItemData doubleServant = new ServantItemData();
+				doubleServant.class_id_ = (short)doubleReward.class_id_;
+				doubleSlots[0].SetWindow(UIManager.Window<MysteryShopWindow>());
+				doubleSlots[0].ShowName(true);
+				doubleSlots[0].ShowServantInfo(doubleServant, 0);
+				MysterySoulTemplate.double_class_id1 = doubleReward.class_id_;
 			}
 			else
 			{
 				MysterySoulTemplate.double_class_id1 = 0;
-				MysteryShopWindow mysteryShopWindow2 = UIManager.Window<MysteryShopWindow>();
-				componentsInChildren[0].SetWindow(mysteryShopWindow2);
-				componentsInChildren[0].ShowMask(true);
-				componentsInChildren[0].ShowServantInfo(null, 0);
+				doubleSlots[0].SetWindow(UIManager.Window<MysteryShopWindow>());
+				doubleSlots[0].ShowMask(true);
+				doubleSlots[0].ShowServantInfo(null, 0);
 			}
 			if (SplitDoublePoolCfgDataHelper.Instance.double_rewrad_pool_.ContainsKey(DataProvider.SceneObjProvider.GetRealLocalPlayer().FullPlayerData.split_data_.servant_id2_))
 			{
-				SplitDoubleReward splitDoubleReward2 = SplitDoublePoolCfgDataHelper.Instance.double_rewrad_pool_[DataProvider.SceneObjProvider.GetRealLocalPlayer().FullPlayerData.split_data_.servant_id2_];
-				ServantItemData servantItemData2 = new ServantItemData();
-				servantItemData2.class_id_ = (short)splitDoubleReward2.class_id_;
-				MysteryShopWindow mysteryShopWindow3 = UIManager.Window<MysteryShopWindow>();
-				componentsInChildren[1].SetWindow(mysteryShopWindow3);
-				componentsInChildren[1].ShowName(true);
-				componentsInChildren[1].ShowServantInfo(servantItemData2, 0);
-				MysterySoulTemplate.double_class_id2 = splitDoubleReward2.class_id_;
+				SplitDoubleReward doubleReward = SplitDoublePoolCfgDataHelper.Instance.double_rewrad_pool_[DataProvider.SceneObjProvider.GetRealLocalPlayer().FullPlayerData.split_data_.servant_id2_];
+				ServantItemData doubleServant = new ServantItemData();
+				doubleServant.class_id_ = (short)doubleReward.class_id_;
+				doubleSlots[1].SetWindow(UIManager.Window<MysteryShopWindow>());
+				doubleSlots[1].ShowName(true);
+				doubleSlots[1].ShowServantInfo(doubleServant, 0);
+				MysterySoulTemplate.double_class_id2 = doubleReward.class_id_;
 			}
 			else
 			{
 				MysterySoulTemplate.double_class_id2 = 0;
-				MysteryShopWindow mysteryShopWindow4 = UIManager.Window<MysteryShopWindow>();
-				componentsInChildren[1].SetWindow(mysteryShopWindow4);
-				componentsInChildren[1].ShowMask(true);
-				componentsInChildren[1].ShowServantInfo(null, 0);
+				doubleSlots[1].SetWindow(UIManager.Window<MysteryShopWindow>());
+				doubleSlots[1].ShowMask(true);
+				doubleSlots[1].ShowServantInfo(null, 0);
 			}
 			if (this.m_UITabControl.selectIndex == 0)
 			{
@@ -657,105 +650,105 @@ namespace UserInterface.Windows.Common
 			ItemCfgDataHelper itemCfgDataHelper = ItemCfgHelper.Instance.Get(GlobalConstCfgHelper.Instance.soul_item_id_);
 			if (itemCfgDataHelper != null)
 			{
-				string text = this.iconPath + itemCfgDataHelper.data.icon_id_;
-				text += ".png";
-				UIManager.Window<MysteryShopWindow>().RequestLoad(text, this.res_icon1);
-				UIManager.Window<MysteryShopWindow>().RequestLoad(text, this.res_icon2);
+				string iconFile = this.iconPath + itemCfgDataHelper.data.icon_id_;
+				iconFile += ".png";
+				UIManager.Window<MysteryShopWindow>().RequestLoad(iconFile, this.res_icon1);
+				UIManager.Window<MysteryShopWindow>().RequestLoad(iconFile, this.res_icon2);
 				UIManager.Window<MysteryShopWindow>().BeginLoad();
 			}
-			List<SplitReward> split_reward_list_ = SplitRuleCfgDataHelper.Instance.double_reward_.split_reward_list_;
-			int soul = 0;
-			int soul2 = 0;
-			int soul3 = 0;
+			List<SplitReward> splitRewards = SplitRuleCfgDataHelper.Instance.double_reward_.split_reward_list_;
+			int quality1Soul = 0;
+			int quality2Soul = 0;
+			int quality3Soul = 0;
 			// Only type 1 rules are read, one soul value each for quality 1, 2 and 3. Other
 			// qualities add nothing to the preview.
-			for (int i = 0; i < split_reward_list_.Count; i++)
+			for (int i = 0; i < splitRewards.Count; i++)
 			{
-				if (split_reward_list_[i].type_ == 1 && split_reward_list_[i].quality_ == 1)
+				if (splitRewards[i].type_ == 1 && splitRewards[i].quality_ == 1)
 				{
-					soul = split_reward_list_[i].soul_;
+					quality1Soul = splitRewards[i].soul_;
 				}
-				else if (split_reward_list_[i].type_ == 1 && split_reward_list_[i].quality_ == 2)
+				else if (splitRewards[i].type_ == 1 && splitRewards[i].quality_ == 2)
 				{
-					soul2 = split_reward_list_[i].soul_;
+					quality2Soul = splitRewards[i].soul_;
 				}
-				else if (split_reward_list_[i].type_ == 1 && split_reward_list_[i].quality_ == 3)
+				else if (splitRewards[i].type_ == 1 && splitRewards[i].quality_ == 3)
 				{
-					soul3 = split_reward_list_[i].soul_;
+					quality3Soul = splitRewards[i].soul_;
 				}
 			}
-			int num = 0;
-			bool flag = false;
+			int totalSoul = 0;
+			bool isDoubled = false;
 			int j = 0;
 			// Sums the souls of the selection and doubles an item that matches a double-reward
 			// class. For example, quality 2 at 10 souls with one doubled item gives 20. Doubling
 			// is checked only on tab 0, and the flag is reset for each item.
 			while (j < MysterySoulTemplate.beSelectItem.Count)
 			{
-				short num2 = -1;
+				short quality = -1;
 				if (this.m_UITabControl.selectIndex == 0)
 				{
-					ServantItemData servantItemData3 = MysterySoulTemplate.remoteServantList[MysterySoulTemplate.beSelectItem[j]];
-					num2 = servantItemData3.quality_;
+					ServantItemData servant = MysterySoulTemplate.remoteServantList[MysterySoulTemplate.beSelectItem[j]];
+					quality = servant.quality_;
 					if (SplitDoublePoolCfgDataHelper.Instance.double_rewrad_pool_.ContainsKey(DataProvider.SceneObjProvider.GetRealLocalPlayer().FullPlayerData.split_data_.servant_id1_))
 					{
-						SplitDoubleReward splitDoubleReward3 = SplitDoublePoolCfgDataHelper.Instance.double_rewrad_pool_[DataProvider.SceneObjProvider.GetRealLocalPlayer().FullPlayerData.split_data_.servant_id1_];
-						if (splitDoubleReward3.class_id_ == servantItemData3.class_id_)
+						SplitDoubleReward doubleReward = SplitDoublePoolCfgDataHelper.Instance.double_rewrad_pool_[DataProvider.SceneObjProvider.GetRealLocalPlayer().FullPlayerData.split_data_.servant_id1_];
+						if (doubleReward.class_id_ == servant.class_id_)
 						{
-							flag = true;
+							isDoubled = true;
 						}
 					}
 					if (SplitDoublePoolCfgDataHelper.Instance.double_rewrad_pool_.ContainsKey(DataProvider.SceneObjProvider.GetRealLocalPlayer().FullPlayerData.split_data_.servant_id2_))
 					{
-						SplitDoubleReward splitDoubleReward4 = SplitDoublePoolCfgDataHelper.Instance.double_rewrad_pool_[DataProvider.SceneObjProvider.GetRealLocalPlayer().FullPlayerData.split_data_.servant_id2_];
-						if (splitDoubleReward4.class_id_ == servantItemData3.class_id_)
+						SplitDoubleReward doubleReward = SplitDoublePoolCfgDataHelper.Instance.double_rewrad_pool_[DataProvider.SceneObjProvider.GetRealLocalPlayer().FullPlayerData.split_data_.servant_id2_];
+						if (doubleReward.class_id_ == servant.class_id_)
 						{
-							flag = true;
+							isDoubled = true;
 						}
 					}
 				}
 				else if (this.m_UITabControl.selectIndex == 1)
 				{
 					ServantAttrCfg attrCfg = ServantCfgHelper.Instance.GetAttrCfg(MysterySoulTemplate.remoteCovenantList[MysterySoulTemplate.beSelectItem[j]].servantID);
-					num2 = attrCfg.quality_;
+					quality = attrCfg.quality_;
 				}
-				if (num2 == 1)
+				if (quality == 1)
 				{
-					if (!flag)
+					if (!isDoubled)
 					{
-						num += soul;
+						totalSoul += quality1Soul;
 					}
 					else
 					{
-						num += soul * 2;
+						totalSoul += quality1Soul * 2;
 					}
 				}
-				else if (num2 == 2)
+				else if (quality == 2)
 				{
-					if (!flag)
+					if (!isDoubled)
 					{
-						num += soul2;
+						totalSoul += quality2Soul;
 					}
 					else
 					{
-						num += soul2 * 2;
+						totalSoul += quality2Soul * 2;
 					}
 				}
-				else if (num2 == 3)
+				else if (quality == 3)
 				{
-					if (!flag)
+					if (!isDoubled)
 					{
-						num += soul3;
+						totalSoul += quality3Soul;
 					}
 					else
 					{
-						num += soul3 * 2;
+						totalSoul += quality3Soul * 2;
 					}
 				}
-				flag = false;
+				isDoubled = false;
 				j++;
 			}
-			this.res_preview.text = num.ToString();
+			this.res_preview.text = totalSoul.ToString();
 		}
 
 		public void CancelSelect(UIEventDispatcher sender)
@@ -783,10 +776,10 @@ namespace UserInterface.Windows.Common
 		/// </summary>
 		private void OnPressBeSelectList(int slot)
 		{
-			int item;
-			if (MysterySoulTemplate.beSelectMap.TryGetValue(slot, out item))
+			int listIndex;
+			if (MysterySoulTemplate.beSelectMap.TryGetValue(slot, out listIndex))
 			{
-				MysterySoulTemplate.beSelectItem.Remove(item);
+				MysterySoulTemplate.beSelectItem.Remove(listIndex);
 			}
 			this.RefreshData();
 		}
