@@ -65,10 +65,7 @@ namespace EngineCommon.Geometry
             // when seen in the XY plane are solved in another plane instead.
             if ( ( y1 * x3 + y2 * x1 - y3 * x1 - x2 * y1 ) == 0.0f )
             {
-                float t = LineParameterOutsideXY(x1, y1, z1, x2, y2, z2, x3, y3, z3);
-                result.x = x1 * t + p11.x;
-                result.y = y1 * t + p11.y;
-                result.z = z1 * t + p11.z;
+                result = PointOutsideXY(p11, x1, y1, z1, x2, y2, z2, x3, y3, z3);
                 return true;
             }
             result.x = ( x1 * x3 * y2 - x1 * x2 * y3 ) / ( y1 * x3 + y2 * x1 - y3 * x1 - x2 * y1 ) + p11.x;
@@ -125,10 +122,7 @@ namespace EngineCommon.Geometry
 
             if ( ( y1 * x3 + y2 * x1 - y3 * x1 - x2 * y1 ) == 0.0f )
             {
-                float t = LineParameterOutsideXY(x1, y1, z1, x2, y2, z2, x3, y3, z3);
-                result.x = x1 * t + p11.x;
-                result.y = y1 * t + p11.y;
-                result.z = z1 * t + p11.z;
+                result = PointOutsideXY(p11, x1, y1, z1, x2, y2, z2, x3, y3, z3);
                 return true;
             }
             result.x = ( x1 * x3 * y2 - x1 * x2 * y3 ) / ( y1 * x3 + y2 * x1 - y3 * x1 - x2 * y1 ) + p11.x;
@@ -185,14 +179,17 @@ namespace EngineCommon.Geometry
             return true;
         }
 
-        private static float LineParameterOutsideXY(float x1, float y1, float z1, float x2, float y2, float z2, float x3, float y3, float z3)
+        /// <summary>
+        /// The intersection point for lines that are parallel when seen in the XY plane, solved in
+        /// the XZ plane, or in the YZ plane when they are parallel there too.
+        /// </summary>
+        private static Vector3 PointOutsideXY(Vector3 p11, float x1, float y1, float z1, float x2, float y2, float z2, float x3, float y3, float z3)
         {
             float denominator = z1 * x3 + z2 * x1 - z3 * x1 - x2 * z1;
-            if ( denominator != 0.0f )
-            {
-                return ( x3 * z2 - x2 * z3 ) / denominator;
-            }
-            return ( y3 * z2 - y2 * z3 ) / ( z1 * y3 + z2 * y1 - z3 * y1 - y2 * z1 );
+            float t = denominator != 0.0f
+                ? ( x3 * z2 - x2 * z3 ) / denominator
+                : ( y3 * z2 - y2 * z3 ) / ( z1 * y3 + z2 * y1 - z3 * y1 - y2 * z1 );
+            return new Vector3(x1 * t + p11.x, y1 * t + p11.y, z1 * t + p11.z);
         }
     }
 }
