@@ -181,17 +181,9 @@ namespace EngineCommon.Components
             m_LastAnimImplMode = m_AnimImplMode;
             if (CreateAnimImpl(m_AnimImplMode))
             {
-                m_GroupIdHash = m_AnimImpl.StringToHash("GroupId");
-                m_AnimIdHash = m_AnimImpl.StringToHash("AnimId");
-                m_BlendIdHash = m_AnimImpl.StringToHash("BlendId");
-                m_SpeedHash = m_AnimImpl.StringToHash("Speed");
-                m_HeightHash = m_AnimImpl.StringToHash("Height");
-                m_PitchHash = m_AnimImpl.StringToHash("Pitch");
-                m_RidingHash = m_AnimImpl.StringToHash("Riding");
-
                 // The dispatcher is initialised only when the implementation was created. On
                 // failure it stays uninitialised.
-                m_EventDispatcher.Initialize(m_AnimImpl);
+                BindAnimImpl();
             }
         }
 
@@ -232,14 +224,7 @@ namespace EngineCommon.Components
                 // On failure this returns and tries again next frame, since m_AnimImpl is then
                 // null again or uninitialised.
                 if (!CreateAnimImpl(m_AnimImplMode)) { return; }
-                m_GroupIdHash = m_AnimImpl.StringToHash("GroupId");
-                m_AnimIdHash = m_AnimImpl.StringToHash("AnimId");
-                m_BlendIdHash = m_AnimImpl.StringToHash("BlendId");
-                m_SpeedHash = m_AnimImpl.StringToHash("Speed");
-                m_HeightHash = m_AnimImpl.StringToHash("Height");
-                m_PitchHash = m_AnimImpl.StringToHash("Pitch");
-                m_RidingHash = m_AnimImpl.StringToHash("Riding");
-                m_EventDispatcher.Initialize(m_AnimImpl);
+                BindAnimImpl();
                 // A freshly created implementation needs PostInitialize here, because Start has
                 // already run.
                 m_AnimImpl.PostInitialize();
@@ -426,6 +411,22 @@ namespace EngineCommon.Components
         private AnimationEventArgs CreateStageEventArgs(DispatcherEventArgs args)
         {
             return new AnimationEventArgs(args, m_AnimIdHash, m_BlendIdHash, true);
+        }
+
+        /// <summary>
+        /// Hashes the parameter names with the current implementation and binds the event
+        /// dispatcher to it.
+        /// </summary>
+        private void BindAnimImpl()
+        {
+            m_GroupIdHash = m_AnimImpl.StringToHash("GroupId");
+            m_AnimIdHash = m_AnimImpl.StringToHash("AnimId");
+            m_BlendIdHash = m_AnimImpl.StringToHash("BlendId");
+            m_SpeedHash = m_AnimImpl.StringToHash("Speed");
+            m_HeightHash = m_AnimImpl.StringToHash("Height");
+            m_PitchHash = m_AnimImpl.StringToHash("Pitch");
+            m_RidingHash = m_AnimImpl.StringToHash("Riding");
+            m_EventDispatcher.Initialize(m_AnimImpl);
         }
 
         /// <summary>
