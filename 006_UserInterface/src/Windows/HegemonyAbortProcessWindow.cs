@@ -26,6 +26,8 @@ namespace UserInterface.Windows
         private float elapseTime = 0;
         private short pos = 0;
         private ShuaiYinItem shuaiYinItemData = null;
+        // The config of the cost that OnRefresh shows, which the finish button pays.
+        private TrainingLevelData shownCostConfig = null;
         public static ShuaiYinItem lastItem = null;
 
         /// <summary>
@@ -75,20 +77,8 @@ namespace UserInterface.Windows
 
 		private void OnFinishSuccessful(UIEventDispatcher sender)
 		{
-			// Price check uses the config for the base's current level, matching the cost shown
-			// by OnRefresh; level 1 is used when there is no base entry.
-			var baseBuilds = DataProvider.SceneObjProvider.GetRealLocalPlayer().GetHegemonyComponent().hegemony_data.builds_;
-			HegemonyBuildData baseData = null;
-			baseBuilds.Begin();
-			while (baseBuilds.Next())
-			{
-				if (baseBuilds.Key == 1)//基地
-				{
-					baseData = baseBuilds.Value;
-					break;
-				}
-			}
-			var rewardConfig = ((HegemonyCfg)GameObj.Configs.HegemonyCfgHelper.Instance).base_camp_.level_data_[baseData != null ? (short)baseData.level_ : (short)1];
+			// Price check uses the config whose cost OnRefresh shows.
+			var rewardConfig = shownCostConfig;
             long ticketCount = DataProvider.SceneObjProvider.GetRealLocalPlayer().GetItemCount(rewardConfig.item_class_id_);
             int costTicketCount = rewardConfig.item_count_;
 			// Too few tokens: close and open the buy window with the same item, so its countdown
@@ -154,6 +144,7 @@ namespace UserInterface.Windows
 				config = ((HegemonyCfg)GameObj.Configs.HegemonyCfgHelper.Instance).base_camp_.level_data_[(short)1];
 			}
 
+			shownCostConfig = config;
 			var costs = config.item_count_;
 			itemNumTex.text = costs.ToString();
             itemNum.text = "消耗 [00ffff]" + costs.ToString() + "[-]个 令牌立即完成吗？";
