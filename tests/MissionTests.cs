@@ -14,6 +14,10 @@ namespace Tests
     public class MissionTests
     {
         private const string Ui = "UserInterface/UIRoot(Clone)/";
+        // The first fight's guide stops time until its mask is tapped.
+        private const string FightGuide = "touch 640 271\nclick " + Ui + "Topmost/FightGuideWindow(Clone)/Finger/Mask\nwait 230\n";
+        // The Bandit Camp's two monsters fall to five rounds of taps on each.
+        private static readonly string BanditCampFight = Taps(5, "596 296\nwait 20\ntouch 698 296");
 
         [Fact]
         public async Task WinningTheBanditCampGrantsItsRewards()
@@ -21,17 +25,8 @@ namespace Tests
             Process server = await Programs.StartServer();
             try
             {
-                string pick = "click " + Ui + "HUD/SafeHUDWindow(Clone)/TopRight/BattleSelect\nwait 30\n" +
-                    "click " + Ui + "Window/BattleSelectWindow(Clone)/Battles/Battle0\nwait 30\n" +
-                    "click " + Ui + "Window/MissionSelectWindow(Clone)/Maps/Map0/Missions/Mission0\nwait 30\n" +
-                    "click " + Ui + "Popup/MissionSelectPopUpWindow(Clone)/Enter\nwait 240\n";
-                // The first fight's guide stops time until its mask is tapped.
-                string fightGuide = "screen\ntouch 640 271\nclick " + Ui + "Topmost/FightGuideWindow(Clone)/Finger/Mask\nwait 230\n";
-                string fight = "";
-                for (int i = 0; i < 5; ++i)
-                    fight += "touch 596 296\nwait 20\ntouch 698 296\nwait 20\n";
                 string output = await Programs.RunGame(Programs.EnterCity("fighter", "Fighter") + Programs.FirstGuide +
-                    pick + fightGuide + fight + "wait 60\nscreen\nquit\n");
+                    Enter(0, 0, 0) + "screen\n" + FightGuide + BanditCampFight + "wait 60\nscreen\nquit\n");
 
                 Assert.Contains("Tips [UISprite \"sprite=FightGuide_Tap\"]", output);
                 Assert.Contains("Label [UILabel \"\"击杀敌军 2 / 2\"\"]", output);
@@ -62,8 +57,7 @@ namespace Tests
             try
             {
                 string output = await Programs.RunGame(Programs.EnterCity("skipper", "Skipper") + Programs.FirstGuide +
-                    Enter(0, 0, 0) + "touch 640 271\nclick " + Ui + "Topmost/FightGuideWindow(Clone)/Finger/Mask\nwait 230\n" +
-                    Taps(5, "596 296\nwait 20\ntouch 698 296") + "wait 60\nclick " + Ui + "Popup/MissionRewardWindow(Clone)/Ok\nwait 200\n" +
+                    Enter(0, 0, 0) + FightGuide + BanditCampFight + "wait 60\nclick " + Ui + "Popup/MissionRewardWindow(Clone)/Ok\nwait 200\n" +
                     Enter(0, 0, 1) + Taps(8, "640 294") + "wait 60\nclick " + Ui + "Popup/ReliveWindow(Clone)/Relive\nwait 30\n" +
                     Taps(8, "640 294") + "wait 60\nclick " + Ui + "Popup/MissionRewardWindow(Clone)/Ok\nwait 200\n" +
                     "click " + Ui + "Popup/LevelUpWindow(Clone)/Close\nwait 10\n" +
