@@ -1301,9 +1301,9 @@ namespace GameWorld.AiEvents
             {
                 return 0;
             }
-            // True adds the Hurt limit, the same effect as AiSetHurtLimit(true).
+            // True removes the Hurt limit, so the creature can be hurt again.
             bool enable = Convert.ToBoolean(parameters[0]);
-            if (enable)
+            if (!enable)
             {
                 runParams.self.AddLimit(LimitTypes.HURT);
             }
