@@ -951,15 +951,14 @@ namespace GameWorld.UiEvents
         }
 
         /// <summary>
-        /// Both branches send rank unchanged. In the branch for 100 the literal is boxed as an int
-        /// and not a short.
+        /// Both branches send rank unchanged, as a short.
         /// </summary>
         public void OnGetReward(params object[] parmeters)
         {
             short actvityID = (short) parmeters[0];
             short rank = (short) parmeters[1];
             if (rank == 100)
-                GameServer.Instance.SendRpcCall("SelectActivityReward", actvityID, 100);
+                GameServer.Instance.SendRpcCall("SelectActivityReward", actvityID, (short)100);
             else
                 GameServer.Instance.SendRpcCall("SelectActivityReward", actvityID, rank);
         }
