@@ -86,7 +86,6 @@ namespace UserInterface.Windows
             {
                 tabControl.selectIndex = tabControl.defaultSelect;
             }
-            rollbackFlag = false;
             base.OnPreShow();            
         }
 
