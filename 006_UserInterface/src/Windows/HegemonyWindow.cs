@@ -201,7 +201,7 @@ namespace UserInterface.Windows
             // After a rollback, the last open panel is flushed again so its data is current.
             if (rollbackFlag)
             {
-                if (curTabIndex == 0)
+                if (curTabIndex == 2)
                 {
                     buildingPart.Flush();
                 }
@@ -209,7 +209,7 @@ namespace UserInterface.Windows
                 {
                     defendPart.Flush();
                 }
-                else if (curTabIndex == 2)
+                else if (curTabIndex == 0)
                 {
                     if (HegemonyDepartTemplate.curStatus == DEPART_STATUS.MATCH_BEFORE)
                     {
