@@ -26,8 +26,10 @@ namespace Tests
             try
             {
                 string output = await Programs.RunGame(Programs.EnterCity("fighter", "Fighter") + Programs.FirstGuide +
-                    Enter(0, 0, 0) + "screen\n" + FightGuide + BanditCampFight + "wait 60\nscreen\nquit\n");
+                    Enter(0, 0, 0, "screen\n") + "screen\n" + FightGuide + BanditCampFight + "wait 60\nscreen\nquit\n");
 
+                // The popup's rewards: the mission's 10 gold and 100 silver, each under 10000.
+                Assert.Contains("Num [UILabel \"\"100\"\"]\n            Name [UILabel \"\"x100\"\"]", output);
                 Assert.Contains("Tips [UISprite \"sprite=FightGuide_Tap\"]", output);
                 Assert.Contains("Label [UILabel \"\"击杀敌军 2 / 2\"\"]", output);
                 Assert.Contains("Win [UILabel \"\"Victory\"\"]", output);
@@ -74,12 +76,15 @@ namespace Tests
             }
         }
 
-        /// <summary>The input lines that enter a mission of a battle's map from the city.</summary>
-        private static string Enter(int battle, int map, int mission)
+        /// <summary>
+        /// The input lines that enter a mission of a battle's map from the city; the lines in
+        /// atPopup run while the mission's popup shows.
+        /// </summary>
+        private static string Enter(int battle, int map, int mission, string atPopup = "")
         {
             return "click " + Ui + "HUD/SafeHUDWindow(Clone)/TopRight/BattleSelect\nwait 30\n" +
                 "click " + Ui + "Window/BattleSelectWindow(Clone)/Battles/Battle" + battle + "\nwait 30\n" +
-                "click " + Ui + "Window/MissionSelectWindow(Clone)/Maps/Map" + map + "/Missions/Mission" + mission + "\nwait 30\n" +
+                "click " + Ui + "Window/MissionSelectWindow(Clone)/Maps/Map" + map + "/Missions/Mission" + mission + "\nwait 30\n" + atPopup +
                 "click " + Ui + "Popup/MissionSelectPopUpWindow(Clone)/Enter\nwait 240\n";
         }
 

@@ -420,10 +420,14 @@ namespace UserInterface.Windows
             if (item != null)
             {
                 // Amounts above 10000 show in units of 10000, truncated: 25999 gives 2W. Smaller
-                // amounts leave num unchanged.
+                // amounts show as they are.
                 if (count > 10000)
                 {
                     num.text = (count / 10000).ToString() + "W";
+                }
+                else
+                {
+                    num.text = count.ToString();
                 }
                 itemName.text = item.data.name_;
                 win.RequestLoad(iconPath + item.data.icon_id_ + ".png", icon);
