@@ -28,6 +28,8 @@ namespace UserInterface.Windows {
             }
         }
         public void RefreshData(ServantItemData servantItemData) {
+            foreach (var slot in skillTemplate)
+                slot.SetSkillInfo(-1);
             foreach (var skill in servantItemData.learned_skills_)
             {
                 var skillID = skill.Value.skill_id_;
