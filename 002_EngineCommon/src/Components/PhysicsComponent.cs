@@ -91,7 +91,7 @@ namespace EngineCommon.Components
             for (int i = 0; i < partList.Count; ++i)
             {
                 RagdollPart part = partList[i];
-                if (part.parentPart == null && part.isRigidbody)
+                if (part != null && part.parentPart == null && part.isRigidbody)
                 {
                     rootPart = partList[i];
                     break;
@@ -227,14 +227,12 @@ namespace EngineCommon.Components
         {
             foreach (RagdollPart part in partList)
             {
-                // Only the collider branch checks for null; a null entry still reaches
-                // part.isRigidbody.
                 if (part != null && part.isCollider)
                 {
                     part.AddCollider();
                 }
 
-                if (part.isRigidbody)
+                if (part != null && part.isRigidbody)
                 {
                     part.ConnectToParent(resistence, maxForce);
                 }
