@@ -62,13 +62,15 @@ namespace EngineCommon.Components
             if (rigidbody == null)
                 return false;
 
+            bool wasPlaying = m_IsPlaying;
             PreparePhysics();
 
             m_OffsetQueue.Clear();
             m_RootRigidbody = rigidbody;
             m_LastPartPosition = m_RootRigidbody.transform.position;
             rigidbody.mass = totalMass;
-            m_LastIsKinematic = rigidbody.isKinematic;
+            if (!wasPlaying)
+                m_LastIsKinematic = rigidbody.isKinematic;
             rigidbody.velocity = Vector3.zero;
             rigidbody.angularVelocity = Vector3.zero;
             // Toggling isKinematic on then off drops any leftover motion before the launch force
@@ -103,7 +105,8 @@ namespace EngineCommon.Components
 
             if (rigidbody != null)
             {
-                m_LastIsKinematic = rigidbody.isKinematic;
+                if (!m_IsPlaying)
+                    m_LastIsKinematic = rigidbody.isKinematic;
                 rigidbody.isKinematic = true;
             }
 
@@ -301,22 +304,26 @@ namespace EngineCommon.Components
         }
 
         /// <summary>
-        /// Records animation and Animator enabled states so ShutdownPhysics can restore them.
+        /// Records animation and Animator enabled states so ShutdownPhysics can restore them; a
+        /// play started while playing keeps the states recorded by the first.
         /// </summary>
         private void PreparePhysics()
         {
+            bool wasPlaying = m_IsPlaying;
             m_IsPlaying = true;
             foreach (ComponentBase component in components)
                 component.OnPhysicsEnabled();
 
             if (animation != null)
             {
-                m_LastAnimationEnabled = animation.enabled;
+                if (!wasPlaying)
+                    m_LastAnimationEnabled = animation.enabled;
                 animation.enabled = false;
             }
             if (m_Animator != null)
             {
-                m_LastAnimatorEnabled = m_Animator.enabled;
+                if (!wasPlaying)
+                    m_LastAnimatorEnabled = m_Animator.enabled;
                 m_Animator.enabled = false;
             }
         }
