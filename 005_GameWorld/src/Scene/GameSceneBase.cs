@@ -710,9 +710,15 @@ namespace GameWorld.Scene
             //缓存bossdie特效
             if (GlobalConstCfgHelper.Instance.boss_die_effect_.Length > 0)
             {
-                // Add throws if the boss death effect name is already a key in the map from the
-                // loops above.
-                effectCacheInfo.Add(GlobalConstCfgHelper.Instance.boss_die_effect_, new EngineCommon.Components.PoolEffectInfo(2, EngineCommon.Basis.PoolGrowMode.Multiple));
+                if (!effectCacheInfo.TryGetValue(GlobalConstCfgHelper.Instance.boss_die_effect_, out cc))
+                {
+                    effectCacheInfo.Add(GlobalConstCfgHelper.Instance.boss_die_effect_, new EngineCommon.Components.PoolEffectInfo(2, EngineCommon.Basis.PoolGrowMode.Multiple));
+                }
+                else
+                {
+                    cc.count += 2;
+                    effectCacheInfo[GlobalConstCfgHelper.Instance.boss_die_effect_] = cc;
+                }
             }
             Map<string, EngineCommon.Components.PoolEffectInfo> invalids = EffectPoolManager.Instance.ReAdd(effectCacheInfo);
             if (invalids != null)
