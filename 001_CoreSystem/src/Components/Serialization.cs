@@ -70,6 +70,7 @@ namespace CoreSystem.Components
 	{
 		private const string defaultKey = "_default_key";
 		[SerializeField]private System.Object      m_SerializedTarget = null;
+		private string                            m_SerializedTargetKey = null;
 		[SerializeField]private List<string>       m_SerializedKeys   = new List<string>();
 		[SerializeField]private List<SerializedField> m_SerializedFields = new List<SerializedField>();
 		
@@ -107,6 +108,7 @@ namespace CoreSystem.Components
 			}
 				
 			m_SerializedFields[index].Serialize(scriptableObject);
+			m_SerializedTarget = null;
 			return true;
 		}
 		
@@ -122,12 +124,13 @@ namespace CoreSystem.Components
 			if(index < 0)
 				return null;
 			
-			// The first deserialized result is cached for every later call whatever key is asked
-			// for, but only once the key exists.
-			if(m_SerializedTarget != null)
+			// The last deserialized result is cached for later calls with the same key, until the
+			// next Serialize.
+			if(m_SerializedTarget != null && m_SerializedTargetKey == key)
 				return m_SerializedTarget;
 			
 			m_SerializedTarget = m_SerializedFields[index].Deserialize();
+			m_SerializedTargetKey = key;
 			return m_SerializedTarget;
 		}
 	}
