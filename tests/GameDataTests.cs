@@ -82,6 +82,13 @@ namespace Tests
 
             var cut = new MsgLoginRespone();
             Assert.False(MsgHeader.GetMsg(new TMemoryBufferEx(bytes[..^3]), ref cut));
+
+            // A list header that counts more tasks than follow fails at the first missing one.
+            var tasks = new TMemoryBufferEx();
+            var t = new TBinaryProtocol(tasks);
+            t.WriteFieldBegin(new TField("task_list_", TType.List, 1));
+            t.WriteListBegin(new TList(TType.Struct, int.MaxValue));
+            Assert.Throws<TTransportException>(() => new TaskList().Read(new TBinaryProtocol(tasks)));
         }
     }
 }

@@ -76,7 +76,6 @@ public class ACTVBase : TBase
               // same record twice gives the same result.
               reward_list.Clear();
               TList _list554 = iprot.ReadListBegin();
-              reward_list.Capacity = _list554.Count;
               for(int _i555 = 0; _i555 < _list554.Count; ++_i555)
               {
                 short _elem556 = 0;

@@ -58,11 +58,10 @@ public class TaskList : TBase
                     if (field.Type == TType.List)
                     {
                         {
-                            // Replaces any earlier contents; the capacity comes from the incoming
-                            // count before any element is read.
+                            // Replaces any earlier contents; the list grows as elements are read,
+                            // so a count beyond the data fails at the first missing element.
                             task_list_.Clear();
                             TList _list11 = iprot.ReadListBegin();
-                            task_list_.Capacity = _list11.Count;
                             for( int _i12 = 0; _i12 < _list11.Count; ++_i12)
                             {
                                 TaskData _elem13 = new TaskData();
