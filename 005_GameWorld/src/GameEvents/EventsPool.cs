@@ -3186,7 +3186,7 @@ namespace GameWorld.GameEvents
         }
 
         /// <summary>
-        /// Note the mapping: attackable = true adds the invincible limit and false removes it.
+        /// Attackable = true removes the invincible limit and false adds it.
         /// </summary>
         public static void SetAttackable(GameObj.Configs.EventParams runParams, params object[] parameters)
         {
@@ -3202,7 +3202,7 @@ namespace GameWorld.GameEvents
                 return;
             }
             GameObj.Creature creature = GetCreatureByOrgID(runParams.self, orgID);
-            if (attackable)
+            if (!attackable)
             {
                 creature.AddLimit(LimitTypes.HURT);
             }
