@@ -62,15 +62,14 @@ namespace EngineCommon.Components
             if (rigidbody == null)
                 return false;
 
-            bool wasPlaying = m_IsPlaying;
+            if (!m_IsPlaying)
+                m_LastIsKinematic = rigidbody.isKinematic;
             PreparePhysics();
 
             m_OffsetQueue.Clear();
             m_RootRigidbody = rigidbody;
             m_LastPartPosition = m_RootRigidbody.transform.position;
             rigidbody.mass = totalMass;
-            if (!wasPlaying)
-                m_LastIsKinematic = rigidbody.isKinematic;
             rigidbody.velocity = Vector3.zero;
             rigidbody.angularVelocity = Vector3.zero;
             // Toggling isKinematic on then off drops any leftover motion before the launch force
